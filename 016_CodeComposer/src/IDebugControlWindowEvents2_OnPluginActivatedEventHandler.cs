@@ -1,0 +1,8 @@
+namespace CodeComposer
+{
+	using System.Runtime.InteropServices;
+
+	// Delegate declaration.
+	[ComVisible(false)]
+	public delegate void IDebugControlWindowEvents2_OnPluginActivatedEventHandler([In] int hwndActivate);
+}

@@ -1,0 +1,8 @@
+using System.Runtime.InteropServices;
+
+namespace CodeComposer
+{
+    [ComVisible(false)]
+    [TypeLibType(16)]
+    public delegate void ISrcLineRefEvents_OnChangeEventHandler([In] int itemChanged);
+}

@@ -1,0 +1,9 @@
+namespace MemoryWindow
+{
+	/// <summary>
+	/// Summary description for Delegate_Definitions.
+	/// </summary>
+	/// 
+	public delegate void PropertyChangeDelegate(object sender,
+		PropertyChangeArgs args);
+}
