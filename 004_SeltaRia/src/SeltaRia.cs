@@ -12,7 +12,7 @@ using Syncfusion.Windows.Forms.Grid;
 
 namespace SeltaRia
 {
-    public enum VelranexPropertyValueEventType
+    public enum CcsPropertyValueEventType
     {
         GetValue,
         SetValue
@@ -25,7 +25,7 @@ namespace SeltaRia
         alphaSort
     }
 
-    public interface IVelranexPropertySpecHelper
+    public interface ICcsPropertySpecHelper
     {
         bool IsValuePropertyEnabled
         {
@@ -46,8 +46,8 @@ namespace SeltaRia
 
         void Release();
 
-        void OnGridItemClickEvent(SeltaRialer grid, GridItem gridItem, VelranexPropertySpec propertySpec, MouseEventArgs e);
+        void OnGridItemClickEvent(SeltaRialer grid, GridItem gridItem, CcsPropertySpec propertySpec, MouseEventArgs e);
 
-        void OnGridItemKeyUpEvent(SeltaRialer grid, GridItem gridItem, VelranexPropertySpec propertySpec, KeyEventArgs e);
+        void OnGridItemKeyUpEvent(SeltaRialer grid, GridItem gridItem, CcsPropertySpec propertySpec, KeyEventArgs e);
     }
 }

@@ -43,6 +43,7 @@ namespace SeltaRia
 			set
 			{
 				m_descIconVisibility = value;
+				m_description.Image = value ? m_descritionIcon : null;
 				m_description.TextAlign = ContentAlignment.TopLeft;
 
 			}

@@ -43,7 +43,7 @@ namespace SeltaRia
         private System.Windows.Forms.ToolBar m_toolbar;
 
         /// <summary>
-        /// The VelranexPropertyContoller instanctance to operate on.
+        /// The CcsPropertyContoller instanctance to operate on.
         /// </summary>
         private SeltaRialer m_controller = null;
         /// <summary>
@@ -81,7 +81,7 @@ namespace SeltaRia
             }
         }
 
-        public ToolBar VelranexPropertyContollerToolbar
+        public ToolBar CcsPropertyContollerToolbar
         {
             get { return m_toolbar; }
         }
@@ -138,17 +138,17 @@ namespace SeltaRia
             get
             {
                 bool IsVisible = false;
-                if (m_toolbar.Buttons.Count > 0)
+                if (m_toolbar.Buttons.Count > 1)
                 {
-                    IsVisible = m_toolbar.Buttons[0].Visible;
+                    IsVisible = m_toolbar.Buttons[1].Visible;
                 }
                 return IsVisible;
             }
             set
             {
-                if (m_toolbar.Buttons.Count > 0)
+                if (m_toolbar.Buttons.Count > 1)
                 {
-                    m_toolbar.Buttons[0].Visible = value;
+                    m_toolbar.Buttons[1].Visible = value;
                 }
             }
         }
@@ -195,7 +195,7 @@ namespace SeltaRia
         /// Public method to add a dynamic button
         /// </summary>
         /// <param name="newButton"></param>
-        public void AddDynamicToolbarButton(VelranexDynamicToolbarButton newButton)
+        public void AddDynamicToolbarButton(CcsDynamicToolbarButton newButton)
         {
             if (newButton == null)
                 return;

@@ -3,9 +3,9 @@ using Syncfusion.Windows.Forms.Grid;
 namespace SeltaRia
 {
 	/// <summary>
-	/// Nested property bag whose row in the VelranexPropertyGrid is shown as a checkbox.
+	/// Nested property bag whose row in the CcsPropertyGrid is shown as a checkbox.
 	/// </summary>
-	public class VelranexBoolListedPropertyBag : VelranexNestedPropertyBag
+	public class CcsBoolListedPropertyBag : CcsNestedPropertyBag
 	{
 		///////////////////////////////////////////////////////////////////////
 		// Accessors
@@ -51,7 +51,7 @@ namespace SeltaRia
 		// Other Operations
 		///////////////////
 
-		public VelranexBoolListedPropertyBag() {}
+		public CcsBoolListedPropertyBag() {}
 
 		public override void ConfigureGridCell(ref GridStyleInfo cell)
 		{
@@ -62,20 +62,20 @@ namespace SeltaRia
 			cell.CellType = "CheckBox";
 			cell.TriState = m_triState;
 			this.SetEnabled(cell);
-			this.AlertListeners( VelranexPropertyValueEventType.GetValue, cell.CellValue );
+			this.AlertListeners( CcsPropertyValueEventType.GetValue, cell.CellValue );
 		}
 
 		public override bool SaveCellInfo(ref GridStyleInfo cell)
 		{
 			// Check if the Set operation is being rejected
-			if( this.AlertListeners( VelranexPropertyValueEventType.SetValue, cell.CellValue ) == true )
+			if( this.AlertListeners( CcsPropertyValueEventType.SetValue, cell.CellValue ) == true )
 				return false;
 
 			bool isChecked = (bool)cell.CellValue;
 			m_currentValue = isChecked;
 			cell.Description = isChecked ? m_strChecked : m_strUnchecked;
 
-			// Notify the VelranexPropertyGrid that something's changed, it's only
+			// Notify the CcsPropertyGrid that something's changed, it's only
 			// interested if we're the root property bag
 			if( this.Controller != null )
 				this.Controller.RefreshProperties();
@@ -84,12 +84,12 @@ namespace SeltaRia
 			return true;
 		}
 
-		public override void CopyFrom( VelranexPropertySpec spec )
+		public override void CopyFrom( CcsPropertySpec spec )
 		{
 			base.CopyFrom(spec);
 			if( spec == null )
 				return;
-			VelranexBoolListedPropertyBag rhs = spec as VelranexBoolListedPropertyBag;
+			CcsBoolListedPropertyBag rhs = spec as CcsBoolListedPropertyBag;
 			this.m_triState			= rhs.TriState;
 			this.m_strChecked		= rhs.StringWhenChecked;
 			this.m_strUnchecked		= rhs.StringWhenUnchecked;

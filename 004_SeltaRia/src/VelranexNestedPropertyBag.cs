@@ -5,15 +5,15 @@ using SeltaRia;
 namespace SeltaRia
 {
 	/// <summary>
-	/// Item in a propertyBagValues ArrayList that is used by VelranexPropertyBag to populate the root row of a VelranexPropertyGrid
+	/// Item in a propertyBagValues ArrayList that is used by CcsPropertyBag to populate the root row of a CcsPropertyGrid
 	/// </summary>
-	public class VelranexNestedPropertyBag : VelranexPropertySpec
+	public class CcsNestedPropertyBag : CcsPropertySpec
 	{
 		/// <summary>
-		/// VelranexPropertyBag contained in this row of the grid.
-		/// Is null if there's no VelranexPropertyBag in this row.
+		/// CcsPropertyBag contained in this row of the grid.
+		/// Is null if there's no CcsPropertyBag in this row.
 		/// </summary>
-		public VelranexPropertyBag NestedPropertyBag
+		public CcsPropertyBag NestedPropertyBag
 		{
 			get { return m_nestedPropertyBag; }
 			set { m_nestedPropertyBag = value; }
@@ -27,7 +27,7 @@ namespace SeltaRia
 			set { m_isExpanded = value; }
 		}
 		/// <summary>
-		/// Used by VelranexPropertyGrid to allow recursive
+		/// Used by CcsPropertyGrid to allow recursive
 		/// references to the SeltaRialer, to
 		/// fire SeltaRialer.OnValueChanged when
 		/// it happens anywhere in the nested structure.
@@ -47,16 +47,16 @@ namespace SeltaRia
 		// Data Members
 		///////////////
 		#region Data Members
-		protected VelranexPropertyBag	m_nestedPropertyBag	= null;
+		protected CcsPropertyBag	m_nestedPropertyBag	= null;
 		protected bool				m_isExpanded		= false;
 		#endregion Data Members
 
 		///////////////////
 		// Other Operations
 		///////////////////
-		public VelranexNestedPropertyBag() {}
+		public CcsNestedPropertyBag() {}
 
-		public override VelranexPropertyBag GetNestedPropertyBag()
+		public override CcsPropertyBag GetNestedPropertyBag()
 		{
 			return this.m_nestedPropertyBag;
 		}
@@ -76,12 +76,12 @@ namespace SeltaRia
 			return base.SaveCellInfo (ref cell);
 		}
 
-		public override void CopyFrom(VelranexPropertySpec spec)
+		public override void CopyFrom(CcsPropertySpec spec)
 		{
 			base.CopyFrom(spec);
 			if( spec == null )
 				return;
-			VelranexNestedPropertyBag rhs = spec as VelranexNestedPropertyBag;
+			CcsNestedPropertyBag rhs = spec as CcsNestedPropertyBag;
 			this.m_nestedPropertyBag	= rhs.NestedPropertyBag;
 			this.m_isExpanded			= rhs.Expanded;
 		}

@@ -7,18 +7,18 @@ using SeltaRia;
 namespace SeltaRia
 {
 	// Item in a propertyBagValues ArrayList that allows the user to choose which bag with.
-	// Used by VelranexPropertyBag to put a combobox in the root row of a VelranexPropertyGrid to let
-	// the user choose which VelranexPropertyBag to display.
-	// Should contain only VelranexPropertyBags in propertyBagList.
+	// Used by CcsPropertyBag to put a combobox in the root row of a CcsPropertyGrid to let
+	// the user choose which CcsPropertyBag to display.
+	// Should contain only CcsPropertyBags in propertyBagList.
 	// Easily usable to collapse multiple variants of a property bag into one expandable SetValue.
-	public class VelranexNestedPropertyBagArray : VelranexNestedPropertyBag
+	public class CcsNestedPropertyBagArray : CcsNestedPropertyBag
 	{
 		///////////////////////////////////////////////////////////////////////
 		// Accessors
 		///////////////////////////////////////////////////////////////////////
 		/// <summary>
-		/// ArrayList containing the VelranexPropertyBags that can be selected between
-		/// Each row corresponds to one VelranexPropertyBag that will be programmatically
+		/// ArrayList containing the CcsPropertyBags that can be selected between
+		/// Each row corresponds to one CcsPropertyBag that will be programmatically
 		/// toggled between.  Specifically: The first element in PropertyBagList
 		/// is the 'default' or presented first.
 		/// </summary>
@@ -31,7 +31,7 @@ namespace SeltaRia
 				m_propertyBagStringList.Clear();
 				if( m_propertyBagList != null )
 				{
-					foreach( VelranexPropertyBag pbag in m_propertyBagList )
+					foreach( CcsPropertyBag pbag in m_propertyBagList )
 					{
 						pbag.ShowCategories = false;
 						// Populate the property bag string list that's used
@@ -57,7 +57,7 @@ namespace SeltaRia
 			}
 		}
 		/// <summary>
-		/// Used by VelranexPropertyGrid to allow recursive
+		/// Used by CcsPropertyGrid to allow recursive
 		/// references to the SeltaRialer, to
 		/// fire SeltaRialer.OnValueChanged when
 		/// it happens anywhere in the nested structure.
@@ -69,7 +69,7 @@ namespace SeltaRia
 			{ 
 				base.Controller = value;
 				if( m_propertyBagList != null )
-					foreach( VelranexPropertyBag pbag in m_propertyBagList )
+					foreach( CcsPropertyBag pbag in m_propertyBagList )
 						pbag.SetController( value );
 			}
 		}
@@ -88,18 +88,18 @@ namespace SeltaRia
 		/// <summary>
 		/// All this is meant for is instantiating a few object member variables.
 		/// </summary>
-		public VelranexNestedPropertyBagArray()
+		public CcsNestedPropertyBagArray()
 		{
 			m_propertyBagStringList = new System.Collections.Specialized.StringCollection();
 		}
 
-		public override VelranexPropertyBag GetNestedPropertyBag()
+		public override CcsPropertyBag GetNestedPropertyBag()
 		{
-			VelranexPropertyBag bag = m_propertyBagList[m_indexOfSelectedBag] as VelranexPropertyBag;
+			CcsPropertyBag bag = m_propertyBagList[m_indexOfSelectedBag] as CcsPropertyBag;
 			return bag;
 		}
 
-		/// <remarks>VelranexPropertySpec.cellInfo() (desc in base class definition) 
+		/// <remarks>CcsPropertySpec.cellInfo() (desc in base class definition) 
 		/// expects the current value of the property has been fetched.  In 
 		/// many cases, GET will perform this functionality by AlertListeners 
 		/// leaving set a valid property value.
@@ -109,7 +109,7 @@ namespace SeltaRia
 			if( m_propertyBagList.Count == 2 )
 			{
 				cell.CellValue = (m_indexOfSelectedBag == 0);
-				cell.Description = (m_propertyBagList[m_indexOfSelectedBag] as VelranexPropertyBag).Name;
+				cell.Description = (m_propertyBagList[m_indexOfSelectedBag] as CcsPropertyBag).Name;
 				cell.CellType = "CheckBox";
 				cell.CellValueType = typeof(bool);
 				cell.TriState = false;
@@ -120,18 +120,18 @@ namespace SeltaRia
 				cell.CellValueType = typeof(string);
 				cell.ExclusiveChoiceList = true;
 				cell.ChoiceList = this.m_propertyBagStringList;
-				cell.Text = (m_propertyBagList[m_indexOfSelectedBag] as VelranexPropertyBag).Name;
+				cell.Text = (m_propertyBagList[m_indexOfSelectedBag] as CcsPropertyBag).Name;
 				cell.ShowButtons = (GridShowButtons.Show);
 			}
 
 			this.SetEnabled(cell);
-			this.AlertListeners( VelranexPropertyValueEventType.GetValue, m_propertyBagList[m_indexOfSelectedBag] );
+			this.AlertListeners( CcsPropertyValueEventType.GetValue, m_propertyBagList[m_indexOfSelectedBag] );
 		}
 
 		public override bool SaveCellInfo(ref GridStyleInfo cell)
 		{
 			// Check if the Set operation is being rejected
-			if( this.AlertListeners( VelranexPropertyValueEventType.SetValue, cell.CellValue ) == true )
+			if( this.AlertListeners( CcsPropertyValueEventType.SetValue, cell.CellValue ) == true )
 			{
 				return false;
 			}
@@ -149,7 +149,7 @@ namespace SeltaRia
 				cell.Text = this.m_propertyBagStringList[m_indexOfSelectedBag];
 			}
 
-			// Notify the VelranexPropertyGrid that something's changed, it's only
+			// Notify the CcsPropertyGrid that something's changed, it's only
 			// interested if we're the root property bag
 			if( this.Controller != null )
 				this.Controller.RefreshProperties();
@@ -157,12 +157,12 @@ namespace SeltaRia
 			return true;
 		}
 
-		public override void CopyFrom( VelranexPropertySpec spec )
+		public override void CopyFrom( CcsPropertySpec spec )
 		{
 			base.CopyFrom(spec);
 			if( spec == null )
 				return;
-			VelranexNestedPropertyBagArray rhs = spec as VelranexNestedPropertyBagArray;
+			CcsNestedPropertyBagArray rhs = spec as CcsNestedPropertyBagArray;
 			this.m_propertyBagList		= rhs.PropertyBagList;
 			this.m_indexOfSelectedBag	= rhs.IndexOfSelectedBag;
 			this.m_propertyBagStringList= rhs.m_propertyBagStringList;

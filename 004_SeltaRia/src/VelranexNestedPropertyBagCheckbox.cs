@@ -4,7 +4,7 @@ using SeltaRia;
 
 namespace SeltaRia
 {
-	public class VelranexNestedPropertyBagCheckbox : VelranexNestedPropertyBag
+	public class CcsNestedPropertyBagCheckbox : CcsNestedPropertyBag
 	{
 		///////////////////////////////////////////////////////////////////////
 		// Accessors
@@ -52,7 +52,7 @@ namespace SeltaRia
 		// Other Operations
 		///////////////////
 
-		public VelranexNestedPropertyBagCheckbox() {}
+		public CcsNestedPropertyBagCheckbox() {}
 		
 		public override void ConfigureGridCell(ref GridStyleInfo cell)
 		{
@@ -64,12 +64,12 @@ namespace SeltaRia
 			return base.SaveCellInfo(ref cell);
 		}
 
-		public override void CopyFrom( VelranexPropertySpec spec )
+		public override void CopyFrom( CcsPropertySpec spec )
 		{
 			base.CopyFrom(spec);
 			if( spec == null )
 				return;
-			VelranexNestedPropertyBagCheckbox rhs = spec as VelranexNestedPropertyBagCheckbox;
+			CcsNestedPropertyBagCheckbox rhs = spec as CcsNestedPropertyBagCheckbox;
 			this.m_triState			= rhs.TriState;
 			this.m_strChecked		= rhs.StringWhenChecked;
 			this.m_strUnchecked		= rhs.StringWhenUnchecked;

@@ -8,10 +8,10 @@ using SeltaRia;
 namespace SeltaRia
 {
 	/// <summary>
-	/// VelranexNestedPropertyBagCombobox is a nested property bag whose row
-	/// in the VelranexPropertyGrid is shown as a combobox.
+	/// CcsNestedPropertyBagCombobox is a nested property bag whose row
+	/// in the CcsPropertyGrid is shown as a combobox.
 	/// </summary>
-	public class VelranexNestedPropertyBagCombobox : VelranexNestedPropertyBag
+	public class CcsNestedPropertyBagCombobox : CcsNestedPropertyBag
 	{
 		/// <summary>
 		/// The valid selections for this combobox to represent
@@ -36,7 +36,7 @@ namespace SeltaRia
 			}
 		}
 		/// <summary>
-		/// Used by VelranexPropertyGrid to allow recursive
+		/// Used by CcsPropertyGrid to allow recursive
 		/// references to the SeltaRialer, to
 		/// fire SeltaRialer.OnValueChanged when
 		/// it happens anywhere in the nested structure.
@@ -59,9 +59,9 @@ namespace SeltaRia
 		private StringCollection m_strSelections;
 		private ushort m_indexIntoSelections;
 
-		public VelranexNestedPropertyBagCombobox() {}
+		public CcsNestedPropertyBagCombobox() {}
 		///////////////////////////////////////////////////////////////////////
-		#region Overrides VelranexNestedPropertyBag virtual operations
+		#region Overrides CcsNestedPropertyBag virtual operations
 		public override void ConfigureGridCell(ref GridStyleInfo cell)
 		{
 			cell.CellType = "ComboBox";
@@ -70,12 +70,12 @@ namespace SeltaRia
 			cell.Text = this.m_strSelections[this.m_indexIntoSelections];
 			cell.ShowButtons = (GridShowButtons.Show);
 			this.SetEnabled(cell);
-			this.AlertListeners( VelranexPropertyValueEventType.SetValue, cell.CellValue );
+			this.AlertListeners( CcsPropertyValueEventType.GetValue, cell.CellValue );
 		}
 		public override bool SaveCellInfo(ref GridStyleInfo cell)
 		{
 			// Check if the Set operation is being rejected
-			if( this.AlertListeners( VelranexPropertyValueEventType.SetValue, cell.CellValue ) == true )
+			if( this.AlertListeners( CcsPropertyValueEventType.SetValue, cell.CellValue ) == true )
 			{
 				return false;
 			}
@@ -87,7 +87,7 @@ namespace SeltaRia
 			}
 			cell.Text = this.m_strSelections[this.m_indexIntoSelections];
 
-			// Notify the VelranexPropertyGrid that something's changed, it's only
+			// Notify the CcsPropertyGrid that something's changed, it's only
 			// interested if we're the root property bag
 			if( this.Controller != null )
 				this.Controller.RefreshProperties();
@@ -95,15 +95,15 @@ namespace SeltaRia
 			this.AlertValueChanged();
 			return true;
 		}
-		#endregion Overrides VelranexNestedPropertyBag virtual operations
+		#endregion Overrides CcsNestedPropertyBag virtual operations
 		///////////////////////////////////////////////////////////////////////
 
-		public override void CopyFrom(VelranexPropertySpec spec)
+		public override void CopyFrom(CcsPropertySpec spec)
 		{
 			base.CopyFrom(spec);
 			if( spec == null )
 				return;
-			VelranexNestedPropertyBagCombobox rhs = spec as VelranexNestedPropertyBagCombobox;
+			CcsNestedPropertyBagCombobox rhs = spec as CcsNestedPropertyBagCombobox;
 			this.m_strSelections		= rhs.Selections;
 			this.m_indexIntoSelections	= rhs.SelectedIndex;
 		}

@@ -4,7 +4,7 @@ using System.Collections.Specialized;
 
 namespace SeltaRia
 {
-	public class VelranexPropertyBag: ICloneable
+	public class CcsPropertyBag: ICloneable
 	{
 		// this name is used as an id only
 		private string m_name = "";
@@ -34,7 +34,7 @@ namespace SeltaRia
 		// all of them. Keep one in each propertybag. We cant just use the one
 		// in m_controller because they might not be in each others bags
 		// and their bags need to sort the categories.
-		private VelranexCategoryComparor m_catComparor = null;
+		private CcsCategoryComparor m_catComparor = null;
 		
 		// When we need to save off the sorted categories (concatenated from all
 		// the child bags) we'll use this ArrayList.
@@ -51,11 +51,11 @@ namespace SeltaRia
 		
 		/// <summary>
 		/// This is the memberwise clone version. Normally you should not clone the prop bag because
-		/// it controls a control and it will get confused VelranexPropertySpec get copied because
+		/// it controls a control and it will get confused CcsPropertySpec get copied because
 		/// they are referred to by the control too. However, some controls need
 		/// to have prop specs copied, set as a default setup which is done once, and then
 		/// you can use the prop bag to control the real control. Look for example in 
-		/// VelranexTrackMarkerFunction.AllocateLayout. I'm not sure when you would want a deep clone but
+		/// CcsTrackMarkerFunction.AllocateLayout. I'm not sure when you would want a deep clone but
 		/// you will probably need to do that someday too.
 		/// </summary>
 		public object Clone() 
@@ -64,12 +64,12 @@ namespace SeltaRia
 		}
 
 
-		public VelranexPropertySpec this[int row]
+		public CcsPropertySpec this[int row]
 		{
 			get
 			{
 				if(row < m_specList.Count)
-					return m_specList[row] as VelranexPropertySpec;
+					return m_specList[row] as CcsPropertySpec;
 				else
 					return null;
 			}
@@ -109,7 +109,7 @@ namespace SeltaRia
 		{
 			get
 			{
-				VelranexPropertySpecCollection specs = new VelranexPropertySpecCollection();
+				CcsPropertySpecCollection specs = new CcsPropertySpecCollection();
 				CollectVisibleProperties(specs);
 				return specs.Count;
 			}
@@ -152,11 +152,11 @@ namespace SeltaRia
 		/// <summary>
 		/// Property collection of the hidden properties
 		/// </summary>
-		public VelranexPropertySpecCollection HiddenProperties
+		public CcsPropertySpecCollection HiddenProperties
 		{
 			get
 			{
-				VelranexPropertySpecCollection specs = new VelranexPropertySpecCollection();
+				CcsPropertySpecCollection specs = new CcsPropertySpecCollection();
 				CollectHiddenProperties(specs);
 				return specs;
 			}
@@ -166,11 +166,11 @@ namespace SeltaRia
 		/// <summary>
 		/// Property collection of all the properties
 		/// </summary>
-		public VelranexPropertySpecCollection Properties
+		public CcsPropertySpecCollection Properties
 		{
 			get
 			{
-				VelranexPropertySpecCollection specs = new VelranexPropertySpecCollection();
+				CcsPropertySpecCollection specs = new CcsPropertySpecCollection();
 				CollectAllProperties(specs, false);
 				return specs;
 			}
@@ -180,11 +180,11 @@ namespace SeltaRia
 		/// <summary>
 		/// Property collection of all the properties with categories
 		/// </summary>
-		public VelranexPropertySpecCollection PropertiesWithCategories
+		public CcsPropertySpecCollection PropertiesWithCategories
 		{
 			get
 			{
-				VelranexPropertySpecCollection specs = new VelranexPropertySpecCollection();
+				CcsPropertySpecCollection specs = new CcsPropertySpecCollection();
 				CollectAllProperties(specs, true);
 				return specs;
 			}
@@ -213,25 +213,25 @@ namespace SeltaRia
 		}
 		
 		// Constructor to start the show.
-		public VelranexPropertyBag()
+		public CcsPropertyBag()
 		{
 			m_categories = new ArrayList();
 			m_specList = new ArrayList();
 			m_prefixList = new StringCollection();
-			m_catComparor = new VelranexCategoryComparor();
+			m_catComparor = new CcsCategoryComparor();
 			
 			m_currentCategories = new ArrayList();
 			m_addedPropertyBags = new ArrayList();
 		}
 		
 		// Constructor to start the show.
-		public VelranexPropertyBag(string name)
+		public CcsPropertyBag(string name)
 		{
 			m_name = name;
 			m_categories = new ArrayList();
 			m_specList = new ArrayList();
 			m_prefixList = new StringCollection();
-			m_catComparor = new VelranexCategoryComparor();
+			m_catComparor = new CcsCategoryComparor();
 			
 			m_currentCategories = new ArrayList();
 			m_addedPropertyBags = new ArrayList();
@@ -253,14 +253,14 @@ namespace SeltaRia
 		/// Return a property by its name.
 		/// </summary>
 		/// 
-		public VelranexPropertySpec FindPropertyByName(string specName)
+		public CcsPropertySpec FindPropertyByName(string specName)
 		{
-			VelranexPropertySpec spec = null;
+			CcsPropertySpec spec = null;
 			
 			// First look in all categories and specs
-			foreach(VelranexCategory cat in m_categories)
+			foreach(CcsCategory cat in m_categories)
 			{
-				foreach(VelranexPropertySpec s in cat.Specifications)
+				foreach(CcsPropertySpec s in cat.Specifications)
 				{
 					if(s.Name.Equals(specName)) 
 					{ 
@@ -269,7 +269,7 @@ namespace SeltaRia
 					} 
 					else if(s.HasNestedPropertyBag())
 					{
-						VelranexPropertyBag bag = s.GetNestedPropertyBag();
+						CcsPropertyBag bag = s.GetNestedPropertyBag();
 						if(bag != this)
 							spec = bag.FindPropertyByName(specName);
 						if(spec != null)
@@ -280,7 +280,7 @@ namespace SeltaRia
 			// Then this time, look through all the property bags added into this bag
 			if(spec == null)
 			{
-				foreach(VelranexPropertyBag bag in m_addedPropertyBags)
+				foreach(CcsPropertyBag bag in m_addedPropertyBags)
 				if(bag != this)
 				{
 					spec = bag.FindPropertyByName(specName);
@@ -303,7 +303,7 @@ namespace SeltaRia
 			ArrayList catList = new ArrayList();
 
 			// First look in all categories
-			foreach(VelranexCategory cat in m_categories)
+			foreach(CcsCategory cat in m_categories)
 			{
   				if(catName == cat.CategoryInfo.Name)
 				{ 
@@ -311,7 +311,7 @@ namespace SeltaRia
 				} 
 			}
 			// Then this time, look through all the property bags added into this bag
-			foreach(VelranexPropertyBag bag in m_addedPropertyBags)
+			foreach(CcsPropertyBag bag in m_addedPropertyBags)
 			{
 				if(bag != this)
 				{
@@ -328,14 +328,14 @@ namespace SeltaRia
 		/// can still find the right spec so it can show it.
 		/// </summary>
 		/// 
-		public VelranexPropertySpec FindPropertyWithSimilarName(string specName)
+		public CcsPropertySpec FindPropertyWithSimilarName(string specName)
 		{
-			VelranexPropertySpec spec = null;
+			CcsPropertySpec spec = null;
 			
 			// First look in all categories and specs
-			foreach(VelranexCategory cat in m_categories)
+			foreach(CcsCategory cat in m_categories)
 			{
-				foreach(VelranexPropertySpec s in cat.Specifications)
+				foreach(CcsPropertySpec s in cat.Specifications)
 				{
 					if(s.Name.IndexOf(specName) > -1) 
 					{ 
@@ -344,7 +344,7 @@ namespace SeltaRia
 					} 
 					else if(s.HasNestedPropertyBag())
 					{
-						VelranexPropertyBag bag = s.GetNestedPropertyBag();
+						CcsPropertyBag bag = s.GetNestedPropertyBag();
 						if(bag != this)
 							spec = bag.FindPropertyWithSimilarName(specName);
 						if(spec != null)
@@ -356,7 +356,7 @@ namespace SeltaRia
 			// Then this time, look through all the property bags added into this bag
 			if(spec == null)
 			{
-				foreach(VelranexPropertyBag bag in m_addedPropertyBags)
+				foreach(CcsPropertyBag bag in m_addedPropertyBags)
 					if(bag != this)
 					{
 						spec = bag.FindPropertyWithSimilarName(specName);
@@ -372,7 +372,7 @@ namespace SeltaRia
 		/// Set the isHidden flag for the passed objects.
 		/// </summary>
 		/// 
-		public void HideProperty(VelranexPropertySpec spec)
+		public void HideProperty(CcsPropertySpec spec)
 		{
 			if(spec == null)
 				return;
@@ -390,10 +390,10 @@ namespace SeltaRia
 		public void HideAllProperties()
 		{
 			SeltaRialer controller = null;
-			foreach(VelranexCategory cat in m_categories)
+			foreach(CcsCategory cat in m_categories)
 			{
 				cat.CategoryInfo.isHidden = true;
-				foreach(VelranexPropertySpec spec in cat.Specifications)
+				foreach(CcsPropertySpec spec in cat.Specifications)
 				{
 					spec.isHidden = true;
 					if(spec.Controller != null) controller = spec.Controller;
@@ -407,7 +407,7 @@ namespace SeltaRia
 		/// Stop hiding the property and its category
 		/// </summary>
 		/// 
-		public void UnhideProperty(VelranexPropertySpec spec)
+		public void UnhideProperty(CcsPropertySpec spec)
 		{
 			if(spec == null)
 				return;
@@ -422,7 +422,7 @@ namespace SeltaRia
 		/// Unhide the property and expand every category and nested bag
 		/// that leads to it.
 		/// </summary>
-		public void ShowProperty(VelranexPropertySpec spec)
+		public void ShowProperty(CcsPropertySpec spec)
 		{
 			if(spec == null)
 				return;
@@ -437,33 +437,33 @@ namespace SeltaRia
 			CollectSpecsToMakeVisible(spec, specsToShow);
 
 			// Now we have a list of specs to use.  Unhide them.
-			VelranexPropertySpec requestedSpec = null;
+			CcsPropertySpec requestedSpec = null;
 
 			foreach(object o in specsToShow)
 			{
 				// is this a spec?									      
-				if(o is VelranexPropertySpec)						      
+				if(o is CcsPropertySpec)						      
 				{																      
-					requestedSpec = o as VelranexPropertySpec;							      
+					requestedSpec = o as CcsPropertySpec;							      
 				}																      
-				else if(o is VelranexCategory)					     
+				else if(o is CcsCategory)					     
 				{																      
-					requestedSpec = (o as VelranexCategory).CategoryInfo;						      
+					requestedSpec = (o as CcsCategory).CategoryInfo;						      
 				}
 
 				requestedSpec.isHidden = false;
 				// if the container bag was found to be hidden.
 				// unhide any containers we went through to get there and show up.
-				if(requestedSpec is VelranexPropertyCategory)
+				if(requestedSpec is CcsPropertyCategory)
 				{
-					(requestedSpec as VelranexPropertyCategory).Expanded = true;
+					(requestedSpec as CcsPropertyCategory).Expanded = true;
 					requestedSpec.isHidden = false;
 				}
 				// a nested bag is just like a category except for the way it is drawn.
-				else if(requestedSpec is VelranexNestedPropertyBag)
+				else if(requestedSpec is CcsNestedPropertyBag)
 				{
-					if(requestedSpec is VelranexNestedPropertyBag)
-					(requestedSpec as VelranexNestedPropertyBag).Expanded = true;
+					if(requestedSpec is CcsNestedPropertyBag)
+					(requestedSpec as CcsNestedPropertyBag).Expanded = true;
 				}
 			}
 			if(m_controller != null) m_controller.RefreshProperties();
@@ -474,7 +474,7 @@ namespace SeltaRia
 		/// Add a property bag to the mix.
 		/// </summary>
 		/// 
-		public void UpdateProperties(VelranexPropertyBag updatedProperties)
+		public void UpdateProperties(CcsPropertyBag updatedProperties)
 		{
 			if(updatedProperties == null)
 				return;
@@ -507,18 +507,18 @@ namespace SeltaRia
 		/// category it already has, or add that category and put it in there.
 		/// </summary>
 		/// 
-		public void AddProperty(VelranexPropertySpec specToAdd)
+		public void AddProperty(CcsPropertySpec specToAdd)
 		{
 			if(specToAdd == null)
 				return;
 
-			VelranexCategory category = GetCategory(specToAdd.Category);
+			CcsCategory category = GetCategory(specToAdd.Category);
 			
 			category.AddSpec(specToAdd);
 		}
 
 		
-		public void AddProperties(VelranexPropertyBag bagToAdd)
+		public void AddProperties(CcsPropertyBag bagToAdd)
 		{
 			if(bagToAdd == null)
 				return;
@@ -536,7 +536,7 @@ namespace SeltaRia
 		/// 
 		public bool SetPropertyValue(string propertyName, object newValue)
 		{
-			VelranexPropertySpec spec = FindPropertyByName(propertyName);
+			CcsPropertySpec spec = FindPropertyByName(propertyName);
 			if(spec == null)
 			{
 				 return false;
@@ -557,11 +557,11 @@ namespace SeltaRia
 		public void SetController(SeltaRialer controller)
 		{
 			m_controller = controller;
-			foreach(VelranexCategory category in m_categories)
+			foreach(CcsCategory category in m_categories)
 			{
 				if(category != null && category.Specifications != null)
 				{
-					foreach(VelranexPropertySpec spec in category.Specifications)
+					foreach(CcsPropertySpec spec in category.Specifications)
 					{
 						spec.Controller = controller;
 					}
@@ -575,7 +575,7 @@ namespace SeltaRia
 		/// if the propspec is not visible or otherwise not in the list
 		/// </summary>
 		/// 
-		public int GetRowContainingPropertySpec(VelranexPropertySpec spec)
+		public int GetRowContainingPropertySpec(CcsPropertySpec spec)
 		{
 			return m_specList.IndexOf(spec);
 		}
@@ -588,7 +588,7 @@ namespace SeltaRia
 		public bool SetCategoryRank(string category, int rank)
 		{
 			bool bFound = false;
-			foreach(VelranexCategory cat in m_categories)
+			foreach(CcsCategory cat in m_categories)
 			{
 				if(cat.CategoryInfo.Name == category)
 				{
@@ -614,27 +614,27 @@ namespace SeltaRia
 		/// passing a null depending on what the control passing it does about
 		/// events. The idea is to let our control do very little when we pop up.
 		/// </summary>
-		public VelranexPropertySpec Add(byte rank, object tagObject, string name, string toolTipText, Type type, string category, string description, object defaultValue, bool isReadOnly, VelranexPropertySpec.OnValueChangingHandler onValueChangingHandler)
+		public CcsPropertySpec Add(byte rank, object tagObject, string name, string toolTipText, Type type, string category, string description, object defaultValue, bool isReadOnly, CcsPropertySpec.OnValueChangingHandler onValueChangingHandler)
 		{
 			// find the category
-			VelranexCategory categoryObject = GetCategory(category);
+			CcsCategory categoryObject = GetCategory(category);
 			
 			// create the control
 			// create in a way to instantiate the right class
-			VelranexPropertySpec propSpec = null;
+			CcsPropertySpec propSpec = null;
 			if(type == typeof(System.Drawing.Color))	// we're special here
 			{
-				propSpec = new VelranexPropertyColor(); // Combo to choose colors
+				propSpec = new CcsPropertyColor(); // Combo to choose colors
 			}
 			else if(type == typeof(bool))
 			{
-				propSpec = new VelranexPropertyCheckbox();
-				( propSpec as VelranexPropertyCheckbox ).StringWhenChecked = "True";
-				( propSpec as VelranexPropertyCheckbox ).StringWhenUnchecked = "False";
+				propSpec = new CcsPropertyCheckbox();
+				( propSpec as CcsPropertyCheckbox ).StringWhenChecked = "True";
+				( propSpec as CcsPropertyCheckbox ).StringWhenUnchecked = "False";
 				// make checkboxes a bit different
 			}
 			else 
-				propSpec = new VelranexPropertySpec();
+				propSpec = new CcsPropertySpec();
 			
 			propSpec.Controller = m_controller;
 			propSpec.Rank = rank;
@@ -660,9 +660,9 @@ namespace SeltaRia
 		/// Add a spec and set the rank of the category
 		/// with one command.
 		/// </summary>
-		public VelranexPropertySpec Add(byte rank, object tagObject, string name, string toolTipText, Type type, string category, int categoryRank, string description, object defaultValue, bool isReadOnly, VelranexPropertySpec.OnValueChangingHandler onValueChangingHandler)
+		public CcsPropertySpec Add(byte rank, object tagObject, string name, string toolTipText, Type type, string category, int categoryRank, string description, object defaultValue, bool isReadOnly, CcsPropertySpec.OnValueChangingHandler onValueChangingHandler)
 		{
-			VelranexPropertySpec spec = Add(rank, tagObject, name, toolTipText, type, category, description, defaultValue, isReadOnly, onValueChangingHandler);
+			CcsPropertySpec spec = Add(rank, tagObject, name, toolTipText, type, category, description, defaultValue, isReadOnly, onValueChangingHandler);
 			SetCategoryRank(category, categoryRank);
 			return spec;
 		}
@@ -671,13 +671,13 @@ namespace SeltaRia
 		/// <summary>
 		/// The builder for a checkbox property
 		/// </summary>
-		public VelranexPropertySpec AddCheckBox(byte rank, object tagObject, string name, string toolTipText, string category, string description, bool isChecked, string textIfTrue, string textIfFalse, bool isReadOnly, VelranexPropertySpec.OnValueChangingHandler onValueChangingHandler)
+		public CcsPropertySpec AddCheckBox(byte rank, object tagObject, string name, string toolTipText, string category, string description, bool isChecked, string textIfTrue, string textIfFalse, bool isReadOnly, CcsPropertySpec.OnValueChangingHandler onValueChangingHandler)
 		{
 			// find the category
-			VelranexCategory categoryObject = GetCategory(category);
+			CcsCategory categoryObject = GetCategory(category);
 			
 			// create the control
-			VelranexPropertyCheckbox propSpec = new VelranexPropertyCheckbox();
+			CcsPropertyCheckbox propSpec = new CcsPropertyCheckbox();
 			propSpec.Controller = m_controller;
 			propSpec.Rank = rank;
 			propSpec.CategoryObject = categoryObject;
@@ -702,9 +702,9 @@ namespace SeltaRia
 		/// <summary>
 		/// The builder for a checkbox property, and set the rank for the category.
 		/// </summary>
-		public VelranexPropertySpec AddCheckBox(byte rank, object tagObject, string name, string toolTipText, string category, int categoryRank, string description, bool isChecked, string textIfTrue, string textIfFalse, bool isReadOnly, VelranexPropertySpec.OnValueChangingHandler onValueChangingHandler)
+		public CcsPropertySpec AddCheckBox(byte rank, object tagObject, string name, string toolTipText, string category, int categoryRank, string description, bool isChecked, string textIfTrue, string textIfFalse, bool isReadOnly, CcsPropertySpec.OnValueChangingHandler onValueChangingHandler)
 		{
-			VelranexPropertySpec spec = AddCheckBox(rank, tagObject, name, toolTipText, category, description, isChecked, textIfTrue, textIfFalse, isReadOnly, onValueChangingHandler);
+			CcsPropertySpec spec = AddCheckBox(rank, tagObject, name, toolTipText, category, description, isChecked, textIfTrue, textIfFalse, isReadOnly, onValueChangingHandler);
 			SetCategoryRank(category, categoryRank);
 			return spec;
 		}
@@ -713,7 +713,7 @@ namespace SeltaRia
 		/// <summary>
 		/// The builder for a string list property
 		/// </summary>
-		public VelranexPropertySpec AddStringList(byte rank, object tagObject, string name, string toolTipText, string category, string description, VelranexStringList stringList, bool isReadOnly, VelranexPropertySpec.OnValueChangingHandler onValueChangingHandler)
+		public CcsPropertySpec AddStringList(byte rank, object tagObject, string name, string toolTipText, string category, string description, CcsStringList stringList, bool isReadOnly, CcsPropertySpec.OnValueChangingHandler onValueChangingHandler)
 		{
 			return AddStringList(rank, tagObject, name, toolTipText, category, description,
 									stringList, 0, isReadOnly, onValueChangingHandler);
@@ -723,13 +723,13 @@ namespace SeltaRia
 		/// <summary>
 		/// The builder for a string list property, with initial index.
 		/// </summary>
-		public VelranexPropertySpec AddStringList(byte rank, object tagObject, string name, string toolTipText, string category, string description, VelranexStringList stringList, ushort initialDisplayIndex, bool isReadOnly, VelranexPropertySpec.OnValueChangingHandler onValueChangingHandler)
+		public CcsPropertySpec AddStringList(byte rank, object tagObject, string name, string toolTipText, string category, string description, CcsStringList stringList, ushort initialDisplayIndex, bool isReadOnly, CcsPropertySpec.OnValueChangingHandler onValueChangingHandler)
 		{
 			// find the category
-			VelranexCategory categoryObject = GetCategory(category);
+			CcsCategory categoryObject = GetCategory(category);
 			
 			// create the control
-			VelranexPropertyCombobox propSpec = new VelranexPropertyCombobox();
+			CcsPropertyCombobox propSpec = new CcsPropertyCombobox();
 			propSpec.Controller = m_controller;
 			propSpec.Rank = rank;
 			propSpec.CategoryObject = categoryObject;
@@ -754,9 +754,9 @@ namespace SeltaRia
 		/// The builder for a string list property, with initial
 		/// index parameter set, and set the rank of the category
 		/// </summary>
-		public VelranexPropertySpec AddStringList(byte rank, object tagObject, string name, string toolTipText, string category, int categoryRank, string description, VelranexStringList stringList, ushort initialDisplayIndex, bool isReadOnly, VelranexPropertySpec.OnValueChangingHandler onValueChangingHandler)
+		public CcsPropertySpec AddStringList(byte rank, object tagObject, string name, string toolTipText, string category, int categoryRank, string description, CcsStringList stringList, ushort initialDisplayIndex, bool isReadOnly, CcsPropertySpec.OnValueChangingHandler onValueChangingHandler)
 		{
-			VelranexPropertySpec spec = AddStringList(rank, tagObject, name, toolTipText, category, description, 
+			CcsPropertySpec spec = AddStringList(rank, tagObject, name, toolTipText, category, description, 
 													stringList, initialDisplayIndex, isReadOnly, onValueChangingHandler);
 			SetCategoryRank(category, categoryRank);
 			return spec;
@@ -766,13 +766,13 @@ namespace SeltaRia
 		/// <summary>
 		/// The builder for a nested propertybag
 		/// </summary>
-		public VelranexPropertySpec AddNestedPropertyBag(byte rank, object tagObject, string name, string toolTipText, string category, string description, string text, bool isReadOnly, VelranexPropertyBag propertyBag, VelranexPropertySpec.OnValueChangingHandler changedHandler)
+		public CcsPropertySpec AddNestedPropertyBag(byte rank, object tagObject, string name, string toolTipText, string category, string description, string text, bool isReadOnly, CcsPropertyBag propertyBag, CcsPropertySpec.OnValueChangingHandler changedHandler)
 		{
 			// find the category
-			VelranexCategory categoryObject = GetCategory(category);
+			CcsCategory categoryObject = GetCategory(category);
 			
 			// create the control
-			VelranexNestedPropertyBag propSpec = new VelranexNestedPropertyBag();
+			CcsNestedPropertyBag propSpec = new CcsNestedPropertyBag();
 			propSpec.Controller = m_controller;
 			propSpec.Rank = rank;
 			propSpec.CategoryObject = categoryObject;
@@ -804,9 +804,9 @@ namespace SeltaRia
 		/// <summary>
 		/// The builder for a nested propertybag, and set the category rank
 		/// </summary>
-		public VelranexPropertySpec AddNestedPropertyBag(byte rank, object tagObject, string name, string toolTipText, string category, int categoryRank, string description, string text, bool isReadOnly, VelranexPropertyBag propertyBag, VelranexPropertySpec.OnValueChangingHandler changedHandler)
+		public CcsPropertySpec AddNestedPropertyBag(byte rank, object tagObject, string name, string toolTipText, string category, int categoryRank, string description, string text, bool isReadOnly, CcsPropertyBag propertyBag, CcsPropertySpec.OnValueChangingHandler changedHandler)
 		{
-			VelranexPropertySpec spec = AddNestedPropertyBag(rank, tagObject, name, toolTipText, category, description, text, isReadOnly, propertyBag, changedHandler);
+			CcsPropertySpec spec = AddNestedPropertyBag(rank, tagObject, name, toolTipText, category, description, text, isReadOnly, propertyBag, changedHandler);
 			SetCategoryRank(category, categoryRank);
 			return spec;
 		}
@@ -818,7 +818,7 @@ namespace SeltaRia
 		/// shows the first one listed and a dropdown button
 		/// that lets you select a new one.
 		/// </summary>
-		public VelranexPropertySpec AddNestedPropertyBagList(byte rank, object tagObject, string name, string toolTipText, string category, string description, ArrayList listOfPropertyBags, ushort indexOfSelectedPropertyBag, bool isReadOnly, VelranexPropertySpec.OnValueChangingHandler changedHandler)
+		public CcsPropertySpec AddNestedPropertyBagList(byte rank, object tagObject, string name, string toolTipText, string category, string description, ArrayList listOfPropertyBags, ushort indexOfSelectedPropertyBag, bool isReadOnly, CcsPropertySpec.OnValueChangingHandler changedHandler)
 		{
 			if(listOfPropertyBags == null)
 				return null;
@@ -828,13 +828,13 @@ namespace SeltaRia
 			
 			if(listOfPropertyBags.Count == 1)
 				return AddNestedPropertyBag(rank, tagObject, name, toolTipText, category,
-												description, name, isReadOnly, (listOfPropertyBags[0] as VelranexPropertyBag), changedHandler);
+												description, name, isReadOnly, (listOfPropertyBags[0] as CcsPropertyBag), changedHandler);
 
 			// find the category
-			VelranexCategory categoryObject = GetCategory(category);
+			CcsCategory categoryObject = GetCategory(category);
 			
 			// create the control
-			VelranexNestedPropertyBagArray propSpec = new VelranexNestedPropertyBagArray();
+			CcsNestedPropertyBagArray propSpec = new CcsNestedPropertyBagArray();
 			propSpec.Controller = m_controller;
 			propSpec.Rank = rank;
 			propSpec.CategoryObject = categoryObject;
@@ -860,9 +860,9 @@ namespace SeltaRia
 		/// <summary>
 		/// Adds the propertybag list and sets the rank for thie category
 		/// </summary>
-		public VelranexPropertySpec AddNestedPropertyBagList(byte rank, object tagObject, string name, string toolTipText, string category, int categoryRank, string description, ArrayList listOfPropertyBags, ushort indexOfSelectedPropertyBag, bool isReadOnly, VelranexPropertySpec.OnValueChangingHandler changedHandler)
+		public CcsPropertySpec AddNestedPropertyBagList(byte rank, object tagObject, string name, string toolTipText, string category, int categoryRank, string description, ArrayList listOfPropertyBags, ushort indexOfSelectedPropertyBag, bool isReadOnly, CcsPropertySpec.OnValueChangingHandler changedHandler)
 		{
-			VelranexPropertySpec spec = AddNestedPropertyBagList(rank, tagObject, name, toolTipText, category, description, listOfPropertyBags, indexOfSelectedPropertyBag, isReadOnly, changedHandler);
+			CcsPropertySpec spec = AddNestedPropertyBagList(rank, tagObject, name, toolTipText, category, description, listOfPropertyBags, indexOfSelectedPropertyBag, isReadOnly, changedHandler);
 			SetCategoryRank(category, categoryRank);
 			return spec;
 		}
@@ -877,13 +877,13 @@ namespace SeltaRia
 		/// Each property bag is assumed to be for a different thing (each can have different properties),
 		/// and the string list is a different view of them which can be sorted in any way you like.
 		/// </summary>
-		public VelranexPropertySpec AddStringListedPropertyBag(byte rank, object tagObject, string name, string toolTipText, string category, string description, string text, bool isReadOnly, VelranexStringList stringList, int selectedIndex, VelranexPropertyBag propertyBag, VelranexPropertySpec.OnValueChangingHandler changedHandler)
+		public CcsPropertySpec AddStringListedPropertyBag(byte rank, object tagObject, string name, string toolTipText, string category, string description, string text, bool isReadOnly, CcsStringList stringList, int selectedIndex, CcsPropertyBag propertyBag, CcsPropertySpec.OnValueChangingHandler changedHandler)
 		{
 			// find the category
-			VelranexCategory categoryObject = GetCategory(category);
+			CcsCategory categoryObject = GetCategory(category);
 			
 			// create the control
-			VelranexStringListedPropertyBag propSpec = new VelranexStringListedPropertyBag();
+			CcsStringListedPropertyBag propSpec = new CcsStringListedPropertyBag();
 			propSpec.Controller = m_controller;
 			propSpec.Rank = rank;
 			propSpec.CategoryObject = categoryObject;
@@ -918,9 +918,9 @@ namespace SeltaRia
 		/// <summary>
 		/// The builder for a stringListedpropertybag, and set rank of category
 		/// </summary>
-		public VelranexPropertySpec AddStringListedPropertyBag(byte rank, object tagObject, string name, string toolTipText, string category, int categoryRank, string description, string text, bool isReadOnly, VelranexStringList stringList, int selectedIndex, VelranexPropertyBag propertyBag, VelranexPropertySpec.OnValueChangingHandler changedHandler)
+		public CcsPropertySpec AddStringListedPropertyBag(byte rank, object tagObject, string name, string toolTipText, string category, int categoryRank, string description, string text, bool isReadOnly, CcsStringList stringList, int selectedIndex, CcsPropertyBag propertyBag, CcsPropertySpec.OnValueChangingHandler changedHandler)
 		{
-			VelranexPropertySpec spec = AddStringListedPropertyBag(rank, tagObject, name, toolTipText, category, description, text, isReadOnly, stringList, selectedIndex, propertyBag, changedHandler);
+			CcsPropertySpec spec = AddStringListedPropertyBag(rank, tagObject, name, toolTipText, category, description, text, isReadOnly, stringList, selectedIndex, propertyBag, changedHandler);
 			SetCategoryRank(category, categoryRank);
 			return spec;
 		}
@@ -930,13 +930,13 @@ namespace SeltaRia
 		/// The builder for a PropertyBag that depends on a Bool parameter.
 		/// If true, it uses the bag you specify, otherwise it uses an empty bag.
 		/// </summary>
-		public VelranexPropertySpec AddBoolListedPropertyBag(byte rank, object tagObject, string name, string toolTipText, string category, string description, bool isReadOnly, string textWhenChecked, string textWhenUnchecked, bool isChecked, VelranexPropertyBag propertyBag, VelranexPropertySpec.OnValueChangingHandler changedHandler)
+		public CcsPropertySpec AddBoolListedPropertyBag(byte rank, object tagObject, string name, string toolTipText, string category, string description, bool isReadOnly, string textWhenChecked, string textWhenUnchecked, bool isChecked, CcsPropertyBag propertyBag, CcsPropertySpec.OnValueChangingHandler changedHandler)
 		{
 			// find the category
-			VelranexCategory categoryObject = GetCategory(category);
+			CcsCategory categoryObject = GetCategory(category);
 			
 			// create the control
-			VelranexBoolListedPropertyBag propSpec = new VelranexBoolListedPropertyBag();
+			CcsBoolListedPropertyBag propSpec = new CcsBoolListedPropertyBag();
 			propSpec.Controller = m_controller;
 			propSpec.Rank = rank;
 			propSpec.CategoryObject = categoryObject;
@@ -971,9 +971,9 @@ namespace SeltaRia
 		/// The builder for a PropertyBag that depends on a Bool parameter, and sets the rank for
 		/// the category.
 		/// </summary>
-		public VelranexPropertySpec AddBoolListedPropertyBag(byte rank, object tagObject, string name, string toolTipText, string category, int categoryRank, string description, bool isReadOnly, string textWhenChecked, string textWhenUnchecked, bool isChecked, VelranexPropertyBag propertyBag, VelranexPropertySpec.OnValueChangingHandler changedHandler)
+		public CcsPropertySpec AddBoolListedPropertyBag(byte rank, object tagObject, string name, string toolTipText, string category, int categoryRank, string description, bool isReadOnly, string textWhenChecked, string textWhenUnchecked, bool isChecked, CcsPropertyBag propertyBag, CcsPropertySpec.OnValueChangingHandler changedHandler)
 		{
-			VelranexPropertySpec spec = AddBoolListedPropertyBag(rank, tagObject, name, toolTipText, category, description, isReadOnly, textWhenChecked, textWhenUnchecked, isChecked, propertyBag, changedHandler);
+			CcsPropertySpec spec = AddBoolListedPropertyBag(rank, tagObject, name, toolTipText, category, description, isReadOnly, textWhenChecked, textWhenUnchecked, isChecked, propertyBag, changedHandler);
 			SetCategoryRank(category, categoryRank);
 			return spec;
 		}
@@ -983,13 +983,13 @@ namespace SeltaRia
 		/// The builder for a property that is associated with a FileOpenDialog to visually select
 		/// the file when the user wants.
 		/// </summary>
-		public VelranexPropertySpec AddOpenFileDialog(byte rank, object tagObject, string name, string toolTipText, string category, string description, bool isReadOnly, string initialFileLocation, string wildCards, bool checkFileExist, VelranexPropertySpec.OnValueChangingHandler changedHandler)
+		public CcsPropertySpec AddOpenFileDialog(byte rank, object tagObject, string name, string toolTipText, string category, string description, bool isReadOnly, string initialFileLocation, string wildCards, bool checkFileExist, CcsPropertySpec.OnValueChangingHandler changedHandler)
 		{
 			// create the control
-			VelranexPropertyOpenDialog propSpec = new VelranexPropertyOpenDialog();
+			CcsPropertyOpenDialog propSpec = new CcsPropertyOpenDialog();
 
 			// find the category
-			VelranexCategory categoryObject = GetCategory(category);
+			CcsCategory categoryObject = GetCategory(category);
 			
 			propSpec.Controller = m_controller;
 			propSpec.Rank = rank;
@@ -1020,7 +1020,7 @@ namespace SeltaRia
 			m_currentCategories.Clear();
 			m_currentCategories.AddRange(m_categories);
 
-			foreach(VelranexPropertyBag bag in m_addedPropertyBags)
+			foreach(CcsPropertyBag bag in m_addedPropertyBags)
 			{
 				if(bag != this)
 				{
@@ -1051,7 +1051,7 @@ namespace SeltaRia
 			m_categories.Sort(m_catComparor);
 			
 			m_indentLevel++;
-			foreach(VelranexCategory category in m_currentCategories)
+			foreach(CcsCategory category in m_currentCategories)
 			{
 				// was the last one the same category?
 				if(m_showCategories)
@@ -1068,7 +1068,7 @@ namespace SeltaRia
 				if(category.CategoryInfo.Expanded == true)
 				{
 					// show this category 
-					foreach(VelranexPropertySpec propSpec in category.Specifications)
+					foreach(CcsPropertySpec propSpec in category.Specifications)
 					{
 						if(propSpec.isHidden) 
 							continue;
@@ -1080,9 +1080,9 @@ namespace SeltaRia
 
 						// add it
 						if((propSpec.HasNestedPropertyBag())
-						   && ((propSpec as VelranexNestedPropertyBag).Expanded == true)) // if it's expanded
+						   && ((propSpec as CcsNestedPropertyBag).Expanded == true)) // if it's expanded
 						{
-							VelranexPropertyBag bag = propSpec.GetNestedPropertyBag();
+							CcsPropertyBag bag = propSpec.GetNestedPropertyBag();
 							if(bag != this)
 							{
 								// add the children if visible
@@ -1105,14 +1105,14 @@ namespace SeltaRia
 		{
 			ArrayList removeThese = new ArrayList();
 			// First look in all categories
-			foreach(VelranexCategory cat in m_categories)
+			foreach(CcsCategory cat in m_categories)
 			{
   				if(cat.CategoryInfo.Name.IndexOf(catName) > -1)
 				{ 
 					removeThese.Add(cat); 
 				} 
 			}
-			foreach(VelranexCategory c in removeThese)
+			foreach(CcsCategory c in removeThese)
 			{ 
 				m_categories.Remove(c); 
 			} 
@@ -1151,14 +1151,14 @@ namespace SeltaRia
 		/// 
 		/// Okay to use anytime.
 		/// </summary>
-		private VelranexCategory GetCategory(string name)
+		private CcsCategory GetCategory(string name)
 		{
-			VelranexCategory category = null;
+			CcsCategory category = null;
 			
 			// If a category has been specified, use it;
 			if(name == null) name = "Misc";	// (Scroll back up to 'Add' and see what I mean.)
 			// Find the category with this name if it exists
-			foreach(VelranexCategory cat in m_categories)
+			foreach(CcsCategory cat in m_categories)
 			{
 				if(cat.CategoryInfo.Name == name)
 				{
@@ -1168,7 +1168,7 @@ namespace SeltaRia
 			}
 			
 			// Doesn't exist - make it.
-			category = new VelranexCategory(name);
+			category = new CcsCategory(name);
 
 			m_categories.Add(category);
 
@@ -1181,14 +1181,14 @@ namespace SeltaRia
 		/// <summary>
 		/// Adds all the visible or expanded ( meaning not hidden ) properties to specCollection
 		/// </summary>
-		private void CollectVisibleProperties(VelranexPropertySpecCollection specCollection)
+		private void CollectVisibleProperties(CcsPropertySpecCollection specCollection)
 		{
 			// add all the properties of this prop bag
-			foreach (VelranexCategory cat in m_categories)
+			foreach (CcsCategory cat in m_categories)
 			{
 				// Make sure the category is not hidden
 				if(!cat.CategoryInfo.isHidden)
-					foreach(VelranexPropertySpec spec in cat.Specifications)
+					foreach(CcsPropertySpec spec in cat.Specifications)
 					{
 						// make sure the property is not hidden
 						if(!spec.isHidden)
@@ -1198,7 +1198,7 @@ namespace SeltaRia
 							// walk the tree just in case the user doesn't want to see it
 							if(spec.HasNestedPropertyBag())
 							{
-								VelranexPropertyBag bag = spec.GetNestedPropertyBag();
+								CcsPropertyBag bag = spec.GetNestedPropertyBag();
 								if(bag != this)
 								{
 									bag.CollectHiddenProperties(specCollection);
@@ -1208,7 +1208,7 @@ namespace SeltaRia
 					}
 			}
 			// add all bags already in here
-			foreach(VelranexPropertyBag bag in m_addedPropertyBags)
+			foreach(CcsPropertyBag bag in m_addedPropertyBags)
 			{
 				if(bag != this)
 				{
@@ -1222,14 +1222,14 @@ namespace SeltaRia
 		/// Return a propspecCollection of all the PropertySpecs that are in this bag, including this bag,
 		/// which have isHidden set to true
 		/// </summary>
-		private void CollectHiddenProperties(VelranexPropertySpecCollection specCollection)
+		private void CollectHiddenProperties(CcsPropertySpecCollection specCollection)
 		{
 			// add all the properties of this prop bag
-			foreach (VelranexCategory cat in m_categories)
+			foreach (CcsCategory cat in m_categories)
 			{
 				// Make sure the category is not hidden
 				if(!cat.CategoryInfo.isHidden)
-					foreach(VelranexPropertySpec spec in cat.Specifications)
+					foreach(CcsPropertySpec spec in cat.Specifications)
 					{
 						if(spec.isHidden)
 						{
@@ -1237,7 +1237,7 @@ namespace SeltaRia
 						}
 						else if(spec.HasNestedPropertyBag())
 						{
-							VelranexPropertyBag bag = spec.GetNestedPropertyBag();
+							CcsPropertyBag bag = spec.GetNestedPropertyBag();
 							if(bag != this)
 							{
 								bag.CollectHiddenProperties(specCollection);
@@ -1246,7 +1246,7 @@ namespace SeltaRia
 					}
 			}
 			// add all bags already in here
-			foreach(VelranexPropertyBag bag in m_addedPropertyBags)
+			foreach(CcsPropertyBag bag in m_addedPropertyBags)
 			{
 				if(bag != this)
 				{
@@ -1261,15 +1261,15 @@ namespace SeltaRia
 		/// nested and added bags, optionally with the category rows.
 		/// </summary>
 		/// 
-		private void CollectAllProperties(VelranexPropertySpecCollection specCollection, bool bCollectExpandableSpecs)
+		private void CollectAllProperties(CcsPropertySpecCollection specCollection, bool bCollectExpandableSpecs)
 		{
 			// add all the properties of this prop bag
-			foreach (VelranexCategory cat in m_categories)
+			foreach (CcsCategory cat in m_categories)
 			{
 				if(bCollectExpandableSpecs == true)
 					specCollection.Add(cat.CategoryInfo);
 
-				foreach(VelranexPropertySpec spec in cat.Specifications)
+				foreach(CcsPropertySpec spec in cat.Specifications)
 				{
 					// Make sure the spec knows its category
 					spec.Category = cat.CategoryInfo.Name;
@@ -1277,7 +1277,7 @@ namespace SeltaRia
 					
 					if(spec.HasNestedPropertyBag())
 					{
-						VelranexPropertyBag bag = spec.GetNestedPropertyBag();
+						CcsPropertyBag bag = spec.GetNestedPropertyBag();
 						if(bag != this)
 						{
 							bag.CollectAllProperties(specCollection, bCollectExpandableSpecs );
@@ -1286,7 +1286,7 @@ namespace SeltaRia
 				}
 			}
 			// add all bags already in here
-			foreach(VelranexPropertyBag bag in m_addedPropertyBags)
+			foreach(CcsPropertyBag bag in m_addedPropertyBags)
 			{
 				if(bag != this)
 				{
@@ -1301,11 +1301,11 @@ namespace SeltaRia
 		/// (either programmatically or interactively) to show a given PropertySpec in the control.
 		/// </summary>
 		/// 
-		private bool CollectSpecsToMakeVisible(VelranexPropertySpec specToSearchFor, ArrayList specsToExpand)
+		private bool CollectSpecsToMakeVisible(CcsPropertySpec specToSearchFor, ArrayList specsToExpand)
 		{
-			foreach(VelranexCategory cat in m_categories)
+			foreach(CcsCategory cat in m_categories)
 			{
-				foreach(VelranexPropertySpec spec in cat.Specifications)
+				foreach(CcsPropertySpec spec in cat.Specifications)
 				{
 					// found the right one!
 					if(spec == specToSearchFor)
@@ -1320,7 +1320,7 @@ namespace SeltaRia
 						specsToExpand.Add(cat);
 						specsToExpand.Add(spec);
 
-						VelranexPropertyBag bag = spec.GetNestedPropertyBag();
+						CcsPropertyBag bag = spec.GetNestedPropertyBag();
 						if(bag != this && bag.CollectSpecsToMakeVisible(specToSearchFor, specsToExpand) == true)
 							return true;
 						else
@@ -1332,7 +1332,7 @@ namespace SeltaRia
 				}
 			}
 			// add all bags already in here
-			foreach(VelranexPropertyBag bag in m_addedPropertyBags)
+			foreach(CcsPropertyBag bag in m_addedPropertyBags)
 			{
 				if(bag != this)
 				{

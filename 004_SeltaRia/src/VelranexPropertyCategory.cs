@@ -4,11 +4,11 @@ using Syncfusion.Windows.Forms.Grid;
 namespace SeltaRia
 {
 	/// <summary>
-	/// VelranexPropertyCategory represents a category header in the property grid.
-	/// Normally, this will end up being a row in a VelranexPropertyGrid with text "Category",
+	/// CcsPropertyCategory represents a category header in the property grid.
+	/// Normally, this will end up being a row in a CcsPropertyGrid with text "Category",
 	/// and a border near the bottom.
 	/// </summary>
-	public class VelranexPropertyCategory : VelranexPropertySpec
+	public class CcsPropertyCategory : CcsPropertySpec
 	{
 		// Is this nested property bag expanded or not
 		public bool Expanded
@@ -25,13 +25,13 @@ namespace SeltaRia
 		private GridBorder m_gridBorder = null;
 		#endregion Data Members
 
-		public VelranexPropertyCategory()
+		public CcsPropertyCategory()
 		{
 			m_gridBorder = new GridBorder( GridBorderStyle.Solid );
 		}
 
 		/// <summary>
-		/// VelranexPropertySpec.cellInfo() (desc in base class definition) expects 
+		/// CcsPropertySpec.cellInfo() (desc in base class definition) expects 
 		/// the current value of the property has been fetched.  In many 
 		/// cases, GET will perform this functionality by AlertListeners 
 		/// leaving set a valid property value.
@@ -43,12 +43,12 @@ namespace SeltaRia
 			cell.Borders.All = m_gridBorder;
 		}
 
-		public override void CopyFrom(VelranexPropertySpec spec)
+		public override void CopyFrom(CcsPropertySpec spec)
 		{
 			base.CopyFrom(spec);
 			if( spec == null )
 				return;
-			VelranexPropertyCategory rhs = spec as VelranexPropertyCategory;
+			CcsPropertyCategory rhs = spec as CcsPropertyCategory;
 			this.m_isExpanded = rhs.m_isExpanded;
 		}
 	}

@@ -4,7 +4,7 @@ using SeltaRia;
 
 namespace SeltaRia
 {
-	public class VelranexPropertyCheckbox : VelranexPropertySpec
+	public class CcsPropertyCheckbox : CcsPropertySpec
 	{
 		///////////////////////////////////////////////////////////////////////
 		// Accessors
@@ -40,7 +40,7 @@ namespace SeltaRia
 		// Other Operations
 		///////////////////
 
-		public VelranexPropertyCheckbox() {}
+		public CcsPropertyCheckbox() {}
 		
 		public override void ConfigureGridCell(ref GridStyleInfo cell)
 		{
@@ -59,13 +59,13 @@ namespace SeltaRia
 
 			cell.TriState = m_triState;
 			this.SetEnabled(cell);
-			this.AlertListeners( VelranexPropertyValueEventType.GetValue, cell.CellValue );
+			this.AlertListeners( CcsPropertyValueEventType.GetValue, cell.CellValue );
 		}
 
 		public override bool SaveCellInfo(ref GridStyleInfo cell)
 		{
 			// Check if the Set operation is being rejected
-			if( this.AlertListeners( VelranexPropertyValueEventType.SetValue, cell.CellValue ) == true )
+			if( this.AlertListeners( CcsPropertyValueEventType.SetValue, cell.CellValue ) == true )
 			{
 				return false;
 			}
@@ -82,7 +82,7 @@ namespace SeltaRia
 					cell.Description = m_strUnchecked;
 				}
 
-				// Notify the VelranexPropertyGrid that something's changed, it's only
+				// Notify the CcsPropertyGrid that something's changed, it's only
 				// interested if we're the root property bag
 				if( this.Controller != null )
 					this.Controller.RefreshProperties();
@@ -93,12 +93,12 @@ namespace SeltaRia
 			}
 		}
 
-		public override void CopyFrom( VelranexPropertySpec spec )
+		public override void CopyFrom( CcsPropertySpec spec )
 		{
 			base.CopyFrom(spec);
 			if( spec == null )
 				return;
-			VelranexPropertyCheckbox rhs = spec as VelranexPropertyCheckbox;
+			CcsPropertyCheckbox rhs = spec as CcsPropertyCheckbox;
 			this.m_triState			= rhs.TriState;
 			this.m_strChecked		= rhs.StringWhenChecked;
 			this.m_strUnchecked		= rhs.StringWhenUnchecked;

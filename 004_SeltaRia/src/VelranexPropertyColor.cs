@@ -6,15 +6,15 @@ using Syncfusion.Windows.Forms.Grid;
 namespace SeltaRia
 {
 	/// <summary>
-	/// VelranexPropertyColor represents a color value in the property grid,
+	/// CcsPropertyColor represents a color value in the property grid,
 	/// drawn as a colored legend rectangle followed by the color's name or value.
 	/// </summary>
-	public class VelranexPropertyColor : VelranexPropertySpec
+	public class CcsPropertyColor : CcsPropertySpec
 	{
-		public VelranexPropertyColor() : base()
+		public CcsPropertyColor() : base()
 		{
 		}
-		#region Overrides VelranexPropertySpec virtual operations
+		#region Overrides CcsPropertySpec virtual operations
 		public override void ConfigureGridCell( ref GridStyleInfo cell )
 		{
 			cell.CellType = "ColorDropDown";
@@ -34,12 +34,12 @@ namespace SeltaRia
 			else
 				cell.ShowButtons = (GridShowButtons.Show);
 
-			this.AlertListeners( VelranexPropertyValueEventType.GetValue, cell.CellValue );
+			this.AlertListeners( CcsPropertyValueEventType.GetValue, cell.CellValue );
 		}
 		public override bool SaveCellInfo( ref GridStyleInfo cell )
 		{
 			// Check if the Set operation is being rejected
-			if( this.AlertListeners( VelranexPropertyValueEventType.SetValue, cell.CellValue ) == true )
+			if( this.AlertListeners( CcsPropertyValueEventType.SetValue, cell.CellValue ) == true )
 			{
 				return false;
 			}
@@ -50,7 +50,7 @@ namespace SeltaRia
 			cell.CellValue = this.m_currentValue;
 			cell.TextColor = (Color)m_currentValue;
 
-			// Notify the VelranexPropertyGrid that something's changed, it's only
+			// Notify the CcsPropertyGrid that something's changed, it's only
 			// interested if we're the root property bag
 			if( this.Controller != null )
 				this.Controller.RefreshProperties();
@@ -62,7 +62,7 @@ namespace SeltaRia
 		public override void DrawCell(
 			object sender,
 			GridDrawCellEventArgs e,
-			VelranexPropertyGrid grid )
+			CcsPropertyGrid grid )
 		{
 			//
 			// Unpack the cell data
@@ -253,6 +253,6 @@ namespace SeltaRia
 					break; 
 			}  
 		}
-		#endregion Overrides VelranexPropertySpec virtual operations
+		#endregion Overrides CcsPropertySpec virtual operations
 	}
 }

@@ -8,11 +8,11 @@ using SeltaRia;
 namespace SeltaRia
 {
 	/// <summary>
-	/// Item in a propertyBagValues ArrayList that is used by VelranexPropertyBag 
-	/// to populate the root row of a VelranexPropertyGrid with a combobox to pick 
+	/// Item in a propertyBagValues ArrayList that is used by CcsPropertyBag 
+	/// to populate the root row of a CcsPropertyGrid with a combobox to pick 
 	/// one member out of a list of strings.
 	/// </summary>
-	public class VelranexPropertyCombobox : VelranexPropertySpec
+	public class CcsPropertyCombobox : CcsPropertySpec
 	{
 		///////////////////////////////////////////////////////////////////////
 		// Accessors
@@ -20,16 +20,16 @@ namespace SeltaRia
 		/// <summary>
 		/// The valid selections for this combobox to represent
 		/// </summary>
-		public VelranexStringList Selections
+		public CcsStringList Selections
 		{
-			get { return this.m_strVelranexSelections; }
+			get { return this.m_strCcsSelections; }
 			set 
 			{
-				this.m_strVelranexSelections = value;
+				this.m_strCcsSelections = value;
 
 				// Bind it back into the StringCollection
 				this.m_strSelections = new StringCollection();
-				foreach( string s in this.m_strVelranexSelections )
+				foreach( string s in this.m_strCcsSelections )
 				{
 					this.m_strSelections.Add( s );
 				}
@@ -56,16 +56,16 @@ namespace SeltaRia
 		// The valid selections for this combobox to represent.
 		// Together, these both keep a state of the valid strings
 		// that can be placed in the combobox
-		protected VelranexStringList m_strVelranexSelections;
+		protected CcsStringList m_strCcsSelections;
 		protected StringCollection m_strSelections;
 		protected int m_selectedIndex = 0;
 
-		public VelranexPropertyCombobox()
+		public CcsPropertyCombobox()
 		{
-			this.m_strVelranexSelections = new VelranexStringList( false );
+			this.m_strCcsSelections = new CcsStringList( false );
 		}
 
-		#region Overrides VelranexPropertySpec virtual operations
+		#region Overrides CcsPropertySpec virtual operations
 		public override void ConfigureGridCell( ref GridStyleInfo cell )
 		{
 			cell.CellType = "ComboBox";
@@ -82,7 +82,7 @@ namespace SeltaRia
 			else
 				cell.ShowButtons = (GridShowButtons.Show);
 
-			this.AlertListeners( VelranexPropertyValueEventType.GetValue, cell.Text);
+			this.AlertListeners( CcsPropertyValueEventType.GetValue, cell.Text);
 		}
 		public override bool SaveCellInfo( ref GridStyleInfo cell )
 		{
@@ -91,7 +91,7 @@ namespace SeltaRia
 				return false;
 
 			// Check if the Set operation is being rejected
-			if( this.AlertListeners( VelranexPropertyValueEventType.SetValue, cell.CellValue ) == true )
+			if( this.AlertListeners( CcsPropertyValueEventType.SetValue, cell.CellValue ) == true )
 			{
 				return false;
 			}
@@ -103,7 +103,7 @@ namespace SeltaRia
 			}
 			cell.Text = this.m_strSelections[(ushort)m_selectedIndex];
 
-			// Notify the VelranexPropertyGrid that something's changed, it's only
+			// Notify the CcsPropertyGrid that something's changed, it's only
 			// interested if we're the root property bag
 			if( this.Controller != null )
 				this.Controller.RefreshProperties();
@@ -111,15 +111,15 @@ namespace SeltaRia
 			AlertValueChanged();
 			return true;
 		}
-		#endregion Overrides VelranexPropertySpec virtual operations
+		#endregion Overrides CcsPropertySpec virtual operations
 
-		public override void CopyFrom( VelranexPropertySpec spec )
+		public override void CopyFrom( CcsPropertySpec spec )
 		{
 			base.CopyFrom(spec);
 			if( spec == null )
 				return;
-			VelranexPropertyCombobox rhs = spec as VelranexPropertyCombobox;
-			this.m_strVelranexSelections		= rhs.Selections;
+			CcsPropertyCombobox rhs = spec as CcsPropertyCombobox;
+			this.m_strCcsSelections		= rhs.Selections;
 			this.m_strSelections		= rhs.m_strSelections;
 			this.m_selectedIndex		= rhs.SelectedIndex;
 		}

@@ -19,7 +19,7 @@ namespace SeltaRia
     /// <summary>
     /// Grid control that ignores cell clicks while a cell is being saved.
     /// </summary>
-    public class VelranexPropertyGrid : Syncfusion.Windows.Forms.Grid.GridControl
+    public class CcsPropertyGrid : Syncfusion.Windows.Forms.Grid.GridControl
     {
         #region Variables
 
@@ -43,7 +43,7 @@ namespace SeltaRia
         /// <summary>
         /// Constructor
         /// </summary>
-        public VelranexPropertyGrid()
+        public CcsPropertyGrid()
         {
             // Set this property to true to make Visual Style buttons, checkbuttons, radiobuttons draw correctly
             ScrollControl.DiscardPaintMessagesAfterBeginUpdate = true;

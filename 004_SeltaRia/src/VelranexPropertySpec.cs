@@ -7,29 +7,18 @@ using Syncfusion.Windows.Forms.Grid;
 
 namespace SeltaRia
 {
-	#region VelranexPropertyValueEventType Enum Type
-	/// <summary>
-	/// The event type used in the OnValueChanging implementation
-	/// </summary>
-	public enum VelranexPropertyValueEventType
-	{
-		GetValue,
-		SetValue
-	}
-	#endregion VelranexPropertyValueEventType Enum Type
-
-	#region VelranexPropertySpec Class
+	#region CcsPropertySpec Class
 
 	/// <summary>
-	/// The base class used for the lowest level of objects that will show up as rows the VelranexPropertyGrid.
-	/// Used to wrap every piece of data you want to show up in VelranexPropertyGrid.
+	/// The base class used for the lowest level of objects that will show up as rows the CcsPropertyGrid.
+	/// Used to wrap every piece of data you want to show up in CcsPropertyGrid.
 	/// </summary>
-	/// <seealso cref="VelranexPropertyCategory">VelranexPropertyCategory Class</seealso>
-	/// <seealso cref="VelranexNestedPropertyBag">VelranexNestedPropertyBag Class</seealso>
-	/// <seealso cref="VelranexPropertyCheckbox">VelranexPropertyCheckbox Class</seealso>
-	/// <seealso cref="VelranexPropertyColor">VelranexPropertyColor Class</seealso>
-	/// <seealso cref="VelranexPropertyCombobox">VelranexPropertyCombobox Class</seealso>
-	public class VelranexPropertySpec
+	/// <seealso cref="CcsPropertyCategory">CcsPropertyCategory Class</seealso>
+	/// <seealso cref="CcsNestedPropertyBag">CcsNestedPropertyBag Class</seealso>
+	/// <seealso cref="CcsPropertyCheckbox">CcsPropertyCheckbox Class</seealso>
+	/// <seealso cref="CcsPropertyColor">CcsPropertyColor Class</seealso>
+	/// <seealso cref="CcsPropertyCombobox">CcsPropertyCombobox Class</seealso>
+	public class CcsPropertySpec
 	{
 		///////////////////////////////////////////////////////////////////////
 		// Constants
@@ -40,9 +29,9 @@ namespace SeltaRia
 		///////////////////////////////////////////////////////////////////////
 		#region Delegates
 		public delegate void OnValueChangingHandler( object sender, bool setValue,
-									VelranexPropertyValueEventArgs e);
+									CcsPropertyValueEventArgs e);
 		public delegate void OnValueChangedHandler( object sender,
-									VelranexPropertyValueChangedEventArgs e);
+									CcsPropertyValueChangedEventArgs e);
 		#endregion Delegates
 		///////////////////////////////////////////////////////////////////////
 		#region Events
@@ -73,7 +62,7 @@ namespace SeltaRia
 		// Data members
 		///////////////////////////////////////////////////////////////////////
 		#region Constructor(s)
-		public VelranexPropertySpec() : base() { }
+		public CcsPropertySpec() : base() { }
 		#endregion Constructor(s)
 		///////////////////////////////////////////////////////////////////////
 		#region Accessors
@@ -92,7 +81,7 @@ namespace SeltaRia
 			get { return m_category.CategoryInfo.Name; }
 			set { m_category.CategoryInfo.Name = value; }
 		}
-		public VelranexCategory CategoryObject
+		public CcsCategory CategoryObject
 		{
 			get { return m_category; }
 			set { m_category = value; }
@@ -108,7 +97,7 @@ namespace SeltaRia
 			set
 			{
 				m_currentValue = value;
-				AlertListeners( VelranexPropertyValueEventType.SetValue,
+				AlertListeners( CcsPropertyValueEventType.SetValue,
 					m_currentValue );
 			}
 		}
@@ -156,7 +145,7 @@ namespace SeltaRia
 			get{ return m_description; }
 			set{ m_description = value; }
 		}
-		public VelranexPropertyBag ParentBag
+		public CcsPropertyBag ParentBag
 		{
 			get{ return m_parentBag; }
 			set{ m_parentBag = value; }
@@ -180,7 +169,7 @@ namespace SeltaRia
 		#region Data Members
 		protected int			m_rank = 0;
 		protected string		m_toolTipText;
-		protected VelranexCategory	m_category;
+		protected CcsCategory	m_category;
 		protected object		m_defaultValue;
 		protected object		m_currentValue;
 		protected string		m_description;
@@ -190,7 +179,7 @@ namespace SeltaRia
 		protected bool			m_isEnabled = true;
 		protected object		m_tagObject = null;
 		protected object		m_helperobject = null;
-		protected VelranexPropertyBag m_parentBag = null;
+		protected CcsPropertyBag m_parentBag = null;
 		protected SeltaRialer m_controller = null;
 		protected bool			m_hidden = false;
 		#endregion Data Members
@@ -202,8 +191,8 @@ namespace SeltaRia
 		/// <summary>
 		/// Copy the values from the given object into the current object
 		/// </summary>
-		/// <param name="spec">VelranexPropertySpec to copy values from</param>
-		public virtual void CopyFrom( VelranexPropertySpec spec )
+		/// <param name="spec">CcsPropertySpec to copy values from</param>
+		public virtual void CopyFrom( CcsPropertySpec spec )
 		{
 			if( spec == null )
 				return;
@@ -228,7 +217,7 @@ namespace SeltaRia
 		/// Check if this spec contains a nested property bag.
 		/// By default, returns false.
 		/// </summary>
-		/// <remarks>Overridden by VelranexNestedPropertyBag</remarks>
+		/// <remarks>Overridden by CcsNestedPropertyBag</remarks>
 		public virtual bool HasNestedPropertyBag()
 		{
 			return false;
@@ -236,7 +225,7 @@ namespace SeltaRia
 		/// <summary>
 		/// Return the nested property bag, if there is one, null otherwise.
 		/// </summary>
-		public virtual VelranexPropertyBag GetNestedPropertyBag()
+		public virtual CcsPropertyBag GetNestedPropertyBag()
 		{
 			return null;
 		}
@@ -247,7 +236,7 @@ namespace SeltaRia
 		/// <param name="cell">Grid cell to be configured</param>
 		public virtual void ConfigureGridCell(ref GridStyleInfo cell)
 		{
-			this.AlertListeners( VelranexPropertyValueEventType.GetValue, m_currentValue );
+			this.AlertListeners( CcsPropertyValueEventType.GetValue, m_currentValue );
 
 			cell.Text = m_currentValue.ToString();
 			cell.CellType = "TextBox";
@@ -270,13 +259,13 @@ namespace SeltaRia
 		public virtual bool SaveCellInfo(ref GridStyleInfo cell)
 		{
 			// Check if the Set operation is being rejected
-			if( this.AlertListeners( VelranexPropertyValueEventType.SetValue, cell.CellValue ) == true )
+			if( this.AlertListeners( CcsPropertyValueEventType.SetValue, cell.CellValue ) == true )
 			{
 				cell.CellValue = m_currentValue;
 				return false;
 			}
 			m_currentValue = cell.CellValue;
-			// Notify the VelranexPropertyGrid that something's changed, it's only
+			// Notify the CcsPropertyGrid that something's changed, it's only
 			// interested if we're the root property bag
 			if( this.Controller != null )
 				this.Controller.RefreshProperties();
@@ -286,12 +275,12 @@ namespace SeltaRia
 		/// <summary>
 		/// Custom drawing of the cell. Does nothing by default.
 		/// </summary>
-		/// <param name="sender">VelranexPropertyGrid object</param>
+		/// <param name="sender">CcsPropertyGrid object</param>
 		/// <param name="e">GridDrawCellEventArgs</param>
-		/// <param name="grid">VelranexPropertyGrid object</param>
+		/// <param name="grid">CcsPropertyGrid object</param>
 		public virtual void DrawCell(	object sender,
 										GridDrawCellEventArgs e,
-										VelranexPropertyGrid grid )
+										CcsPropertyGrid grid )
 		{
 			// This function is a NOP
 		}
@@ -311,7 +300,7 @@ namespace SeltaRia
 		/// TRUE if the related Set or Get is to be cancelled, i.e. if the
 		/// Set or the Get is to be rejected.
 		/// </returns>
-		protected virtual bool AlertListeners( VelranexPropertyValueEventType eventType, object newValue )
+		protected virtual bool AlertListeners( CcsPropertyValueEventType eventType, object newValue )
 		{
 			if( newValue is System.DBNull )
 				return true;
@@ -322,19 +311,21 @@ namespace SeltaRia
 				if( m_OnValueChangingHandler != null )
 				{
 					// Create a handler object to pass around
-					VelranexPropertyValueEventArgs val = new VelranexPropertyValueEventArgs(
+					CcsPropertyValueEventArgs val = new CcsPropertyValueEventArgs(
 													eventType,
 													this,
 													this.m_parentBag,
 													newValue );
 					// Invoke the method with the params, values are returned in the handler object
 					bool wasSetOperation = false;
-					if( VelranexPropertyValueEventType.SetValue == eventType )
+					if( CcsPropertyValueEventType.SetValue == eventType )
 						wasSetOperation = true;
 					m_OnValueChangingHandler( this, wasSetOperation, val );
 					// Return whether to accept value set or get operation.
 					// IF e.Cancel is true, then cancel the operation.
 					cancel = val.Cancel;
+					if( val.ExpandNestedPropertyBagAfterEventComplete && this is CcsNestedPropertyBag )
+						((CcsNestedPropertyBag)this).Expanded = true;
 				}
 				// must never throw an exception here, causes bad grid behavior
 			} catch {}
@@ -351,7 +342,7 @@ namespace SeltaRia
 				if( m_OnValueChangedHandler != null )
 				{
 					// Create a handler object to pass around
-					VelranexPropertyValueChangedEventArgs val = new VelranexPropertyValueChangedEventArgs(
+					CcsPropertyValueChangedEventArgs val = new CcsPropertyValueChangedEventArgs(
 						this,
 						this.m_parentBag );
 					// Invoke the method with the params
@@ -403,5 +394,5 @@ namespace SeltaRia
 		#endregion Internals
 	}
 
-	#endregion VelranexPropertySpec Class
+	#endregion CcsPropertySpec Class
 }

@@ -13,13 +13,18 @@ namespace CCSAdaptor
             eDecRadix = 2,
             eOctRadix = 3,
             eBinRadix = 4,
-            eFloatRadix = 5
+            eFloatRadix = 5,
+            HexRadix = eHexRadix, TIHexRadix = eTIHexRadix, DecRadix = eDecRadix,
+            OctRadix = eOctRadix, BinRadix = eBinRadix, FloatRadix = eFloatRadix,
+            hexadecimal = eHexRadix, tiHex = eTIHexRadix, decimalism = eDecRadix,
+            octalism = eOctRadix, binary = eBinRadix, floatingPoint = eFloatRadix
         }
 
         public enum DisplayViewMode
         {
             eGrid = 0,
-            eTree = 1
+            eTree = 1,
+            DisplayGroup = eGrid, DisplayBitField = eTree
         }
     }
 }

@@ -151,7 +151,7 @@ namespace PROPERTYPAGEMANAGERLib
         
         void GetHelpIconVisibility(out int pIsVisible);
         
-        void SetHelpIconVisibility([System.Runtime.InteropServices.In()] int visibility);
+        void SetHelpIconVisibility([System.Runtime.InteropServices.In()] HELPMODE visibility);
         
         /// <summary>
         /// Each button configuration and each removed button travels as a VARIANT, so the exact

@@ -5,8 +5,6 @@ using System.Diagnostics;
 using CodeComposer;
 
 using CcsMemoryServer.GuiConfiguration;
-using CcsMemoryServer.Extended.MemByteDensity;
-using CcsMemoryServer.Utilities;
 using CcsMemoryServer.TargetAbstractionClasses;
 
 using CcsMemoryServerCOMInterface;
@@ -671,7 +669,7 @@ namespace CcsMemoryServer
 					}
 					Status = EnumMemoryRegionStatus.MemoryRequestPending;
 					targetAccessRequestQueue.AddRequest(targetAccessRequestDescriptor);	// this fills out the requestID
-					targetAccessRequestDescriptor.Config(this, EnumCcsMemoryRequestTypes.Read, DspValueFormats.Hex, DspValueTypes.Int16, memoryPageNum, memoryLevelEnableFlags, 0, null, null,
+					targetAccessRequestDescriptor.Config(this, EnumCcsMemoryRequestTypes.Read, DSP_VALUE_FMT.FMT_CSTYLEHEX, enumDspValueType.enumDSP_SHORT, memoryPageNum, memoryLevelEnableFlags, 0, null, null,
 						(long) StartAdrs, (long) LengthInMAUs, MemoryView,this, this);
 					targetAccessRequestDescriptor.DspMemoryObj = dspMemoryObj;
 					if (TargetAccessRequestDescriptor != null && CcsMemoryServerMgr.TraceSwitchForMemoryServer.TraceInfo)

@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using System.Collections;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
-using CodeComposer = CodeComposer.OcxProxy.CodeComposer;
-using CcsCollections;
 using CcsMemoryServerCOMInterface;
 
 namespace CcsMemoryServer
@@ -141,9 +139,9 @@ namespace CcsMemoryServer
             set { this.targetMemoryLevelEnableFlags = value; }
         }
 
-        public override CcsMemoryServerCOMInterface.EnumCcsMemoryRequestTypes RequestType
+        public override EnumCcsMemoryRequestTypes RequestType
 		{
-            get { return CcsMemoryServerCOMInterface.EnumCcsMemoryRequestTypes.CExpressionEvaluation; }
+            get { return EnumCcsMemoryRequestTypes.CExpressionEvaluation; }
             set { }
 		}
 
@@ -195,7 +193,7 @@ namespace CcsMemoryServer
             EnumCcsMemoryRequestStates.ErrorInProcessingRequest,
             EnumCcsMemoryRequestStates.RequestTimedOut,
         */
-        public override CcsMemoryServerCOMInterface.EnumCcsMemoryRequestStates RequestStatus
+        public override EnumCcsMemoryRequestStates RequestStatus
 		{
 			get{ return this.requestStatus;}
 			set

@@ -1,7 +1,6 @@
 using System;
 using CodeComposer;
 using CcsEventLog;
-using CcsMemoryServer.Target;
 using CcsMemoryServer.MemoryAnalyzers;
 
 namespace CcsMemoryServer

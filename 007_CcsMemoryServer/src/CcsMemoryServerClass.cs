@@ -1431,7 +1431,7 @@ namespace CcsMemoryServer
                                memRequestParams.SelectedAdrsGuiProperties,
                                adrs, 1, memRequestParams.MemoryView, null, null);
 
-                    ushort tmpMemLevelBits = req.TargetMemoryLevelBitsInSelectedView;
+                    ushort tmpMemLevelBits = req.TargetMemoryLevelEnableFlags;
                     req.SelectedAdrsGuiProperties.Config(adrs);
                     // If the View contains the device default, we need to set the levels of the view
                     // in the request descriptor in accordance with the actual device. This is normally

@@ -17,7 +17,10 @@ namespace CcsMemoryServer
 		RequestFailed,
 		RequestAlreadyInCache,
 		RequestComplete,
-		RequestObjectReleased
+		RequestObjectReleased,
+		RequestCompleted = RequestComplete, CcsMemReqState_Complete = RequestComplete, STATE_REQUEST_COMPLETE = RequestComplete,
+		Successful = RequestComplete, REQUEST_COMPLETE_NO_ERRORS = RequestComplete, rqst_COMPLETED = RequestComplete,
+		ErrorInProcessingRequest = RequestFailed, RequestTimedOut = RequestFailed, CcsMemoryRequestStatusBlocked = RequestAborted
 	}
 
 	[FlagsAttribute]
@@ -92,7 +95,8 @@ namespace CcsMemoryServer
 		DebugServerErrorInvalidIndexIntoMemoryObject = 0x10000,
 		DebugServerErrorNotInMemoryMap = 0x100000,
 		DebugServerErrorAccessNotAttempted = 0x200000,
-		DebugServerErrorTargetAccessFailed = 0x1000000
+		DebugServerErrorTargetAccessFailed = 0x1000000,
+		NoError = MemAccessOK, CCS_MEMACCESSSERVER_OK = MemAccessOK
 	};
 
 	public enum EnumSpecialDisplayStrings
@@ -115,7 +119,16 @@ namespace CcsMemoryServer
 		InvalidMemoryPageNumber,
 		MemoryAccessRequestCreationFailed,
 		TargetDisconnected,
-		AttemptToWriteIntoWriteProtectedMemory
+		AttemptToWriteIntoWriteProtectedMemory,
+		SUCCESS = OK, EnumMemReqErr_NoError = OK, EnumMemReqErr_Reserved = MemoryAccessRequestCreationFailed
+	}
+
+	public enum EnumCcsMemoryRequestErrorCodes : short
+	{
+		NoError = 0,
+		UnexpectedFormat = 1,
+		MemRequestAborted2 = 2,
+		TargetReportedRequestIncompleteOrFailure4 = 4
 	}
 
 	[FlagsAttribute]
@@ -127,7 +140,8 @@ namespace CcsMemoryServer
 		MemoryRequestPending = 0x0008,
 		AbortPending = 0x0010,
 		MemoryRequestFailed = 0x0020,
-		ReadyForUse = 0x0040
+		ReadyForUse = 0x0040,
+		ReadyForUseOld = 0x0080
 	}
 
 	public enum EnumTargetType

@@ -4,7 +4,6 @@ using CcsEventLog;
 using CodeComposer;
 using System.Collections;
 using System.Runtime.InteropServices;
-using CcsMemoryServer.Target;
 using CcsMemoryServer.DataLogManagers;
 
 namespace CcsMemoryServer
@@ -219,7 +218,7 @@ namespace CcsMemoryServer
 		/// <summary>
 		/// This directory is relative to both the CCS Application directory, and the CcsMemoryServer.dll location.
 		/// </summary>
-		private static string relativeTargetDatabaseDirectoryPath = "MemoryServerXml\\";
+		private static string relativeTargetDatabaseDirectoryPath = "MemoryServerXml" + System.IO.Path.DirectorySeparatorChar;
 
 		private CcsMemoryServerMgr()
 		{
@@ -290,7 +289,7 @@ namespace CcsMemoryServer
 		#region InitializationParameters
 		/// <summary>
 		/// This property provides the full directory path to the CCS Application.  The directory path
-		/// is terminated by a backslash character. This property may be used in conjunction 
+		/// is terminated by a directory separator. This property may be used in conjunction 
 		/// with the RelativeTargetDatabaseDirectoryPath property to derive the Target Database directory path.
 		/// </summary>
 		public static string CcsApplicationDirectoryPath
@@ -301,7 +300,7 @@ namespace CcsMemoryServer
 		/// <summary>
 		/// This property provides the full directory path to the Target Database directory.
 		/// This value is conmputed as a concatenation of the CcsApplicationDirectoryPath, and the 
-		/// RelativeTargetDatabaseDirectoryPath, which is terminated by a backslash character.
+		/// RelativeTargetDatabaseDirectoryPath, which is terminated by a directory separator.
 		/// </summary>
 		public static string TargetDatabaseDirectoryPath
 		{
@@ -361,9 +360,9 @@ namespace CcsMemoryServer
 				{
 					ccsApp = new ApplicationClass();
 					ccsApplicationDirectoryPath = ccsApp.AppDirectory;
-					if(!ccsApplicationDirectoryPath.EndsWith("\\"))
+					if(!ccsApplicationDirectoryPath.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
 					{
-						ccsApplicationDirectoryPath = ccsApplicationDirectoryPath + "\\";
+						ccsApplicationDirectoryPath = ccsApplicationDirectoryPath + System.IO.Path.DirectorySeparatorChar;
 					}
 					targetDatabaseDirectoryPath = ccsApplicationDirectoryPath + relativeTargetDatabaseDirectoryPath;
 				}
@@ -626,7 +625,7 @@ namespace CcsMemoryServer
 		///		the CCS Output window
 		///		the CCS Event Log
 		/// </summary>
-		public static void TraceLog(bool raiseAssert, TraceLevel traceLevel, bool drawLineOfDashes, string strMessage, string strSenderName, Exception ex, string strTargetProcessorId)
+		public static void TraceLog(bool raiseAssert, TraceLevel traceLevel, bool drawLineOfDashes, string strMessage, string strSenderName, Exception ex = null, string strTargetProcessorId = "")
 		{
 			string s1 = strSenderName + ": " + strMessage;
 			bool wroteToEventLog = LogTraceInfoInEventLog;

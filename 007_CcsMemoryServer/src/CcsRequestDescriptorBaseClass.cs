@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using CodeComposer = CodeComposer.OcxProxy.CodeComposer;
 using CcsMemoryServerCOMInterface;
 
 namespace CcsMemoryServer
@@ -13,7 +12,7 @@ namespace CcsMemoryServer
         public const long UnconfiguredRequestDescriptorRequestIdValue = -1;
 
         private CcsMemoryServerCOMInterface.EnumMemoryViews memoryView = EnumMemoryViews.mmUnDefined;
-        public abstract CcsMemoryServerCOMInterface.EnumCcsMemoryRequestStates RequestStatus { set;get;}
+        public abstract EnumCcsMemoryRequestStates RequestStatus { set;get;}
         public abstract string RequestQueueName { set; get; }
         public abstract CcsRequestDescriptorQueue RequestQueue {set;get;}
         public abstract long RequestId {set;get;}
@@ -24,7 +23,7 @@ namespace CcsMemoryServer
         public abstract Int16 ErrorCode { set; get; }
         public abstract Int16 TargetMemoryPageNumber { set; get; }
         public abstract UInt16 TargetMemoryLevelEnableFlags { set; get; }
-        public abstract CcsMemoryServerCOMInterface.EnumCcsMemoryRequestTypes RequestType { set; get; }
+        public abstract EnumCcsMemoryRequestTypes RequestType { set; get; }
         public abstract CcsMemoryServerCOMInterface.EnumMemoryViews MemoryView { set; get; }
         public abstract bool IsFloatingPointDataType { get; }
         public abstract object ClientTagObject { set; get; }

@@ -88,7 +88,7 @@ namespace MMUPAGETABLEVIEWERLib {
         public void Dispose () {
             // Runs the release first. SuppressFinalize then stops the garbage collector from
             // running the finalizer again for this object.
-            Finalize();
+            typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             GC.SuppressFinalize(this);
         }
     }

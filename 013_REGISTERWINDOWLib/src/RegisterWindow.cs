@@ -23,6 +23,18 @@ namespace REGISTERWINDOWLib
     [ComImport, TypeLibType(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FControl), ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("REGISTERWINDOWLib._DRegisterWindowEvents\0\0"), Guid("36DE5CBD-FEC8-478B-AA74-D4DD4CEAB71E")]
     public class RegisterWindowClass : _DRegisterWindow, RegisterWindow, _DRegisterWindowEvents_Event
     {
+        [DispId(1)]
+        public virtual extern int TargetFamilyId { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        [DispId(2)]
+        public virtual extern int TargetSubFamilyId { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        [DispId(3)]
+        public virtual extern string WindowTitle { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        [DispId(17)]
+        public virtual extern sbyte MemoryRequestEmpty { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        [DispId(18)]
+        public virtual extern sbyte RegisterRequestEmpty { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        [DispId(19)]
+        public virtual extern sbyte GELRegisterRequestEmpty { [MethodImpl(MethodImplOptions.InternalCall)] get; }
         /// <summary>
         /// Each DispId here must equal the DispId of the same member on _DRegisterWindow, because
         /// calls are resolved by DispId and not by name or position.
@@ -154,6 +166,18 @@ namespace REGISTERWINDOWLib
     [Guid("F2926050-F9F9-48D1-87C3-F31B56422EAC"), ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable)]
     public interface _DRegisterWindow
     {
+        [DispId(1)]
+        int TargetFamilyId { get; }
+        [DispId(2)]
+        int TargetSubFamilyId { get; }
+        [DispId(3)]
+        string WindowTitle { get; set; }
+        [DispId(17)]
+        sbyte MemoryRequestEmpty { get; }
+        [DispId(18)]
+        sbyte RegisterRequestEmpty { get; }
+        [DispId(19)]
+        sbyte GELRegisterRequestEmpty { get; }
         [DispId(5), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.IUnknown)]
         object GetSelectedObject();

@@ -86,7 +86,7 @@ namespace CACHETAGRAMVIEWERLib
 
       public void Dispose()
       {
-        this.Finalize();
+        typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
         // Stops the garbage collector from running the finalizer again once Dispose has run.
         global::System.GC.SuppressFinalize((object) this);
       }
@@ -103,6 +103,8 @@ namespace CACHETAGRAMVIEWERLib
     [global::System.Runtime.InteropServices.ClassInterface((short) 0)]
     public class CacheTagRAMViewerClass : _DCacheTagRAMViewer, CacheTagRAMViewer, _DCacheTagRAMViewerEvents_Event
     {
+      [global::System.Runtime.InteropServices.DispId(1)]
+      public virtual extern string Title { [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
       /// <summary>
       /// The return value is marshalled as IUnknown, so the caller gets a runtime callable wrapper
       /// around the native object, not a copy of its data.
@@ -165,6 +167,8 @@ namespace CACHETAGRAMVIEWERLib
     [global::System.Runtime.InteropServices.TypeLibType((short) 4112)]
     public interface _DCacheTagRAMViewer
     {
+      [global::System.Runtime.InteropServices.DispId(1)]
+      string Title { get; set; }
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
       [global::System.Runtime.InteropServices.DispId(8)]
       [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.IUnknown)]

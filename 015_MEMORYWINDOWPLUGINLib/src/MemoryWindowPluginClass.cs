@@ -16,6 +16,9 @@ namespace MEMORYWINDOWPLUGINLib {
     [ComImport()]
     public class MemoryWindowPluginClass : _DMemoryWindowPlugin, MemoryWindowPlugin, _DMemoryWindowPluginEvents_Event {
         
+        [DispId(1)]
+        public virtual extern string Title { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Native)]
         [DispId(8)]
         [PreserveSig()]

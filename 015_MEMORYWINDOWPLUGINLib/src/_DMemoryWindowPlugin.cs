@@ -14,6 +14,9 @@ namespace MEMORYWINDOWPLUGINLib {
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface _DMemoryWindowPlugin {
         
+        [DispId(1)]
+        string Title { get; set; }
+        
         /// <summary>
         /// Context-menu entries are addressed by a short index, and get_ContextMenuName at DispId
         /// 10 returns the label for that same index.

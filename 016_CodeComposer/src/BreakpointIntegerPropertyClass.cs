@@ -8,7 +8,7 @@ namespace CodeComposer
 	[ClassInterface(ClassInterfaceType.None)]
 	[TypeLibType(TypeLibTypeFlags.FCanCreate)]
 	[Guid("73BC5731-DF92-4059-AB03-727BD56C05C8")]
-	public class BreakpointIntegerPropertyClass : IBreakpointIntegerProperty, BreakpointIntegerProperty
+	public partial class BreakpointIntegerPropertyClass : IBreakpointIntegerProperty, BreakpointIntegerProperty
 	{
 		/// <summary>
 		///   Get value as 64-bit integer. 

@@ -66,6 +66,9 @@ namespace CodeComposer
     {
         
         // Methods
+        [DispId(1)]
+        public virtual extern enumDspValueType Type { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        
         [DispId(2)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern double ToDouble();

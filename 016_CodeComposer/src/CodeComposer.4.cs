@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace CodeComposer {
     [Guid("3E3A5A31-1B42-11D2-8BC7-0040055AA9DB"), ComSourceInterfaces("CodeComposer.IRtdxExEvents\0CodeComposer.IRtdxEvents\0\0"), ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [ComImport()]
-    public class rtdxClass : IRtdx, rtdx, IRtdxExEvents_Event, IInternalRtdx, IRtdxEvents_Event {
+    public class rtdxClass : IRtdx, rtdx, IInternalRtdx {
         [DispId(1)]
         public virtual extern int EnableRtdx();
         [DispId(2)]

@@ -5,7 +5,7 @@ namespace CodeComposer
     using System.Runtime.CompilerServices;
 
     [TypeLibType(TypeLibTypeFlags.FCanCreate), ComSourceInterfaces("CodeComposer.IDebugControlWindowEvents2\0\0"), Guid("456A12BB-9D61-49D3-A745-8A0E708FA39A"), ComImport, ClassInterface(ClassInterfaceType.None)]
-    public class DebugControlWindow2Class : IDebugControlWindow, DebugControlWindow2, IDebugControlWindowEvents2_Event
+    public class DebugControlWindow2Class : IDebugControlWindow, DebugControlWindow2
     {
         // Methods
         [MethodImpl(MethodImplOptions.InternalCall), DispId(1)]

@@ -5,7 +5,7 @@ namespace CodeComposer
     using System.Runtime.CompilerServices;
 
     [TypeLibType(TypeLibTypeFlags.FCanCreate), ComSourceInterfaces("CodeComposer.IDebugControlWindowEvents\0CodeComposer.IDebugControlWindowEvents2\0\0"), Guid("0DAB4BC0-CF9D-11D1-B791-0000B43E4EE2"), ClassInterface(ClassInterfaceType.None), ComImport]
-    public class DebugControlWindowClass : IDebugControlWindow, DebugControlWindow, IDebugControlWindowEvents_Event, IDebugControlWindowEvents2_Event
+    public class DebugControlWindowClass : IDebugControlWindow, DebugControlWindow
     {
         // Methods
         [MethodImpl(MethodImplOptions.InternalCall), DispId(1)]

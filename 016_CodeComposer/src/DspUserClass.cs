@@ -42,7 +42,7 @@ namespace CodeComposer {
     [ClassInterfaceAttribute(ClassInterfaceType.None)]
     [GuidAttribute("7EE29724-D47B-11D1-8FDA-44455354616F")]
     [ComImportAttribute()]
-    public partial class DspUserClass : IDspUser, DspUser, IDspUserEvents_Event, IDspUserEvents2_Event, IDspUserEvents3_Event, IDspUserEvents4_Event, IDspUserEvents5_Event, IDspUserEvents6_Event, IDspUserEvents7_Event, IDspUserEvents8_Event, IDspUserEvents9_Event, IDspUserEvents10_Event, IDspUserEvents11_Event, IDspUserEvents12_Event, IDspUserEvents13_Event, IDspUserEvents14_Event, IDspUserEvents15_Event {
+    public partial class DspUserClass : IDspUser, DspUser {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1)]
         [return: MarshalAs(UnmanagedType.Interface)]

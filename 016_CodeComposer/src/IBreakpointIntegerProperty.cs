@@ -8,7 +8,7 @@ namespace CodeComposer;
 /// represented as a pair of 32-bit unsigned integers.
 /// </summary>
 [ComImport, TypeLibType((short)0x1040), Guid("CF372689-52BC-4789-8075-4170C17847DF")]
-public interface IBreakpointIntegerProperty : IBreakpointProperty {
+public partial interface IBreakpointIntegerProperty : IBreakpointProperty {
     /// <summary>
     /// Returns the 64-bit representation of the property value.
     /// </summary>

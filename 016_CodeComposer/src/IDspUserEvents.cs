@@ -57,7 +57,6 @@ namespace CodeComposer
         void OnRemoveDebugState([In] bool removeAll);
     }
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IDspUserEvents10_OnRemoveDebugStateEventHandler([In] bool removeAll);
     [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FOleAutomation)]
     [Guid("4454B6DB-5D31-442A-B4EA-38865149E535")]
@@ -67,7 +66,6 @@ namespace CodeComposer
         [MethodImpl(MethodImplOptions.InternalCall)]
         void OnRefreshWindow();
     }
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void IDspUserEvents11_OnRefreshWindowEventHandler();
     [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FOleAutomation)]
@@ -79,7 +77,6 @@ namespace CodeComposer
         void OnGlobalBreakpointsChanged([In] bool bNewState);
     }
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IDspUserEvents12_OnGlobalBreakpointsChangedEventHandler([In] bool bNewState);
     [Guid("3EEFD7D0-2A0C-4D20-B04A-E006055200EE")]
     [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FOleAutomation)]
@@ -92,11 +89,9 @@ namespace CodeComposer
         [MethodImpl(MethodImplOptions.InternalCall)]
         void OnRealtimeModeSwitch();
     }
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void IDspUserEvents13_OnNonDebugChangeEventHandler();
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IDspUserEvents13_OnRealtimeModeSwitchEventHandler();
     [Guid("B7022E39-1405-4984-A0F2-6F83DF629795")]
     [ComImport]
@@ -106,7 +101,6 @@ namespace CodeComposer
         [MethodImpl(MethodImplOptions.InternalCall)]
         void OnTargetConnectFailed();
     }
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void IDspUserEvents14_OnTargetConnectFailedEventHandler();
     [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FOleAutomation)]
@@ -125,19 +119,14 @@ namespace CodeComposer
         [MethodImpl(MethodImplOptions.InternalCall)]
         void OnHaltOnResetChanged();
     }
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void IDspUserEvents15_OnAlreadyRunningEventHandler();
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void IDspUserEvents15_OnHaltOnResetChangedEventHandler();
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IDspUserEvents15_OnHeldInResetEventHandler();
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IDspUserEvents15_OnPowerStatusChangedEventHandler();
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void IDspUserEvents15_OnSecureStatusChangedEventHandler();
     [Guid("AC3A04C7-E7D1-11D4-8176-0050DA92BD5A")]
@@ -150,10 +139,8 @@ namespace CodeComposer
         [MethodImpl(MethodImplOptions.InternalCall)]
         void OnContinuousRefreshUpdate();
     }
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void IDspUserEvents2_OnCExprEvaluatedLVEventHandler([MarshalAs(UnmanagedType.IDispatch), In] object result, [In] short errorCode, [In] bool targetAccessed, [MarshalAs(UnmanagedType.BStr), In] string originalExpression);
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void IDspUserEvents2_OnContinuousRefreshUpdateEventHandler();
     [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FOleAutomation)]
@@ -164,7 +151,6 @@ namespace CodeComposer
         [MethodImpl(MethodImplOptions.InternalCall)]
         void OnStartFileLoad();
     }
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void IDspUserEvents3_OnStartFileLoadEventHandler();
     [ComImport]
@@ -183,19 +169,14 @@ namespace CodeComposer
         [MethodImpl(MethodImplOptions.InternalCall)]
         void OnEmulatorReset();
     }
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void IDspUserEvents4_OnEmulatorResetEventHandler();
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IDspUserEvents4_OnTargetConnectedEventHandler();
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IDspUserEvents4_OnTargetConnectingEventHandler();
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void IDspUserEvents4_OnTargetDisconnectedEventHandler();
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void IDspUserEvents4_OnTargetDisconnectingEventHandler([In] bool resultOfError);
     [ComImport]
@@ -208,10 +189,8 @@ namespace CodeComposer
         [MethodImpl(MethodImplOptions.InternalCall)]
         void OnExtMemoryChanged([In] bool enabled);
     }
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void IDspUserEvents5_OnExtMemoryChangedEventHandler([In] bool enabled);
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void IDspUserEvents5_OnMemoryMapUpdateEventHandler();
     [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FOleAutomation)]
@@ -222,7 +201,6 @@ namespace CodeComposer
         [MethodImpl(MethodImplOptions.InternalCall)]
         void OnRestoreDebugState();
     }
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void IDspUserEvents6_OnRestoreDebugStateEventHandler();
     [ComImport]
@@ -234,7 +212,6 @@ namespace CodeComposer
         void OnSimModeChanged();
     }
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IDspUserEvents7_OnSimModeChangedEventHandler();
     [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FOleAutomation)]
     [ComImport]
@@ -255,22 +232,16 @@ namespace CodeComposer
         void OnProbePointRemoved([MarshalAs(UnmanagedType.IDispatch), In] object address);
     }
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IDspUserEvents8_OnBreakPointDisabledEventHandler([MarshalAs(UnmanagedType.IDispatch), In] object address);
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void IDspUserEvents8_OnBreakPointEnabledEventHandler([MarshalAs(UnmanagedType.IDispatch), In] object address);
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void IDspUserEvents8_OnBreakPointRemovedEventHandler([MarshalAs(UnmanagedType.IDispatch), In] object address);
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IDspUserEvents8_OnProbePointDisabledEventHandler([MarshalAs(UnmanagedType.IDispatch), In] object address);
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void IDspUserEvents8_OnProbePointEnabledEventHandler([MarshalAs(UnmanagedType.IDispatch), In] object address);
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IDspUserEvents8_OnProbePointRemovedEventHandler([MarshalAs(UnmanagedType.IDispatch), In] object address);
     [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FOleAutomation)]
     [ComImport]
@@ -280,55 +251,38 @@ namespace CodeComposer
         [MethodImpl(MethodImplOptions.InternalCall)]
         void OnNewSymbolsOffline();
     }
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void IDspUserEvents9_OnNewSymbolsOfflineEventHandler();
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void IDspUserEvents_OnBreakPointClearEventHandler([MarshalAs(UnmanagedType.IDispatch), In] object bkptAddr);
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IDspUserEvents_OnBreakPointSetEventHandler([MarshalAs(UnmanagedType.IDispatch), In] object bkptAddr);
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void IDspUserEvents_OnCExprEvaluatedEventHandler([MarshalAs(UnmanagedType.IDispatch), In] object result, [In] short errorCode, [MarshalAs(UnmanagedType.BStr), In] string originalExpression);
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void IDspUserEvents_OnDestroyEventHandler();
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IDspUserEvents_OnFileLoadedEventHandler([In] FileLoadError errorCode, [In] bool symbolsOnly);
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void IDspUserEvents_OnGetUserNameForProbePointsEventHandler([MarshalAs(UnmanagedType.BStr)] out string Name);
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void IDspUserEvents_OnHaltEventHandler([MarshalAs(UnmanagedType.IDispatch), In] object currentPC);
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IDspUserEvents_OnMemoryUpdateEventHandler([MarshalAs(UnmanagedType.IDispatch), In] object Mem, [In] bool requestAborted);
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void IDspUserEvents_OnNewLocalFrameEventHandler();
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IDspUserEvents_OnNewSymbolsEventHandler([In] bool symbolsListMinimized);
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void IDspUserEvents_OnProbePointClearEventHandler([MarshalAs(UnmanagedType.IDispatch), In] object probeptAddr);
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void IDspUserEvents_OnProbePointSetEventHandler([MarshalAs(UnmanagedType.IDispatch), In] object probeptAddr);
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void IDspUserEvents_OnProfilePointClearEventHandler([MarshalAs(UnmanagedType.IDispatch), In] object profileAddr);
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void IDspUserEvents_OnProfilePointSetEventHandler([MarshalAs(UnmanagedType.IDispatch), In] object profileAddr);
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IDspUserEvents_OnRegisterUpdateEventHandler([MarshalAs(UnmanagedType.IDispatch), In] object regs, [In] bool requestAborted);
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IDspUserEvents_OnRequestCompleteEventHandler([MarshalAs(UnmanagedType.IDispatch), In] object Mem, [In] bool requestAborted);
 }

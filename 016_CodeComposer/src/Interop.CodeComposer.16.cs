@@ -263,32 +263,25 @@ namespace CodeComposer
 		void OnRtdxConfigured([In] int ResultCode);
 	}
 
-	[TypeLibType(16)]
 	[ComVisible(false)]
 	public delegate void IRtdxEvents_OnChannelCloseOldEventHandler([In][MarshalAs(UnmanagedType.Struct)] ref object pVariant, [In] int ResultCode);
 
 	[ComVisible(false)]
-	[TypeLibType(16)]
 	public delegate void IRtdxEvents_OnChannelDisabledOldEventHandler([In][MarshalAs(UnmanagedType.Struct)] ref object pVarient, [In] int ResultCode);
 
 	[ComVisible(false)]
-	[TypeLibType(16)]
 	public delegate void IRtdxEvents_OnChannelEnabledOldEventHandler([In][MarshalAs(UnmanagedType.Struct)] ref object pVarient, [In] int ResultCode);
 
 	[ComVisible(false)]
-	[TypeLibType(16)]
 	public delegate void IRtdxEvents_OnChannelOpenOldEventHandler([In][MarshalAs(UnmanagedType.Struct)] ref object pVariant, [In] int ResultCode);
 
 	[ComVisible(false)]
-	[TypeLibType(16)]
 	public delegate void IRtdxEvents_OnRtdxConfiguredEventHandler([In] int ResultCode);
 
-	[TypeLibType(16)]
 	[ComVisible(false)]
 	public delegate void IRtdxEvents_OnRtdxDisabledOldEventHandler([In] int ResultCode);
 
 	[ComVisible(false)]
-	[TypeLibType(16)]
 	public delegate void IRtdxEvents_OnRtdxEnabledOldEventHandler([In] int ResultCode);
 
 	[Guid("619D5068-8317-11D3-B09A-00105A9E1BC1")]
@@ -318,31 +311,24 @@ namespace CodeComposer
 		void OnRtdxConfigured([In] int ResultCode);
 	}
 
-	[TypeLibType(16)]
 	[ComVisible(false)]
 	public delegate void IRtdxExEvents_OnChannelCloseEventHandler([In][MarshalAs(UnmanagedType.Struct)] ref object pVariant, [In] int ResultCode);
 
-	[TypeLibType(16)]
 	[ComVisible(false)]
 	public delegate void IRtdxExEvents_OnChannelDisabledEventHandler([In][MarshalAs(UnmanagedType.Struct)] ref object pVarient, [In] int ResultCode);
 
-	[TypeLibType(16)]
 	[ComVisible(false)]
 	public delegate void IRtdxExEvents_OnChannelEnabledEventHandler([In][MarshalAs(UnmanagedType.Struct)] ref object pVarient, [In] int ResultCode);
 
 	[ComVisible(false)]
-	[TypeLibType(16)]
 	public delegate void IRtdxExEvents_OnChannelOpenEventHandler([In][MarshalAs(UnmanagedType.Struct)] ref object pVariant, [In] int ResultCode);
 
-	[TypeLibType(16)]
 	[ComVisible(false)]
 	public delegate void IRtdxExEvents_OnRtdxConfiguredEventHandler([In] int ResultCode);
 
 	[ComVisible(false)]
-	[TypeLibType(16)]
 	public delegate void IRtdxExEvents_OnRtdxDisabledEventHandler([In] int ResultCode);
 
-	[TypeLibType(16)]
 	[ComVisible(false)]
 	public delegate void IRtdxExEvents_OnRtdxEnabledEventHandler([In] int ResultCode);
 

@@ -91,10 +91,8 @@ namespace CodeComposer
     }
 
     [System.Runtime.InteropServices.ComVisible(false)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
     public delegate void IOnChipAnalysisEvents_OnConfigChangeEventHandler();
 
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
     [System.Runtime.InteropServices.ComVisible(false)]
     public delegate void IOnChipAnalysisEvents_OnCountersResetEventHandler();
 
@@ -392,7 +390,6 @@ namespace CodeComposer
                                 string errorString);
     }
 
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
     [System.Runtime.InteropServices.ComVisible(false)]
     public delegate void IOSAwareManagerEvents_OnOSObjectRefreshEventHandler([System.Runtime.InteropServices.In()]
                                 bool refreshAborted, [System.Runtime.InteropServices.In()]

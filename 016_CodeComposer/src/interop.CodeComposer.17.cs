@@ -7,7 +7,7 @@ namespace CodeComposer {
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.ComSourceInterfacesAttribute("CodeComposer.IPrimitiveLocationEvents\0\0")]
     [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
-    public class PrimitiveLocationClass : CodeComposer.IPrimitiveLocation, CodeComposer.PrimitiveLocation, CodeComposer.IPrimitiveLocationEvents_Event {
+    public class PrimitiveLocationClass : CodeComposer.IPrimitiveLocation, CodeComposer.PrimitiveLocation {
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(1)]
@@ -44,7 +44,7 @@ namespace CodeComposer {
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.ComSourceInterfacesAttribute("CodeComposer.IProfCollectorEvents\0\0")]
     [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
-    public class ProfCollectorClass : CodeComposer.IProfCollector, CodeComposer.ProfCollector, CodeComposer.IProfCollectorEvents_Event {
+    public class ProfCollectorClass : CodeComposer.IProfCollector, CodeComposer.ProfCollector {
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(2)]
@@ -231,7 +231,7 @@ namespace CodeComposer {
     [System.Runtime.InteropServices.GuidAttribute("CCA56126-71CA-11D3-BE26-0080ADC9C0EB")]
     [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
-    public class ProfileSessionClass : CodeComposer.IProfileSession, CodeComposer.ProfileSession, CodeComposer.IProfileSessionEvents_Event {
+    public class ProfileSessionClass : CodeComposer.IProfileSession, CodeComposer.ProfileSession {
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(1)]

@@ -8,7 +8,7 @@ namespace CodeComposer
     [ClassInterface(ClassInterfaceType.None)]
     [ComSourceInterfaces("CodeComposer.IBreakpointManagerListener\0\0")]
     [Guid("D228894B-C077-4245-A184-2A09466E5208")]
-    public class CCSBreakpointManagerClass : IBreakpointManager, CCSBreakpointManager, IBreakpointManagerListener_Event
+    public class CCSBreakpointManagerClass : IBreakpointManager, CCSBreakpointManager
     {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(4)]
@@ -130,7 +130,7 @@ namespace CodeComposer
     [ComSourceInterfaces("CodeComposer.ICallStackEvents\0\0")]
     [ClassInterface(ClassInterfaceType.None)]
     [Guid("05A1CB7F-F8AB-4BB4-B9B4-909561D655A8")]
-    public class CallStackClass : ICallStack, CallStack, ICallStackEvents_Event
+    public class CallStackClass : ICallStack, CallStack
     {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1)]

@@ -90,7 +90,7 @@ namespace CodeComposer
     /// Summary description for _OnChipAnalysis.
     /// </summary>
     [ComImport, TypeLibType(TypeLibTypeFlags.FCanCreate), Guid("AD9CB117-62B2-11D2-981B-0080ADC9C0FE"), ComSourceInterfaces("CodeComposer.IOnChipAnalysisEvents\0\0"), ClassInterface(ClassInterfaceType.None)]
-    public class OnChipAnalysisClass : IOnChipAnalysis, OnChipAnalysis, IOnChipAnalysisEvents_Event
+    public class OnChipAnalysisClass : IOnChipAnalysis, OnChipAnalysis
     {
       [DispId(1)]
       virtual extern public bool IsSupported();
@@ -184,7 +184,7 @@ namespace CodeComposer
     /// Summary description for _PinConnect.
     /// </summary>
     [ComImport, TypeLibType(TypeLibTypeFlags.FCanCreate), Guid("23E3A705-36AC-11D2-97E7-0040055C1964"), ComSourceInterfaces("CodeComposer.IPinConnectEvents\0\0"), ClassInterface(ClassInterfaceType.None)]
-    public class PinConnectClass : IPinConnect, PinConnect, IPinConnectEvents_Event
+    public class PinConnectClass : IPinConnect, PinConnect
     {
       [DispId(1)]
       virtual extern public bool IsSupported();
@@ -232,7 +232,7 @@ namespace CodeComposer
     /// Summary description for _PortConnect.
     /// </summary>
     [ComImport, TypeLibType(TypeLibTypeFlags.FCanCreate), Guid("23E3A707-36AC-11D2-97E7-0040055C1964"), ComSourceInterfaces("CodeComposer.IPortConnectEvents\0\0"), ClassInterface(ClassInterfaceType.None)]
-    public class PortConnectClass : IPortConnect, PortConnect, IPortConnectEvents_Event
+    public class PortConnectClass : IPortConnect, PortConnect
     {
       [DispId(1)]
       virtual extern public bool IsSupported();

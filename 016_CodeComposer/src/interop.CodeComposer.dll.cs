@@ -270,7 +270,7 @@ namespace CodeComposer {
     [global::System.Runtime.InteropServices.ClassInterfaceAttribute(global::System.Runtime.InteropServices.ClassInterfaceType.None)]
     [global::System.Runtime.InteropServices.ComImportAttribute()]
     [global::System.Runtime.InteropServices.ComSourceInterfacesAttribute("CodeComposer.IOSAwareManagerEvents\0\0")]
-    public class OSAwareManagerClass : IOSAwareManager, OSAwareManager, IOSAwareManagerEvents_Event {
+    public class OSAwareManagerClass : IOSAwareManager, OSAwareManager {
         
         // Methods
         [global::System.Runtime.InteropServices.DispIdAttribute(1)]

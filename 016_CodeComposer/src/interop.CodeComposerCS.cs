@@ -13,7 +13,7 @@ namespace CodeComposer
   [Guid("256AF311-EF43-41B3-AC79-032C2526BC52")]
   [ComSourceInterfaces("CodeComposer.IRegisterServerEvents\0\0")]
   [ComImport]
-  public class RegisterServerClass : IRegisterServer, RegisterServer, IRegisterServerEvents_Event
+  public class RegisterServerClass : IRegisterServer, RegisterServer
   {
     [DispId(1)]
     public virtual extern int GetNumRegisters();
@@ -228,7 +228,7 @@ namespace CodeComposer
   [ComSourceInterfaces("CodeComposer.ISourceFileDocumentsEvents2\0\0")]
   [DefaultMember("Item")]
   [ComImport]
-  public class SourceFileDocuments2Class : ISourceFileDocuments, SourceFileDocuments2, ISourceFileDocumentsEvents2_Event, System.Collections.IEnumerable
+  public class SourceFileDocuments2Class : ISourceFileDocuments, SourceFileDocuments2, System.Collections.IEnumerable
   {
     [return: MarshalAs(UnmanagedType.Interface)]
     [DispId(7)]

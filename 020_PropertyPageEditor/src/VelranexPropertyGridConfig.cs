@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace PropertyPageEditor
 {
-	public class VelranexPropertyGridConfig
+	public class CcsPropertyGridConfig
 	{
 		private bool m_bSubmitBtnVisible = false;
 		private bool m_bHelpIconVisible = false;
@@ -12,7 +12,7 @@ namespace PropertyPageEditor
 		private bool m_isTitleItalic = false;
 		private ArrayList m_lstToolbarButtons = null;
 
-		public VelranexPropertyGridConfig()
+		public CcsPropertyGridConfig()
 		{
 			m_lstToolbarButtons = new ArrayList();
 		}

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using SeltaRia;
 
-using CcsMemoryServer.FormWindows;
 using CcsMemoryServer.MemoryAttributeHandlers;
 
 namespace CcsMemoryServer.GuiConfiguration

@@ -1,4 +1,3 @@
-using CcsMemoryServer.Target;
 
 namespace CcsMemoryServer.MemoryAnalyzers
 {

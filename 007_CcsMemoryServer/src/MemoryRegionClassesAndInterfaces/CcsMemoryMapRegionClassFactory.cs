@@ -7,7 +7,7 @@ namespace CcsMemoryServer.MemoryRegionClassesAndInterfaces
     /// Summary description for CcsMemoryMapRegionClassFactory.
     /// </summary>
     public class CcsMemoryMapRegionClassFactory : 
-        CcsMemoryServer.MemoryRegionClassesAndInterfaces.ICcsMemoryRegionClassFactory
+        CcsMemoryServer.ICcsMemoryRegionClassFactory
     {
         #region Constructors & Destructors
         //-------------------------------------------------
@@ -48,7 +48,7 @@ namespace CcsMemoryServer.MemoryRegionClassesAndInterfaces
         //-------------------------------------------------
         private void OnReleaseMemoryMapRegionObjectEvent(object sender, EventArgs e)
         {
-            CcsMemoryServer.MemoryRegionClassesAndInterfaces.ICcsMemoryRegion memoryMapRegionObj = sender as CcsMemoryServer.MemoryRegionClassesAndInterfaces.ICcsMemoryRegion;
+            CcsMemoryServer.ICcsMemoryRegion memoryMapRegionObj = sender as CcsMemoryServer.ICcsMemoryRegion;
 
             // Remove from "InUse" Queue
             inUseQueue.Remove(sender);
@@ -59,7 +59,7 @@ namespace CcsMemoryServer.MemoryRegionClassesAndInterfaces
         }
         #region ICcsMemoryRegionClassFactory Members
         //-------------------------------------------------
-        public CcsMemoryServer.MemoryRegionClassesAndInterfaces.ICcsMemoryRegion CreateInstance()
+        public CcsMemoryServer.ICcsMemoryRegion CreateInstance()
         {
             CcsMemoryMapRegion nextAvail;
         
@@ -75,7 +75,7 @@ namespace CcsMemoryServer.MemoryRegionClassesAndInterfaces
                 nextAvail.OnRelease += new CcsMemoryMapRegion.OnReleaseEventHandler(OnReleaseMemoryMapRegionObjectEvent);
                 inUseQueue.Add(nextAvail);
             }
-            nextAvail.Status = CcsMemoryServer.MemoryRegionClassesAndInterfaces.EnumMemoryRegionStatus.Uninitialized;
+            nextAvail.Status = CcsMemoryServer.EnumMemoryRegionStatus.Uninitialized;
             return nextAvail;
         }
         #endregion

@@ -3,6 +3,7 @@ using System.Collections;
 
 
 using CcsMemoryServer.TargetAbstractionClasses;
+using CcsMemoryServer.MemoryAttributeHandlers;
 using CcsMemoryServerCOMInterface;
 namespace CcsMemoryServer.MemoryRegionClassesAndInterfaces
 {

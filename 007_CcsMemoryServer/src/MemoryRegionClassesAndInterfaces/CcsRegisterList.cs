@@ -234,7 +234,7 @@ namespace CcsMemoryServer.MemoryRegionClassesAndInterfaces
         //-------------------------------------------------------
         public void Remove(CcsMemoryServer.TargetAbstractionClasses.CcsRegisterHandler regObj)
         {
-            CcsMemoryServer.MemoryRegionClassesAndInterfaces.ICcsMemoryRegion adrsRegion = regObj.TagObject as CcsAdrsRegion;
+            CcsMemoryServer.ICcsMemoryRegion adrsRegion = regObj.TagObject as CcsAdrsRegion;
             if (adrsRegion != null)
             {
                 adrsRegion.Release();

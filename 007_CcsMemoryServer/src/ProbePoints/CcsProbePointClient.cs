@@ -4,7 +4,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.InteropServices;
-using CodeComposer = CodeComposer.OcxProxy.CodeComposer;
 
 namespace CcsMemoryServer.ProbePoints
 {
@@ -26,10 +25,10 @@ namespace CcsMemoryServer.ProbePoints
 			this.clientName = clientName;
 			this.dspUser = ccsMemoryServer.Target.DspTask.CreateDspUser() as CodeComposer.DspUser;
 			this.dspUserEventsHandler = new CcsDspUserEvents1Handler(dspUser, this);
-			this.dspUserEventsHandler.OnGetUserNameForProbePointsEvent += new CcsMemoryServer.ProbePoints.CcsDspUserEvents1Handler.OnGetUserNameForProbePointsEventHandler(dspUser_OnGetUserNameForProbePoints);
-			this.dspUserEventsHandler.OnHaltEvent += new CcsMemoryServer.ProbePoints.CcsDspUserEvents1Handler.OnHaltHandler(dspUser_OnHalt);
+			this.dspUserEventsHandler.OnGetUserNameForProbePointsEvent += new CcsMemoryServer.CcsDspUserEvents1Handler.OnGetUserNameForProbePointsEventHandler(dspUser_OnGetUserNameForProbePoints);
+			this.dspUserEventsHandler.OnHaltEvent += new CcsMemoryServer.CcsDspUserEvents1Handler.OnHaltHandler(dspUser_OnHalt);
 			this.dspUserEvents11Handler = new CcsDspUserEvents11Handler(dspUser, this);
-			this.dspUserEvents11Handler.OnRefreshWindowEvent += new CcsMemoryServer.ProbePoints.CcsDspUserEvents11Handler.OnRefreshWindowHandler(dspUser_OnRefreshWindow);
+			this.dspUserEvents11Handler.OnRefreshWindowEvent += new CcsMemoryServer.CcsDspUserEvents11Handler.OnRefreshWindowHandler(dspUser_OnRefreshWindow);
 		}
 
 		public string ClientName
@@ -112,13 +111,13 @@ namespace CcsMemoryServer.ProbePoints
 					//Perform cleanup here
 					try
 					{
-						dspUserEventsHandler.OnGetUserNameForProbePointsEvent -= new CcsMemoryServer.ProbePoints.CcsDspUserEvents1Handler.OnGetUserNameForProbePointsEventHandler(dspUser_OnGetUserNameForProbePoints);
-						dspUserEventsHandler.OnHaltEvent -= new CcsMemoryServer.ProbePoints.CcsDspUserEvents1Handler.OnHaltHandler(dspUser_OnHalt);
+						dspUserEventsHandler.OnGetUserNameForProbePointsEvent -= new CcsMemoryServer.CcsDspUserEvents1Handler.OnGetUserNameForProbePointsEventHandler(dspUser_OnGetUserNameForProbePoints);
+						dspUserEventsHandler.OnHaltEvent -= new CcsMemoryServer.CcsDspUserEvents1Handler.OnHaltHandler(dspUser_OnHalt);
 						if (dspUserEventsHandler != null)
 						{
 							dspUserEventsHandler.Dispose();
 						}
-						dspUserEvents11Handler.OnRefreshWindowEvent -= new CcsMemoryServer.ProbePoints.CcsDspUserEvents11Handler.OnRefreshWindowHandler(dspUser_OnRefreshWindow);
+						dspUserEvents11Handler.OnRefreshWindowEvent -= new CcsMemoryServer.CcsDspUserEvents11Handler.OnRefreshWindowHandler(dspUser_OnRefreshWindow);
 						if (dspUserEvents11Handler != null)
 						{
 							dspUserEvents11Handler.Dispose();

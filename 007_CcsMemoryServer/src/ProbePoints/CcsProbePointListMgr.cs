@@ -4,7 +4,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using System.Collections;
 using System.Runtime.Remoting.Messaging;
-using CodeComposer = CodeComposer.OcxProxy.CodeComposer;
 
 namespace CcsMemoryServer.ProbePoints
 {

@@ -5,7 +5,7 @@ namespace CcsMemoryServer.RequestDescriptorClassesAndInterfaces
 	/// </summary>
 	public class CcsMemoryRequestParameters: ICcsMemoryRequestParameters
 	{
-        public CcsMemoryRequestParameters(short pageNumber, CodeComposer.enumDspValueType dspValueType,CcsMemoryServerCOMInterface.EnumMemoryViews memoryView, short qValue, CodeComposer.DSP_VALUE_FMT dspStringFormat, ushort memoryLevelEnableFlags)
+        public CcsMemoryRequestParameters(short pageNumber, CodeComposer.enumDspValueType dspValueType,CcsMemoryServerCOMInterface.EnumMemoryViews memoryView, short qValue, CodeComposer.DSP_VALUE_FMT dspStringFormat, ushort memoryLevelEnableFlags = 0)
 		{
 			this.pageNumber = pageNumber;
             this.memoryView = memoryView;

@@ -126,8 +126,13 @@ namespace MemoryWindow
 			return masks;
 		}
 
+		// Tries the default page's display address; the handler below opens the window there or at 0x00000000
 		private void InitialMemoryFill()
         {
+			CcsMemoryServer.MemoryAttributeHandlers.CcsMemoryTypeDescriptor desc = m_targetMemory.CCSMemoryServer.GetMemoryTypeDescriptorForDefaultPage();
+			m_exprDelegate = new CCSAdaptor.EvalCExprDelegate( m_targetMemory_CExprEvaluatedEvent );
+			m_targetMemory.CExprEvaluatedEvent += m_exprDelegate;
+			m_targetMemory.EvaluateExpression( desc != null ? desc.DefaultDisplayAddressString : "0x00000000" );
         }
 
 		private void m_targetMemory_CExprEvaluatedEvent(object sender, CExprEventArgs args)

@@ -26,7 +26,9 @@ namespace MemoryWindow
 			TARGET_CHANGING,// This is when the target is being changed.
 			SERIALIZING,	// This is when the memory window is serializing memory window properties.
 			OPENING_FROM_GEL,// This is when the memory window is opened via GEL/Scripting
-			FREEZED			// This is when the memory window update is frozen; it will not be read until unfreezed
+			FREEZED,		// This is when the memory window update is frozen; it will not be read until unfreezed
+			IDLE,			// This is when the memory window shows its contents but does not read or edit them
+			INACTIVE		// This is when the target is not accessible; a restore makes the window ACTIVE again
 		};
 
 		public void AddToActiveCmds(TargetCmd commandHandler)

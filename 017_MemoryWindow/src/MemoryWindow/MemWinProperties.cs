@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
-using OverviewControl;
 using CodeComposer;
 using CcsMemoryServerCOMInterface;
 using CcsMemoryServer;

@@ -1868,7 +1868,8 @@ namespace MemoryWindow
         {
             if (m_parentControl != null)
             {
-                Marshal.ReleaseComObject(m_parentControl);
+                if (Marshal.IsComObject(m_parentControl))
+                    Marshal.ReleaseComObject(m_parentControl);
                 m_parentControl = null;
             }
 

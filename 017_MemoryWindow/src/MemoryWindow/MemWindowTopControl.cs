@@ -160,8 +160,9 @@ namespace MemoryWindow
                 if((m_memWindow != null) &&
        (m_comboBoxAddresses.DropDownStyle != ComboBoxStyle.DropDownList))
                 {
-                    IntPtr addressComboWin =
-                        GetWindow(m_comboBoxAddresses.Handle, GW_CHILD);
+                    // user32 exists only on Windows; elsewhere the combo box is its own edit window.
+                    IntPtr addressComboWin = Environment.OSVersion.Platform != PlatformID.Win32NT ?
+                        m_comboBoxAddresses.Handle : GetWindow(m_comboBoxAddresses.Handle, GW_CHILD);
                     if(addressComboWin != IntPtr.Zero)
                     {
                         // Set the Address Window child window handle.

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using CCSAdaptor;
 using CcsMemoryServer;
 using CcsMemoryServer.GuiConfiguration;
-using CcsMemoryServer.DisplayDataFormatConversion;
 using CcsMemoryServerCOMInterface;
 
 namespace MemoryWindow

@@ -167,10 +167,10 @@ namespace MemoryWindow
 			{
 				try
 				{
-					MemWinProperties.DisplayFormatEnum dspFormatEnum = this.m_controller.Properties.DisplayFormatEnum;
-					CcsMemoryServerCOMInterface.EnumMemoryServerDspFormat memDspFormat = MemWinProperties.GetDSPValueFMT(dspFormatEnum);
-					string dspNumRepresentation		= this.m_controller.Properties.DspValueType;
-					ushort startPage				= this.m_controller.Properties.PageNumber;
+					MemWinProperties.MemoryDisplayFormat dspFormatEnum = this.m_controller.Properties.DisplayFormatEnum;
+					DSP_VALUE_FMT memDspFormat = MemWinProperties.GetDSPValueFMT(dspFormatEnum);
+					enumDspValueType dspNumRepresentation		= this.m_controller.Properties.DspValueType;
+					short startPage				= this.m_controller.Properties.PageNumber;
 
 					// Retrieve property settings
 					PropertySettings properties		= this.m_controller.Properties.GetPropertySettings(this.m_memLayers);
@@ -183,8 +183,8 @@ namespace MemoryWindow
                                                         properties,
                                                         this, 
                                                         this, 
-                                                        ref requestId, 
-                                                        ref errorString);
+                                                        out requestId, 
+                                                        out errorString);
           
 					if(reqErrorCode == CcsMemoryServer.EnumMemoryRequestErrorCodes.EnumMemReqErr_NoError)
 						returnVal = true;
@@ -373,6 +373,21 @@ namespace MemoryWindow
 		///-----------------------------------------------/
 		/// Target Adapter Functions
 		///-----------------------------------------------/
+		// Connects to the memory server of the host's task and initializes the window on it
+		public bool ConnectToCcs(DspTask dspTask)
+		{
+			m_MASMgr			= CcsMemoryServerMgr.GetInstance();
+			m_MASServer			= CcsMemoryServerMgr.GetMemoryServer(dspTask);
+			if (m_MASServer == null)
+				return false;
+
+			m_debugCntlWin		= dspTask.DebugControlWindow;
+			m_defaultTaskName	= GetMemServerObject().TaskName;
+			m_probePointClient	= m_MASServer.ProbePointListMgr.CreateClient(OnGetUserNameForProbePoints());
+			ChangeTarget(m_defaultTaskName, true);
+			return m_adapterReady;
+		}
+
 		public bool ChangeTarget(string newTask, bool incrementIndex)
 		{
 			// Remove/Add event handler for probe point																									   
@@ -414,7 +429,8 @@ namespace MemoryWindow
 				this.m_MASServer.OnMemoryRefreshRequiredEvent     += this.m_memrefreshDelegate;
 				this.m_MASServer.OnMemoryHierarchyUpdatedEvent    += this.m_memHierarchyDelegate;
 
-                TargetChangeEvent(this, newTask);
+                if (TargetChangeEvent != null)
+                    TargetChangeEvent(this, newTask);
 
                 m_adapterReady = true;
 
@@ -442,7 +458,8 @@ namespace MemoryWindow
 
 			if(m_debugCntlWin != null)
 			{
-				Marshal.ReleaseComObject(m_debugCntlWin);
+				if (Marshal.IsComObject(m_debugCntlWin))
+					Marshal.ReleaseComObject(m_debugCntlWin);
 				m_debugCntlWin = null;
 			}
 

@@ -57,7 +57,7 @@ namespace RegisterWindow
                 {
                     String groupName = (string)nameAr[i];
                     RegisterSet registerSet = null;
-                    if (myRegisterSets.CreateUserDefRegGroup(groupName, out registerSet))
+                    if (myRegisterSets.CreateUserDefRegGroup(groupName, ref registerSet))
                     {
                         int regCount = xmlCoWorker.GetNumOfRegister(groupName);
                         for (int j = 0; j < regCount; j++)
@@ -191,7 +191,7 @@ namespace RegisterWindow
             {
                 RegisterCustomizeDialog.RegisterGroup registerGroup = (RegisterCustomizeDialog.RegisterGroup)UserDefinedRegAr[i];
                 RegisterSet registerSet = null;
-                if (myRegisterSets.CreateUserDefRegGroup(registerGroup.GroupName, out registerSet))
+                if (myRegisterSets.CreateUserDefRegGroup(registerGroup.GroupName, ref registerSet))
                 {
                     for (int j = 0; j < registerGroup.RegisterNameAr.Count; j++)
                     {                        
@@ -242,13 +242,13 @@ namespace RegisterWindow
 			ConfigurationName = NodePath;
 			//形成寄存器分组集合//寄存器组集合（创建分组集合）
 			//NodePath //寄存器组分类树  通过节点路径
-            if (myRegisterSets.GetRegisterSet(ConfigurationName, out RegisterSet))//将名称与分组集合匹配
+            if (myRegisterSets.GetRegisterSet(ConfigurationName, ref RegisterSet))//将名称与分组集合匹配
             {
                 myRegisterSets.SetActiveRegisterset(RegisterSet);
                 for (int i = 0; i < RegisterSet.GetNumOfRegisters(); i++)
                 {
                     RegisterInfo registerInfo = null;
-                    if (RegisterSet.GetRegisterInfo(i, out registerInfo))
+                    if (RegisterSet.GetRegisterInfo(i, ref registerInfo))
                     {
                         registerInfo.ResetRecentModified();
                         RegisterSet.ReadRegister(registerInfo.ID);
@@ -303,7 +303,7 @@ namespace RegisterWindow
 				string regName = xmlCoWorker.GetRegisterNameByIndex(ConfigurationName, regIndex-1);
 				RegisterInfo registerInfo = null;
 				RegisterSet registerSet = null;
-                if (byAlias && myRegisterSets.GetRegisterSet(ConfigurationName, out registerSet) && registerSet.GetRegisterInfo(regName, out registerInfo))
+                if (byAlias && myRegisterSets.GetRegisterSet(ConfigurationName, ref registerSet) && registerSet.GetRegisterInfo(regName, ref registerInfo))
                 {
                     return registerInfo.Alias;
                 }
@@ -316,7 +316,7 @@ namespace RegisterWindow
 				if(regIndex > (RegNumFullCol/2 * RegFullColCount + RegNumPartialCol/2 * RegPartialColCount))
 					return "";
 				RegisterInfo registerInfo = null;
-				if(RegisterSet.GetRegisterInfo(regName, out registerInfo))
+				if(RegisterSet.GetRegisterInfo(regName, ref registerInfo))
 				{
 					switch (DisplayRadix)
 					{
@@ -349,7 +349,7 @@ namespace RegisterWindow
             {
                 myRegName =  GetRegCellValue(Row, Col - 1, false); 
                 RegisterInfo regInfo = null;
-                if (RegisterSet.GetRegisterInfo(myRegName, out regInfo))
+                if (RegisterSet.GetRegisterInfo(myRegName, ref regInfo))
                 {
                     if (regInfo.RecentModified)
                     {
@@ -377,7 +377,7 @@ namespace RegisterWindow
                myRegName =  GetRegCellValue(Row, Col - 1, false); 
             }
             RegisterInfo regInfo = null;
-            if (RegisterSet.GetRegisterInfo(myRegName, out regInfo))
+            if (RegisterSet.GetRegisterInfo(myRegName, ref regInfo))
             {
                 if (Col % 2 == 1)
                 {
@@ -430,7 +430,7 @@ namespace RegisterWindow
 			}
 			String regName = GetRegCellValue(Row, Col-1, false);
 			RegisterInfo registerInfo = null;
-			if(RegisterSet.GetRegisterInfo(regName, out registerInfo))
+			if(RegisterSet.GetRegisterInfo(regName, ref registerInfo))
 			{
 				return registerInfo.IsWriteable; 
 			}
@@ -444,7 +444,7 @@ namespace RegisterWindow
 			}
 			String regName = GetRegCellValue(Row, Col-1, false);
 			RegisterInfo registerInfo = null;
-			if(RegisterSet.GetRegisterInfo(regName, out registerInfo))
+			if(RegisterSet.GetRegisterInfo(regName, ref registerInfo))
 			{
 				return registerInfo.IsReadable; 
 			}
@@ -474,7 +474,7 @@ namespace RegisterWindow
 			regName = GetRegCellValue(Row, Col-1, false);
 
 			RegisterInfo registerInfo = null;
-			if (RegisterSet.GetRegisterInfo(regName, out registerInfo))
+			if (RegisterSet.GetRegisterInfo(regName, ref registerInfo))
 			{
 				switch (Radix)
 				{
@@ -688,7 +688,7 @@ namespace RegisterWindow
 				String registerName = BitfieldDataSource[Row].ParentItem.Label; 
 				String bitfieldName = BitfieldDataSource[Row].Label; 
                 RegisterInfo registerInfo = null;
-				RegisterSet.GetRegisterInfo(registerName, out registerInfo);
+				RegisterSet.GetRegisterInfo(registerName, ref registerInfo);
 				if (registerInfo != null)
 				{
 					for (int i = 0; i < registerInfo.Bitfield.Length; i++)
@@ -817,7 +817,7 @@ namespace RegisterWindow
 					RegisterInfo registerInfo = null;
 					String bitfieldName = BitfieldDataSource[Row].Label; 
 					String registerName = BitfieldDataSource[Row].ParentItem.Label; 
-					RegisterSet.GetRegisterInfo(registerName, out registerInfo);
+					RegisterSet.GetRegisterInfo(registerName, ref registerInfo);
 					if (registerInfo != null)
 					{
 						for (int i = 0; i < registerInfo.Bitfield.Length; i++)
@@ -895,7 +895,7 @@ namespace RegisterWindow
 				String registerName = BitfieldDataSource[Row].ParentItem.Label; 
                 String bitfieldName = BitfieldDataSource[Row].Label; 
                 RegisterInfo registerInfo = null;
-                RegisterSet.GetRegisterInfo(registerName, out registerInfo);
+                RegisterSet.GetRegisterInfo(registerName, ref registerInfo);
                 //如果寄存器信息存在则循序寄存器信息位域中位域
 				if (registerInfo != null)
 				{
@@ -959,7 +959,7 @@ namespace RegisterWindow
 				registerName = BitfieldDataSource.GetParentLabel(Row); 
 			}
 			RegisterInfo registerInfo = null;
-            if (RegisterSet.GetRegisterInfo(registerName, out registerInfo))
+            if (RegisterSet.GetRegisterInfo(registerName, ref registerInfo))
             {
                 if (registerInfo.RecentModified == true)
                     return System.Drawing.Color.Red;
@@ -1058,7 +1058,7 @@ namespace RegisterWindow
 					StringCollection selectValueList = BitfieldDataSource[Row].ChoiceList;
 					if (selectValueList != null)			//got ChoiceList
 					{
-						RegisterSet.GetRegisterInfo(parentRegName, out regInfo);
+						RegisterSet.GetRegisterInfo(parentRegName, ref regInfo);
 						if (regInfo != null)
 						{
 							for (int i = 0; i < regInfo.Bitfield.Length; i++)
@@ -1114,7 +1114,7 @@ namespace RegisterWindow
 						parentIndex --;
 					parentIndex ++; 
 					RegisterInfo regInfo1 = null; 
-					RegisterSet.GetRegisterInfo(parentRegName, out regInfo1); 
+					RegisterSet.GetRegisterInfo(parentRegName, ref regInfo1); 
 					tmpRegValue = tmpRegValue.PadLeft(regInfo1.BitLength, '0');
  					while ((!BitfieldDataSource.IsParent(parentIndex)) && (BitfieldDataSource.VisibleRowCount > parentIndex))
  					{
@@ -1298,7 +1298,7 @@ namespace RegisterWindow
             {
                 RegisterInfo currentRegInfo = null;
                 string currentRegName = xmlCoWorker.GetRegisterNameByIndex(ConfigurationName, i);
-                bool temp =RegisterSet.GetRegisterInfo(currentRegName, out currentRegInfo);
+                bool temp =RegisterSet.GetRegisterInfo(currentRegName, ref currentRegInfo);
                 if (temp)
                 {
                     int bitfieldCount = currentRegInfo.BitfieldCount();

@@ -102,7 +102,7 @@ namespace RegisterWindow
                 try
                 {
                     //Create Configuration Folder if it doesn't exist
-                    myConfigurationFolder = ModulePath + @"\Configurations";
+                    myConfigurationFolder = Path.Combine(ModulePath, "Configurations");
                     if (!System.IO.Directory.Exists(myConfigurationFolder))
                     {
                         System.IO.Directory.CreateDirectory(myConfigurationFolder);
@@ -127,7 +127,7 @@ namespace RegisterWindow
                     if (!bReadAppSetting)
                     {
                         string ViewMode = null;
-                        myAppSetting = new AppSetting(myConfigurationFolder + @"\AppSetting.xml");
+                        myAppSetting = new AppSetting(Path.Combine(myConfigurationFolder, "AppSetting.xml"));
                         myAppSetting.ReadSetting("Default", "ViewMode", out ViewMode);
                         if (ViewMode != "")
                         {
@@ -797,7 +797,7 @@ namespace RegisterWindow
             {
                 CfgMgr.CleanUpAllocatedResource();
             }
-            if (RegWindowActiveX != null)
+            if (RegWindowActiveX != null && System.Runtime.InteropServices.Marshal.IsComObject(RegWindowActiveX))
             {
                 System.Runtime.InteropServices.Marshal.ReleaseComObject(RegWindowActiveX);
             }
@@ -862,7 +862,8 @@ namespace RegisterWindow
             DisconnectedColor = Color.FromArgb((int)(PaletteColor & 0xFF), (int)((PaletteColor >> 8) & 0xFF), (int)((PaletteColor >> 16) & 0xFF));
             BackgroundColor = Color.FromArgb(red, green, blue);
             SetBackgroundColorHelper();
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(CodeComposerApp);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(CodeComposerApp))
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(CodeComposerApp);
         }
 
         public void SetForegroundColor(byte red, byte green, byte blue)

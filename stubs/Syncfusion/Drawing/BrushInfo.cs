@@ -33,12 +33,10 @@ namespace Syncfusion.Drawing
 
     public static class ColorConvert
     {
-        // Known colours by name, others as "R, G, B" (with the alpha first when not opaque).
+        // Named colours by name, others as "R, G, B" (alpha first when not opaque), as ColorConverter reads them.
         public static string ColorToString(Color c, bool useNames)
         {
             if (useNames && c.IsNamedColor) return c.Name;
-            if (useNames) foreach (KnownColor k in System.Enum.GetValues(typeof(KnownColor)))
-                { var n = Color.FromKnownColor(k); if (!n.IsSystemColor && n.ToArgb() == c.ToArgb()) return n.Name; }
             return (c.A == 255 ? "" : c.A + ", ") + c.R + ", " + c.G + ", " + c.B;
         }
     }

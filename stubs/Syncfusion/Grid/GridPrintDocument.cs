@@ -1,0 +1,68 @@
+// Stand-in for the Syncfusion grid: prints a grid, page by page (bands of rows, then bands of columns), with optional headers.
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
+
+namespace Syncfusion.Windows.Forms.Grid
+{
+    public class GridPrintDocument : PrintDocument
+    {
+        readonly GridControlBase grid;
+        int page;
+        public GridPrintDocument(GridControlBase grid, bool printPreview) { this.grid = grid; }
+
+        List<List<int>> Bands(bool rows, int avail)
+        {
+            var bands = new List<List<int>>();
+            var p = grid.Model.Properties;
+            if (rows ? p.PrintColHeader : p.PrintRowHeader) avail -= grid.Model.Size(rows, 0);
+            int n = rows ? grid.RowCount : grid.ColCount, used = 0;
+            var cur = new List<int>();
+            for (int i = 1; i <= n; i++)
+            {
+                if ((rows ? grid.Model.Rows : grid.Model.Cols).Hidden[i]) continue;
+                int s = grid.Model.Size(rows, i);
+                if (cur.Count > 0 && used + s > avail) { bands.Add(cur); cur = new List<int>(); used = 0; }
+                cur.Add(i); used += s;
+            }
+            if (cur.Count > 0 || bands.Count == 0) bands.Add(cur);
+            return bands;
+        }
+        static Rectangle Margins(PageSettings ps)
+        {
+            var b = ps.Bounds; var m = ps.Margins;
+            return Rectangle.FromLTRB(b.Left + m.Left, b.Top + m.Top, b.Right - m.Right, b.Bottom - m.Bottom);
+        }
+
+        protected override void OnBeginPrint(PrintEventArgs e)
+        {
+            base.OnBeginPrint(e);
+            page = 0;
+            var b = Margins(DefaultPageSettings);
+            PrinterSettings.MinimumPage = 1;
+            PrinterSettings.MaximumPage = Bands(true, b.Height).Count * Bands(false, b.Width).Count;
+        }
+
+        protected override void OnPrintPage(PrintPageEventArgs e)
+        {
+            base.OnPrintPage(e);
+            var b = e.MarginBounds;
+            var rowBands = Bands(true, b.Height); var colBands = Bands(false, b.Width);
+            int total = rowBands.Count * colBands.Count;
+            var rows = Spans(true, rowBands[page / colBands.Count % rowBands.Count], b.Top);
+            var cols = Spans(false, colBands[page % colBands.Count], b.Left);
+            int w = 0, h = 0; foreach (var s in cols) w += s.Size; foreach (var s in rows) h += s.Size;
+            grid.DrawCells(e.Graphics, new Rectangle(b.Left, b.Top, w, h), rows, cols, false);
+            page++;
+            e.HasMorePages = page < total;
+        }
+        List<Span> Spans(bool rows, List<int> band, int pos)
+        {
+            var l = new List<Span>();
+            var p = grid.Model.Properties;
+            if (rows ? p.PrintColHeader : p.PrintRowHeader) band.Insert(0, 0);
+            foreach (int i in band) { int s = grid.Model.Size(rows, i); l.Add(new Span(i, pos, s)); pos += s; }
+            return l;
+        }
+    }
+}

@@ -1,0 +1,132 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using PropertyPageEditor;
+using SeltaRia;
+using SharedHelper;
+using Syncfusion.Windows.Forms.Grid;
+using Syncfusion.Windows.Forms;
+using Xunit;
+
+public class PropertyGridTests
+{
+	static T Shown<T>(T control) where T : Control
+	{
+		var form = new Form { Size = new Size(400, 500) };
+		control.Dock = DockStyle.Fill;
+		form.Controls.Add(control);
+		form.Show();
+		Application.DoEvents();
+		return control;
+	}
+
+	// A left click at x pixels into the cell (its middle when x < 0), as the mouse gives it.
+	static void Click(Control target, Rectangle r, int x = -1)
+	{
+		var e = new MouseEventArgs(MouseButtons.Left, 1, x < 0 ? r.Left + r.Width / 2 : r.Left + x, r.Top + r.Height / 2, 0);
+		foreach (var m in new[] { "OnMouseDown", "OnMouseUp" })
+			typeof(Control).GetMethod(m, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { e });
+		Application.DoEvents();
+	}
+	static void Click(GridControlBase g, int row, int col, int x = -1) => Click(g, g.RangeInfoToRectangle(GridRangeInfo.Cell(row, col)), x);
+	static string Names(GridControl g) => string.Join("|", Enumerable.Range(1, g.RowCount).Select(i => g[i, 2].Text));
+
+	[Fact]
+	public void GridShowsTheBagAndEditsCheckBoxComboColourAndText()
+	{
+		var log = new List<string>();
+		CcsPropertySpec.OnValueChangingHandler h = (s, set, e) => { if (set) log.Add(e.PropertySpec.Name + "=" + e.Value); };
+		var bag = new CcsPropertyBag("b");
+		var bold = bag.AddCheckBox(1, null, "Bold", "", "Display", "", false, "Yes", "No", false, h);
+		var size = (CcsPropertyCombobox)bag.AddStringList(2, null, "Size", "", "Display", "", new CcsStringList(false) { "Small", "Large" }, 1, false, h);
+		var colour = bag.Add(3, null, "Colour", "", typeof(Color), "Display", "", Color.Red, false, h);
+		var title = bag.Add(1, null, "Title", "", typeof(string), "Window", "", "Memory", false, h);
+		var r = Shown(new SeltaRialer());
+		r.SelectCcsPropertyBag(bag);
+		var g = r.PropertyGrid;
+		Assert.Equal("Display|Bold|Size|Colour|Window|Title", Names(g));
+		Assert.Equal("Large", g[3, 3].Text);
+
+		Click(g, 2, 3, 8);
+		Click(g, 3, 3);
+		g.CurrentCell.Renderer.Control.Text = "Small";
+		r.InjectKeys(13);
+		Click(g, 4, 3, g.RangeInfoToRectangle(GridRangeInfo.Cell(4, 3)).Width - 4);
+		var picker = ((GridDropDownCellRenderer)g.CurrentCell.Renderer).DropDownContainer.Controls.OfType<ColorUIControl>().Single();
+		Click(picker, new Rectangle(4, 4, 1, 1));
+		Click(g, 6, 3);
+		g.CurrentCell.Renderer.Control.Text = "Watch";
+		r.InjectKeys(13);
+
+		Assert.True((bool)bold.Value);
+		Assert.Equal(0, size.SelectedIndex);
+		Assert.Equal(picker.SelectedColor, colour.Value);
+		Assert.Equal("Watch", title.Value);
+		Assert.Equal(new[] { "Bold=True", "Size=Small", "Colour=" + picker.SelectedColor, "Title=Watch" }, log);
+	}
+
+	static CcsPropertyBag NestedBag()
+	{
+		var inner = new CcsPropertyBag("inner");
+		inner.Add(1, null, "Depth", "", typeof(string), "X", "", "1", false, null);
+		var bag = new CcsPropertyBag("outer");
+		bag.AddNestedPropertyBag(1, null, "Nested", "", "Window", "", "", false, inner, null);
+		bag.Add(2, null, "Title", "", typeof(string), "Window", "", "t", false, null);
+		return bag;
+	}
+
+	[Fact]
+	public void NestedBagsExpandAndCollapseAndTheExpansionIsRestored()
+	{
+		var r = Shown(new SeltaRialer());
+		var g = r.PropertyGrid;
+		r.SelectCcsPropertyBag(NestedBag());
+		PropertyExpansion.AddGridControl(r);
+		PropertyExpansion.UpdatePropertyExpansion(r);
+		Assert.Equal("Window|Nested|Title", Names(g));
+		Click(g, 2, 1);
+		Assert.Equal("Window|Nested|   Depth|Title", Names(g));
+
+		r.SelectCcsPropertyBag(NestedBag());
+		Assert.Equal("Window|Nested|Title", Names(g));
+		PropertyExpansion.UpdatePropertyExpansion(r);
+		Assert.Equal("Window|Nested|   Depth|Title", Names(g));
+
+		Click(g, 1, 1);
+		Assert.Equal("Window", Names(g));
+		r.SelectCcsPropertyBag(NestedBag());
+		PropertyExpansion.UpdatePropertyExpansion(r);
+		Assert.Equal("Window", Names(g));
+		PropertyExpansion.RemoveGirdControl(r);
+	}
+
+	[Fact]
+	public void PropertyPageSelectsShowsAndHidesItsPartsAndCopies()
+	{
+		var page = Shown(new PropertyEditor());
+		var bag = new CcsPropertyBag("b");
+		bag.Add(1, null, "Title", "", typeof(string), "Window", "", "Memory", false, null);
+		page.SetSelectedObject(bag, new CcsPropertyGridConfig { Title = "Memory window", SubmitButtonVisible = true, HelpIconVisible = true });
+		var toolbar = page.CCSPropertyGridControl.SeltaRialerToolbar;
+		var help = (Label)page.CCSPropertyGridControl.DescriptionPanel;
+		Assert.Same(bag, page.GetSelectedObject());
+		Assert.Equal("Memory window", toolbar.Title);
+		Assert.True(toolbar.RefreshButton.Visible);
+		Assert.NotNull(help.Image);
+
+		page.SetSubmitButtonVisibility(false);
+		page.SetHelpIconVisibility(false);
+		Assert.False(toolbar.RefreshButton.Visible || page.GetSubmitButtonVisibility() || page.GetHelpIconVisibility());
+		Assert.Null(help.Image);
+
+		page.SelectAllText();
+		Assert.True(page.CanCopy());
+		page.CopySelection();
+		Assert.Contains("Title\tMemory", Clipboard.GetText());
+
+		page.SetSelectedObject(null);
+		Assert.True(page.IsSelectedObjectNull());
+	}
+}
