@@ -9,7 +9,6 @@ namespace SeltaRia
 	/// </summary>
 	public class CcsPropertyValueEventArgs : CancelEventArgs
 	{
-		private CcsPropertyValueEventType m_eventType;
 		private CcsPropertySpec m_spec;
 		private CcsPropertyBag m_bag;
 		private object m_value;
@@ -17,7 +16,6 @@ namespace SeltaRia
 
 		public CcsPropertyValueEventArgs(CcsPropertyValueEventType eventType, CcsPropertySpec spec, CcsPropertyBag bag, object newValue)
 		{
-			m_eventType = eventType;
 			m_spec = spec;
 			m_bag = bag;
 			m_value = newValue;

@@ -15,7 +15,8 @@ namespace SeltaRia
     public enum CcsPropertyValueEventType
     {
         GetValue,
-        SetValue
+        SetValue,
+        PropertySpec = SetValue
     };
 
     public enum EnumSortOrder

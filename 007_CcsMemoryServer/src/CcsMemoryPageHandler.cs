@@ -154,7 +154,7 @@ namespace CcsMemoryServer
 
 			memAccessErrorCode = EnumGtiMemResult.MemAccessOK;
 
-			nextAdrs = this.target.Info.GetNextAdrs((ulong)adrs, GetNumMAUsPerMemoryItem(req), memoryPageNumber);
+			nextAdrs = (long)this.target.Info.GetNextAdrs((ulong)adrs, GetNumMAUsPerMemoryItem(req), memoryPageNumber);
 			if(req.TargetMemoryLevelEnableFlags != MemoryHierarchy.MemoryLevelEnableFlags_AllLevels && req.TargetMemoryLevelEnableFlags != 0)
 			{
 				//Don't use view 0 because it contains the REQUESTBASE level only - so try the others first						
@@ -210,7 +210,7 @@ namespace CcsMemoryServer
 
 			//Allow caller to use MemoryHierarchy.MemoryLevelType.AllLevels_Priority_Flag to read the first readable level... like GEL
 			req.TargetMemoryLevelEnableFlags = viewMemType.MemoryLevelEnableFlags;
-			nextAdrs = this.target.Info.GetNextAdrs((ulong)adrs, GetNumMAUsPerMemoryItem(req), memoryPageNumber);
+			nextAdrs = (long)this.target.Info.GetNextAdrs((ulong)adrs, GetNumMAUsPerMemoryItem(req), memoryPageNumber);
 			if(adrs == req.StartAdrs)	//only log the main inquiry, not read-ahead on a multi-address view
 			{
 				CcsMemoryServerMgr.TraceLog(false, TraceLevel.Info, false, "ReadMemory_String: " + req.ToString(), "CcsMemoryPageHandler.ReadMemory_DataAndString", null, this.Target.Info.StrTargetProcessorId); 
@@ -272,7 +272,7 @@ namespace CcsMemoryServer
 			UInt16 memLevelHitCode = 0;
 			UInt16 viewIndex = 0;
 
-			nextAdrs = this.target.Info.GetNextAdrs((ulong)adrs, GetNumMAUsPerMemoryItem(req), memoryPageNumber);
+			nextAdrs = (long)this.target.Info.GetNextAdrs((ulong)adrs, GetNumMAUsPerMemoryItem(req), memoryPageNumber);
 			CcsMapClass cache = MemoryViewList.GetCcsCache(0); //Always use view 0 to get hierarchy information because it contains the REQUESTBASE level only
 			//Get the GTI memory hierarchy test flags we will need
 			UInt16 myTargetMemoryLevelEnableFlags = MemoryHierarchy.GetMemoryHierarchyReadEnableFlags(req.TargetMemoryLevelEnableFlags, false, true);
@@ -285,7 +285,7 @@ namespace CcsMemoryServer
 					{
 						MemoryRWHandler.Config(req);
 						numMausPerMemoryItem = MemoryRWHandler.GetNumMAUsPerMemoryItem();
-						nextAdrs = this.target.Info.GetNextAdrs((ulong)adrs, numMausPerMemoryItem, memoryPageNumber);
+						nextAdrs = (long)this.target.Info.GetNextAdrs((ulong)adrs, numMausPerMemoryItem, memoryPageNumber);
 						memLevelHitCode = this.MemoryRWHandler.GetGtiMemoryHierarchyHitCode(adrs, adrsRegion);
 						MemoryHierarchyLevelBits = memLevelHitCode;
 					}
@@ -344,7 +344,7 @@ namespace CcsMemoryServer
 		public bool WriteMemory_String(Int64 adrs, CcsMemoryRequestDescriptor clientRequest, out Int64 nextAdrs, string strWriteData, out string strErrorInfo)
 		{
 			bool success = false;
-			nextAdrs = this.target.Info.GetNextAdrs((ulong)adrs, GetNumMAUsPerMemoryItem(clientRequest), memoryPageNumber);
+			nextAdrs = (long)this.target.Info.GetNextAdrs((ulong)adrs, GetNumMAUsPerMemoryItem(clientRequest), memoryPageNumber);
 			strErrorInfo = "";
 			string strData = strWriteData.Trim().ToLower();
 			if (this.Target.Disconnected == false)
@@ -448,7 +448,7 @@ namespace CcsMemoryServer
 		{
 			bool success = false;
 			EnumGtiMemResult memAccessErrorCode = EnumGtiMemResult.MemAccessOK;
-			nextAdrs = this.target.Info.GetNextAdrs((ulong)adrs, GetNumMAUsPerMemoryItem(clientRequest), memoryPageNumber);
+			nextAdrs = (long)this.target.Info.GetNextAdrs((ulong)adrs, GetNumMAUsPerMemoryItem(clientRequest), memoryPageNumber);
 			strErrorInfo = "";
 			if (this.Target.Disconnected == false)
 			{
@@ -507,7 +507,7 @@ namespace CcsMemoryServer
 		{
 			bool success = false;
 			EnumGtiMemResult memAccessErrorCode = EnumGtiMemResult.MemAccessOK;
-			nextAdrs = this.target.Info.GetNextAdrs((ulong)adrs, GetNumMAUsPerMemoryItem(clientRequest), memoryPageNumber);
+			nextAdrs = (long)this.target.Info.GetNextAdrs((ulong)adrs, GetNumMAUsPerMemoryItem(clientRequest), memoryPageNumber);
 			strErrorInfo = "";
 			if (this.Target.Disconnected == false)
 			{
@@ -941,7 +941,7 @@ namespace CcsMemoryServer
 
 						for(short i = 0; i < this.MemoryViewList.Count; i++)
 						{
-							CcsMapClass cache = MemoryViewList[i];
+							CcsMapClass cache = MemoryViewList[(ushort)i];
 							MemoryViewFlushRequired = cache.Contains(targetMemoryAdrsRegionObj);
 							//Treat each memory view independently, but don't release and change "targetMemoryAdrsRegionObj" until they are all done.
 							cache.DefragmentMap();

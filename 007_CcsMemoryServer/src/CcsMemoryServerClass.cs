@@ -1997,7 +1997,7 @@ namespace CcsMemoryServer
                             ushort viewNum = memHierarchyHdlr.GetMemoryViewIndex(memTypeDesc.MemoryLevelEnableFlags);
                             CcsMapClass cacheMap = memPageHandler.MemoryViewList.GetCcsCache(viewNum);
 
-                            CcsAdrsRegion adrsRegionForCache = cacheMap.FindAdrsRegionContainingAdrs((ulong)adrs);
+                            CcsAdrsRegion adrsRegionForCache = (CcsAdrsRegion)cacheMap.FindAdrsRegionContainingAdrs((ulong)adrs);
                             if (adrs == memTypeDesc.GetStartAddressOfLineContainingAdrs(adrs))
                             {
                                 borderFlags |= EnumOutlineBorderFlags.LeftEdge;

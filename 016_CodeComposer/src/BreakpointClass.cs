@@ -8,7 +8,7 @@ namespace CodeComposer
 	[ClassInterface(ClassInterfaceType.None)]
 	[TypeLibType(TypeLibTypeFlags.FCanCreate)]
 	[Guid("542C1C3A-9CC0-4B8F-96AB-0DA4FA6B780D")]
-	public class BreakpointClass : IBreakpoint, Breakpoint
+	public partial class BreakpointClass : IBreakpoint, Breakpoint
 	{
 		/// <summary>
 		///   Creates a clone of this Breakpoint object. 

@@ -8,7 +8,7 @@ namespace CodeComposer
 	[ClassInterface(ClassInterfaceType.None)]
 	[TypeLibType(TypeLibTypeFlags.FCanCreate)]
 	[Guid("89270EB9-90EF-47E2-9346-E4ECA5700D64")]
-	public class BreakpointLocationClass : IBreakpointLocation, BreakpointLocation
+	public partial class BreakpointLocationClass : IBreakpointLocation, BreakpointLocation
 	{
 		/// <summary>
 		///   Queries if the object describes an address based location. 

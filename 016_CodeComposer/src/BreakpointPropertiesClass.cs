@@ -11,7 +11,7 @@ namespace CodeComposer
 	[TypeLibType(TypeLibTypeFlags.FCanCreate)]
 	[DefaultMember("Item")]
 	[Guid("C8F28573-E84E-40B6-87FE-7DF31594C507")]
-	public class BreakpointPropertiesClass : IBreakpointProperties, BreakpointProperties, IEnumerable
+	public partial class BreakpointPropertiesClass : IBreakpointProperties, BreakpointProperties, IEnumerable
 	{
 		/// <summary>
 		///   Gets the Nth item in the collection. 

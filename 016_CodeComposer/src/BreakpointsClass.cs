@@ -11,7 +11,7 @@ namespace CodeComposer
 	[TypeLibType(TypeLibTypeFlags.FCanCreate)]
 	[DefaultMember("Item")]
 	[Guid("79FF579B-35DA-4F0C-8170-804E1EFE69A8")]
-	public class BreakpointsClass : IBreakpoints, Breakpoints, IEnumerable
+	public partial class BreakpointsClass : IBreakpoints, Breakpoints, IEnumerable
 	{
 		/// <summary>
 		///   Gets the Nth item in the collection. 

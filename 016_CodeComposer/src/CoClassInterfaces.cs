@@ -129,8 +129,15 @@ namespace CodeComposer {
     public interface Type : IType { }
     [CoClass(typeof(valueClass))]
     public interface value : IValue { }
+    // DspMemory also carries the per-MAU status of IDspMemory2 that the memory server reads.
     [Guid("4C259150-D306-11D1-932B-0040055C1964")]
-    public interface DspMemory : IDspMemory { }
+    public interface DspMemory : IDspMemory
+    {
+        [DispId(5)]
+        int get_errorCode([In] int addrOffset);
+        [DispId(6)]
+        int get_MemoryHitTypeCode([In] int addrOffset);
+    }
     [Guid("75EBB4F1-4680-11D3-AF79-0050047B815E")]
     public interface SrcLineRef : ISrcLineRef { }
     [Guid("A4BBD91C-7B3B-11D3-827C-00105A9E1BC5")]

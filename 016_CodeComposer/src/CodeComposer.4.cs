@@ -54,7 +54,7 @@ namespace CodeComposer {
     }
 
     [Guid("8AA2DB23-104A-11D2-97DD-0040055C1964"), TypeLibType((short)2), ClassInterface(ClassInterfaceType.None), ComImport()]
-    public class symbolClass : ISymbol, symbol {
+    public partial class symbolClass : ISymbol, symbol {
         [DispId(2)]
         public virtual extern void GetValue([In, MarshalAs(UnmanagedType.Interface)] DspValue value);
     }
@@ -228,6 +228,10 @@ namespace CodeComposer {
         L1P_CACHE = 0,
         L1D_CACHE = 1,
         L2_CACHE = 2,
+        // Names the memory server uses.
+        CACHE_L1P = L1P_CACHE,
+        CACHE_L1D = L1D_CACHE,
+        CACHE_L2 = L2_CACHE,
     }
 
     public enum enumCCS_E_EDITOR : int {
@@ -296,10 +300,39 @@ namespace CodeComposer {
         enumDSP_IEEE_DOUBLE = 38,
         enumDSP_LDOUBLE = 40,
         enumDSP_LASTVAL_INDEX = 40,
+        // Names the windows use, by meaning: sized types to the enumDSP_(U)DATAn of that size, C type names to
+        // the C types, "T" floats to the TI formats and the others to the IEEE ones, addresses to pointers
+        // (page-specific near, page-independent far); NONE is no type.
+        UINT8 = enumDSP_UDATA8, BYTE = enumDSP_UDATA8, DSP_DATA_TYPE_HEXU8 = enumDSP_UDATA8,
+        UINT16 = enumDSP_UDATA16, DSP_VAL_UINT16 = enumDSP_UDATA16, DSP_DATA_TYPE_HEXU16 = enumDSP_UDATA16,
+        INT24 = enumDSP_DATA24,
+        DSP_TYPE_INT32 = enumDSP_DATA32,
+        DVT_UINT32 = enumDSP_UDATA32, DRT_INT4U = enumDSP_UDATA32, DSP_VAL_UINT32 = enumDSP_UDATA32,
+        DSP_TYPE_UINT32 = enumDSP_UDATA32, DSP_DATA_TYPE_HEXU32 = enumDSP_UDATA32,
+        LongLongInt_40 = enumDSP_DATA40, DSP_DATA_TYPE_INT40 = enumDSP_DATA40,
+        LongLongInt_u40 = enumDSP_UDATA40, UINT40 = enumDSP_UDATA40, DSP_DATA_TYPE_UINT40 = enumDSP_UDATA40,
+        LongLongInt_48 = enumDSP_DATA48,
+        LongLongInt_u48 = enumDSP_UDATA48, UINT48 = enumDSP_UDATA48,
+        LongLongInt_64 = enumDSP_DATA64,
+        LongLongInt_u64 = enumDSP_UDATA64, UINT64 = enumDSP_UDATA64, DSP_DATA_TYPE_HEXU64 = enumDSP_UDATA64,
+        ASCII = enumDSP_CHAR, DSP_DATA_TYPE_CHAR = enumDSP_CHAR,
+        UNSIGNED = enumDSP_UINT, DSPVALTYPE_UINT = enumDSP_UINT, DSP_VALUE_TYPE_UNSIGNED_INT = enumDSP_UINT,
+        enumDspValueType_UNSIGNED_INT = enumDSP_UINT, enumDspValueSizeUnspecifiedUnsigned = enumDSP_UINT,
+        DSPVALTYPE_BIG = enumDSP_ULONGLONG,
+        DSP_ADDRESS = enumDSP_POINTER, DSP_TYPE_ADDRESS = enumDSP_POINTER, HWADDR = enumDSP_POINTER,
+        DVT_ADDRESS_DATA = enumDSP_POINTER, DVT_ADDRESS_FUNCTION = enumDSP_POINTER,
+        enumDspValueCpuPageSpecificAddress = enumDSP_NEARPOINTER, enumDspValueCpuPageIndependentAddress = enumDSP_FARPOINTER,
+        DSP_DATA_TYPE_TFLOAT = enumDSP_FLOAT, DSP_VALUE_TYPE_FLOAT = enumDSP_FLOAT, DSP_VT_FLOAT = enumDSP_FLOAT,
+        FLOAT = enumDSP_IEEE_FLOAT, DSP_DATA_TYPE_FLOAT = enumDSP_IEEE_FLOAT,
+        DSP_DATA_TYPE_TDOUBLE = enumDSP_DOUBLE, DSP_VALUE_TYPE_DOUBLE = enumDSP_DOUBLE, DSP_VT_DOUBLE = enumDSP_DOUBLE,
+        DOUBLE = enumDSP_IEEE_DOUBLE, DSP_DATA_TYPE_DOUBLE = enumDSP_IEEE_DOUBLE,
+        DSP_VALUE_TYPE_LONGDOUBLE = enumDSP_LDOUBLE, DSP_VT_LONG_DOUBLE = enumDSP_LDOUBLE,
+        DSP_VALUE_TYPE_NONE = -1,
     }
 
     public enum tag_ram_error_intf_t : int {
         ERR_INVALID_CACHE_LEVEL = 0,
         ERR_NULL_TAG_RAM_ARRAY = 1,
+        TAG_RAM_ERROR_INTF_NONE = 2,
     }
 }

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 namespace CodeComposer
 {
     [ComImport, ClassInterface(ClassInterfaceType.None), Guid("DB6250C6-1771-11D2-8BC7-0040055AA9DB"), TypeLibType(TypeLibTypeFlags.FCanCreate)]
-    public class DspBoardClass : IDspBoard, DspBoard
+    public partial class DspBoardClass : IDspBoard, DspBoard
     {
         // Methods
         [MethodImpl(MethodImplOptions.InternalCall), DispId(8)]

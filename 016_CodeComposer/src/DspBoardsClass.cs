@@ -9,7 +9,7 @@ namespace CodeComposer
 {
     [ComImport, Guid("DB6250C5-1771-11D2-8BC7-0040055AA9DB"), ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [DefaultMember("Item")]
-    public class DspBoardsClass : IDspBoards, DspBoards, IEnumerable
+    public partial class DspBoardsClass : IDspBoards, DspBoards, IEnumerable
     {
         // Methods
         [MethodImpl(MethodImplOptions.InternalCall), DispId(-4), TypeLibFunc(TypeLibFuncFlags.FRestricted)]

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 namespace CodeComposer
 {
     [ComImport, Guid("EF58F0F3-D85F-11D1-932D-0040055C1964"), TypeLibType(TypeLibTypeFlags.FCanCreate), ClassInterface(ClassInterfaceType.None)]
-    public class DspRegisterClass : IDspRegister, DspRegister
+    public partial class DspRegisterClass : IDspRegister, DspRegister
     {
         // Methods
         [MethodImpl(MethodImplOptions.InternalCall), DispId(11)]

@@ -7,7 +7,7 @@ namespace CodeComposer;
 /// User-defined or system-defined action to occur in the debug session.
 /// </summary>
 [ComImport, TypeLibType((short)0x1040), Guid("1AF968A3-B667-41CC-A8D3-8BC35B1845C2")]
-public interface IBreakpoint {
+public partial interface IBreakpoint {
     [return: MarshalAs(UnmanagedType.Interface)]
     [MethodImpl(MethodImplOptions.InternalCall )]
     [DispId( 3 )]

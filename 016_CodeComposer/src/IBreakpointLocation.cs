@@ -9,7 +9,7 @@ namespace CodeComposer
 	[Guid("59585FD7-9917-4871-B677-40A7FC062EDC"), 
      ComImport, 
      TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
-    public interface IBreakpointLocation
+    public partial interface IBreakpointLocation
 	{
         /// <summary>
 		/// <para>Generated from IDL: method ICodeComposer.IBreakpointLocation.IsAddressBased</para>

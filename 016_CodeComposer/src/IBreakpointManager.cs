@@ -6,7 +6,7 @@ namespace CodeComposer
     [Guid("7D453A01-3E77-44A8-9193-3EA816A6A38E")]
     [ComImport]
     [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
-    public interface IBreakpointManager
+    public partial interface IBreakpointManager
     {
 
         /// <summary>

@@ -11,7 +11,7 @@ namespace CodeComposer
 	 ComImport]
 	[System.Reflection.DefaultMember("Item")]
 	[TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
-	public interface IBreakpointProperties : IEnumerable
+	public partial interface IBreakpointProperties : IEnumerable
 	{
 		/// <summary>
 		/// <para>Generated from IDL: method ICodeComposer.IBreakpointProperties.Item</para>

@@ -11,7 +11,7 @@ namespace CodeComposer
 	[ComImport]
 	[System.Reflection.DefaultMember("Item")]
 	[TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
-	public interface IBreakpoints : IEnumerable
+	public partial interface IBreakpoints : IEnumerable
 	{
 		/// <summary>
 		/// <para>Generated from IDL: method ICodeComposer.IBreakpoints.Item</para>

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace CodeComposer
 {
 	[ComImport, Guid("7D5E0F53-BEB8-11D1-9327-0040055C1964"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
-	public interface IDspTask
+	public partial interface IDspTask
 	{
 	[DispId(1)]
 			void OpenDebugControlWindow();

@@ -3,7 +3,8 @@ namespace CodeComposer
     using System.Runtime.InteropServices;
 
     // Default interfaces of DspValueClass, valueClass, CUOEClass, TaskLevelDebugManagerClass and
-    // DebugControlWindowClass, with the members the windows call (DispIds as on the classes).
+    // DebugControlWindowClass, with the members the windows call (DispIds as on the classes), and the
+    // application object that the windows create (its coclass is the host's).
     public interface IDspValue
     {
         [DispId(1)]
@@ -90,5 +91,16 @@ namespace CodeComposer
         [DispId(11)]
         [return: MarshalAs(UnmanagedType.IUnknown)]
         object GetCommandObject([In, MarshalAs(UnmanagedType.BStr)] string strCLSID);
+        [DispId(27)]
+        void OutputMessage([In, MarshalAs(UnmanagedType.BStr)] string strMessage, [In, MarshalAs(UnmanagedType.BStr)] string strColor);
     }
+
+    public interface IApplication
+    {
+        string AppDirectory { get; }
+        DspBoards DspBoards { get; }
+        uint GetColorFromPalette(string colorName);
+    }
+
+    public interface Application : IApplication { }
 }

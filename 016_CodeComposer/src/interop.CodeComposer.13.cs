@@ -6,7 +6,7 @@ namespace CodeComposer
     using System.Runtime.InteropServices;
 
     [ComImport, Guid("B05C43A7-176E-11D2-8BC7-0040055AA9DB"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FOleAutomation)]
-    public interface IDspBoard
+    public partial interface IDspBoard
     {
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall)]
         void BoardSyncRun();
@@ -23,7 +23,7 @@ namespace CodeComposer
     }
 
     [ComImport, TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FOleAutomation), Guid("B18C0DCD-1770-11D2-8BC7-0040055AA9DB"), DefaultMember("Item")]
-    public interface IDspBoards : IEnumerable
+    public partial interface IDspBoards : IEnumerable
     {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0)]
         [return: MarshalAs(UnmanagedType.Interface)]
@@ -37,7 +37,7 @@ namespace CodeComposer
     }
 
     [ComImport, Guid("4C259150-D306-11D1-932B-0040055C1964"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FOleAutomation)]
-    public interface IDspMemory
+    public partial interface IDspMemory
     {
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall)]
         void GetDspValue([MarshalAs(UnmanagedType.Interface), In] DspValue val, [In] int addrOffset = 0);
@@ -91,7 +91,7 @@ namespace CodeComposer
     }
 
     [ComImport, Guid("EF58F0F2-D85F-11D1-932D-0040055C1964"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FOleAutomation)]
-    public interface IDspRegister : IDspMemory
+    public partial interface IDspRegister : IDspMemory
     {
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall)]
         new void GetDspValue([In, MarshalAs(UnmanagedType.Interface)] DspValue val, [In] int addrOffset = 0);

@@ -8,7 +8,7 @@ namespace CodeComposer
     [ClassInterface(ClassInterfaceType.None)]
     [ComSourceInterfaces("CodeComposer.IBreakpointManagerListener\0\0")]
     [Guid("D228894B-C077-4245-A184-2A09466E5208")]
-    public class CCSBreakpointManagerClass : IBreakpointManager, CCSBreakpointManager
+    public partial class CCSBreakpointManagerClass : IBreakpointManager, CCSBreakpointManager
     {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(4)]
@@ -320,5 +320,27 @@ namespace CodeComposer
         FMT_SCIENTIFIC = 8,
         FMT_OCTAL = 9,
         NUMCONVFUNC = 10,
+        // Names the windows use, by meaning; where one switch has two names of one format, the second gets
+        // a value of its own (DSP_VALUE_FMT_CHAR, DSP_VALUE_FMT_HEX8).
+        N_CSTYLE_HEX = FMT_CSTYLEHEX, DSP_VALUE_HEX0x = FMT_CSTYLEHEX, DSP_VALUE_FORMAT_HEX = FMT_CSTYLEHEX,
+        VALUE_FMT_HEX = FMT_CSTYLEHEX, FORMAT_UBYTE_HEX = FMT_CSTYLEHEX, DSP_FMT_Hex_Val = FMT_CSTYLEHEX,
+        DSP_VALUE_FMT_IEEE32 = FMT_CSTYLEHEX, DSP_VALUE_FMT_DEFAULT = FMT_CSTYLEHEX, DSP_VALUE_FMT_NONE = FMT_CSTYLEHEX,
+        N_TISTYLE_HEX = FMT_TISTYLEHEX, DSP_VALUE_HEX = FMT_TISTYLEHEX, DSP_VALUE_FMT_HEX = FMT_TISTYLEHEX,
+        N_DECIMAL = FMT_SIGNEDINT, DSP_VALUE_FMT_INT = FMT_SIGNEDINT, VALUE_FMT_DEC = FMT_SIGNEDINT,
+        DVF_DECIMAL = FMT_SIGNEDINT, DSFmtDecimal = FMT_SIGNEDINT,
+        N_UNSIGNED_DEC = FMT_UNSIGNEDINT, DSP_VALUE_FMT_UINT = FMT_UNSIGNEDINT,
+        N_CHARACTER = FMT_CHARACTER, DSP_VALUE_FMT_ASCII = FMT_CHARACTER,
+        N_PACKED_CHAR = FMT_PACKEDCHAR, DSP_VALUE_FMT_CHAR = FMT_PACKEDCHAR,
+        N_BINARY = FMT_BINARY, DSP_VALUE_BIN = FMT_BINARY, DSP_VALUE_FMT_IEEE = FMT_BINARY,
+        N_FLOATING = FMT_REAL, DSP_VALUE_FMT_FLOAT = FMT_REAL,
+        N_SCIENTIFIC = FMT_SCIENTIFIC, DSP_VALUE_FMT_EFLOAT = FMT_SCIENTIFIC,
+        N_OCTAL = FMT_OCTAL, DSP_VALUE_OCT = FMT_OCTAL,
+        DSP_VALUE_FMT_HEX8 = 11,
+    }
+
+    // Format constants of the type library's module.
+    public abstract class DspValueFmtConstants
+    {
+        public const int ValueFormatHex = (int)DSP_VALUE_FMT.FMT_CSTYLEHEX;
     }
 }

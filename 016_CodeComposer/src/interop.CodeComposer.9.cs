@@ -5,7 +5,7 @@ namespace CodeComposer {
     [System.Runtime.InteropServices.GuidAttribute("DA96A33B-B824-11D1-9327-0040055C1964")]
     [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
-    public class DspTaskClass : CodeComposer.IDspTask, CodeComposer.DspTask {
+    public partial class DspTaskClass : CodeComposer.IDspTask, CodeComposer.DspTask {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(1)]
@@ -151,7 +151,7 @@ namespace CodeComposer {
     [System.Runtime.InteropServices.GuidAttribute("4A52C593-B9ED-11D1-9327-0040055C1964")]
     [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
-    public class DspTasksClass : CodeComposer.IDspTasks, CodeComposer.DspTasks, System.Collections.IEnumerable {
+    public partial class DspTasksClass : CodeComposer.IDspTasks, CodeComposer.DspTasks, System.Collections.IEnumerable {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(0)]

@@ -36,7 +36,7 @@ namespace Host
         public void SetSelectedObject(object obj, string title) { Editor.SetSelectedObject(obj, title); }
         public void SetSelectedObjectAndButtons(object obj, object buttonConfig) { Editor.SetSelectedObject(obj, buttonConfig); }
         public void GetSelectedObject(ref object ppSelectedObj) { ppSelectedObj = Editor.IsSelectedObjectNull() ? null : Editor.GetSelectedObject(); }
-        public void SetHelpIconVisibility(int visibility) { Editor.SetHelpIconVisibility(visibility != 0); }
+        public void SetHelpIconVisibility(HELPMODE visibility) { Editor.SetHelpIconVisibility(visibility != 0); }
         public void AddDynamicButton(object newButtonConfig) { Editor.AddDynamicButton(newButtonConfig); }
         public void RemoveDynamicButton(object deadButton) { Editor.RemoveDynamicButton(deadButton); }
 

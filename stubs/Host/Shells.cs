@@ -13,7 +13,7 @@ namespace Host
         string title = "";
         public event Action<string> TitleChanged;
         public string Title { get { return title; } set { title = value; if (TitleChanged != null) TitleChanged(value); } }
-        public string WindowTitle { set { Title = value; } }
+        public string WindowTitle { get { return Title; } set { Title = value; } }
         public int GetTargetFamilyId() { return Cpu.ProcessorId >> 22 & 0x3FF; }
         public int GetTargetSubFamilyId() { return Cpu.ProcessorId >> 10 & 0xFFF; }
         public int GetTargetRev() { return Cpu.ProcessorId >> 3 & 0x7F; }
@@ -45,14 +45,14 @@ namespace Host
         // Answers with the expression's l-value: its value and, for a symbol, its location.
         public void EvaluateLocation(string expression)
         {
-            short code;
-            SimUser user = new SimUser(Cpu);
-            Cpu.Users.Remove(user);
-            SimValue v = user.Evaluate(expression, out code);
+            bool real;
+            string error;
+            double d = Target.Eval(Cpu, expression, out real, out error);
+            SimValue v = new SimValue(real ? enumDspValueType.enumDSP_DOUBLE : enumDspValueType.enumDSP_UINT);
+            v.SetReal(d);
             Sym sym = Cpu.FindSymbol(expression.Trim());
-            object lValue = new SimLValue(v, code == 0 ? (uint?)(uint)v.Integer : null, sym != null ? sym.Size : 0);
-            string error = user.get_CEvalErrorMessage(code);
-            if (ExpressionEvaluated != null) Target.Post(() => ExpressionEvaluated(code != 0, expression, lValue, error));
+            object lValue = new SimLValue(v, error == null ? (uint?)(uint)(long)d : null, sym != null ? sym.Size : 0);
+            if (ExpressionEvaluated != null) Target.Post(() => ExpressionEvaluated(error != null, expression, lValue, error ?? ""));
         }
         public void EvaluateCExpr(string expr) { EvaluateLocation(expr); }
         public void EvaluateLocationHelper(string expression) { EvaluateLocation(expression); }

@@ -10,6 +10,7 @@ namespace Host
         readonly Cpu cpu;
         public SimSymbols(Cpu cpu) { this.cpu = cpu; }
         public int Count { get { return cpu.Symbols.Count; } }
+        public System.Collections.IEnumerator GetEnumerator() { return cpu.Symbols.ConvertAll(s => new SimSymbol(s, cpu.Symbols.IndexOf(s))).GetEnumerator(); }
         // The first symbol at the address (a symbol with an empty name where there is none), then the others there.
         public symbol GetSymbolByValue(DspValue addr) { return Next(-1, (uint)((SimValue)addr).Integer) ?? new SimSymbol(new Sym { Name = "" }, -1); }
         public symbol GetNextSymbol(symbol after) { SimSymbol s = (SimSymbol)after; return Next(s.Index, s.Sym.Address); }

@@ -127,7 +127,7 @@ namespace Host
         public static readonly Cpu Dsp = MakeDsp(), Arm = MakeArm();
         public static readonly Cpu[] Cpus = { Dsp, Arm };
         public static readonly SimBreakpointManager Breakpoints = new SimBreakpointManager(Dsp);
-        public static event EventHandler Halted, Running;
+        public static event EventHandler Halted, Running, ConnectionChanged;
         public static readonly List<string> Requests = new List<string>();
         public static event Action<string, Cpu, uint> Requested;
 
@@ -201,6 +201,16 @@ namespace Host
                 foreach (SimUser u in c.Users.ToArray()) u.FireRunning();
             }
             if (Running != null) Running(null, EventArgs.Empty);
+        }
+
+        public static void Connect(bool connected)
+        {
+            foreach (Cpu c in Cpus)
+            {
+                c.Connected = connected;
+                foreach (SimUser u in c.Users.ToArray()) u.FireConnection(connected);
+            }
+            if (ConnectionChanged != null) ConnectionChanged(null, EventArgs.Empty);
         }
 
         public static void Halt()

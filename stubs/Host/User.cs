@@ -47,6 +47,10 @@ namespace Host
         }
         public void FireHalt() { Target.Post(() => Fire<IDspUserEvents>(s => s.OnHalt(new SimValue(enumDspValueType.enumDSP_UINT, Cpu.PC)))); }
         public void FireRunning() { Target.Post(() => Fire<IDspUserEvents>(s => s.OnRunning())); }
+        public void FireConnection(bool connected)
+        {
+            Target.Post(() => Fire<IDspUserEvents4>(s => { if (connected) s.OnTargetConnected(); else s.OnTargetDisconnected(); }));
+        }
         void Others(Action<SimUser> a) { foreach (SimUser u in Cpu.Users.ToArray()) if (u != this) a(u); }
 
         public string ProcessorName { get { return Cpu.ProcessorName; } }
@@ -98,7 +102,7 @@ namespace Host
             ((DspMemoryClass)Mem).Read();
             Target.Post(() => Fire<IDspUserEvents>(s => s.OnRequestComplete(Mem, false)));
         }
-        public bool BlockingMemoryRead(DspMemory Mem, bool broadcast = false) { ((DspMemoryClass)Mem).Read(); return true; }
+        public bool BlockingMemoryRead(DspMemory Mem, bool broadcast = false) { return ((DspMemoryClass)Mem).Read(); }
         public void RequestMemoryWrite(DspMemory Mem, bool broadcast = true)
         {
             BlockingMemoryWrite(Mem, broadcast);
@@ -106,9 +110,9 @@ namespace Host
         }
         public bool BlockingMemoryWrite(DspMemory Mem, bool broadcast = true)
         {
-            ((DspMemoryClass)Mem).Write();
+            bool ok = ((DspMemoryClass)Mem).Write();
             if (broadcast) Others(u => Target.Post(() => u.Fire<IDspUserEvents>(s => s.OnMemoryUpdate(Mem, false))));
-            return true;
+            return ok;
         }
         public void RequestRegisterRead(DspRegister regs, bool broadcast = false)
         {

@@ -190,7 +190,8 @@ namespace CodeComposer
             return to > from ? (int)(to - from) : 0;
         }
 
-        public void Read()
+        // Both return whether every MAU was accessible.
+        public bool Read()
         {
             for (int i = 0; i < data.Length; i++)
             {
@@ -200,8 +201,9 @@ namespace CodeComposer
                 errors[i] = ok ? 0 : 3;
                 hits[i] = cpu.HitCode(a);
             }
+            return Array.TrueForAll(errors, e => e == 0);
         }
-        public void Write()
+        public bool Write()
         {
             for (int i = 0; i < data.Length; i++)
             {
@@ -209,6 +211,7 @@ namespace CodeComposer
                 errors[i] = cpu.Exists(a) ? 0 : 3;
                 if (errors[i] == 0) cpu.Write(a, data[i]);
             }
+            return Array.TrueForAll(errors, e => e == 0);
         }
     }
 }

@@ -1,29 +1,34 @@
 // The host's part for one window: creates the host stand-in and the window a command-line word names, makes the calls
 // the host and the window's shell make on it, and shows it in a Form with the host's menu.
 using System;
+using System.IO;
 using System.Windows.Forms;
 using Host;
 
-static class Start
+static partial class Start
 {
     static readonly string[] Words = { };
+    static Form form;
+    static MenuStrip menu;
 
     [STAThread]
     static int Main(string[] args)
     {
         string word = args.Length > 0 ? args[0] : "";
+        if (Array.IndexOf(Words, word) < 0)
+        {
+            Console.Error.WriteLine("usage: Start.exe " + string.Join("|", Words));
+            return 1;
+        }
+        form = new Form { Text = word, Width = 800, Height = 500, KeyPreview = true };
+        menu = new MenuStrip();
+        Menu("Target", "Halt", Target.Halt);
+        Menu("Target", "Run", Target.Run);
+        Menu("Target", "Disconnect", () => Target.Connect(false));
+        Menu("Target", "Connect", () => Target.Connect(true));
         Control window = null;
-        Form form = new Form { Text = word, Width = 800, Height = 500, KeyPreview = true };
-        MenuStrip menu = new MenuStrip();
-        ToolStripMenuItem target = new ToolStripMenuItem("Target");
-        target.DropDownItems.Add("Halt", null, (s, e) => Target.Halt());
-        target.DropDownItems.Add("Run", null, (s, e) => Target.Run());
-        menu.Items.Add(target);
         switch (word)
         {
-            default:
-                Console.Error.WriteLine("usage: Start.exe " + string.Join("|", Words));
-                return 1;
         }
         window.Dock = DockStyle.Fill;
         form.Controls.Add(window);
@@ -32,4 +37,14 @@ static class Start
         System.Windows.Forms.Application.Run(form);
         return 0;
     }
+
+    static void Menu(string menuName, string item, Action click)
+    {
+        ToolStripMenuItem top = null;
+        foreach (ToolStripMenuItem m in menu.Items) if (m.Text == menuName) top = m;
+        if (top == null) menu.Items.Add(top = new ToolStripMenuItem(menuName));
+        top.DropDownItems.Add(item, null, (s, e) => click());
+    }
+
+    static string ModulePath(Type windowType) { return Path.GetDirectoryName(windowType.Assembly.Location); }
 }

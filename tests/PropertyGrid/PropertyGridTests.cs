@@ -43,7 +43,7 @@ public class PropertyGridTests
 		var size = (CcsPropertyCombobox)bag.AddStringList(2, null, "Size", "", "Display", "", new CcsStringList(false) { "Small", "Large" }, 1, false, h);
 		var colour = bag.Add(3, null, "Colour", "", typeof(Color), "Display", "", Color.Red, false, h);
 		var title = bag.Add(1, null, "Title", "", typeof(string), "Window", "", "Memory", false, h);
-		var r = Shown(new SeltaRialer());
+		var r = Shown(new SeltaRialer { AdjustDescriptionHeight = false }); // all rows in full view
 		r.SelectCcsPropertyBag(bag);
 		var g = r.PropertyGrid;
 		Assert.Equal("Display|Bold|Size|Colour|Window|Title", Names(g));
@@ -53,18 +53,19 @@ public class PropertyGridTests
 		Click(g, 3, 3);
 		g.CurrentCell.Renderer.Control.Text = "Small";
 		r.InjectKeys(13);
-		Click(g, 4, 3, g.RangeInfoToRectangle(GridRangeInfo.Cell(4, 3)).Width - 4);
-		var picker = ((GridDropDownCellRenderer)g.CurrentCell.Renderer).DropDownContainer.Controls.OfType<ColorUIControl>().Single();
-		Click(picker, new Rectangle(4, 4, 1, 1));
 		Click(g, 6, 3);
 		g.CurrentCell.Renderer.Control.Text = "Watch";
 		r.InjectKeys(13);
+		Click(g, 4, 3, g.RangeInfoToRectangle(GridRangeInfo.Cell(4, 3)).Width - 4);
+		var picker = ((GridDropDownCellRenderer)g.CurrentCell.Renderer).DropDownContainer.Controls.OfType<ColorUIControl>().Single();
+		Click(picker, new Rectangle(4, 4, 1, 1));
 
 		Assert.True((bool)bold.Value);
 		Assert.Equal(0, size.SelectedIndex);
 		Assert.Equal(picker.SelectedColor, colour.Value);
 		Assert.Equal("Watch", title.Value);
-		Assert.Equal(new[] { "Bold=True", "Size=Small", "Colour=" + picker.SelectedColor, "Title=Watch" }, log);
+		r.ParentForm.Close();
+		Assert.Equal(new[] { "Bold=True", "Size=Small", "Title=Watch", "Colour=" + picker.SelectedColor }, log);
 	}
 
 	static CcsPropertyBag NestedBag()
@@ -100,6 +101,7 @@ public class PropertyGridTests
 		PropertyExpansion.UpdatePropertyExpansion(r);
 		Assert.Equal("Window", Names(g));
 		PropertyExpansion.RemoveGirdControl(r);
+		r.ParentForm.Close();
 	}
 
 	[Fact]
@@ -128,5 +130,6 @@ public class PropertyGridTests
 
 		page.SetSelectedObject(null);
 		Assert.True(page.IsSelectedObjectNull());
+		page.ParentForm.Close();
 	}
 }

@@ -115,8 +115,8 @@ namespace Syncfusion.Windows.Forms.Grid
         public Control Control { get; protected set; }
         public virtual string ControlText
         {
-            get => Control != null && CurrentCell.IsEditing ? Control.Text : text;
-            set { if (Control != null && CurrentCell.IsEditing) Control.Text = value; else text = value; }
+            get => Control != null && CurrentCell.EditRenderer == this ? Control.Text : text;
+            set { if (Control != null && CurrentCell.EditRenderer == this) Control.Text = value; else text = value; }
         }
         internal List<GridCellButton> Buttons => buttons;
         public void AddButton(GridCellButton button) { button.Index = buttons.Count; buttons.Add(button); }
@@ -170,6 +170,7 @@ namespace Syncfusion.Windows.Forms.Grid
         }
         static void Line(Graphics g, GridBorder b, int x1, int y1, int x2, int y2, bool byDefault)
         {
+            if (b != null && b.Style == GridBorderStyle.Standard) b = null;
             if (b == null && !byDefault || b != null && b.Style == GridBorderStyle.None) return;
             using (var p = new Pen(b == null ? GridLine : b.Color, b?.Width ?? 1))
             {
@@ -274,7 +275,9 @@ namespace Syncfusion.Windows.Forms.Grid
                 g.FillPolygon(SystemBrushes.ControlDark, pts);
                 r.Width -= 12;
             }
-            base.OnDraw(g, r, rowIndex, colIndex, style);
+            var text = style.Text;
+            if (text.Length == 0 && (rowIndex == 0 ? colIndex > 0 && Grid.NumberedColHeaders : colIndex == 0 && Grid.NumberedRowHeaders)) text = (rowIndex == 0 ? colIndex : rowIndex).ToString();
+            DrawText(g, r, style, text);
         }
     }
 

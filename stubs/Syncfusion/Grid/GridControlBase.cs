@@ -12,7 +12,8 @@ namespace Syncfusion.Windows.Forms.Grid
 
     public class GridControlBase : ScrollControl
     {
-        int topRow = 1, leftCol = 1, resizeCol = -1, resizeX, anchorRow = -1, anchorCol = -1;
+        int topRow = 1, leftCol = 1, resizeCol = -1, resizeX, anchorRow = -1, anchorCol = -1, dragCol = -1;
+        bool draggingCol;
         Point downCell = new Point(-1, -1), hover = new Point(-1, -1);
         bool selecting, clickWasCurrent, inBars;
         GridCellButton capturedButton; GridCellHitTestInfo capturedHit;
@@ -54,7 +55,7 @@ namespace Syncfusion.Windows.Forms.Grid
         public int MinResizeColSize { get; set; } = 5;
         public int MinResizeRowSize { get; set; } = 5;
         public bool AllowDragSelectedCols { get; set; }
-        public GridControllerOptions ControllerOptions { get; set; } = GridControllerOptions.All;
+        public GridControllerOptions ControllerOptions { get; set; } = GridControllerOptions.All & ~GridControllerOptions.DragColumnHeader;
         public GridBorderStyle DefaultGridBorderStyle { get; set; } = GridBorderStyle.Solid;
         public MouseButtons DragSelectedCellsMouseButtonsMask { get; set; }
         public MouseButtons SelectCellsMouseButtonsMask { get => Model.Options.SelectCellsMouseButtonsMask; set => Model.Options.SelectCellsMouseButtonsMask = value; }
@@ -386,7 +387,8 @@ namespace Syncfusion.Windows.Forms.Grid
         {
             if (ResizeColsBehavior == GridResizeCellsBehavior.None) return -1;
             var b = GridBounds; var rows = Spans(true, b);
-            if (rows.Count == 0 || rows[0].Index != 0 || p.Y < rows[0].Pos || p.Y >= rows[0].Pos + rows[0].Size) return -1;
+            bool header = rows.Count > 0 && rows[0].Index == 0;
+            if (header && (ResizeColsBehavior & GridResizeCellsBehavior.InsideGrid) == 0 && (p.Y < rows[0].Pos || p.Y >= rows[0].Pos + rows[0].Size)) return -1;
             foreach (var s in Spans(false, b)) if (Math.Abs(p.X - (s.Pos + s.Size)) <= 2) return s.Index;
             return -1;
         }
@@ -444,6 +446,7 @@ namespace Syncfusion.Windows.Forms.Grid
             if (!HitTest(e.Location, out int r, out int c, false)) { CurrentCell.EndEdit(); return; }
             downCell = new Point(c, r);
             clickWasCurrent = CurrentCell.IsActive && CurrentCell.RowIndex == r && CurrentCell.ColIndex == c;
+            if (r == 0 && c > Frozen(false, ColCount) && (ControllerOptions & GridControllerOptions.DragColumnHeader) != 0) { dragCol = c; resizeX = e.X; }
             if (r == 0 || c == 0) { CurrentCell.EndEdit(); SelectOnMouse(r, c, true); return; }
             if (!CurrentCell.MoveTo(r, c)) return;
             SelectOnMouse(r, c, true);
@@ -457,6 +460,7 @@ namespace Syncfusion.Windows.Forms.Grid
             if (resizeCol >= 0) { resizeX = e.X; Invalidate(); return; }
             if (capturedButton != null) { capturedButton.MouseMove(e, capturedHit); Cursor = capturedButton.GetCursor(capturedHit) ?? Cursors.Arrow; return; }
             bool hit = HitTest(e.Location, out int r, out int c, false);
+            if (dragCol >= 0 && (e.Button & MouseButtons.Left) != 0 && Math.Abs(e.X - resizeX) > 4) { draggingCol = true; Cursor = Cursors.Hand; return; }
             if (selecting && hit && (e.Button & MouseButtons.Left) != 0 && r > 0 && c > 0 && (r != CurrentCell.RowIndex || c != CurrentCell.ColIndex || Model.Selections.Count > 0))
                 SelectOnMouse(r, c, false);
             var p = hit ? new Point(c, r) : new Point(-1, -1);
@@ -508,6 +512,11 @@ namespace Syncfusion.Windows.Forms.Grid
                 b.MouseUp(e, capturedHit);
                 Invalidate();
             }
+            else if (draggingCol)
+            {
+                if (HitTest(e.Location, out int r, out int c, true) && c > Frozen(false, ColCount) && c <= ColCount && c != dragCol) Model.Cols.MoveRange(dragCol, 1, c);
+                Cursor = Cursors.Arrow;
+            }
             else if (downCell.X >= 0 && e.Button == MouseButtons.Left && HitTest(e.Location, out int r, out int c, false) && r == downCell.Y && c == downCell.X)
             {
                 var a = new GridCellClickEventArgs(r, c, e);
@@ -518,7 +527,7 @@ namespace Syncfusion.Windows.Forms.Grid
                     GetRenderer(s).OnClick(r, c, e, s, clickWasCurrent);
                 }
             }
-            selecting = false; downCell = new Point(-1, -1);
+            selecting = draggingCol = false; dragCol = -1; downCell = new Point(-1, -1);
             base.OnMouseUp(e);
         }
         protected override void OnMouseDoubleClick(MouseEventArgs e)
@@ -677,7 +686,6 @@ namespace Syncfusion.Windows.Forms.Grid
         public int LastVisibleRow => Last(true);
         public int LastVisibleCol => Last(false);
         public int VisibleRows => g.Spans(true, g.GridBounds).Count;
-        public int VisibleCols => g.Spans(false, g.GridBounds).Count;
         public bool PointToClientRowCol(Point p, out int rowIndex, out int colIndex, bool allowOutside) => g.HitTest(p, out rowIndex, out colIndex, allowOutside);
     }
 
@@ -692,7 +700,6 @@ namespace Syncfusion.Windows.Forms.Grid
         public int GetColWidth(int c) => Model.ColWidths[c];
         public int GetRowHeight(int r) => Model.RowHeights[r];
         public void SetColWidth(int from, int to, int width) => Model.SetSize(false, from, to, width);
-        public void SetRowHeight(int from, int to, int height) => Model.SetSize(true, from, to, height);
         public GridColWidthCollection ColWidthEntries => new GridColWidthCollection(Model);
         public GridColHiddenCollection ColHiddenEntries => new GridColHiddenCollection(Model);
         public GridRowHiddenCollection RowHiddenEntries => new GridRowHiddenCollection(Model);

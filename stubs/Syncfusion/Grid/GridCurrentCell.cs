@@ -12,14 +12,14 @@ namespace Syncfusion.Windows.Forms.Grid
         readonly GridControlBase grid;
         int row = -1, col = -1; bool active;
         GridCellRendererBase editRenderer;
+        internal GridCellRendererBase EditRenderer => editRenderer;
         internal GridCurrentCell(GridControlBase g) { grid = g; }
 
         public int RowIndex => row;
         public int ColIndex => col;
         public bool IsActive => active && row >= 0;
-        public bool HasCurrentCell => row >= 0;
         public bool IsEditing { get; private set; }
-        public bool IsModified { get; internal set; }
+        internal bool IsModified;
         public GridRangeInfo RangeInfo => row >= 0 ? GridRangeInfo.Cell(row, col) : GridRangeInfo.Empty;
         public bool IsVisible => row >= 0 && grid.IsCellVisible(row, col);
         public GridCellRendererBase Renderer => editRenderer ?? (row >= 0 ? grid.GetRenderer(grid.Model.GetStyle(row, col, false)) : null);

@@ -177,7 +177,7 @@ namespace Syncfusion.Windows.Forms.Grid
         public int GetTotal(int from, int to)
         {
             int t = 0; var h = (rows ? m.Rows : m.Cols).Hidden;
-            for (int i = from; i <= to; i++) if (!h[i]) t += this[i];
+            for (int i = from; i <= to; i++) t += m.grid != null ? m.grid.Extent(rows, i) : h[i] ? 0 : this[i];
             return t;
         }
         public void ResizeToFit(GridRangeInfo r) => m.ResizeToFit(rows, r, GridResizeToFitOptions.None);

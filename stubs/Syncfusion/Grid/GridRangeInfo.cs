@@ -64,7 +64,6 @@ namespace Syncfusion.Windows.Forms.Grid
 
         public override bool Equals(object o) => o is GridRangeInfo g && g.RangeType == RangeType && g.Top == Top && g.Left == Left && g.Bottom == Bottom && g.Right == Right;
         public override int GetHashCode() => (int)RangeType ^ Top << 4 ^ Left << 12 ^ Bottom << 18 ^ Right << 24;
-        public override string ToString() => RangeType + "(" + Top + "," + Left + "," + Bottom + "," + Right + ")";
     }
 
     public class GridRangeInfoList : List<GridRangeInfo>

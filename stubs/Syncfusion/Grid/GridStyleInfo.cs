@@ -46,7 +46,6 @@ namespace Syncfusion.Windows.Forms.Grid
             get { var o = CellValue; return o == null ? "" : o as string ?? TypeDescriptor.GetConverter(o).ConvertToString(o); }
             set => S("CellValue", value);
         }
-        public string FormattedText => Text;
         public object Tag { get => G<object>("Tag", null); set => S("Tag", value); }
         public bool HasTag => v.ContainsKey("Tag");
         public string CellTipText { get => G("CellTipText", ""); set => S("CellTipText", value); }
@@ -88,7 +87,6 @@ namespace Syncfusion.Windows.Forms.Grid
         public GridStyleInfoStore Store => new GridStyleInfoStore(v);
 
         public void CopyFrom(GridStyleInfo s) { foreach (var p in new List<KeyValuePair<string, object>>(s.v)) S(p.Key, p.Value); }
-        public void BeginUpdate() { }
         public void EndUpdate() { }
     }
 
