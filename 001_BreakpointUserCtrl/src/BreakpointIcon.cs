@@ -1101,10 +1101,10 @@ namespace BreakpointUserCtrl
                     return false;
                 
                 if (p != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(p);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(p)) System.Runtime.InteropServices.Marshal.ReleaseComObject(p);
 
                 if (al != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(al);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(al)) System.Runtime.InteropServices.Marshal.ReleaseComObject(al);
             }
             catch
             {
@@ -1128,7 +1128,7 @@ namespace BreakpointUserCtrl
                 BreakpointActionListener al = Breakpoint.GetLogicalAction(out p);
 
                 if (p != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(p);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(p)) System.Runtime.InteropServices.Marshal.ReleaseComObject(p);
 
                 if (al != null)
                 {
@@ -1137,7 +1137,7 @@ namespace BreakpointUserCtrl
                     if (sdesc != "" && sdesc != "No Action" && sdesc != "Halt Target")
                             HasAction = true;
 
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(al);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(al)) System.Runtime.InteropServices.Marshal.ReleaseComObject(al);
                 }
 
              

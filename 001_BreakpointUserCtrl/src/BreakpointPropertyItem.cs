@@ -11,16 +11,23 @@ namespace BreakpointUserCtrl {
    //	The BreakpointItem class encapsulates a Breakpoint instance
    //	and its property builder
    //
+   /// <summary>
+   /// Data and behavior of a breakpoint property item.
+   /// </summary>
    public class BreakpointPropertyItem
    {
       //for setting/getting datat keyed on one of the types
       public const int kSWBreakpointType = 0;  
          
       // Contains property pagesObjects
+      /// <summary>
+      /// Access to breakpoint's name/value pairs.
+      /// </summary>
       public SeltaRia.CcsPropertyBag Properties
       {
          get
          {
+            // Convert properties name value pairs into property bag
             if(null != m_Builder)
                return m_Builder.Properties;
             else
@@ -36,6 +43,9 @@ namespace BreakpointUserCtrl {
          }
       }
       // To Get or Set the breakpoint
+      /// <summary>
+      /// Reference to an ICodeComposer.Breakpoint
+      /// </summary>
       public CodeComposer.Breakpoint Breakpoint
       {
          get
@@ -83,6 +93,7 @@ namespace BreakpointUserCtrl {
          }
       }
       // To check if the breakpoint is enabled
+      // accessor
       public bool Enabled
       {
          get

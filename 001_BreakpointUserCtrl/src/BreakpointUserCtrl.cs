@@ -198,13 +198,13 @@ namespace BreakpointUserCtrl
 					item.CleanupResource();
 			}
 			if (BreakpointManager != null) 
-				Marshal.ReleaseComObject(BreakpointManager);
+				if (Marshal.IsComObject(BreakpointManager)) Marshal.ReleaseComObject(BreakpointManager);
 			if (ActiveXParent != null)
-				Marshal.ReleaseComObject(ActiveXParent);
+				if (Marshal.IsComObject(ActiveXParent)) Marshal.ReleaseComObject(ActiveXParent);
 
             // Release collected COM objects
             if (PropertyManager != null) 
-                Marshal.ReleaseComObject(PropertyManager);
+                if (Marshal.IsComObject(PropertyManager)) Marshal.ReleaseComObject(PropertyManager);
 
 			ColumnPref.PresistPreferences();
 			System.Diagnostics.Trace.WriteLine("UBM: GC kicked in...");
@@ -571,13 +571,13 @@ namespace BreakpointUserCtrl
 
 			TargetConnected = (((BREAKPOINTGUILib._DBreakpointGUI)ActiveXParent).TargetConnected() != 0);
 			
-			ColumnPref = new ColumnPreferences(ModulePath + "\\ColumnPreferences.xml",
+			ColumnPref = new ColumnPreferences(Path.Combine(ModulePath, "ColumnPreferences.xml"),
 				((BREAKPOINTGUILib._DBreakpointGUI)ActiveXParent).GetTargetType(),
 				((BREAKPOINTGUILib._DBreakpointGUI)ActiveXParent).GetTargetFamilyId(),
 				((BREAKPOINTGUILib._DBreakpointGUI)ActiveXParent).GetTargetSubFamilyId());
-			UpdatePolicy = new PropertyUpdatePolicy(ModulePath + "\\PropertyUpdatePolicy.xml");
+			UpdatePolicy = new PropertyUpdatePolicy(Path.Combine(ModulePath, "PropertyUpdatePolicy.xml"));
 
-			PropertyMapper.InitMapper(ModulePath + "\\PropertyMapping.xml");
+			PropertyMapper.InitMapper(Path.Combine(ModulePath, "PropertyMapping.xml"));
 			InitializeLayout();
 
 			short nNumPages = ((BREAKPOINTGUILib._DBreakpointGUI)ActiveXParent).GetNumMemoryPage();
@@ -631,7 +631,7 @@ namespace BreakpointUserCtrl
 		{
 			this.BreakpointManager = (CodeComposer.IBreakpointManager) Server;
 
-			m_NewDialogDataProvider = new NewDialogDataProvider(ModulePath + @"\NewDialogLayout\"
+			m_NewDialogDataProvider = new NewDialogDataProvider(Path.Combine(ModulePath, "NewDialogLayout")
 				,((BREAKPOINTGUILib._DBreakpointGUI)ActiveXParent).GetTargetType()
 				,((BREAKPOINTGUILib._DBreakpointGUI)ActiveXParent).GetTargetFamilyId()
 				,((BREAKPOINTGUILib._DBreakpointGUI)ActiveXParent).GetTargetSubFamilyId()
@@ -717,7 +717,7 @@ namespace BreakpointUserCtrl
 			nativeApp = new CodeComposer.ApplicationClass();
 			uint ADDRESSBKGNDDISCONNECTED = nativeApp.GetColorFromPalette("Text Background (disconnected)");
             this.DisconnectedColor = Color.FromArgb((byte)ADDRESSBKGNDDISCONNECTED, (byte)(ADDRESSBKGNDDISCONNECTED >> 8), (byte)(ADDRESSBKGNDDISCONNECTED >> 16));
-			Marshal.ReleaseComObject(nativeApp);
+			if (Marshal.IsComObject(nativeApp)) Marshal.ReleaseComObject(nativeApp);
 			this.BackgroundColor = Color.FromArgb(Red,Green,Blue);
 			SetBackgroundHelper();
 		}
@@ -846,7 +846,7 @@ namespace BreakpointUserCtrl
                     OnAddButtonClickedEvent(null, null);
                 }
 			}
-			Marshal.ReleaseComObject(lValue);
+			if (Marshal.IsComObject(lValue)) Marshal.ReleaseComObject(lValue);
 		}
 		public void OnTargetRun()
 		{
@@ -884,8 +884,8 @@ namespace BreakpointUserCtrl
 						}
 						catch {}
 					}
-					Marshal.ReleaseComObject(properties);
-					Marshal.ReleaseComObject(clonedProperties);
+					if (Marshal.IsComObject(properties)) Marshal.ReleaseComObject(properties);
+					if (Marshal.IsComObject(clonedProperties)) Marshal.ReleaseComObject(clonedProperties);
 				}
 			}
 		}
@@ -916,7 +916,7 @@ namespace BreakpointUserCtrl
 			CodeComposer.Breakpoint bkpt = (CodeComposer.Breakpoint) AddedBreakpoint;
 			if (BatchUpdating)
 			{
-				Marshal.ReleaseComObject(bkpt);
+				if (Marshal.IsComObject(bkpt)) Marshal.ReleaseComObject(bkpt);
 				return;
 			}
 			else if (bkpt.System && !this.SystemBreakpointMenuItem.Checked)
@@ -990,7 +990,7 @@ namespace BreakpointUserCtrl
 				UpdateToolbar();
 				this.BreakpointList.Refresh();
 			}
-			Marshal.ReleaseComObject(bkpt);
+			if (Marshal.IsComObject(bkpt)) Marshal.ReleaseComObject(bkpt);
 		}
 		public void OnBreakpointEnabled(Object EnabledBreakpoint)
 		{
@@ -1038,7 +1038,7 @@ namespace BreakpointUserCtrl
 
 				UpdateToolbar();
 			}
-			Marshal.ReleaseComObject(bkpt);
+			if (Marshal.IsComObject(bkpt)) Marshal.ReleaseComObject(bkpt);
 		}
 		public void OnBreakpointDisabled(Object DisabledBreakpoint)
 		{
@@ -1084,7 +1084,7 @@ namespace BreakpointUserCtrl
 				this.UpdateUICountertCount(bkpt);
 				UpdateToolbar();
 			}
-			Marshal.ReleaseComObject(bkpt);
+			if (Marshal.IsComObject(bkpt)) Marshal.ReleaseComObject(bkpt);
 		}
 		public void OnBreakpointHit(Object TriggerBkpt, bool bActionTriggered)
 		{
@@ -1131,12 +1131,12 @@ namespace BreakpointUserCtrl
 					UpdateUILogicalSkipCount(bkpt, false);
 
                 UpdateUICountertCount(bkpt);
-				Marshal.ReleaseComObject(Paramter);
-				Marshal.ReleaseComObject(Action);
+				if (Marshal.IsComObject(Paramter)) Marshal.ReleaseComObject(Paramter);
+				if (Marshal.IsComObject(Action)) Marshal.ReleaseComObject(Action);
 				this.BreakpointList.EndUpdate();
 				this.BreakpointList.Refresh();
 			}
-			Marshal.ReleaseComObject(bkpt);
+			if (Marshal.IsComObject(bkpt)) Marshal.ReleaseComObject(bkpt);
 		}
 		public void OnGroupCreated(string GroupName)
 		{
@@ -1164,12 +1164,12 @@ namespace BreakpointUserCtrl
 		public void OnActionListenerAdded(object Listener)
 		{
 			CodeComposer.BreakpointActionListener action = (CodeComposer.BreakpointActionListener) Listener;
-			Marshal.ReleaseComObject(action);
+			if (Marshal.IsComObject(action)) Marshal.ReleaseComObject(action);
 		}
 		public void OnActionListenerRemoved(object Listener)
 		{
 			CodeComposer.BreakpointActionListener action = (CodeComposer.BreakpointActionListener) Listener;
-			Marshal.ReleaseComObject(action);
+			if (Marshal.IsComObject(action)) Marshal.ReleaseComObject(action);
 		}
 		public void OnBatchUpdateStarted()
 		{
@@ -1644,7 +1644,7 @@ namespace BreakpointUserCtrl
 				this.ActiveXParent.OutputMsg("Your breakpoint has been added, but is hidden in your current view.", 0xFFFF);
 				this.RefreshUI();
 			}
-			Marshal.ReleaseComObject(Properties);
+			if (Marshal.IsComObject(Properties)) Marshal.ReleaseComObject(Properties);
 			this.BreakpointList.Refresh();
 		}
 		private void AddBreakpointToListCtrl(CodeComposer.Breakpoint Breakpoint)
@@ -1673,7 +1673,7 @@ namespace BreakpointUserCtrl
 					CodeComposer.Breakpoint TempBreakpoint = (CodeComposer.Breakpoint) Breakpoints.Item(i);
 					this.AddBreakpointToListCtrl(TempBreakpoint);
 				}
-				Marshal.ReleaseComObject(Breakpoints);				
+				if (Marshal.IsComObject(Breakpoints)) Marshal.ReleaseComObject(Breakpoints);				
 			}
 			catch {}
 			UpdateToolbar();
@@ -1696,7 +1696,7 @@ namespace BreakpointUserCtrl
 						AddBreakpointToListCtrl(TempBreakpoint);
 					}
 				}
-				Marshal.ReleaseComObject(Breakpoints);				
+				if (Marshal.IsComObject(Breakpoints)) Marshal.ReleaseComObject(Breakpoints);				
 			}
 			catch {}
 			UpdateToolbar();
@@ -1972,9 +1972,9 @@ namespace BreakpointUserCtrl
 					}
 				}
 				catch{}
-                if (breakpoint != null) Marshal.ReleaseComObject(breakpoint);
+                if (breakpoint != null) if (Marshal.IsComObject(breakpoint)) Marshal.ReleaseComObject(breakpoint);
 			}
-			if (breakpoints != null) Marshal.ReleaseComObject(breakpoints);
+			if (breakpoints != null) if (Marshal.IsComObject(breakpoints)) Marshal.ReleaseComObject(breakpoints);
 			this.BreakpointList.EndUpdate();
 			this.RefreshUI();
 		}
@@ -1997,9 +1997,9 @@ namespace BreakpointUserCtrl
 					}
 				}
 				catch{}
-                if (breakpoint != null) Marshal.ReleaseComObject(breakpoint);
+                if (breakpoint != null) if (Marshal.IsComObject(breakpoint)) Marshal.ReleaseComObject(breakpoint);
 			}
-			if (breakpoints != null) Marshal.ReleaseComObject(breakpoints);
+			if (breakpoints != null) if (Marshal.IsComObject(breakpoints)) Marshal.ReleaseComObject(breakpoints);
 			this.BreakpointList.EndUpdate();
 			this.RefreshUI();
 		}		
@@ -2203,9 +2203,9 @@ namespace BreakpointUserCtrl
 					if (TempBreakpoint.enabled)
 						BreakpointManager.Disable(TempBreakpoint);
 					this.BreakpointManager.Remove(TempBreakpoint);
-					Marshal.ReleaseComObject(TempBreakpoint);
+					if (Marshal.IsComObject(TempBreakpoint)) Marshal.ReleaseComObject(TempBreakpoint);
 				}
-				Marshal.ReleaseComObject(Breakpoints);
+				if (Marshal.IsComObject(Breakpoints)) Marshal.ReleaseComObject(Breakpoints);
 			}
 			catch (System.Exception e)
 			{
@@ -2235,9 +2235,9 @@ namespace BreakpointUserCtrl
 						try {BreakpointManager.Enable(TempBreakpoint);}
 						catch {}
 					}
-					Marshal.ReleaseComObject(TempBreakpoint);
+					if (Marshal.IsComObject(TempBreakpoint)) Marshal.ReleaseComObject(TempBreakpoint);
 				}
-				Marshal.ReleaseComObject(Breakpoints);
+				if (Marshal.IsComObject(Breakpoints)) Marshal.ReleaseComObject(Breakpoints);
 			}
 			catch(System.Exception e)
 			{
@@ -2292,7 +2292,7 @@ namespace BreakpointUserCtrl
 				this.ActiveXParent.OutputMsg(ErrorMsg, 0xFFFF);
 				this.RefreshUI();
 			}
-			Marshal.ReleaseComObject(bkpt);
+			if (Marshal.IsComObject(bkpt)) Marshal.ReleaseComObject(bkpt);
 			Modify_BP_InProg			= false;
 			this.BreakpointList.EndUpdate();
 			
@@ -2319,7 +2319,7 @@ namespace BreakpointUserCtrl
 				CodeComposer.BreakpointProperties props		= bkpt.Properties;
 				BreakpointHelpers.SetProgramExecutionCondition(ref props, Expression, lValue);
 				bkpt.Properties				= props;
-				Marshal.ReleaseComObject(props);
+				if (Marshal.IsComObject(props)) Marshal.ReleaseComObject(props);
 				string ErrorMsg				= "";
 				if (BreakpointHelpers.ReplaceBreakpoint(ref BreakpointManager, item.Breakpoint, bkpt, item.Breakpoint.enabled, out ErrorMsg) == false &&
 					ErrorMsg != "The breakpoint's location does not resolve to an address.")
@@ -2335,7 +2335,7 @@ namespace BreakpointUserCtrl
 			}
 
 			if (bkpt != null)
-				Marshal.ReleaseComObject(bkpt);
+				if (Marshal.IsComObject(bkpt)) Marshal.ReleaseComObject(bkpt);
 			Modify_BP_InProg				= false;
 			this.BreakpointList.EndUpdate();
 			this.BreakpointList.Refresh();
@@ -2389,7 +2389,7 @@ namespace BreakpointUserCtrl
 					string prop = PropertyMapper.GetCounterCurrentCountProperty();
 					bool hidden, hidden2;
 					string s = BreakpointHelpers.GetBreakpointPropertyValue(properties, prop, out hidden, out hidden2, this.ActiveXParent);
-					Marshal.ReleaseComObject(properties);
+					if (Marshal.IsComObject(properties)) Marshal.ReleaseComObject(properties);
 					int col = GetColumnIndex(PropertyMapper.GetCounterCurrentCountProperty());
 					if (col > 0)
 					{
@@ -2495,7 +2495,7 @@ namespace BreakpointUserCtrl
 							{
 								bError				= true;
 							}
-							Marshal.ReleaseComObject(bkpt);
+							if (Marshal.IsComObject(bkpt)) Marshal.ReleaseComObject(bkpt);
 							break;
 						}
 					}
@@ -2555,7 +2555,7 @@ namespace BreakpointUserCtrl
 								this.RefreshUI();
 							}
 
-							Marshal.ReleaseComObject(bkpt);
+							if (Marshal.IsComObject(bkpt)) Marshal.ReleaseComObject(bkpt);
 							break;
 						}
 					}
@@ -2714,7 +2714,7 @@ namespace BreakpointUserCtrl
 					string[] ParamProperties					= ColumnPref.GetParamProperties(column, Expression);
 					if (ParamProperties != null && ParamProperties.Length > 0)
 					{
-						Marshal.ReleaseComObject(bkptPropsClone);
+						if (Marshal.IsComObject(bkptPropsClone)) Marshal.ReleaseComObject(bkptPropsClone);
 						
 						bkptPropsClone						= item.ClonedBreakpoint.Properties;
 						ParameterDialog PropertyEditor			= new ParameterDialog(ref bkptPropsClone, ParamProperties);
@@ -2746,14 +2746,14 @@ namespace BreakpointUserCtrl
 					RefreshUI();
 				}
 
-				Marshal.ReleaseComObject(tempBreakpoint);
+				if (Marshal.IsComObject(tempBreakpoint)) Marshal.ReleaseComObject(tempBreakpoint);
 			}
 			else if (!isLocation)
 			{
 				this.BreakpointList[nRow, nCol].Text = this.UnmodifiedCurrentEditText;
 			}
-			Marshal.ReleaseComObject(bkptPropsClone);
-			Marshal.ReleaseComObject(orginalBkptProps);
+			if (Marshal.IsComObject(bkptPropsClone)) Marshal.ReleaseComObject(bkptPropsClone);
+			if (Marshal.IsComObject(orginalBkptProps)) Marshal.ReleaseComObject(orginalBkptProps);
 			this.Modify_BP_InProg				= false;
 			this.BreakpointList.EndUpdate();
 			if (isLocation)
@@ -2779,7 +2779,7 @@ namespace BreakpointUserCtrl
 							PropertyName						= PropertyName.Substring(PeriodDelimiter + 1);
 							CodeComposer.BreakpointProperties subProperties = Property.SubProperties;
 							PROPERTY_ENUM type					= GetBreakpointPropertyType(subProperties, PropertyName, out ChoiceList);
-							Marshal.ReleaseComObject(subProperties);
+							if (Marshal.IsComObject(subProperties)) Marshal.ReleaseComObject(subProperties);
 							return type;
 						}
 					}
@@ -2835,7 +2835,7 @@ namespace BreakpointUserCtrl
 						}
 						return PROPERTY_ENUM.eLabel;
 					}
-					Marshal.ReleaseComObject(Property);
+					if (Marshal.IsComObject(Property)) Marshal.ReleaseComObject(Property);
 				}	
 			}
 			catch{}
@@ -2928,7 +2928,7 @@ namespace BreakpointUserCtrl
 							if (null != property)
 							{
 								isLocation = BreakpointHelpers.IsLocationProperty(property);
-								Marshal.ReleaseComObject(property);
+								if (Marshal.IsComObject(property)) Marshal.ReleaseComObject(property);
 							}							
 							if (isLocation)
 							{
@@ -2941,7 +2941,7 @@ namespace BreakpointUserCtrl
 							}							
 
 							breakpoint.Properties = breakpointProperties;
-							Marshal.ReleaseComObject(breakpointProperties);
+							if (Marshal.IsComObject(breakpointProperties)) Marshal.ReleaseComObject(breakpointProperties);
 						}
 					}
 				}
@@ -2953,7 +2953,7 @@ namespace BreakpointUserCtrl
 					BreakpointManager.Enable(breakpoint);
 				}
 				catch{}
-				Marshal.ReleaseComObject(breakpoint);
+				if (Marshal.IsComObject(breakpoint)) Marshal.ReleaseComObject(breakpoint);
 				m_NewDialogDataProvider.AsyncSubmitCompleted(true, "");
 			}
 			catch (System.Exception e)
@@ -2992,8 +2992,8 @@ namespace BreakpointUserCtrl
 					}
 				}
 
-				Marshal.ReleaseComObject(breakpointProperties);
-				Marshal.ReleaseComObject(breakpoint);
+				if (Marshal.IsComObject(breakpointProperties)) Marshal.ReleaseComObject(breakpointProperties);
+				if (Marshal.IsComObject(breakpoint)) Marshal.ReleaseComObject(breakpoint);
 			}
 			catch(Exception exp)
 			{
@@ -3014,8 +3014,8 @@ namespace BreakpointUserCtrl
 					CodeComposer.value v = lValue.GetValue();
 					CodeComposer.DspValue dspValue = (CodeComposer.DspValue) v.GetDspValue();
 					m_NewBreakpointExpLValues[pair] = dspValue.ToStringSignedInt();
-					Marshal.ReleaseComObject(dspValue);
-					Marshal.ReleaseComObject(v);
+					if (Marshal.IsComObject(dspValue)) Marshal.ReleaseComObject(dspValue);
+					if (Marshal.IsComObject(v)) Marshal.ReleaseComObject(v);
 					break;
 				}
 			}
@@ -3034,8 +3034,8 @@ namespace BreakpointUserCtrl
 				
 				bool hidden, hidden2;
                 e.Boolean			= Boolean.Parse(BreakpointHelpers.GetBreakpointPropertyValue(breakpointProperties, e.Property, out hidden, out hidden2, this.ActiveXParent));
-				Marshal.ReleaseComObject(breakpointProperties);
-				Marshal.ReleaseComObject(breakpoint);
+				if (Marshal.IsComObject(breakpointProperties)) Marshal.ReleaseComObject(breakpointProperties);
+				if (Marshal.IsComObject(breakpoint)) Marshal.ReleaseComObject(breakpoint);
 			}
 			catch(Exception exp)
 			{
@@ -3056,8 +3056,8 @@ namespace BreakpointUserCtrl
 
 				bool hidden, hidden2;
                 e.String			= BreakpointHelpers.GetBreakpointPropertyValue(breakpointProperties, e.Property, out hidden, out hidden2, this.ActiveXParent);
-				Marshal.ReleaseComObject(breakpointProperties);
-				Marshal.ReleaseComObject(breakpoint);
+				if (Marshal.IsComObject(breakpointProperties)) Marshal.ReleaseComObject(breakpointProperties);
+				if (Marshal.IsComObject(breakpoint)) Marshal.ReleaseComObject(breakpoint);
 			}
 			catch(Exception exp)
 			{
@@ -3097,14 +3097,14 @@ namespace BreakpointUserCtrl
 						}
 					}
 					
-					Marshal.ReleaseComObject(property);
+					if (Marshal.IsComObject(property)) Marshal.ReleaseComObject(property);
 				}
 				else
 				{
 					e.StringList = new String[]{currentValue};
 				}
-				Marshal.ReleaseComObject(breakpointProperties);
-				Marshal.ReleaseComObject(breakpoint);
+				if (Marshal.IsComObject(breakpointProperties)) Marshal.ReleaseComObject(breakpointProperties);
+				if (Marshal.IsComObject(breakpoint)) Marshal.ReleaseComObject(breakpoint);
 			}
 			catch(Exception exp)
 			{
@@ -3131,7 +3131,7 @@ namespace BreakpointUserCtrl
 				
 				breakpoint.Properties = breakpointProperties;
 			
-				Marshal.ReleaseComObject(breakpointProperties);
+				if (Marshal.IsComObject(breakpointProperties)) Marshal.ReleaseComObject(breakpointProperties);
 			}
 			catch(Exception e)
 			{

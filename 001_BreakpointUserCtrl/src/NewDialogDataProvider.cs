@@ -386,7 +386,7 @@ namespace BreakpointUserCtrl
 			m_FlexibleDialog = UIBuilderLib.CreateDialog();
 			m_FlexibleDialog.RegisterCallbackListener(this);
             
-			string str = ((XmlDocument)m_DataSrcDoc[nItem]).BaseURI.Replace("file:///", "");
+			string str = new Uri(((XmlDocument)m_DataSrcDoc[nItem]).BaseURI).LocalPath;
 			m_FlexibleDialog.DecorateDialog(str);
 			m_FlexibleDialog.DisplayDialog(this);
 		}

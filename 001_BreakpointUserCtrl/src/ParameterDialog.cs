@@ -198,7 +198,7 @@ namespace BreakpointUserCtrl
 						CodeComposer.BreakpointProperties subProperties = property.SubProperties;
 						InsertProperty(ref subProperties, propertyName, rank);
 						// Sub-collections fetched for recursion are released here.
-						Marshal.ReleaseComObject(subProperties);
+						if (Marshal.IsComObject(subProperties)) Marshal.ReleaseComObject(subProperties);
 						continue;
 					}
 
@@ -457,7 +457,7 @@ namespace BreakpointUserCtrl
 						return;
 					}
 					// Non-matching properties are released as the scan moves on.
-					Marshal.ReleaseComObject(property);
+					if (Marshal.IsComObject(property)) Marshal.ReleaseComObject(property);
 				}
 			}
 			catch
@@ -579,7 +579,7 @@ namespace BreakpointUserCtrl
 					CodeComposer.BreakpointProperty breakpointProperty = BreakpointHelpers.GetBreakpointPropertyFromPath(path, m_Properties);
 					SetPropertyValue(ref breakpointProperty, e.Value.ToString());
 					// The property fetched for this path is released after each write.
-					Marshal.ReleaseComObject(breakpointProperty);
+					if (Marshal.IsComObject(breakpointProperty)) Marshal.ReleaseComObject(breakpointProperty);
 				}
 			}
 		}

@@ -7,10 +7,8 @@ using System.ComponentModel;
 using Microsoft.Win32;
 using CcsMemoryServer;
 using CodeComposer;
-using EditorManager;
 using CcsMemoryServer.MemoryAttributeHandlers;
 
-using CacheTagRamViewerPropertyPageInterfaces;
 
 namespace CacheTagRamViewer
 {

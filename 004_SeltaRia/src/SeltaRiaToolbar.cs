@@ -331,7 +331,8 @@ namespace SeltaRia
             this.m_toolbarSeparatorButton});
             this.m_toolbar.ButtonSize = new System.Drawing.Size(16, 16);
             this.m_toolbar.Divider = false;
-            this.m_toolbar.Dock = System.Windows.Forms.DockStyle.Fill;
+            // Top, not Fill: under Mono the ToolBar sets its own height and Fill re-lays it out for seconds
+            this.m_toolbar.Dock = System.Windows.Forms.DockStyle.Top;
             this.m_toolbar.DropDownArrows = true;
             this.m_toolbar.ImageList = this.m_imgList;
             this.m_toolbar.Location = new System.Drawing.Point(0, 0);

@@ -40,7 +40,7 @@ namespace CcsMemoryServer
         {
             listOfDefraggedAdrsRegions.Clear();
             if (dspMemoryObj != null)
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(dspMemoryObj);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(dspMemoryObj)) System.Runtime.InteropServices.Marshal.ReleaseComObject(dspMemoryObj);
         }
         #endregion
 
@@ -369,14 +369,14 @@ namespace CcsMemoryServer
                     // map was returning location 0 for adrs 0x1e0001000
                     if (startAdrsDspValue.SizeOf() == 0)
                     {
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(startAdrsDspValue);    // cleanup old marshalling
+                        if (System.Runtime.InteropServices.Marshal.IsComObject(startAdrsDspValue)) System.Runtime.InteropServices.Marshal.ReleaseComObject(startAdrsDspValue);    // cleanup old marshalling
                         startAdrsDspValue = dspUser.CreateDspValue(enumDspValueType.enumDspValueCpuPageIndependentAddress, (int)StartAdrs);
                     }
 
                     DspValue lengthDspValue = dspUser.CreateDspValue(enumDspValueType.enumDspValueSizeUnspecifiedUnsigned, (int)LengthInMAUs);
                     retVal = dspUser.get_MemoryReadable((short)MemoryPageNum, startAdrsDspValue, lengthDspValue);
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(startAdrsDspValue);
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(lengthDspValue);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(startAdrsDspValue)) System.Runtime.InteropServices.Marshal.ReleaseComObject(startAdrsDspValue);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(lengthDspValue)) System.Runtime.InteropServices.Marshal.ReleaseComObject(lengthDspValue);
                 }
             }
             return retVal;
@@ -394,14 +394,14 @@ namespace CcsMemoryServer
                     // map was returning location 0 for adrs 0x1e0001000
                     if (startAdrsDspValue.SizeOf() == 0)
                     {
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(startAdrsDspValue);    // cleanup old marshalling
+                        if (System.Runtime.InteropServices.Marshal.IsComObject(startAdrsDspValue)) System.Runtime.InteropServices.Marshal.ReleaseComObject(startAdrsDspValue);    // cleanup old marshalling
                         startAdrsDspValue = dspUser.CreateDspValue(enumDspValueType.enumDspValueCpuPageIndependentAddress, (int)StartAdrs);
                     }
 
                     DspValue lengthDspValue = dspUser.CreateDspValue(enumDspValueType.enumDspValueSizeUnspecifiedUnsigned, (int)LengthInMAUs);
                     retVal = dspUser.get_MemoryWritable(MemoryPageNum, startAdrsDspValue, lengthDspValue);
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(startAdrsDspValue);
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(lengthDspValue);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(startAdrsDspValue)) System.Runtime.InteropServices.Marshal.ReleaseComObject(startAdrsDspValue);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(lengthDspValue)) System.Runtime.InteropServices.Marshal.ReleaseComObject(lengthDspValue);
                 }
             }
             return retVal;
@@ -534,7 +534,7 @@ namespace CcsMemoryServer
                 // map was returning location 0 for adrs 0x1e0001000
                 if (dspValue.SizeOf() == 0)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(dspValue);    // cleanup old marshalling
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(dspValue)) System.Runtime.InteropServices.Marshal.ReleaseComObject(dspValue);    // cleanup old marshalling
                     dspValue = dspUser.CreateDspValue(enumDspValueType.enumDspValueCpuPageIndependentAddress, (int)StartAdrs);
                 }
 
@@ -570,7 +570,7 @@ namespace CcsMemoryServer
                             "CcsAdrsRegion.Config", null, targetInfo.StrTargetProcessorId);
                     }
                 }
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(dspValue);    // cleanup marshalled value
+                if (System.Runtime.InteropServices.Marshal.IsComObject(dspValue)) System.Runtime.InteropServices.Marshal.ReleaseComObject(dspValue);    // cleanup marshalled value
 				Status = EnumMemoryRegionStatus.Configured;
 			}
 		}
@@ -590,7 +590,7 @@ namespace CcsMemoryServer
                 // map was returning location 0 for adrs 0x1e0001000
                 if (dspValue.SizeOf() == 0)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(dspValue);    // cleanup old marshalling
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(dspValue)) System.Runtime.InteropServices.Marshal.ReleaseComObject(dspValue);    // cleanup old marshalling
                     dspValue = dspUser.CreateDspValue(enumDspValueType.enumDspValueCpuPageIndependentAddress, (int)startAdrs);
                 }
 
@@ -621,7 +621,7 @@ namespace CcsMemoryServer
                             "CcsAdrsRegion.Config", null, targetInfo.StrTargetProcessorId);
                     }
                 }
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(dspValue);    // cleanup marshalled value
+                if (System.Runtime.InteropServices.Marshal.IsComObject(dspValue)) System.Runtime.InteropServices.Marshal.ReleaseComObject(dspValue);    // cleanup marshalled value
 				Status = EnumMemoryRegionStatus.Configured;
 			}
 		}

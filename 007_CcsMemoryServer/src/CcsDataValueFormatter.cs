@@ -96,7 +96,7 @@ namespace CcsMemoryServer
         //#####################
         {
             if (dspValue != null)
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(dspValue);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(dspValue)) System.Runtime.InteropServices.Marshal.ReleaseComObject(dspValue);
             dspValue = null;
         }
 
@@ -129,7 +129,7 @@ namespace CcsMemoryServer
                 dspValue.TypeCast(dspValueType, (int)qValue);
                 dspValue.Assign(tmpVal);
                 
-                Marshal.ReleaseComObject(tmpVal);
+                if (Marshal.IsComObject(tmpVal)) Marshal.ReleaseComObject(tmpVal);
             }
 
             long val = 0;
@@ -310,7 +310,7 @@ namespace CcsMemoryServer
                 tmpVal.Assign(dspValue);
                 dspValue.TypeCast(dspValueType, (int)qValue);
                 dspValue.Assign(tmpVal);
-                Marshal.ReleaseComObject(tmpVal);
+                if (Marshal.IsComObject(tmpVal)) Marshal.ReleaseComObject(tmpVal);
             }
             if (dspValue != null)
             {

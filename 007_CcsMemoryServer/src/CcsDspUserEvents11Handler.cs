@@ -80,7 +80,7 @@ using System.Diagnostics;
                         {
                             if (dspUserEventCookie != -1)
                                 icp.Unadvise(dspUserEventCookie);
-                            Marshal.ReleaseComObject(icp);
+                            if (Marshal.IsComObject(icp)) Marshal.ReleaseComObject(icp);
                             icp = null;
                         }
                     }

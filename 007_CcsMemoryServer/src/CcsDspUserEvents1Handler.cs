@@ -259,7 +259,7 @@ using System.Diagnostics;
                 if (CONST_CurrentPC.SizeOf() == 0)
                 {
                     // CCS not loaded on this process's DSP yet.
-                    Marshal.ReleaseComObject(CONST_CurrentPC);
+                    if (Marshal.IsComObject(CONST_CurrentPC)) Marshal.ReleaseComObject(CONST_CurrentPC);
                     CONST_CurrentPC = dspUser.CreateDspValue(enumDspValueType.DSPVALTYPE_UINT, 0);
                 }
                 memObj.GetStartAddress(CONST_CurrentPC);
@@ -283,7 +283,7 @@ using System.Diagnostics;
                 if (OnRequestCompleteEvent != null)
                     OnRequestCompleteEvent(mem, e);
 
-                Marshal.ReleaseComObject(CONST_CurrentPC);
+                if (Marshal.IsComObject(CONST_CurrentPC)) Marshal.ReleaseComObject(CONST_CurrentPC);
             }
             catch (Exception ex)
             {
@@ -332,7 +332,7 @@ using System.Diagnostics;
                 if (CONST_CurrentPC.SizeOf() == 0)
                 {
                     // CCS not loaded on this process's DSP yet.
-                    Marshal.ReleaseComObject(CONST_CurrentPC);
+                    if (Marshal.IsComObject(CONST_CurrentPC)) Marshal.ReleaseComObject(CONST_CurrentPC);
                     CONST_CurrentPC = dspUser.CreateDspValue(enumDspValueType.DSPVALTYPE_UINT, 0);
                 }
                 memObj.GetStartAddress(CONST_CurrentPC);
@@ -356,7 +356,7 @@ using System.Diagnostics;
                 if (OnMemoryUpdateEvent != null)
                     OnMemoryUpdateEvent(this, e);
 
-                Marshal.ReleaseComObject(CONST_CurrentPC);
+                if (Marshal.IsComObject(CONST_CurrentPC)) Marshal.ReleaseComObject(CONST_CurrentPC);
             }
             catch (Exception ex)
             {
@@ -397,7 +397,7 @@ using System.Diagnostics;
                 if (memStartAddr.SizeOf() == 0)
                 {
                     // CCS not loaded on this process's DSP yet.
-                    Marshal.ReleaseComObject(memStartAddr);
+                    if (Marshal.IsComObject(memStartAddr)) Marshal.ReleaseComObject(memStartAddr);
                     memStartAddr = dspUser.CreateDspValue(enumDspValueType.DSPVALTYPE_UINT, 0);
                 }
                 regObj.GetStartAddress(memStartAddr);
@@ -420,8 +420,8 @@ using System.Diagnostics;
                 if (OnRegisterUpdateEvent != null)
                     OnRegisterUpdateEvent(this, e);
 
-                Marshal.ReleaseComObject(regValue);
-                Marshal.ReleaseComObject(memStartAddr);
+                if (Marshal.IsComObject(regValue)) Marshal.ReleaseComObject(regValue);
+                if (Marshal.IsComObject(memStartAddr)) Marshal.ReleaseComObject(memStartAddr);
             }
             catch (Exception ex)
             {
@@ -568,7 +568,7 @@ using System.Diagnostics;
                         {
                             if (dspUserEventCookie != -1)
                                 icp.Unadvise(dspUserEventCookie);
-                            Marshal.ReleaseComObject(icp);
+                            if (Marshal.IsComObject(icp)) Marshal.ReleaseComObject(icp);
                             icp = null;
                         }
                     }

@@ -76,7 +76,7 @@ namespace CcsMemoryServer
 					if (dspUserEventCookie != -1) {
 						icp.Unadvise(dspUserEventCookie);
 					}
-					Marshal.ReleaseComObject(icp);
+					if (Marshal.IsComObject(icp)) Marshal.ReleaseComObject(icp);
 					icp = null;
 				}
 				dspUserEventCookie = -1;

@@ -42,7 +42,7 @@ namespace CcsMemoryServer
             {
                 if (DspValueObj != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(DspValueObj);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(DspValueObj)) System.Runtime.InteropServices.Marshal.ReleaseComObject(DspValueObj);
                     if (CcsMemoryServerMgr.TraceSwitchForMemoryServer.TraceVerbose)
                     {
                         CcsMemoryServerMgr.TraceLog(false, TraceLevel.Verbose, false, "Released DspValue(type = " + DspValueType.ToString() + ") COM Object", ToString(), null, "");
@@ -116,12 +116,12 @@ namespace CcsMemoryServer
         {
             if (dspAdrs != null)
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(this.dspAdrs);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(this.dspAdrs)) System.Runtime.InteropServices.Marshal.ReleaseComObject(this.dspAdrs);
             }
 
             if (dspValue != null)
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(this.dspValue);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(this.dspValue)) System.Runtime.InteropServices.Marshal.ReleaseComObject(this.dspValue);
             }
         }
 

@@ -664,7 +664,7 @@ namespace CcsMemoryServer
 			{
                 if (this.RequestType == EnumCcsMemoryRequestTypes.Write)
                 {
-                    Marshal.ReleaseComObject(this.dspMemoryObj);
+                    if (Marshal.IsComObject(this.dspMemoryObj)) Marshal.ReleaseComObject(this.dspMemoryObj);
                 }
 				if (CcsMemoryServerMgr.TraceSwitchForMemoryServer.TraceVerbose && CcsMemoryServerMgr.TraceRequestDescriptorLifecycle)
 				{

@@ -128,24 +128,22 @@ namespace CcsMemoryServerCOMInterface
 		void UnRegisterForRefreshRequiredCallback(ICcsMemoryServerClass memoryServerInstance, ICcsClientRefreshRequired clientInstance);
 	}
 
-	// Source is the plain view every region starts in (read through the CPU as requested); the other
-	// spellings used across the windows are aliases chosen by meaning.
+	// The values follow the memory window's view list (CPU view, physical view, CPU view ignoring the memory map);
+	// the other spellings used across the windows are aliases chosen by meaning.
 	public enum EnumMemoryViews
 	{
-		Source = 0, DeviceDefaultView = 0, Default = 0, AS_Requested = 0, DISPLAY_VIEW = 0, LittleEndian = 0,
-		CCS_Memory_Standard_View = 0, UNIFIED_MEM_VIEW = 0, memoryView_BYTE = 0, MEMORYVIEW_GLOBAL = 0,
-		enumProgramView = 0, MemoryRead = 0,
-		LabelArray = 1,
-		MemoryViewCPU = 2,
-		MemoryViewIgnoreAllUsingCpu = 3,
-		Physical = 4, PhysicalMemory = 4, MemoryViewPhysical = 4, CONFIG_GTI_PHYSICAL_MEMORY_VIEW_FLAG = 4,
-		CCS_Memory_Physical_View = 4, MEMORYVIEW_PHYSICAL = 4,
-		Virtual = 5, VirtualMemory = 5,
-		MemoryViewMmuMap = 6,
-		SDKL2 = 7,
-		eAbsoluteView = 8,
-		MemoryView_HostUpdateOnly = 9,
-		NoView = 10, mmUnDefined = 10
+		Source = 0, MemoryViewCPU = 0, DeviceDefaultView = 0, Default = 0, AS_Requested = 0, DISPLAY_VIEW = 0,
+		LittleEndian = 0, CCS_Memory_Standard_View = 0, UNIFIED_MEM_VIEW = 0, memoryView_BYTE = 0,
+		MEMORYVIEW_GLOBAL = 0, enumProgramView = 0, MemoryRead = 0,
+		Physical = 1, PhysicalMemory = 1, MemoryViewPhysical = 1, CONFIG_GTI_PHYSICAL_MEMORY_VIEW_FLAG = 1,
+		CCS_Memory_Physical_View = 1, MEMORYVIEW_PHYSICAL = 1,
+		LabelArray = 2, MemoryViewIgnoreAllUsingCpu = 2,
+		Virtual = 3, VirtualMemory = 3,
+		MemoryViewMmuMap = 4,
+		SDKL2 = 5,
+		eAbsoluteView = 6,
+		MemoryView_HostUpdateOnly = 7,
+		NoView = 8, mmUnDefined = 8
 	}
 
 	public enum EnumMemoryServerErrorCodes

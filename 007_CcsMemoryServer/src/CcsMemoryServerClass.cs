@@ -2443,7 +2443,7 @@ namespace CcsMemoryServer
                     // Release the orphaned DSP memory object
                     if (args != null && args.DspMemoryObj != null)
                     {
-                        Marshal.ReleaseComObject(args.DspMemoryObj);
+                        if (Marshal.IsComObject(args.DspMemoryObj)) Marshal.ReleaseComObject(args.DspMemoryObj);
                         args.DspMemoryObj = null;
                     }
                 }
@@ -2872,5 +2872,8 @@ namespace CcsMemoryServer
             }
         }
         #endregion
+
+        // Memory page numbers the viewers pass to the page-indexed calls.
+        public static class MemoryPage { public const short MEMORY_PAGE_0 = 0; }
     }
 }

@@ -30,7 +30,8 @@ namespace CcsMemoryServer
 		LeftEdge = 1,
 		TopEdge = 2,
 		RightEdge = 4,
-		BottomEdge = 8
+		BottomEdge = 8,
+		OUTLINETYPE_LEFT = LeftEdge, OUTLINETYPE_TOP = TopEdge, OUTLINETYPE_RIGHT = RightEdge, OUTLINETYPE_BOTTOM = BottomEdge, OUTLINETYPE_ALL = 15
 	}
 
 	[FlagsAttribute]
@@ -160,7 +161,10 @@ namespace CcsMemoryServer
 		ValidBit = 0x04,
 		DirtyBit = 0x08,
 		LruWay = 0x10,
-		WayNumber = 0x20
+		WayNumber = 0x20,
+		// spellings of 002
+		CacheLineDescriptorChanged_None = None, CacheLineDescriptorChanged_LineAdrs = LineAdrs, CacheLineDescriptorChanged_ValidBit = ValidBit,
+		LineAdrsChanged = LineAdrs, ValidBitChanged = ValidBit, DirtyBitChanged = DirtyBit, LruWayChanged = LruWay
 	}
 
 	#region Enumerations used in reading data from the target, and translating that data to virtual memory locations
@@ -171,7 +175,8 @@ namespace CcsMemoryServer
 		Read,
 		Write,
 		CExpressionEvaluation,
-		AdrsTranslation
+		AdrsTranslation,
+		CcsMemoryRequestTypeRead = Read, CcsMemoryRequestTypeWrite = Write
 	}
 
 	public enum EnumCcsAdrsTranslationStates
@@ -209,7 +214,8 @@ namespace CcsMemoryServer
 	{
 		None = 0,
 		Cache = 0x01,
-		MemoryLevel = 0x02
+		MemoryLevel = 0x02,
+		NoPerVariableEnabledColors = None, OnlyPerVariableEnabledColors = Cache, OnlyPerEntryFixedFunctionColors = MemoryLevel
 	}
 
 	public enum EnumTestTargetProcessorIds : uint

@@ -447,7 +447,7 @@ namespace CcsMemoryServer
 							}
 							else
 							{
-							    Marshal.ReleaseComObject(task);
+							    if (Marshal.IsComObject(task)) Marshal.ReleaseComObject(task);
 							}
 						}
 					}
@@ -492,14 +492,14 @@ namespace CcsMemoryServer
 						TaskLevelDebugManager tldMgr = msi.Target.DspTask.GetTaskLevelDebugManager();						
 						OSManager osMgr = tldMgr.GetOSManager();
 						bool tldMgrEnabled = tldMgr.IsTaskLevelDebugEnabled();
-						Marshal.ReleaseComObject(tldMgr);
+						if (Marshal.IsComObject(tldMgr)) Marshal.ReleaseComObject(tldMgr);
 						if(tldMgrEnabled)
 						{
 							object o = null;
 							int numTldTasks = osMgr.GetNumUOE();
 							osMgr.GetListOfUOEHandles(out o);
 							dspTask = GetTldTask(osMgr, taskName, (Array) o, numTldTasks);
-						    Marshal.ReleaseComObject(osMgr);
+						    if (Marshal.IsComObject(osMgr)) Marshal.ReleaseComObject(osMgr);
 							break;
 						}
 					}

@@ -504,7 +504,7 @@ namespace CcsMemoryServer {
                     try {
                         // Release (and maybe dispose first) any dispoable objects this object owns.
                         if (ccsDspUser != null) {
-                            System.Runtime.InteropServices.Marshal.ReleaseComObject(ccsDspUser);
+                            if (System.Runtime.InteropServices.Marshal.IsComObject(ccsDspUser)) System.Runtime.InteropServices.Marshal.ReleaseComObject(ccsDspUser);
                         }
                     } catch {}
                 }

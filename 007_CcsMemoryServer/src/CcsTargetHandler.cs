@@ -220,7 +220,7 @@ namespace CcsMemoryServer {
                             Info.Dispose();
                         }
                         if (DspTask != null) {
-                            Marshal.ReleaseComObject(DspTask);
+                            if (Marshal.IsComObject(DspTask)) Marshal.ReleaseComObject(DspTask);
                         }
                         DspTask = null;
                     } catch {}

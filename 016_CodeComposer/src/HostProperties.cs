@@ -52,6 +52,7 @@ namespace CodeComposer
         [DispId(2)]
         public virtual extern BreakpointProperties Properties { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
         [DispId(4)]
+        // Explicit, as a member named System would hide the namespace that BreakpointClass.cs names.
         extern bool IBreakpoint.System { [MethodImpl(MethodImplOptions.InternalCall)] get; }
         [DispId(5)]
         public virtual extern uint Type { [MethodImpl(MethodImplOptions.InternalCall)] get; }

@@ -93,6 +93,9 @@ namespace CodeComposer
         object GetCommandObject([In, MarshalAs(UnmanagedType.BStr)] string strCLSID);
         [DispId(27)]
         void OutputMessage([In, MarshalAs(UnmanagedType.BStr)] string strMessage, [In, MarshalAs(UnmanagedType.BStr)] string strColor);
+        [DispId(4)]
+        [return: MarshalAs(UnmanagedType.IDispatch)]
+        object CreateActiveXControl([In, MarshalAs(UnmanagedType.BStr)] string strCLSID, [In] int nOptions, [In, MarshalAs(UnmanagedType.IUnknown)] object pStorage);
     }
 
     public interface IApplication

@@ -3,8 +3,8 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Timers;
 
-using CodeComposer.CodeComposerHelpers.CcsMemoryServerCOMInterface;
-using CodeComposer.CodeComposerHelpers.CcsMemoryServer;
+using CcsMemoryServerCOMInterface;
+using CcsMemoryServer;
 using CodeComposer;
 
 namespace MMUPageTableViewer

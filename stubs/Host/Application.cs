@@ -55,7 +55,7 @@ namespace Host
         public static readonly SimTask[] Tasks = { Dsp, Arm };
         public readonly Cpu Cpu;
         bool realtime, rude;
-        SimTask(Cpu cpu) { Cpu = cpu; DebugControlWindow = new SimDebugControlWindow(); }
+        SimTask(Cpu cpu) { Cpu = cpu; DebugControlWindow = new SimDebugControlWindow(cpu); }
 
         public string Name { get { return Cpu.Name; } }
         public string FullPathName { get { return SimBoard.Board.Name + "/" + Cpu.Name; } }
@@ -71,9 +71,17 @@ namespace Host
         public void RudeModeSwitch() { rude = !rude; }
     }
 
-    // The output window's lines and the property page manager that a task's debug control window hands out.
+    // The output window's lines, the property page manager and the memory window plug-ins a task's debug control
+    // window hands out.
     public partial class SimDebugControlWindow
     {
+        public const string MemoryWindowPlugin = "{EE41A9F7-4294-4E79-A737-07D25C3181DA}";
+        readonly Cpu cpu;
+        public SimDebugControlWindow(Cpu cpu) { this.cpu = cpu; }
+        public object CreateActiveXControl(string strCLSID, int nOptions, object pStorage)
+        {
+            return strCLSID.ToUpperInvariant() == MemoryWindowPlugin ? new SimMemoryWindowShell { Cpu = cpu } : null;
+        }
         public static readonly List<string> Output = new List<string>();
         public static event Action<string, string> MessageOutput;
         public void OutputMessage(string text, string color)

@@ -23,7 +23,22 @@ namespace Host
         public event Action<string> GroupCreated, GroupDeleted;
         public event Action BatchUpdateStarted, BatchUpdateFinished;
 
-        public SimBreakpointManager(Cpu cpu) { Cpu = cpu; }
+        // The target starts with a system breakpoint and two of the user's: one at main and a counter on gData.
+        public SimBreakpointManager(Cpu cpu)
+        {
+            Cpu = cpu;
+            Preset(0, "0x1010", true);
+            Preset(0, "main", false);
+            Preset(1, "gData", false).Prop("Physical Properties.Type").Text = "Counter";
+        }
+        SimBreakpoint Preset(uint type, string location, bool system)
+        {
+            SimBreakpoint b = new SimBreakpoint(this, type) { System = system };
+            b.Prop("Location").Text = location;
+            Add(b);
+            Enable(b);
+            return b;
+        }
 
         public uint NumGroups { get { return (uint)Groups.Count; } }
         public uint NumBreakpointTypes { get { return (uint)TypeNames.Length; } }
@@ -96,18 +111,20 @@ namespace Host
             SimBreakpoint hit = armed[nextHit++ % armed.Count];
             Cpu.PC = hit.Address.Value;
             hit.Hits++;
+            if (hit.Type == 1 && hit.Prop("Physical Properties.Type").Text == "Counter")
+                ((SimIntegerProperty)hit.Prop("Physical Properties.Type.Current Count")).Value++;
             bool triggered = hit.Hits > hit.SkipCount;
             if (BreakpointHit != null) Target.Post(() => BreakpointHit(hit, triggered));
         }
 
-        // <breakpoints><breakpoint type= enabled=><property path= value=/>...</breakpoint>...</breakpoints>
+        // The user's breakpoints: <breakpoints><breakpoint type= enabled=><property path= value=/>...</breakpoint>...</breakpoints>
         public string SaveConfiguration(string fileName)
         {
             try
             {
                 XmlDocument doc = new XmlDocument();
                 XmlElement root = (XmlElement)doc.AppendChild(doc.CreateElement("breakpoints"));
-                foreach (SimBreakpoint b in List)
+                foreach (SimBreakpoint b in List.FindAll(x => !x.System))
                 {
                     XmlElement e = (XmlElement)root.AppendChild(doc.CreateElement("breakpoint"));
                     e.SetAttribute("type", b.Type.ToString());
@@ -130,7 +147,7 @@ namespace Host
             try { doc.Load(fileName); }
             catch (Exception ex) { return ex.Message; }
             if (BatchUpdateStarted != null) Target.Post(BatchUpdateStarted);
-            foreach (SimBreakpoint b in List.ToArray()) Remove(b);
+            foreach (SimBreakpoint b in List.FindAll(x => !x.System)) Remove(b);
             string errors = "";
             foreach (XmlElement e in doc.SelectNodes("breakpoints/breakpoint"))
                 try
@@ -161,7 +178,7 @@ namespace Host
         readonly SimBreakpointManager mgr;
         public uint Type { get; private set; }
         public bool enabled { get; set; }
-        public bool System { get { return false; } }
+        public bool System { get; set; }
         public uint Identifier { get; set; }
         public uint Hits;
         SimProperties props;
@@ -170,7 +187,7 @@ namespace Host
         {
             this.mgr = mgr;
             Type = type;
-            SimProperty location = new SimLocationProperty("Location", "Where the breakpoint is set: an address, a symbol or a source line");
+            SimProperty location = new SimLocationProperty(mgr.Cpu, "Location", "Where the breakpoint is set: an address, a symbol or a source line");
             SimProperty action = new SimStringProperty("Action", "What the breakpoint does when it triggers", "Halt Target", "Halt Target", "Refresh All Windows", "Write Value to File");
             action.Add(new SimFileProperty("File", "The file values are written to", () => ((SimStringProperty)action).value != "Write Value to File"));
             List<SimProperty> list = new List<SimProperty> { location,
@@ -196,14 +213,14 @@ namespace Host
 
         public BreakpointProperties Properties { get { return props; } set { props = (SimProperties)value; } }
         public List<SimProperty> All() { return props.All(); }
-        SimProperty Prop(string path) { return All().Find(p => p.Path == path); }
+        public SimProperty Prop(string path) { return All().Find(p => p.Path == path); }
         public string Group { get { return Prop("Group").Text; } }
         public uint? Address { get { return ((SimLocationProperty)Prop("Location")).Location.Address; } }
         public uint SkipCount { get { return (uint)((SimIntegerProperty)Prop("Skip Count")).Value; } }
 
         public Breakpoint Clone()
         {
-            SimBreakpoint c = new SimBreakpoint(mgr, Type) { enabled = enabled, Identifier = Identifier, Hits = Hits };
+            SimBreakpoint c = new SimBreakpoint(mgr, Type) { enabled = enabled, Identifier = Identifier, Hits = Hits, System = System };
             List<SimProperty> mine = All(), theirs = c.All();
             for (int i = 0; i < mine.Count; i++) theirs[i].Text = mine[i].Text;
             return c;
@@ -219,12 +236,11 @@ namespace Host
         public string GetLogicalCondition() { return Prop("Condition").Text; }
         public void SetLogicalCondition(string sCondition) { Prop("Condition").Text = sCondition; }
         public uint GetLogicalSkipCount(out uint pnCountRemaining) { pnCountRemaining = SkipCount > Hits ? SkipCount - Hits : 0; return SkipCount; }
-        // A halting action carries its parameter; the listener describes the action.
+        // The listener describes the action.
         public BreakpointActionListener GetLogicalAction(out BreakpointActionParameter ppParameter)
         {
-            string action = Prop("Action").Text;
-            ppParameter = action == "Halt Target" ? new SimActionParameter() : null;
-            return new SimActionListener(action);
+            ppParameter = new SimActionParameter();
+            return new SimActionListener(Prop("Action").Text);
         }
     }
 
@@ -328,7 +344,7 @@ namespace Host
     public partial class SimLocationProperty : SimProperty
     {
         public SimBreakpointLocation Location;
-        public SimLocationProperty(string name, string desc) : base(name, desc) { Location = new SimBreakpointLocation(); }
+        public SimLocationProperty(Cpu cpu, string name, string desc) : base(name, desc) { Location = new SimBreakpointLocation(cpu); }
         public BreakpointLocation value { get { return Location; } set { Location = (SimBreakpointLocation)value; } }
         public object AllowedPages { get { return new uint[] { 0 }; } }
         public override string Text { get { return Location.Text; } set { Location.Text = value; } }
@@ -338,6 +354,8 @@ namespace Host
     // target has no line table for, so it resolves to no address).
     public partial class SimBreakpointLocation
     {
+        readonly Cpu cpu;
+        public SimBreakpointLocation(Cpu cpu) { this.cpu = cpu; }
         string symbol, file;
         uint line;
         public uint? Address;
@@ -356,7 +374,7 @@ namespace Host
             {
                 bool real;
                 string error;
-                double v = Target.Eval(Target.Breakpoints.Cpu, value, out real, out error);
+                double v = Target.Eval(cpu, value, out real, out error);
                 symbol = value; file = null;
                 Address = error == null ? (uint?)(uint)v : null;
             }

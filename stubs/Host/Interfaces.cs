@@ -344,7 +344,6 @@ namespace Host
     {
         void MEMORYWINDOWPLUGINLib._DMemoryWindowPlugin.AboutBox() => throw new NotImplementedException();
         void MEMORYWINDOWPLUGINLib._DMemoryWindowPlugin.OnContextMenuCommand(short index) => throw new NotImplementedException();
-        void MEMORYWINDOWPLUGINLib._DMemoryWindowPlugin.StartReadSequence(int nStartAdr, string lpszExpression, string lpszTitle, short nPage, int nBitSize, int eDispFormat, short nQVal, bool bTrackExprs, bool bByPassCache, bool bHighlightCacheDiffs) => throw new NotImplementedException();
         string MEMORYWINDOWPLUGINLib._DMemoryWindowPlugin.get_ContextMenuName(short index) => throw new NotImplementedException();
     }
     public partial class SimCacheViewerShell : CACHETAGRAMVIEWERLib.CacheTagRAMViewer

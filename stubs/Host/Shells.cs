@@ -122,7 +122,15 @@ namespace Host
         static string Float(ulong v) { return BitConverter.ToSingle(BitConverter.GetBytes((uint)v), 0).ToString(CultureInfo.InvariantCulture); }
     }
 
-    public partial class SimMemoryWindowShell : SimShell { }
+    public partial class SimMemoryWindowShell : SimShell
+    {
+        // A script's (or another window's) request to show memory: the host opens a memory window there.
+        public void StartReadSequence(int nStartAdr, string lpszExpression, string lpszTitle, short nPage, int nBitSize, int eDispFormat, short nQVal,
+            bool bTrackExprs, bool bByPassCache, bool bHighlightCacheDiffs)
+        {
+            Target.Request("memory", Cpu, (uint)nStartAdr);
+        }
+    }
     public partial class SimCacheViewerShell : SimShell { }
     public partial class SimMmuViewerShell : SimShell { }
 }

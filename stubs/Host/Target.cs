@@ -200,7 +200,7 @@ namespace Host
                 c.Running = true;
                 foreach (SimUser u in c.Users.ToArray()) u.FireRunning();
             }
-            if (Running != null) Running(null, EventArgs.Empty);
+            if (Running != null) Post(() => Running(null, EventArgs.Empty));
         }
 
         public static void Connect(bool connected)
@@ -210,7 +210,7 @@ namespace Host
                 c.Connected = connected;
                 foreach (SimUser u in c.Users.ToArray()) u.FireConnection(connected);
             }
-            if (ConnectionChanged != null) ConnectionChanged(null, EventArgs.Empty);
+            if (ConnectionChanged != null) Post(() => ConnectionChanged(null, EventArgs.Empty));
         }
 
         public static void Halt()
@@ -223,7 +223,7 @@ namespace Host
             Breakpoints.OnHalt();
             foreach (Cpu c in Cpus)
                 foreach (SimUser u in c.Users.ToArray()) u.FireHalt();
-            if (Halted != null) Halted(null, EventArgs.Empty);
+            if (Halted != null) Post(() => Halted(null, EventArgs.Empty));
         }
 
         // C expressions: numbers (decimal, 0x hex, 0 octal, reals), symbol names (their address), register names

@@ -7,7 +7,7 @@ using Host;
 
 static partial class Start
 {
-    static readonly string[] Words = { };
+    static readonly string[] Words = { "memory", "registers", "breakpoints", "bpproperty", "cache" };
     static Form form;
     static MenuStrip menu;
 
@@ -26,12 +26,16 @@ static partial class Start
         Menu("Target", "Run", Target.Run);
         Menu("Target", "Disconnect", () => Target.Connect(false));
         Menu("Target", "Connect", () => Target.Connect(true));
-        Control window = null;
         switch (word)
         {
+            case "memory": Memory(); break;
+            case "registers": Registers(); break;
+            case "breakpoints": Breakpoints(); break;
+            case "bpproperty": BreakpointProperty(); break;
+            case "cache": Cache(); break;
         }
-        window.Dock = DockStyle.Fill;
-        form.Controls.Add(window);
+        Target.Requested += (what, cpu, address) => { if (what == "memory") OpenMemoryAt(cpu, address); };
+        form.KeyPreview = true;
         form.Controls.Add(menu);
         form.MainMenuStrip = menu;
         System.Windows.Forms.Application.Run(form);

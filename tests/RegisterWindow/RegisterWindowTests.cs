@@ -112,6 +112,17 @@ public class RegisterWindowTests : IDisposable
     }
 
     [Fact]
+    public void NoEditWhileTheTargetIsDisconnected()
+    {
+        Open();
+        w.OnTargetDisconnected();
+        Point p = Find(Grid, "B8");
+        Grid.CurrentCell.MoveTo(p.Y, p.X + 1);
+        Assert.False(Grid.CurrentCell.BeginEdit());
+        Assert.Equal(Color.Gray, Grid[p.Y, p.X + 1].TextColor);
+    }
+
+    [Fact]
     public void EditingABitFieldRebuildsTheRegisterValue()
     {
         Target.Dsp.Regs["CSR"] = 0x100;
@@ -119,6 +130,8 @@ public class RegisterWindowTests : IDisposable
         w.SetDisplayMode(Mode.DisplayBitField);
         Pump();
         Point csr = Find(Bits, "CSR");
+        Bits.ScrollCellInView(csr.Y, 1);
+        Pump();
         ActiveXSnapshot.FakeLeftMouseClick(Bits, new Point(Rect(Bits, csr).Left + 6, Rect(Bits, csr).Top + 4));
         Pump();
         Assert.Equal("LITTLE", ValueOf(Bits, "EN"));

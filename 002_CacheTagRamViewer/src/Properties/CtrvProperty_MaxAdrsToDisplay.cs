@@ -1,6 +1,4 @@
 using System;
-using CcsMemoryServerCOMInterface = CcsMemoryServerCOMInterface;
-using CcsMemoryServer = CcsMemoryServer;
 using Interop = CodeComposer;
 using PropertyControls = SeltaRia;
 using PropertyValueEventArgs = SeltaRia.CcsPropertyValueEventArgs;

@@ -112,7 +112,7 @@ namespace BreakpointUserCtrl
             if (UserBreakpoints != null)
             {
                 HasUserBreakpoint = (UserBreakpoints.Count > 0);
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(UserBreakpoints);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(UserBreakpoints)) System.Runtime.InteropServices.Marshal.ReleaseComObject(UserBreakpoints);
             }
             return HasUserBreakpoint;
         }
@@ -184,7 +184,7 @@ namespace BreakpointUserCtrl
                     bRet = false;
                 }
 
-                Marshal.ReleaseComObject(previousBreakpoint);
+                if (Marshal.IsComObject(previousBreakpoint)) Marshal.ReleaseComObject(previousBreakpoint);
             }
             else
             {
@@ -249,7 +249,7 @@ namespace BreakpointUserCtrl
                             HasAddress = false;
                         }
 
-                        Marshal.ReleaseComObject(Prop);
+                        if (Marshal.IsComObject(Prop)) Marshal.ReleaseComObject(Prop);
 
                         return true;
                     }
@@ -265,8 +265,8 @@ namespace BreakpointUserCtrl
                                                         ref HasAddress,
                                                         ref HasSymbol,
                                                         ref HasSource);
-                        Marshal.ReleaseComObject(SubProp);
-                        Marshal.ReleaseComObject(Prop);
+                        if (Marshal.IsComObject(SubProp)) Marshal.ReleaseComObject(SubProp);
+                        if (Marshal.IsComObject(Prop)) Marshal.ReleaseComObject(Prop);
                     }
                 }
             }
@@ -311,8 +311,8 @@ namespace BreakpointUserCtrl
                         }
 
                         LocProp.value = Location;
-                        Marshal.ReleaseComObject(Prop);
-                        Marshal.ReleaseComObject(Location);
+                        if (Marshal.IsComObject(Prop)) Marshal.ReleaseComObject(Prop);
+                        if (Marshal.IsComObject(Location)) Marshal.ReleaseComObject(Location);
 
                         return true;
                     }
@@ -320,8 +320,8 @@ namespace BreakpointUserCtrl
                     {
                         BreakpointProperties SubProp = Prop.SubProperties;
                         NotFound = !SetProgramExecutionCondition(ref SubProp, Expression, lValue);
-                        Marshal.ReleaseComObject(SubProp);
-                        Marshal.ReleaseComObject(Prop);
+                        if (Marshal.IsComObject(SubProp)) Marshal.ReleaseComObject(SubProp);
+                        if (Marshal.IsComObject(Prop)) Marshal.ReleaseComObject(Prop);
                     }
                 }
             }
@@ -350,7 +350,7 @@ namespace BreakpointUserCtrl
                     Path = ParentProp.Name + BreakpointPropertyBuilder.kPropertyPathDelimiter + Path;
                     ParentPath = ParentProp;
                     ParentProp = ParentProp.ParentProperty;
-                    Marshal.ReleaseComObject(ParentPath);
+                    if (Marshal.IsComObject(ParentPath)) Marshal.ReleaseComObject(ParentPath);
                 }
             }
             catch
@@ -404,7 +404,7 @@ namespace BreakpointUserCtrl
                         break;
                     }
 
-                    Marshal.ReleaseComObject(Prop);
+                    if (Marshal.IsComObject(Prop)) Marshal.ReleaseComObject(Prop);
                 }
             }
             catch (System.Exception ex)
@@ -445,7 +445,7 @@ namespace BreakpointUserCtrl
                             PropertyName = PropertyName.Substring(Index + 1);
                             BreakpointProperties SubProps = Prop.SubProperties;
                             bool Done = SetBreakpointPropertyValue(ref SubProps, PropertyName, PropertyValue, out ErrorMsg);
-                            Marshal.ReleaseComObject(SubProps);
+                            if (Marshal.IsComObject(SubProps)) Marshal.ReleaseComObject(SubProps);
 
                             return Done;
                         }
@@ -568,7 +568,7 @@ namespace BreakpointUserCtrl
                             return true;
                         }
                     }
-                    Marshal.ReleaseComObject(Prop);
+                    if (Marshal.IsComObject(Prop)) Marshal.ReleaseComObject(Prop);
                 }
             }
             catch (Exception ex)
@@ -612,7 +612,7 @@ namespace BreakpointUserCtrl
                             PropertyName = PropertyName.Substring(Index + 1);
                             BreakpointProperties SubProps = Prop.SubProperties;
                             string Done = GetBreakpointPropertyValue(SubProps, PropertyName, out Editable, out Disabled, ActiveXParent);
-                            Marshal.ReleaseComObject(SubProps);
+                            if (Marshal.IsComObject(SubProps)) Marshal.ReleaseComObject(SubProps);
 
                             return Done;
                         }
@@ -637,7 +637,7 @@ namespace BreakpointUserCtrl
                                         uint LineNo = 0;
 
                                         BreakpointLocationProperty LocProp = Prop as BreakpointLocationProperty;
-                                        uint AllowedPages = LocProp.AllowedPages;
+                                        object AllowedPages = LocProp.AllowedPages;
 
                                         if (LocProp.value.HasAddressLocation())
                                         {
@@ -752,7 +752,7 @@ namespace BreakpointUserCtrl
                             }
                         }
                     }
-                    Marshal.ReleaseComObject(Prop);
+                    if (Marshal.IsComObject(Prop)) Marshal.ReleaseComObject(Prop);
                 }
             }
             catch
@@ -824,7 +824,7 @@ namespace BreakpointUserCtrl
 
             bool gotPropertyValues = GetLocationPropertyValues(properties, ref Address, ref Page, ref SymbolicLoc,
                                         ref SourceFile, ref LineNo, ref HasAddress, ref HasSymbol, ref HasSource);
-            Marshal.ReleaseComObject(properties);
+            if (Marshal.IsComObject(properties)) Marshal.ReleaseComObject(properties);
 
             if (gotPropertyValues && !HasAddress)
             {
@@ -852,7 +852,7 @@ namespace BreakpointUserCtrl
 
             BreakpointProperties Properties = Breakpoint.Properties;
 
-            BreakpointProperty Type = GetBreakpointPropertyFromPath("Physical Properties///Type", Properties);
+            BreakpointProperty Type = GetBreakpointPropertyFromPath("Physical Properties.Type", Properties);
             if (Type != null)
             {
                 BreakpointStringProperty TypeProp = Type as BreakpointStringProperty;
@@ -860,10 +860,10 @@ namespace BreakpointUserCtrl
                 {
                     Counter = true;
                 }
-                Marshal.ReleaseComObject(Type);
+                if (Marshal.IsComObject(Type)) Marshal.ReleaseComObject(Type);
             }
 
-            Marshal.ReleaseComObject(Properties);
+            if (Marshal.IsComObject(Properties)) Marshal.ReleaseComObject(Properties);
 
             return Counter;
         }
@@ -875,7 +875,7 @@ namespace BreakpointUserCtrl
 
             BreakpointProperties Properties = Breakpoint.Properties;
 
-            BreakpointProperty Type = GetBreakpointPropertyFromPath("Physical Properties///Type", Properties);
+            BreakpointProperty Type = GetBreakpointPropertyFromPath("Physical Properties.Type", Properties);
             if (Type != null)
             {
                 BreakpointStringProperty TypeProp = Type as BreakpointStringProperty;
@@ -883,7 +883,7 @@ namespace BreakpointUserCtrl
                 {
                     IsWatchpoint = true;
 
-                    BreakpointProperty AccessType = GetBreakpointPropertyFromPath("Physical Properties///Type///Access Type", Properties);
+                    BreakpointProperty AccessType = GetBreakpointPropertyFromPath("Physical Properties.Type.Access Type", Properties);
                     if (AccessType != null)
                     {
                         TypeProp = AccessType as BreakpointStringProperty;
@@ -895,7 +895,7 @@ namespace BreakpointUserCtrl
                         }
                         else if ((TypeProp != null) && (TypeProp.value.IndexOf("Custom") != -1))
                         {
-                            BreakpointProperty CustomAccessType = GetBreakpointPropertyFromPath("Physical Properties///Type///Access Type///Bus", Properties);
+                            BreakpointProperty CustomAccessType = GetBreakpointPropertyFromPath("Physical Properties.Type.Access Type.Bus", Properties);
                             if (CustomAccessType != null)
                             {
                                 TypeProp = CustomAccessType as BreakpointStringProperty;
@@ -903,17 +903,17 @@ namespace BreakpointUserCtrl
                                 {
                                     IsRead = true;
                                 }
-                                Marshal.ReleaseComObject(CustomAccessType);
+                                if (Marshal.IsComObject(CustomAccessType)) Marshal.ReleaseComObject(CustomAccessType);
                             }
                         }
 
-                        Marshal.ReleaseComObject(AccessType);
+                        if (Marshal.IsComObject(AccessType)) Marshal.ReleaseComObject(AccessType);
                     }
                 }
-                Marshal.ReleaseComObject(Type);
+                if (Marshal.IsComObject(Type)) Marshal.ReleaseComObject(Type);
             }
 
-            Marshal.ReleaseComObject(Properties);
+            if (Marshal.IsComObject(Properties)) Marshal.ReleaseComObject(Properties);
 
             return IsWatchpoint;
         }

@@ -147,7 +147,7 @@ namespace BreakpointUserCtrl
 		{
 			m_BreakpointManager = BreakpointManager;
 			m_Breakpoint = Breakpoint;
-			if(m_ClonedBreakpoint != null) Marshal.ReleaseComObject(m_ClonedBreakpoint);
+			if(m_ClonedBreakpoint != null) if (Marshal.IsComObject(m_ClonedBreakpoint)) Marshal.ReleaseComObject(m_ClonedBreakpoint);
 			m_ClonedBreakpoint = ((IBreakpoint)m_Breakpoint).Clone();
 
 
@@ -157,8 +157,8 @@ namespace BreakpointUserCtrl
 
 		public void CleanupResources()
 		{
-			Marshal.ReleaseComObject(m_ClonedBreakpoint);
-			Marshal.ReleaseComObject(m_Breakpoint);
+			if (Marshal.IsComObject(m_ClonedBreakpoint)) Marshal.ReleaseComObject(m_ClonedBreakpoint);
+			if (Marshal.IsComObject(m_Breakpoint)) Marshal.ReleaseComObject(m_Breakpoint);
 			m_ClonedBreakpoint = null;
 		}
 
@@ -167,7 +167,7 @@ namespace BreakpointUserCtrl
 			m_TargetConnected = TargetConnected;
 			if(ReleaseCloneBreakpoint)
 			{
-				if(m_ClonedBreakpoint != null) Marshal.ReleaseComObject(m_ClonedBreakpoint);
+				if(m_ClonedBreakpoint != null) if (Marshal.IsComObject(m_ClonedBreakpoint)) Marshal.ReleaseComObject(m_ClonedBreakpoint);
 				m_ClonedBreakpoint = ((IBreakpoint)m_Breakpoint).Clone();
 				PropertyModified = false;
 				m_Enabled = ((IBreakpoint)m_Breakpoint).enabled;
@@ -195,7 +195,7 @@ namespace BreakpointUserCtrl
 			{
 				BreakpointProperties BPOwnerProperties = ((IBreakpoint)m_ClonedBreakpoint).Properties;
 				AddSubProperties(BPOwnerProperties, m_Properties);
-				Marshal.ReleaseComObject(BPOwnerProperties);
+				if (Marshal.IsComObject(BPOwnerProperties)) Marshal.ReleaseComObject(BPOwnerProperties);
 
 				string strMisc = "Misc";
 				m_CategoryOrder[strMisc] = m_CategoryCount;m_CategoryCount ++;
@@ -212,7 +212,7 @@ namespace BreakpointUserCtrl
 
 		void AddSubProperties(BreakpointProperties SubProperties, CcsPropertyBag Parent)
 		{
-			for(int i = 0; i < ((IBreakpointProperties)SubProperties).Count; i ++)
+			for(byte i = 0; i < ((IBreakpointProperties)SubProperties).Count; i ++)
 			{
 				BreakpointProperty Property = ((IBreakpointProperties)SubProperties).Item(i);
 				BreakpointHelpers.PropertyType ePropertyType = BreakpointHelpers.GetPropertyType(Property);
@@ -232,10 +232,10 @@ namespace BreakpointUserCtrl
 					}
 					else
 					{
-						Marshal.ReleaseComObject(PP);
+						if (Marshal.IsComObject(PP)) Marshal.ReleaseComObject(PP);
 						CcsPropertyBag ChildBag = new CcsPropertyBag(((IBreakpointProperty)Property).Name);
 						AddSubProperties(SP, ChildBag);
-						CcsNestedPropertyBag NestedPropertyBag = null;
+						CcsPropertySpec NestedPropertyBag = null;
 						switch(ePropertyType)
 						{
 							case BreakpointHelpers.PropertyType.eInteger:
@@ -461,8 +461,8 @@ namespace BreakpointUserCtrl
 					}
 				}
 				
-				if(SP != null) Marshal.ReleaseComObject(SP);
-				if(Property != null) Marshal.ReleaseComObject(Property);
+				if(SP != null) if (Marshal.IsComObject(SP)) Marshal.ReleaseComObject(SP);
+				if(Property != null) if (Marshal.IsComObject(Property)) Marshal.ReleaseComObject(Property);
 			}
 		}
 
@@ -541,8 +541,8 @@ namespace BreakpointUserCtrl
 			Parent.AddNestedPropertyBag(Rank, propertytag, ((IBreakpointLocationProperty)LocationProperty).Name, ((IBreakpointLocationProperty)LocationProperty).Name, strCategory, ((IBreakpointLocationProperty)LocationProperty).Description, strValue
 				, !m_TargetConnected || !((IBreakpointLocationProperty)LocationProperty).Editable || ((IBreakpointLocationProperty)LocationProperty).Disabled, ChildBag, m_OnValueChangingHandler);
 
-			if(RecordedLocation != null) Marshal.ReleaseComObject(RecordedLocation);
-			if(LocationProperty != null) Marshal.ReleaseComObject(LocationProperty);
+			if(RecordedLocation != null) if (Marshal.IsComObject(RecordedLocation)) Marshal.ReleaseComObject(RecordedLocation);
+			if(LocationProperty != null) if (Marshal.IsComObject(LocationProperty)) Marshal.ReleaseComObject(LocationProperty);
 		}
 
 		/// <summary>
@@ -593,8 +593,8 @@ namespace BreakpointUserCtrl
 					}
 				}
 
-				Marshal.ReleaseComObject(ComponentValue);
-				Marshal.ReleaseComObject(gelvalue);
+				if (Marshal.IsComObject(ComponentValue)) Marshal.ReleaseComObject(ComponentValue);
+				if (Marshal.IsComObject(gelvalue)) Marshal.ReleaseComObject(gelvalue);
 			}
 		}
 
@@ -622,7 +622,7 @@ namespace BreakpointUserCtrl
 				((IBreakpointLocation)RecordedLocation).SymbolicLocation = Expression;
 			((IBreakpointLocationProperty)LocationProperty).value = RecordedLocation;
 
-			if(RecordedLocation != null) Marshal.ReleaseComObject(RecordedLocation);
+			if(RecordedLocation != null) if (Marshal.IsComObject(RecordedLocation)) Marshal.ReleaseComObject(RecordedLocation);
 		}
 
 		string GetCategory(BreakpointProperty Property)
@@ -633,7 +633,7 @@ namespace BreakpointUserCtrl
 				if(PP != null)
 				{
 					string name = GetCategory(PP);
-					Marshal.ReleaseComObject(PP);
+					if (Marshal.IsComObject(PP)) Marshal.ReleaseComObject(PP);
 					return name;
 				}
 				else
@@ -708,7 +708,7 @@ namespace BreakpointUserCtrl
 														BreakpointLocation oSafeArray = ((IBreakpointLocationProperty)LocationProperty).value;
 														((IBreakpointLocation)oSafeArray).page = (uint)key;
 														((IBreakpointLocationProperty)LocationProperty).value = oSafeArray;
-														Marshal.ReleaseComObject(oSafeArray);
+														if (Marshal.IsComObject(oSafeArray)) Marshal.ReleaseComObject(oSafeArray);
 														break;
 													}
 												}
@@ -760,9 +760,9 @@ namespace BreakpointUserCtrl
 							}
 
 							((IBreakpoint)m_ClonedBreakpoint).Properties = BPOwnerProperties;
-							Marshal.ReleaseComObject(Property);
+							if (Marshal.IsComObject(Property)) Marshal.ReleaseComObject(Property);
 						}
-						if(BPOwnerProperties != null) Marshal.ReleaseComObject(BPOwnerProperties);
+						if(BPOwnerProperties != null) if (Marshal.IsComObject(BPOwnerProperties)) Marshal.ReleaseComObject(BPOwnerProperties);
 					}
 					else if(e.PropertySpec.Category.IndexOf("Misc") >= 0  &&  e.PropertySpec.Name.IndexOf("Enable") >= 0)
 					{
@@ -818,8 +818,8 @@ namespace BreakpointUserCtrl
 					((IBreakpoint)m_ClonedBreakpoint).Properties = BPOwnerProperties;
 				}
 
-				Marshal.ReleaseComObject(Property);
-				Marshal.ReleaseComObject(BPOwnerProperties);
+				if (Marshal.IsComObject(Property)) Marshal.ReleaseComObject(Property);
+				if (Marshal.IsComObject(BPOwnerProperties)) Marshal.ReleaseComObject(BPOwnerProperties);
 				m_IsEvaluatingGEL = false;
 			}
 			catch(Exception ex1)
@@ -843,7 +843,7 @@ namespace BreakpointUserCtrl
 			short page = 0; // set default to code
 			bool c1 = false, c2 = false, c3 = false;
 			BreakpointHelpers.GetLocationPropertyValues(BPOwnerProperties, ref u1, ref u2, ref a, ref b, ref u3, ref c1, ref c2, ref c3);
-			Marshal.ReleaseComObject(BPOwnerProperties);
+			if (Marshal.IsComObject(BPOwnerProperties)) Marshal.ReleaseComObject(BPOwnerProperties);
 			return (short)u2;
 		}
 

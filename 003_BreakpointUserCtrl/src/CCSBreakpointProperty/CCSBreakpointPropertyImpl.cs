@@ -117,7 +117,7 @@ namespace CCSBreakpointProperty
 
             if (m_CommandObj != null)
             {
-                Marshal.ReleaseComObject(m_CommandObj);
+                if (Marshal.IsComObject(m_CommandObj)) Marshal.ReleaseComObject(m_CommandObj);
             }
 
             if (m_PropertyItem != null)
@@ -127,17 +127,17 @@ namespace CCSBreakpointProperty
 
             if (m_PropertyManager != null)
             {
-                Marshal.ReleaseComObject(m_PropertyManager);
+                if (Marshal.IsComObject(m_PropertyManager)) Marshal.ReleaseComObject(m_PropertyManager);
             }
 
             if (m_BreakpointManager != null)
             {
-                Marshal.ReleaseComObject(m_BreakpointManager);
+                if (Marshal.IsComObject(m_BreakpointManager)) Marshal.ReleaseComObject(m_BreakpointManager);
             }
 
             if (m_Breakpoint != null)
             {
-                Marshal.ReleaseComObject(m_Breakpoint);
+                if (Marshal.IsComObject(m_Breakpoint)) Marshal.ReleaseComObject(m_Breakpoint);
             }
         }
 
@@ -255,7 +255,7 @@ namespace CCSBreakpointProperty
                 }
             }
 
-            Marshal.ReleaseComObject(removedBreakpoint);
+            if (Marshal.IsComObject(removedBreakpoint)) Marshal.ReleaseComObject(removedBreakpoint);
         }
       
         private void m_CurrentPropBuilder_PropertyChangedEvent(BreakpointUserCtrl.BreakpointPropertyBuilder.PropertyChangedEventArgs e)
@@ -267,7 +267,7 @@ namespace CCSBreakpointProperty
         {
             int pageSizeInBits = 0;
 
-            m_CommandObj.GetAddressSize(e.Page, ref pageSizeInBits);
+            m_CommandObj.GetAddressSize(e.Page, out pageSizeInBits);
             e.Size = (uint)pageSizeInBits;
         }
 
@@ -347,7 +347,7 @@ namespace CCSBreakpointProperty
 
                 if (m_Breakpoint != null)
                 {
-                    Marshal.ReleaseComObject(m_Breakpoint);
+                    if (Marshal.IsComObject(m_Breakpoint)) Marshal.ReleaseComObject(m_Breakpoint);
                     m_Breakpoint = null;
                 }
                 m_Breakpoint = modifiedBreakpoint;

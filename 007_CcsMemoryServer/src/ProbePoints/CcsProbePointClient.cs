@@ -124,7 +124,7 @@ namespace CcsMemoryServer.ProbePoints
 						}
 						if (dspUser != null)
 						{
-							Marshal.ReleaseComObject(dspUser);
+							if (Marshal.IsComObject(dspUser)) Marshal.ReleaseComObject(dspUser);
 						}
 					}
 					catch

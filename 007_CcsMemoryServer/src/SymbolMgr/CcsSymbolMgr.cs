@@ -39,7 +39,7 @@ namespace CcsMemoryServer.SymbolMgr
     public void ClearSymbols()
     {
       if (ccsSymbols != null)
-        Marshal.ReleaseComObject(ccsSymbols);
+        if (Marshal.IsComObject(ccsSymbols)) Marshal.ReleaseComObject(ccsSymbols);
       ccsSymbols = null;
     }
     
@@ -68,7 +68,7 @@ namespace CcsMemoryServer.SymbolMgr
 
             if (addressObj.SizeOf() == 0)
             {
-              Marshal.ReleaseComObject(addressObj);
+              if (Marshal.IsComObject(addressObj)) Marshal.ReleaseComObject(addressObj);
               addressObj = dspUser.CreateDspValue(
                 enumDspValueType.DVT_ADDRESS_FUNCTION, (int)address);
             }
@@ -95,7 +95,7 @@ namespace CcsMemoryServer.SymbolMgr
 
                 if (symObj != null)
                 {
-                  Marshal.ReleaseComObject(symObj);
+                  if (Marshal.IsComObject(symObj)) Marshal.ReleaseComObject(symObj);
                   symObj = null;
                 }
 
@@ -110,12 +110,12 @@ namespace CcsMemoryServer.SymbolMgr
                   numGetNextSymbolsInWhileLoop.ToString() + " times.  Aborting while loop. Symbol string = " + symbolString,
                   "CcsSymbolMgr.GetSymbolString", null, target.Info.StrTargetProcessorId);
 
-              Marshal.ReleaseComObject(addressObj);
+              if (Marshal.IsComObject(addressObj)) Marshal.ReleaseComObject(addressObj);
               addressObj = null;
             }
             if (symObj != null)
             {
-              Marshal.ReleaseComObject(symObj);
+              if (Marshal.IsComObject(symObj)) Marshal.ReleaseComObject(symObj);
               symObj = null;
             }
           }

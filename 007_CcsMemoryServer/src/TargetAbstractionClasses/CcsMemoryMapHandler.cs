@@ -40,11 +40,11 @@ namespace CcsMemoryServer.TargetAbstractionClasses
     {
         if (dspAdrs != null)
         {
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(dspAdrs);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(dspAdrs)) System.Runtime.InteropServices.Marshal.ReleaseComObject(dspAdrs);
         }
         if (dspLength != null)
         {
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(dspLength);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(dspLength)) System.Runtime.InteropServices.Marshal.ReleaseComObject(dspLength);
         }
     }
 
@@ -86,7 +86,7 @@ namespace CcsMemoryServer.TargetAbstractionClasses
                 dspAdrs   = dspUser.CreateDspValue (enumDspValueType.DSP_VAL_UINT32, 0);
                 if (dspAdrs.SizeOf() == 0)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(dspAdrs);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(dspAdrs)) System.Runtime.InteropServices.Marshal.ReleaseComObject(dspAdrs);
                     dspAdrs = dspUser.CreateDspValue (enumDspValueType.DSP_VAL_UINT16, 0); 
                 }
                 dspLength = dspUser.CreateDspValue ((enumDspValueType)8, 0); 
@@ -138,13 +138,13 @@ namespace CcsMemoryServer.TargetAbstractionClasses
             DspValue inStartAdrs  = dspUser.CreateDspValue(enumDspValueType.DSP_VAL_UINT32, 0);
             if (inStartAdrs.SizeOf() == 0)
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(inStartAdrs);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(inStartAdrs)) System.Runtime.InteropServices.Marshal.ReleaseComObject(inStartAdrs);
                 inStartAdrs = dspUser.CreateDspValue(enumDspValueType.DSP_VAL_UINT16, 0); 
             }
             DspValue outEndAdrs = dspUser.CreateDspValue(enumDspValueType.DSP_VAL_UINT32, 0);
             if (outEndAdrs.SizeOf() == 0)
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(outEndAdrs);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(outEndAdrs)) System.Runtime.InteropServices.Marshal.ReleaseComObject(outEndAdrs);
                 outEndAdrs = dspUser.CreateDspValue(enumDspValueType.DSP_VAL_UINT16, 0);
             }
 
@@ -210,8 +210,8 @@ namespace CcsMemoryServer.TargetAbstractionClasses
                 }
                 finally
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject (inStartAdrs);
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject (outEndAdrs);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(inStartAdrs)) System.Runtime.InteropServices.Marshal.ReleaseComObject(inStartAdrs);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(outEndAdrs)) System.Runtime.InteropServices.Marshal.ReleaseComObject(outEndAdrs);
                 }
             }
             return true;

@@ -702,7 +702,7 @@ namespace CcsMemoryServer.TargetAbstractionClasses
                 inUseQueue_DspReg.Remove(dspRegister);
             }
 
-            Marshal.ReleaseComObject(dspRegister);
+            if (Marshal.IsComObject(dspRegister)) Marshal.ReleaseComObject(dspRegister);
         }
 
         /// <summary>
@@ -1011,15 +1011,15 @@ namespace CcsMemoryServer.TargetAbstractionClasses
                 {
                     if (dspMemoryObj != null)
                     {
-                        Marshal.ReleaseComObject(dspMemoryObj);
+                        if (Marshal.IsComObject(dspMemoryObj)) Marshal.ReleaseComObject(dspMemoryObj);
                     }
                     if (dspAdrs != null)
                     {
-                        Marshal.ReleaseComObject(dspAdrs);
+                        if (Marshal.IsComObject(dspAdrs)) Marshal.ReleaseComObject(dspAdrs);
                     }
                     if (dspValue != null)
                     {
-                        Marshal.ReleaseComObject(dspValue);
+                        if (Marshal.IsComObject(dspValue)) Marshal.ReleaseComObject(dspValue);
                     }
 
                     DspRegister dspReg = null;
@@ -1029,7 +1029,7 @@ namespace CcsMemoryServer.TargetAbstractionClasses
                         dspReg = inUseQueue_DspReg[0] as DspRegister;
                         inUseQueue_DspReg.RemoveAt(0);
 
-                        Marshal.ReleaseComObject(dspReg);
+                        if (Marshal.IsComObject(dspReg)) Marshal.ReleaseComObject(dspReg);
                     }
 
                     while (freeQueue_DspReg.Count > 0)
@@ -1037,7 +1037,7 @@ namespace CcsMemoryServer.TargetAbstractionClasses
                         dspReg = inUseQueue_DspReg[0] as DspRegister;
                         freeQueue_DspReg.RemoveAt(0);
 
-                        Marshal.ReleaseComObject(dspReg);
+                        if (Marshal.IsComObject(dspReg)) Marshal.ReleaseComObject(dspReg);
                     }
                 }
             }

@@ -62,6 +62,10 @@ namespace MemoryWindow
 
 		public void OnExpressionEvaluated( object sender, CExprEventArgs args )
 		{
+			// Results of other pending evaluations (initial fill, tracking) reach every subscriber.
+			if( args.EvalRequestDescriptor.StrCExpression != m_expression )
+				return;
+
 			if( args.EvalRequestDescriptor.ErrorCode != 0 )
 			{
 				// Indicate error so that the communication with the calling script can

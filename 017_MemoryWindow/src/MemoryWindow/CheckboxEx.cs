@@ -11,7 +11,7 @@ namespace MemoryWindow
         private int m_widthPadding = 25;
         private ToolTip m_toolTip;
         private string m_actualText;
-        private string m_displayText;
+        private string m_displayText = "";
 
 
         public override string Text {

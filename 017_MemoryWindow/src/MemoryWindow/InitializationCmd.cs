@@ -122,7 +122,7 @@ namespace MemoryWindow
 		{
 			ArrayList masks = null;
 			taskInd = 0;
-			masks = m_targetMemory.GetCPUNames( out taskInd );
+			masks = m_targetMemory.GetCPUNames( ref taskInd );
 			return masks;
 		}
 

@@ -7,7 +7,7 @@ namespace MemoryWindow {
 		#region Members
 		private ToolTip m_toolTip;
 		private string m_actualText;
-		private string m_displayText;
+		private string m_displayText = "";
 		private int m_widthPadding = 10;
 		#endregion
 

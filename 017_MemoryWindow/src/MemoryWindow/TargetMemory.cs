@@ -222,8 +222,8 @@ namespace MemoryWindow
                                                         properties,
                                                         this, 
                                                         this, 
-                                                        ref requestId, 
-                                                        ref strErrorInfo);
+                                                        out requestId, 
+                                                        out strErrorInfo);
 			
 					if (reqErrorCode == EnumMemoryRequestErrorCodes.EnumMemReqErr_NoError)
 					{
@@ -318,7 +318,7 @@ namespace MemoryWindow
             CcsMemoryServerCOMInterface.EnumMemoryServerErrorCodes errCode = 
                 CcsMemoryServerCOMInterface.EnumMemoryServerErrorCodes.EnumMemSvrErr_NoError;
 
-            m_MASServer.ReadMemory_UpdateAdrsSpecificProperties(selectedAdrs, settings, ref errCode);
+            m_MASServer.ReadMemory_UpdateAdrsSpecificProperties(selectedAdrs, settings, out errCode);
 
             //update the properties
             m_controller.Properties.GetPropertyBag().UpdateProperties(

@@ -10,8 +10,6 @@ using CcsMemoryServer;
 using CcsMemoryServer.MemoryRegionClassesAndInterfaces;
 using CcsMemoryServer.RequestDescriptorClassesAndInterfaces;
 using CcsMemoryServer.XmlHandlers;
-using CcsMemoryServer.TargetDeviceTypeHandlerClassesAndInterfaces.Arm;
-using CcsMemoryServer.SymbolicExpressionEvaluatorClassesAndInterfaces;
 using CcsMemoryServer.TargetAbstractionClasses;
 
 using MMUPageTableViewer.Factories;

@@ -1,6 +1,5 @@
 using System;
 using MMUPageTableViewer.Factories;
-using MMUPageTableViewer.XmlBindings;
 
 namespace MMUPageTableViewer.MMUHandlers
 {

@@ -16,10 +16,8 @@ using PROPERTYPAGEMANAGERLib;
 using MMUPageTableViewer.Properties;
 using CcsMemoryServer;
 using CcsMemoryServer.TargetAbstractionClasses;
-using CcsMemoryServer.DataItemClasses;
 using CcsMemoryServer.MemoryRegionClassesAndInterfaces;
 using CcsMemoryServer.XmlHandlers;
-using CcsMemoryServer.ControlHandlers;
 using CcsMemoryServer.GuiConfiguration;
 namespace MMUPageTableViewer.Properties
 {

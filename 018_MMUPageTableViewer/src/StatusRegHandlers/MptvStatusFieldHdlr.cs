@@ -11,7 +11,6 @@ using CcsMemoryServer.MemoryRegionClassesAndInterfaces;
 using CcsMemoryServer.TargetAbstractionClasses;
 using MMUPageTableViewer.StatusRegHandlers;
 using CcsMemoryServer.XmlHandlers;
-using CcsSymbolHandlerNet_ = CcsMemoryServer.SymbolLookupClasses.CcsSymbolHandlerNet;
 
 namespace MMUPageTableViewer.StatusRegHandlers
 {

@@ -4,9 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Diagnostics;
 using MMUPageTableViewer.MMUHandlers;
-using MMUPageTableViewer.Constants;
 using MMUPageTableViewer.Properties;
-using DSP.Debug.MmuPageTableViewer;
 using Syncfusion.Windows.Forms.Grid;
 
 namespace MMUPageTableViewer.VirtualGrid

@@ -490,7 +490,8 @@ namespace RegisterWindow
 								NewActiveXRegSet.AddRegister(NewRegInfo);
 
 								// after being used, release COM object
-								Marshal.ReleaseComObject(CCRegInfo);
+								if (Marshal.IsComObject(CCRegInfo))
+									Marshal.ReleaseComObject(CCRegInfo);
 							}
 						}catch (System.Exception ex)
 						{

@@ -1,0 +1,69 @@
+// Start.exe breakpoints / bpproperty: the breakpoint window and the breakpoint property page as their shell and the
+// host open them, with the host's forwarding of the breakpoint manager's and the target's events.
+using System.Windows.Forms;
+using Host;
+
+static partial class Start
+{
+    static void Breakpoints()
+    {
+        BreakpointUserCtrl.BreakpointUserCtrl w = new BreakpointUserCtrl.BreakpointUserCtrl { Dock = DockStyle.Fill };
+        SimBreakpointShell shell = new SimBreakpointShell();
+        SimBreakpointManager mgr = Target.Breakpoints;
+        form.Controls.Add(w);
+        form.Show();
+        w.InitParentObject(shell, ModulePath(typeof(BreakpointUserCtrl.BreakpointUserCtrl)));
+        w.InitPropertyManager(SimPropMgr.Instance);
+        w.InitBreakpointServer(mgr);
+        w.SetFont("Courier New", 9, 0);
+        w.SetBackgroundColor(255, 255, 255);
+        w.SetForegroundColor(0, 0, 0);
+        mgr.BreakpointAdded += w.OnBreakpointAdded;
+        mgr.BreakpointRemoved += w.OnBreakpointRemoved;
+        mgr.BreakpointEnabled += w.OnBreakpointEnabled;
+        mgr.BreakpointDisabled += w.OnBreakpointDisabled;
+        mgr.BreakpointHit += w.OnBreakpointHit;
+        mgr.GroupCreated += w.OnGroupCreated;
+        mgr.GroupDeleted += w.OnGroupDeleted;
+        mgr.BatchUpdateStarted += w.OnBatchUpdateStarted;
+        mgr.BatchUpdateFinished += w.OnBatchUpdateFinished;
+        shell.ExpressionEvaluated += w.OnExpressionEvaluated;
+        Target.Halted += (s, e) => w.OnTargetHalt(mgr.Cpu.PC);
+        Target.Running += (s, e) => w.OnTargetRun();
+        Target.ConnectionChanged += (s, e) => { if (mgr.Cpu.Connected) w.OnTargetConnected(); else w.OnTargetDisconnected(); };
+        form.Activated += (s, e) => w.OnWindowActivated();
+        form.KeyDown += (s, e) => { if (w.ProcessKeys((uint)e.KeyCode)) e.Handled = e.SuppressKeyPress = true; };
+        Menu("Breakpoint", "Copy", () => { if (w.CanCopy()) w.CopyToClipboard(); });
+        ToolStripMenuItem context = new ToolStripMenuItem("Commands");
+        ((ToolStripMenuItem)menu.Items[menu.Items.Count - 1]).DropDownItems.Add(context);
+        // The host's context menu, built from the window's entries each time it opens.
+        context.DropDownOpening += (s, e) =>
+        {
+            context.DropDownItems.Clear();
+            for (uint i = 0; i < w.GetContextMenuCount(); i++)
+            {
+                uint n = i, flag = w.GetContextMenuFlag(i);
+                if (flag == 0x800) context.DropDownItems.Add(new ToolStripSeparator());
+                else context.DropDownItems.Add(new ToolStripMenuItem(w.GetContextMenuName(i), null, (o, a) => w.ExecuteContextMenu(n)) { Enabled = flag == 0 });
+            }
+        };
+        context.DropDownItems.Add("");
+    }
+
+    static CCSBreakpointProperty.CCSBreakpointPropertyImpl page;
+
+    static void BreakpointProperty()
+    {
+        SimBreakpointShell shell = new SimBreakpointShell();
+        SimBreakpointManager mgr = Target.Breakpoints;
+        page = new CCSBreakpointProperty.CCSBreakpointPropertyImpl();
+        form = SimPropMgr.Instance.Window;
+        page.Initialize(shell, SimPropMgr.Instance, mgr, 32);
+        shell.ExpressionEvaluated += page.OnExpressionEvaluated;
+        mgr.BreakpointRemoved += page.OnBreakpointRemoved;
+        Target.ConnectionChanged += (s, e) => { if (mgr.Cpu.Connected) page.OnTargetConnected(); else page.OnTargetDisconnected(); };
+        form.VisibleChanged += (s, e) => { if (!form.Visible) System.Windows.Forms.Application.Exit(); };
+        form.FormClosed += (s, e) => page.Uninitialize();
+        page.EditBreakpoint(mgr.List.Find(b => !b.System), "Edit Breakpoint", mgr.Cpu.Connected, true);
+    }
+}

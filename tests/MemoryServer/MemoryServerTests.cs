@@ -1,0 +1,247 @@
+using System;
+using System.Drawing;
+using CcsMemoryServer;
+using CcsMemoryServer.MemoryAnalyzers;
+using CcsMemoryServer.MemoryAttributeHandlers;
+using CcsMemoryServer.RequestDescriptorClassesAndInterfaces;
+using CcsMemoryServerCOMInterface;
+using CodeComposer;
+using Host;
+using Xunit;
+
+public class MemoryServerTests
+{
+    class Client : ICcsMemoryRequestClient, ICcsClientRefreshRequired
+    {
+        public Action<CcsMemoryRequestDescriptor> Done;
+        public CcsCExprEvalRequestDescriptor Expr;
+        public ICcsRefreshRequiredArgs Refresh;
+        public int Count;
+        public void OnCcsMemoryRequestCompleteHandler(object d, long start, long len) { Count++; if (Done != null) Done((CcsMemoryRequestDescriptor)d); }
+        public void OnCcsCExpressionEvaluationCompleteHandler(object d) { Count++; Expr = (CcsCExprEvalRequestDescriptor)d; Expr.GetLong(); }
+        public void OnCcsClientRefreshRequired(object sender, ICcsRefreshRequiredArgs a) { Refresh = a; }
+    }
+
+    static readonly CcsMemoryServerMgr Mgr = CcsMemoryServerMgr.GetInstance();
+
+    // Host events arrive through the message loop, as in the IDE (the test's context is set per test by xunit).
+    static CcsMemoryServerClass Dsp
+    {
+        get
+        {
+            if (!(System.Threading.SynchronizationContext.Current is System.Windows.Forms.WindowsFormsSynchronizationContext))
+                System.Threading.SynchronizationContext.SetSynchronizationContext(new System.Windows.Forms.WindowsFormsSynchronizationContext());
+            return CcsMemoryServerMgr.GetMemoryServer("Board0/C6416");
+        }
+    }
+
+    static CcsMemoryRequestParameters Params(ushort levels = 0, enumDspValueType type = enumDspValueType.UINT8)
+    {
+        return new CcsMemoryRequestParameters(0, type, EnumMemoryViews.Source, 0, DSP_VALUE_FMT.FMT_CSTYLEHEX, levels);
+    }
+
+    static void Pump(Func<bool> done)
+    {
+        for (int i = 0; i < 400 && !done(); i++) { System.Windows.Forms.Application.DoEvents(); System.Threading.Thread.Sleep(5); }
+        Assert.True(done());
+    }
+
+    // Reads a range and runs the check while the completed request is still the client's.
+    static void Read(CcsMemoryServerClass svr, long adrs, int len, Action<CcsMemoryRequestDescriptor> check, ushort levels = 0)
+    {
+        Client c = new Client { Done = check };
+        long id; string err;
+        Assert.Equal(EnumMemoryRequestErrorCodes.OK, svr.RequestTargetMemoryRead(null, adrs, len, Params(levels), c, null, out id, out err));
+        Pump(() => c.Count == 1);
+    }
+
+    [Fact]
+    public void ManagerFindsTheBoardsServersAndEachCpusDeviceXml()
+    {
+        Assert.Equal(2, Mgr.ListOfMemoryServers.Count);
+        foreach (CcsMemoryServerItem item in Mgr.ListOfMemoryServers)
+        {
+            CcsTargetDeviceInfo info = item.Target.Info;
+            Assert.EndsWith(info.StrTargetProcessorId + ".xml", info.XmlDeviceDescriptionFileName);
+            Assert.True(info.XmlDeviceInfoHandler.ReadyToUse);
+            Assert.Contains(item.MemoryServerInstance.XmlFileDiscoveryHandler.ListOfDeviceIdHdlrs.ToArray(), h => ((CcsMemoryServer.TargetAbstractionClasses.CcsDeviceIdHdlr)h).IsDeviceIdValidForThisTarget);
+        }
+        Assert.Equal(new[] { "TMS320C6416", "TMS470C2XX" }, Array.ConvertAll(Mgr.ListOfMemoryServers.ToArray(), i => ((CcsMemoryServerItem)i).Target.Info.StrTargetProcessorId));
+        Assert.True(CcsMemoryServerMgr.GetMemoryServer(SimTask.Arm).IsVirtualMemorySupported);
+    }
+
+    [Fact]
+    public void ReadReturnsTheTargetsBytesThroughTheCache()
+    {
+        Read(Dsp, 0x1000, 16, req =>
+        {
+            long next; EnumMemoryServerErrorCodes ec;
+            Assert.Equal(Target.Dsp.Read(0x1004, -1), Dsp.ReadMemory_Data(0x1004, req, out next, out ec));
+            Assert.Equal(0x1005, next);
+        });
+        Read(Dsp, 0x2000, 8, req =>
+        {
+            long next; EnumMemoryServerErrorCodes ec;
+            Assert.Equal("0x" + Target.Dsp.Read(0x2000, -1).ToString("X2"), Dsp.ReadMemory_String(0x2000, req, out next, out ec));
+            Assert.Equal(EnumMemoryServerErrorCodes.eSuccess, ec);
+        });
+    }
+
+    [Fact]
+    public void WritesOfDataAndStringsChangeTargetMemoryAndAReadSeesThem()
+    {
+        Client c = new Client();
+        long next; string err;
+        Assert.Equal(EnumMemoryRequestErrorCodes.OK, Dsp.RequestTargetMemoryWrite_Data(null, 0x3000, 0x5A, Params(), c, null, out next, out err));
+        Assert.Equal(EnumMemoryRequestErrorCodes.OK, Dsp.RequestTargetMemoryWrite_String(null, 0x3001, "0x7E", Params(), c, null, out next, out err));
+        Pump(() => c.Count == 2);
+        Assert.Equal(0x5A, Target.Dsp.Read(0x3000, -1));
+        Assert.Equal(0x7E, Target.Dsp.Read(0x3001, -1));
+        Read(Dsp, 0x3000, 4, req =>
+        {
+            EnumMemoryServerErrorCodes ec;
+            Assert.Equal("0x7E", Dsp.ReadMemory_String(0x3001, req, out next, out ec));
+        });
+    }
+
+    [Fact]
+    public void ACExpressionEvaluates()
+    {
+        Client c = new Client();
+        Dsp.RequestCExpressionEvaluation(null, "gData + 4", Params(0, enumDspValueType.UNSIGNED), c, null);
+        Pump(() => c.Expr != null);
+        Assert.Equal(0x2004, c.Expr.GetLong());
+    }
+
+    [Fact]
+    public void CellsRenderInTheDisplayFormatsAndModifiedCellsInTheirColour()
+    {
+        Read(Dsp, 0x1000, 16, req =>
+        {
+            long next; EnumMemoryServerErrorCodes ec;
+            Assert.Equal("0x04", Dsp.ReadMemory_String(0x1004, req, out next, out ec));
+            req.FormatStyle = DSP_VALUE_FMT.FMT_BINARY;
+            Assert.Equal("00000100", Dsp.ReadMemory_String(0x1004, req, out next, out ec));
+            req.FormatStyle = DSP_VALUE_FMT.FMT_UNSIGNEDINT;
+            Assert.Equal("4", Dsp.ReadMemory_String(0x1004, req, out next, out ec));
+            Assert.Equal(Dsp.ColorOfModifiedText, Dsp.ReadMemoryForegroundColor(0x1004, req, true, out ec));
+            Assert.Equal(SystemColors.WindowText, Dsp.ReadMemoryForegroundColor(0x1004, req, false, out ec));
+        });
+    }
+
+    [Fact]
+    public void HaltAndMemoryUpdatesRaiseTheRefreshRequiredEvent()
+    {
+        CcsMemoryServerClass svr = Dsp;
+        var reasons = new System.Collections.Generic.List<EnumReasonForRefresh>();
+        EventHandler h = (s, e) => reasons.Add(((CcsRefreshRequiredEventArgs)e).Reason);
+        svr.OnMemoryRefreshRequiredEvent += h;
+        try
+        {
+            Target.Halt();
+            Pump(() => reasons.Contains(EnumReasonForRefresh.eHaltEvent));
+            DspUser other = (DspUser)SimTask.Dsp.CreateDspUser();
+            DspValue adrs = other.CreateDspValue(enumDspValueType.enumDSP_UINT, 0x3100);
+            DspMemory mem = other.CreateDspMemory(adrs, 4, 0);
+            other.BlockingMemoryWrite(mem, true);
+            Pump(() => reasons.Contains(EnumReasonForRefresh.eMemoryUpdateEvent));
+        }
+        finally { svr.OnMemoryRefreshRequiredEvent -= h; }
+    }
+
+    // Caches the line at 0x2000 with data that differs from L2 (as a program's store would), reads the cache registers.
+    static CcsMemoryTypeDescriptor L1D()
+    {
+        CcsMemoryServerClass svr = Dsp;
+        Target.Dsp.Touch(0x2000);
+        Target.Dsp.Write(0x2000, (byte)(Target.Dsp.Peek(0x2000) + 1));
+        var regs = svr.ListOfRegisterHandlers;
+        regs.GetRegisterContextValues(true);
+        Pump(() => regs.GetRegisterHandler("L1DCFG").IsContextValid);
+        CcsMemoryHierarchyHandler h = svr.GetMemoryHierarchyHandler(0);
+        Assert.Equal(new[] { "CPU View", "L1D", "L2", "External" }, Array.ConvertAll(h.ListOfMemoryViews.ToArray(), v => ((CcsMemoryTypeDescriptor)v).Name));
+        return (CcsMemoryTypeDescriptor)h.ListOfTargetCaches[0];
+    }
+
+    [Fact]
+    public void TheHierarchyAndTagRamHandlerListTheCacheLines()
+    {
+        CcsMemoryTypeDescriptor l1d = L1D();
+        Assert.Equal(256, l1d.NumCacheLines);
+        var tagRam = l1d.CacheTagRamHandler;
+        tagRam.GetCacheTagInfo();
+        Assert.Equal(Array.FindAll(Target.Dsp.L1D, l => l.Valid).Length, tagRam.GetNumValidCacheLines());
+        var line = tagRam.GetCacheLineContainingAdrs(0x2010, false);
+        Assert.Equal(0x2000u, line.LineAdrs);
+        Assert.Equal(1, line.DirtyBit);
+        Assert.Equal(Target.Dsp.LineOf(0x2010).Lru, line.LruValue);
+        Assert.Null(tagRam.GetCacheLineContainingAdrs(0x00090000, false));
+    }
+
+    [Fact]
+    public void RegisterListAndDecodersDecodeARegister()
+    {
+        var reg = Dsp.ListOfRegisterHandlers.GetRegisterHandler("L1DCFG");
+        reg.IsContextValid = false;
+        reg.RequestRegisterRead();
+        Pump(() => reg.IsContextValid);
+        Assert.Equal(7, reg.DataValue);
+        Assert.Equal("16K", reg.GetDecoder("L1D_Mode").Decode_String());
+        Assert.Equal(16384, reg.GetDecoder("L1D_Size").Decode());
+        Assert.True(reg.GetDecoder("L1D_Enabled").Decode_Bool());
+    }
+
+    [Fact]
+    public void TheAnalyzersFindCacheVersusMemoryDifferences()
+    {
+        L1D();
+        Read(Dsp, 0x2000, 0x80, req =>
+        {
+            ICcsMemoryAnalyzer diff = null;
+            foreach (ICcsMemoryAnalyzer a in Dsp.MemoryAnalyzerList) if (a is CcsMemoryAnalyzeDataDifferences) diff = a;
+            string result;
+            Assert.True(diff.IsAdrsHighlightingRequired(0x2000, req, out result));
+            Assert.Contains("L1D", result);
+            Assert.False(diff.IsAdrsHighlightingRequired(0x2040, req, out result));
+        }, 1);
+    }
+
+    [Fact]
+    public void WorkspaceXmlSavesAndRestores()
+    {
+        CcsMemoryServerClass svr = Dsp;
+        var props = svr.GetServerOwnedGuiPropertiesForPage(0);
+        bool before = props.IsMemoryAnalysisEnabled;
+        string xml = svr.GetContextAsXmlString();
+        props.IsMemoryAnalysisEnabled = !before;
+        svr.SetContextFromXmlString("", xml);
+        Assert.Equal(before, props.IsMemoryAnalysisEnabled);
+    }
+
+    [Fact]
+    public void TheProxyGetsAServerAndReadsThroughIt()
+    {
+        var proxy = new CcsMemoryServerProxy.CcsMemServerProxyClass();
+        ICcsMemoryServerClass svr = proxy.GetMemoryServer(SimTask.Dsp);
+        Assert.Same(Dsp, svr);
+        Client c = new Client();
+        c.Done = req => Assert.Equal(Target.Dsp.Read(0x1008, -1), Dsp.ReadMemory_Data(0x1008, req, out long next, out EnumMemoryServerErrorCodes ec));
+        Assert.True(proxy.RequestMemoryRead(svr, 0, 0x1000, 16, EnumMemoryViews.Source, (int)DSP_VALUE_FMT.FMT_CSTYLEHEX, (int)enumDspValueType.UINT8, c));
+        Pump(() => c.Count == 1);
+        proxy.RegisterForRefreshRequiredCallback(svr, c);
+        Dsp.FlushHostCachesOfTargetMemory(0, true);
+        proxy.UnRegisterForRefreshRequiredCallback(svr, c);
+        Assert.Equal(EnumReasonForRefresh.eClientInitiatedFlush, c.Refresh.Reason);
+    }
+
+    [Fact]
+    public void AnAddressOutsideEveryMemoryTypeIsRefused()
+    {
+        Read(Dsp, 0x40000000, 8, req =>
+        {
+            long next; EnumMemoryServerErrorCodes ec;
+            Dsp.ReadMemory_Data(0x40000000, req, out next, out ec);
+            Assert.Equal(EnumMemoryServerErrorCodes.eAdrsReadWriteProtected, ec);
+        });
+    }
+}
