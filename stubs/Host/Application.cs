@@ -1,5 +1,4 @@
-// Stand-in for the host IDE's COM server: the application object, its boards and debug tasks, a task's debug control
-// window (output messages, the property page manager) and task-level debug (no OS tasks), and the cache tag RAM reader.
+// Stand-in for the host IDE's COM server: application, boards, debug tasks, debug control window, task-level debug, tag RAM reader.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,6 +1,4 @@
-// Stand-in for the host's breakpoint manager: breakpoints of three types on a CPU, groups, the property tree of each
-// breakpoint (location, string, integer, boolean and file properties with their allowed values), hits on halt and the
-// saved configuration (an XML file of property values).
+// Stand-in for the host's breakpoint manager: breakpoints, groups, each breakpoint's property tree, hits and saved configuration.
 using System;
 using System.Collections;
 using System.Collections.Generic;

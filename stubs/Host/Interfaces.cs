@@ -1,5 +1,4 @@
-// Stand-in for the host objects' COM interfaces: which host interface each simulated object implements, and the
-// members of those interfaces that nothing calls.
+// Stand-in for the host's COM interfaces: what each simulated object implements, and the members nothing calls.
 using System;
 using CodeComposer;
 

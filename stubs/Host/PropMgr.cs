@@ -1,5 +1,4 @@
-// Stand-in for the host's property page manager: a window hosting the property page editor (020) that shows the
-// selected property bag, with the help icon and the dynamic toolbar buttons the windows ask for.
+// Stand-in for the host's property page manager: a window hosting 020's property page editor with the selected bag.
 using System;
 using System.Windows.Forms;
 using PROPERTYPAGEMANAGERLib;

@@ -1,5 +1,4 @@
-// Stand-in for the host's register server: a CPU's register groups, its registers (core registers on the register
-// page, memory-mapped ones on page 0) and their bit fields with named values.
+// Stand-in for the host's register server: a CPU's register groups, registers and bit fields with named values.
 using System;
 using System.Collections.Generic;
 using CodeComposer;

@@ -1,5 +1,4 @@
-// Stand-in for the native ActiveX shells that parent each window (breakpoint, register, memory, cache tag RAM and MMU
-// page table windows): what a window asks of its parent object, answered from the simulated target.
+// Stand-in for the native ActiveX shells that parent the windows: what a window asks of its parent, answered by the host.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -1,5 +1,4 @@
-// Stand-in for the host's symbol server: the symbol table of a CPU's loaded program, its symbol package (globals,
-// functions, sections) and the l-values, locations and values that expressions and symbols resolve to.
+// Stand-in for the host's symbol server: a CPU's symbols, symbol package, and the l-values and locations they resolve to.
 using System;
 using CodeComposer;
 

@@ -1,5 +1,4 @@
-// Stand-in for the target device: one board with a DSP core (L1D cache and its tag RAM) and an ARM core (MMU page
-// tables in its memory); each core is a sparse byte store (one page) with memory-mapped and core registers and symbols.
+// Stand-in for the target device: a board with a DSP core (L1D cache) and an ARM core (MMU page tables), its program and C expressions.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

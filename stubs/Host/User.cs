@@ -1,5 +1,4 @@
-// Stand-in for the host's DspUser: target access for one client of a CPU, with its events delivered through COM-style
-// connection points (UCOMIConnectionPointContainer.FindConnectionPoint / Advise) as the host raises them.
+// Stand-in for the host's DspUser: target access for one client of a CPU, with events through COM-style connection points.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;

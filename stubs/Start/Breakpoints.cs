@@ -1,5 +1,4 @@
-// Start.exe breakpoints / bpproperty: the breakpoint window and the breakpoint property page as their shell and the
-// host open them, with the host's forwarding of the breakpoint manager's and the target's events.
+// Start.exe breakpoints / bpproperty: the breakpoint window and property page opened as their shell and the host do.
 using System.Windows.Forms;
 using Host;
 
@@ -33,21 +32,21 @@ static partial class Start
         Target.ConnectionChanged += (s, e) => { if (mgr.Cpu.Connected) w.OnTargetConnected(); else w.OnTargetDisconnected(); };
         form.Activated += (s, e) => w.OnWindowActivated();
         form.KeyDown += (s, e) => { if (w.ProcessKeys((uint)e.KeyCode)) e.Handled = e.SuppressKeyPress = true; };
-        Menu("Breakpoint", "Copy", () => { if (w.CanCopy()) w.CopyToClipboard(); });
-        ToolStripMenuItem context = new ToolStripMenuItem("Commands");
-        ((ToolStripMenuItem)menu.Items[menu.Items.Count - 1]).DropDownItems.Add(context);
         // The host's context menu, built from the window's entries each time it opens.
-        context.DropDownOpening += (s, e) =>
+        ToolStripMenuItem commands = new ToolStripMenuItem("Breakpoint");
+        menu.Items.Add(commands);
+        commands.DropDownItems.Add("");
+        commands.DropDownOpening += (s, e) =>
         {
-            context.DropDownItems.Clear();
+            commands.DropDownItems.Clear();
+            commands.DropDownItems.Add("Copy", null, (o, a) => { if (w.CanCopy()) w.CopyToClipboard(); });
             for (uint i = 0; i < w.GetContextMenuCount(); i++)
             {
                 uint n = i, flag = w.GetContextMenuFlag(i);
-                if (flag == 0x800) context.DropDownItems.Add(new ToolStripSeparator());
-                else context.DropDownItems.Add(new ToolStripMenuItem(w.GetContextMenuName(i), null, (o, a) => w.ExecuteContextMenu(n)) { Enabled = flag == 0 });
+                if (flag == 0x800) commands.DropDownItems.Add(new ToolStripSeparator());
+                else commands.DropDownItems.Add(new ToolStripMenuItem(w.GetContextMenuName(i), null, (o, a) => w.ExecuteContextMenu(n)) { Enabled = flag == 0 });
             }
         };
-        context.DropDownItems.Add("");
     }
 
     static CCSBreakpointProperty.CCSBreakpointPropertyImpl page;

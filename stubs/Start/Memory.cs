@@ -1,5 +1,4 @@
-// Start.exe memory: the memory window as its plug-in shell and the host open it, and the memory windows the host
-// opens when a window asks for one.
+// Start.exe memory: the memory window opened as its plug-in shell and the host do, and the ones the host opens on request.
 using System;
 using System.Windows.Forms;
 using Host;

@@ -1,5 +1,4 @@
-// The host's part for one window: creates the host stand-in and the window a command-line word names, makes the calls
-// the host and the window's shell make on it, and shows it in a Form with the host's menu.
+// The host's part for one window: host stand-in, the window a command-line word names, the host's calls on it, a Form and menu.
 using System;
 using System.IO;
 using System.Windows.Forms;

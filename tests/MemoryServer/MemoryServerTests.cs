@@ -18,7 +18,7 @@ public class MemoryServerTests
         public ICcsRefreshRequiredArgs Refresh;
         public int Count;
         public void OnCcsMemoryRequestCompleteHandler(object d, long start, long len) { Count++; if (Done != null) Done((CcsMemoryRequestDescriptor)d); }
-        public void OnCcsCExpressionEvaluationCompleteHandler(object d) { Count++; Expr = (CcsCExprEvalRequestDescriptor)d; Expr.GetLong(); }
+        public void OnCcsCExpressionEvaluationCompleteHandler(object d) { Count++; Expr = (CcsCExprEvalRequestDescriptor)d; }
         public void OnCcsClientRefreshRequired(object sender, ICcsRefreshRequiredArgs a) { Refresh = a; }
     }
 
@@ -111,6 +111,11 @@ public class MemoryServerTests
         Dsp.RequestCExpressionEvaluation(null, "gData + 4", Params(0, enumDspValueType.UNSIGNED), c, null);
         Pump(() => c.Expr != null);
         Assert.Equal(0x2004, c.Expr.GetLong());
+        Assert.Equal(0, c.Expr.ErrorCode);
+        c.Expr = null;
+        Dsp.RequestCExpressionEvaluation(null, "noSuchSymbol", Params(0, enumDspValueType.UNSIGNED), c, null);
+        Pump(() => c.Expr != null);
+        Assert.NotEqual(0, c.Expr.ErrorCode);
     }
 
     [Fact]

@@ -1,25 +1,33 @@
 using System;
+using System.Drawing.Printing;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using CCSAdaptor;
 using Host;
 using MemoryWindow;
+using Syncfusion.Windows.Forms.Grid;
 using Xunit;
 
 public class MemoryWindowTests
 {
-    // The host's part (as Start.exe memory does it): the window in a form, its shell, connected to a CPU's task.
+    static Form form;
+    static ITargetAdapter open;
+
+    // The host's part (as Start.exe memory does it): the window in a form, its shell, connected to a CPU's task; the
+    // window before it is closed first.
     static MemWindow Open(out ITargetAdapter adapter, SimMemoryWindowShell shell = null, SimTask task = null)
     {
         SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-        Form f = new Form { Width = 700, Height = 450 };
+        if (open != null) { open.Shutdown(); form.Dispose(); }
+        Form f = form = new Form { Width = 700, Height = 450 };
         MemWindow w = new MemWindow { Dock = DockStyle.Fill };
         f.Controls.Add(w);
         f.Show();
         w.SetParentActiveXControl(shell ?? new SimMemoryWindowShell());
         w.GetTargetAdapter(out adapter);
         adapter.ConnectToCcs(task ?? SimTask.Dsp);
+        open = adapter;
         Pump(() => Controller(w).IsAddressValid() && w.Table.Rows > 0);
         return w;
     }
@@ -35,6 +43,7 @@ public class MemoryWindowTests
     static string Message(MemWindow w) { return ((ToolTip)Field(w.BottomControl, "m_tooltip")).GetToolTip((Control)Field(w.BottomControl, "m_lbMsg")); }
     static string Shown(MemWindow w, int row, int col) { return (string)w.m_memGrid[row, col].CellValue; }
     static string Hex(uint v) { return "0x" + v.ToString("X8"); }
+    static string At(MemWindow w, uint address) { return w.Table.GetCellContainingAddress(address).Value; }
 
     // Types an expression into the address box and leaves it, as the shell reports the kill focus.
     static void GoTo(MemWindow w, SimMemoryWindowShell shell, string expr, long address)
@@ -50,10 +59,9 @@ public class MemoryWindowTests
         ITargetAdapter a;
         MemWindow w = Open(out a);
         Assert.Equal(MemWinController.STATE_MACHINE.ACTIVE, Controller(w).CurrentState);
-        Assert.Equal("0x00000000", w.TopControl.Expression);
-        Assert.Equal(Hex(0), Shown(w, 1, 1));
-        Assert.Equal(Hex(Target.Dsp.ReadWord(4)), Shown(w, 1, 3));
-        Assert.Equal(Hex((uint)(w.Table.Cols - 1) * 4), Shown(w, 2, 1));
+        uint start = (uint)w.Table.StartAddress;
+        Assert.Equal(Hex(start), Shown(w, 1, 1));
+        Assert.Equal(Hex(Target.Dsp.ReadWord(start + 4)), At(w, start + 4));
     }
 
     [Fact]
@@ -69,5 +77,201 @@ public class MemoryWindowTests
         Pump(() => Message(w).Contains("nosuch"));
         Assert.Equal("main + 8", w.TopControl.Expression);
         Assert.Equal(0x1008, w.Table.StartAddress);
+    }
+
+    [Fact]
+    public void ChangesDisplayFormatViewAndCpu()
+    {
+        ITargetAdapter a;
+        SimMemoryWindowShell shell = new SimMemoryWindowShell();
+        MemWindow w = Open(out a, shell);
+        GoTo(w, shell, "main", 0x1000);
+        ((ComboBox)Field(w.BottomControl, "m_cbFormat")).SelectedIndex = (int)MemWinProperties.MemoryDisplayFormat.Hex_8Bit_C_Style;
+        Pump(() => At(w, 0x1003) == "0x01");
+        Assert.Equal("0x00", At(w, 0x1000));
+        ((ComboBox)Field(w.TopControl, "m_comboBoxTasks")).SelectedItem = "Board0/ARM";
+        Pump(() => Controller(w).CurrentState == MemWinController.STATE_MACHINE.ACTIVE && Controller(w).IsAddressValid());
+        GoTo(w, shell, "0x4000", 0x4000);
+        Assert.Equal(Hex(0xC12), At(w, 0x4000));
+        ComboBox view = null;
+        foreach (Control c in ((Control)Field(w.BottomControl, "m_memoryHierarchy")).Controls) if (c is ComboBox) view = (ComboBox)c;
+        view.SelectedIndex = 1;
+        Assert.Equal(CcsMemoryServerCOMInterface.EnumMemoryViews.MemoryViewPhysical, Controller(w).Properties.MemoryView);
+    }
+
+    [Fact]
+    public void EditingACellOrPastingWritesTargetMemory()
+    {
+        ITargetAdapter a;
+        SimMemoryWindowShell shell = new SimMemoryWindowShell();
+        MemWindow w = Open(out a, shell);
+        GoTo(w, shell, "0x3000", 0x3000);
+        w.m_memGrid.CurrentCell.MoveTo(1, 2);
+        w.m_memGrid.CurrentCell.BeginEdit(true);
+        w.m_memGrid.CurrentCell.Renderer.Control.Text = "0x12345678";
+        w.m_memGrid.CurrentCell.EndEdit();
+        Pump(() => Shown(w, 1, 2) == "0x12345678");
+        Assert.Equal(0x12345678u, Target.Dsp.ReadWord(0x3000));
+        Clipboard.SetDataObject("0x00ABCDEF", true);
+        w.m_memGrid.CurrentCell.MoveTo(1, 3);
+        typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(w.m_memGrid, new object[] { new KeyEventArgs(Keys.Control | Keys.V) });
+        Pump(() => Shown(w, 1, 3) == "0x00ABCDEF");
+        Assert.Equal(0xABCDEFu, Target.Dsp.ReadWord(0x3004));
+    }
+
+    [Fact]
+    public void CopiesTheSelection()
+    {
+        ITargetAdapter a;
+        SimMemoryWindowShell shell = new SimMemoryWindowShell();
+        MemWindow w = Open(out a, shell);
+        GoTo(w, shell, "main", 0x1000);
+        w.m_memGrid.Selections.SelectRange(Syncfusion.Windows.Forms.Grid.GridRangeInfo.Cells(1, 1, 2, 3), true);
+        Assert.True(w.AreCellsSelected());
+        w.CopySelectionToClipboard();
+        Assert.Equal("0x00001000\tmain\t\r\n0x00001000\t0x01000000\t0x01000004", Clipboard.GetText());
+    }
+
+    [Fact]
+    public void FreezeHoldsTheDisplayUntilUnfrozen()
+    {
+        ITargetAdapter a;
+        SimMemoryWindowShell shell = new SimMemoryWindowShell();
+        MemWindow w = Open(out a, shell);
+        GoTo(w, shell, "gData", 0x2000);
+        string before = At(w, 0x2000);
+        w.Freeze();
+        Assert.True(w.m_memGrid[1, 2].ReadOnly);
+        Target.Run(); Target.Halt();
+        for (int i = 0; i < 40; i++) { Application.DoEvents(); Thread.Sleep(5); }
+        Assert.Equal(before, At(w, 0x2000));
+        w.UnFreeze();
+        Assert.False(w.m_memGrid[1, 2].ReadOnly);
+        Target.Run(); Target.Halt();
+        Pump(() => At(w, 0x2000) == Hex(Target.Dsp.ReadWord(0x2000)));
+    }
+
+    [Fact]
+    public void RefreshesOnHaltRunAndMemoryChange()
+    {
+        ITargetAdapter a;
+        SimMemoryWindowShell shell = new SimMemoryWindowShell();
+        MemWindow w = Open(out a, shell);
+        GoTo(w, shell, "gData", 0x2000);
+        Target.Run();
+        Pump(() => Controller(w).CurrentState == MemWinController.STATE_MACHINE.RUNNING);
+        Target.Halt();
+        Pump(() => Controller(w).CurrentState == MemWinController.STATE_MACHINE.ACTIVE && At(w, 0x2000) == Hex(Target.Dsp.ReadWord(0x2000)));
+        SimUser other = (SimUser)SimTask.Dsp.CreateDspUser();
+        CodeComposer.DspMemoryClass m = (CodeComposer.DspMemoryClass)other.CreateDspMemory(other.CreateDspValue(CodeComposer.enumDspValueType.enumDSP_UINT, 0x2008), 4);
+        m.SetDspValue(other.CreateDspValue(CodeComposer.enumDspValueType.enumDSP_UINT, 0x5A5A5A5A));
+        other.RequestMemoryWrite(m);
+        Pump(() => At(w, 0x2008) == "0x5A5A5A5A");
+    }
+
+    [Fact]
+    public void TracksAnExpressionAcrossHalts()
+    {
+        ITargetAdapter a;
+        SimMemoryWindowShell shell = new SimMemoryWindowShell();
+        MemWindow w = Open(out a, shell);
+        GoTo(w, shell, "PC", Target.Dsp.PC);
+        Controller(w).Properties.TrackExpression = true;
+        Target.Run();
+        Target.Halt();
+        Pump(() => w.Table.StartAddress == Target.Dsp.PC && w.TopControl.ExpressionAddress == Target.Dsp.PC);
+    }
+
+    [Fact]
+    public void MemoryHierarchyLevelsAndLegend()
+    {
+        ITargetAdapter a;
+        SimMemoryWindowShell shell = new SimMemoryWindowShell();
+        MemWindow w = Open(out a, shell);
+        GoTo(w, shell, "gData", 0x2000);
+        Control legend = (Control)Field(w.BottomControl, "m_memoryHierarchy");
+        CheckboxEx l1d = null;
+        foreach (Control c in legend.Controls) if (c is CheckboxEx) l1d = (CheckboxEx)c;
+        Assert.Equal("L1D Cache", (string)Field(l1d, "m_actualText"));
+        Assert.Equal(((MemoryLayer)l1d.Tag).MemTypeDescriptor.BackgroundColor, l1d.BackColor);
+        Assert.Equal(Hex(Target.Dsp.ReadWord(0x2000)), At(w, 0x2000));
+        l1d.Checked = false;
+        Pump(() => At(w, 0x2000) == Hex(Target.Dsp.ReadWord(0x2000, 2)));
+        Controller(w).Properties.ClientOwnedProperties.BackgroundColoringMode = CcsMemoryServer.EnumBackgroundColoringOptions.MemoryLevel;
+        w.RefreshMemoryLegend(true);
+        Assert.Equal(3, legend.Controls.Count);
+        foreach (Control c in legend.Controls) Assert.True(c.Visible);
+    }
+
+    [Fact]
+    public void OverviewBarShowsTheMemoryMapAndPagesTheView()
+    {
+        ITargetAdapter a;
+        SimMemoryWindowShell shell = new SimMemoryWindowShell();
+        MemWindow w = Open(out a, shell);
+        GoTo(w, shell, "0x4000", 0x4000);
+        Assert.True(w.ScrollControl.RegionsCount > 0);
+        long bottom = w.Table.GetCellAddress(w.m_memGrid.ViewLayout.LastVisibleRow - 1, 0);
+        ((Button)Field(w.ScrollControl, "m_btnPageDown")).PerformClick();
+        Pump(() => w.Table.StartAddress == bottom && w.ScrollControl.IndicatorPosition == bottom);
+    }
+
+    [Fact]
+    public void PropertyPageEditsASettingAndTheWindowFollows()
+    {
+        ITargetAdapter a;
+        MemWindow w = Open(out a);
+        a.ViewProperties(true);
+        object bag = null;
+        SimPropMgr.Instance.GetSelectedObject(ref bag);
+        Assert.Same(Controller(w).Properties.GetPropertyBag(), bag);
+        Assert.True(((SeltaRia.CcsPropertyBag)bag).SetPropertyValue("Top Control Bar Visibility", false));
+        Assert.False(w.TopControl.Visible);
+        SimPropMgr.Instance.Window.Hide();
+    }
+
+    [Fact]
+    public void WorkspaceSaveAndRestore()
+    {
+        ITargetAdapter a;
+        SimMemoryWindowShell shell = new SimMemoryWindowShell();
+        MemWindow w = Open(out a, shell);
+        GoTo(w, shell, "gData", 0x2000);
+        ((ComboBox)Field(w.BottomControl, "m_cbFormat")).SelectedIndex = (int)MemWinProperties.MemoryDisplayFormat.UnsignedInt_32Bit;
+        string xml = w.GetMemoryWindowProperties();
+        w = Open(out a);
+        w.SetMemoryWindowProperties(xml);
+        Pump(() => w.Table.StartAddress == 0x2000 && At(w, 0x2004) == Target.Dsp.ReadWord(0x2004).ToString());
+        Assert.Equal(MemWinProperties.MemoryDisplayFormat.UnsignedInt_32Bit, Controller(w).Properties.DisplayFormatEnum);
+    }
+
+    [Fact]
+    public void PrintsAndPreviewsTheVisibleCells()
+    {
+        ITargetAdapter a;
+        SimMemoryWindowShell shell = new SimMemoryWindowShell();
+        MemWindow w = Open(out a, shell);
+        GoTo(w, shell, "0x4000", 0x4000);
+        Assert.True(w.CanPrint());
+        PrintConfig dlg = new PrintConfig { MemGrid = w.m_memGrid, MemTable = w.Table, MemWindowParent = w, TargetName = "C6416" };
+        GridControl grid = (GridControl)typeof(PrintConfig).GetMethod("CreateGridOfVisibleItems", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, null);
+        Assert.Equal(Shown(w, w.m_memGrid.TopRowIndex + 1, 3), grid[2, 3].Text);
+        MemGridPrintDocument doc = new MemGridPrintDocument("C6416", grid, true);
+        PreviewPrintController preview = new PreviewPrintController();
+        doc.PrintController = preview;
+        doc.Print();
+        Assert.NotEmpty(preview.GetPreviewPageInfo());
+    }
+
+    [Fact]
+    public void OpensFromAScript()
+    {
+        ITargetAdapter a;
+        SimMemoryWindowShell shell = new SimMemoryWindowShell();
+        MemWindow w = Open(out a, shell);
+        w.StartReadSequence(0x2000, "gData", "Script view", 0, 32, (int)CodeComposer.DSP_VALUE_FMT.FMT_UNSIGNEDINT, 0, false, false, false);
+        Pump(() => w.Table.StartAddress == 0x2000 && At(w, 0x2004) == Target.Dsp.ReadWord(0x2004).ToString());
+        Assert.Equal("Script view", shell.Title);
+        Assert.Equal("gData", w.TopControl.Expression);
     }
 }

@@ -256,7 +256,7 @@ namespace CacheTagRamViewer.Properties
             // Should always check to see if the grid points to this object
             // but we haven't implemented a way to de-reference it when it is
             // removed from the property grid so at least check for null.
-            if (this.spec != null && !this.spec.Value.Equals(localString))
+            if (this.spec != null && !localString.Equals(this.spec.Value))
             {
                 // Store the new value in the property grid
                 this.spec.Value = localString;

@@ -259,7 +259,7 @@ namespace CacheTagRamViewer.Properties
             {
                 // Compares display text rather than enum values, because the spec holds the list's
                 // strings.
-                if (!spec.Value.Equals(strUpdatedValue))
+                if (!strUpdatedValue.Equals(spec.Value))
                 {
                     // The list's selected index is then set to the same position, keeping the
                     // drop-down and the spec's text pointing at one entry.

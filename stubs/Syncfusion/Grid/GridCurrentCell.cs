@@ -30,6 +30,7 @@ namespace Syncfusion.Windows.Forms.Grid
         public bool MoveTo(int r, int c, GridSetCurrentCellOptions o, bool b)
         {
             if (r < 0 || c < 0 || r > grid.RowCount || c > grid.ColCount) return false;
+            if (row > grid.RowCount || col > grid.ColCount) { Deactivate(true); row = col = -1; }
             if (r == row && c == col && active) return true;
             if (IsEditing && !EndEdit()) return false;
             var e = new GridCurrentCellMovingEventArgs(r, c);

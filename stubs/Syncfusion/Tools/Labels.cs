@@ -33,6 +33,7 @@ namespace Syncfusion.Windows.Forms.Tools
                 var flags = TextFormatFlags.WordBreak | ((a & 0x222) != 0 ? TextFormatFlags.HorizontalCenter : (a & 0x444) != 0 ? TextFormatFlags.Right : TextFormatFlags.Left)
                     | ((a & 0x70) != 0 ? TextFormatFlags.VerticalCenter : (a & 0x700) != 0 ? TextFormatFlags.Bottom : TextFormatFlags.Top);
                 background.Fill(e.Graphics, ClientRectangle);
+                if (Image != null) DrawImage(e.Graphics, Image, ClientRectangle, ImageAlign);
                 TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText, flags);
             }
             if (sides != 0) ControlPaint.DrawBorder3D(e.Graphics, ClientRectangle, border, sides);

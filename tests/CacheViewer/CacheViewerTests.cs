@@ -1,0 +1,294 @@
+// The cache tag RAM viewer's jobs, driven as Start.exe drives it: host shell, memory server and simulated DSP cache.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CacheTagRamViewer;
+using CacheTagRamViewer.Printing;
+using CacheTagRamViewer.Properties;
+using CacheTagRamViewer.VirtualGrid;
+using CtrvAdaptor;
+using Host;
+using SeltaRia;
+using Syncfusion.Windows.Forms.Grid;
+using Xunit;
+
+public class CacheViewerTests : IDisposable
+{
+    const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Instance;
+    readonly List<Form> forms = new List<Form>();
+    FormCacheView w;
+    ICtrvTargetAdaptor adaptor;
+
+    FormCacheView Open()
+    {
+        Form f = new Form { Width = 800, Height = 450 };
+        forms.Add(f);
+        w = new FormCacheView { Dock = DockStyle.Fill };
+        f.Controls.Add(w);
+        w.SetParentActiveXControl(new SimCacheViewerShell());
+        w.SetFont("Courier New", 8, 0);
+        w.GetTargetAdaptor(out adaptor);
+        Assert.True(adaptor.ConnectToCcs(SimTask.Dsp));
+        f.Show();
+        Pump();
+        return w;
+    }
+    public void Dispose() { foreach (Form f in forms) f.Dispose(); Pump(); }
+
+    static void Pump() { for (int i = 0; i < 30; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(2); } }
+    static T Get<T>(object o, string field) { return (T)o.GetType().GetField(field, Any).GetValue(o); }
+    CtrvGridController Controller { get { return Get<CtrvGridController>(w, "gridController"); } }
+    CtrvProperties Props { get { return Get<CtrvProperties>(w, "properties"); } }
+    CtrvCoreHdlr Core { get { return (CtrvCoreHdlr)Get<ArrayList>(w, "listOfCores")[0]; } }
+    CtrvStatusPanel Status { get { return Get<CtrvStatusPanel>(w, "pnlStatus"); } }
+    GridControl Grid { get { return w.VirtualGrid.Grid; } }
+
+    string Cell(int row, int col) { bool modified; return Controller.GetCellText(row, col, false, out modified); }
+    List<string> Column(int col) { return Enumerable.Range(1, Controller.DisplayList.Count).Select(r => Cell(r, col)).ToList(); }
+    int RowOf(uint adrs) { return Column(CtrvGridController.COL_LineAdrs).IndexOf("0x" + adrs.ToString("X8")) + 1; }
+
+    static void Mouse(Control c, string handler, Point p, int clicks = 1)
+    {
+        typeof(Control).GetMethod(handler, Any).Invoke(c, new object[] { new MouseEventArgs(MouseButtons.Left, clicks, p.X, p.Y, 0) });
+        Pump();
+    }
+    void Click(int row, int col)
+    {
+        Rectangle r = Grid.RangeInfoToRectangle(GridRangeInfo.Cell(row, col));
+        Point p = new Point(r.Left + r.Width / 2, r.Top + r.Height / 2);
+        Mouse(Grid, "OnMouseDown", p);
+        Mouse(Grid, "OnMouseUp", p);
+    }
+
+    // Runs open(); each modal dialog it shows (also nested ones) gets the next step.
+    static void Modal(Action open, params Action<Form>[] steps)
+    {
+        Queue<Action<Form>> queue = new Queue<Action<Form>>(steps);
+        HashSet<Form> seen = new HashSet<Form>();
+        EventHandler idle = (s, e) =>
+        {
+            Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Modal && !seen.Contains(x));
+            if (f != null && queue.Count > 0) { seen.Add(f); queue.Dequeue()(f); }
+        };
+        Application.Idle += idle;
+        try { open(); } finally { Application.Idle -= idle; }
+        Assert.Empty(queue);
+    }
+
+    [Fact]
+    public void DashboardAndTheLinesOfTheSimulatedCache()
+    {
+        Open();
+        string dashboard = string.Join("|", Core.ControlPanel.Controls.Cast<Control>().Select(c => c.Text));
+        Assert.Contains("TMS320C6416", dashboard);
+        Assert.Contains("PC = 0x" + Target.Dsp.PC.ToString("X"), dashboard);
+        Assert.Contains("Adrs: 0x00000000 to 0xFFFFFFFF", dashboard);
+        Assert.Contains("L1D (16.0K)", dashboard);
+
+        int row = RowOf(0x2000);
+        Assert.True(row > 0);
+        Assert.Equal(new[] { "L1D", "0", "0", "V", "D" }, new[] { 2, 3, 4, 5, 6 }.Select(c => Cell(row, c)));
+        Assert.Equal("-", Cell(RowOf(0x2040), CtrvGridController.COL_Dirty));
+        Assert.Contains(Controller.DisplayList.Count + " displayed", Status.StrActionStatus);
+
+        Core.ControlPanel.Controls.OfType<CheckBox>().Single(c => c.Text.StartsWith("L1D")).Checked = false;
+        Pump();
+        Assert.Empty(Controller.DisplayList);
+    }
+
+    [Fact]
+    public void SymbolsOfEachLineAndOneRowPerSymbol()
+    {
+        Open();
+        Assert.Equal("gData (0x2000)", Cell(RowOf(0x2000), CtrvGridController.COL_Symbols));
+        Assert.StartsWith("gData (+ 1 Line", Cell(RowOf(0x2040), CtrvGridController.COL_Symbols));
+
+        Props.DisplayModeObj.Value = EnumDisplayModes.RowPerSymbol;
+        Pump();
+        Assert.All(Column(CtrvGridController.COL_Symbols), s => Assert.DoesNotContain(",", s));
+        Assert.Contains(Column(CtrvGridController.COL_Symbols), s => s.StartsWith("gData"));
+    }
+
+    [Fact]
+    public void FiltersDirtyChangedInvalidAndAddressRange()
+    {
+        Open();
+        Props.ShowOnlyDirtyCacheLinesObj.Value = true;
+        Pump();
+        Assert.True(RowOf(0x2000) > 0);
+        Assert.All(Column(CtrvGridController.COL_Dirty), d => Assert.Equal("D", d));
+        Props.ShowOnlyDirtyCacheLinesObj.Value = false;
+
+        Props.ShowInvalidCacheLinesObj.Value = true;
+        Pump();
+        Assert.Equal(256, Controller.DisplayList.Count);
+        Props.ShowInvalidCacheLinesObj.Value = false;
+
+        // A bound given as a C expression is evaluated by the host.
+        CtrvPerCoreProperties core = Core.PerCoreProperties;
+        core.MinAdrsToDisplayObj.Spec.Value = "gData + 0x40";
+        core.MaxAdrsToDisplayObj.Value = 0x7FFFFFFF;
+        Pump();
+        Assert.Equal(0x2040UL, core.MinAdrsToDisplay);
+        Assert.Equal(new[] { "0x00002040" }, Column(CtrvGridController.COL_LineAdrs));
+        Assert.Contains("Adrs: 0x00002040 to 0x7FFFFFFF", string.Join("|", Core.ControlPanel.Controls.Cast<Control>().Select(c => c.Text)));
+        core.MinAdrsToDisplayObj.Value = 0;
+        core.MaxAdrsToDisplayObj.Value = 0xFFFFFFFF;
+
+        Props.ShowOnlyChangedCacheLinesObj.Value = true;
+        Target.Halt();
+        Pump();
+        uint filled = 0x80000000 + (uint)(Target.Dsp.Steps % 32) * 64;
+        Assert.Contains("0x" + filled.ToString("X8"), Column(CtrvGridController.COL_LineAdrs));
+        Assert.Equal(0, RowOf(0x2040));
+    }
+
+    [Fact]
+    public void SortsByEachColumnHeading()
+    {
+        Open();
+        Target.Halt();
+        Pump();
+        Func<string, string> hex = s => s.PadLeft(12);
+        var keys = new Dictionary<int, Func<string, string>>
+        {
+            { CtrvGridController.COL_Core, s => s }, { CtrvGridController.COL_Cache, s => s },
+            { CtrvGridController.COL_Set, hex }, { CtrvGridController.COL_Way, hex },
+            { CtrvGridController.COL_Valid, s => s == "V" ? "0" : "1" }, { CtrvGridController.COL_Dirty, s => s == "D" ? "0" : "1" },
+            { CtrvGridController.COL_LruWay, s => s == "L" ? "0" : "1" }, { CtrvGridController.COL_LineAdrs, s => s },
+            { CtrvGridController.COL_Symbols, s => s },
+        };
+        foreach (var key in keys)
+        {
+            Click(0, key.Key);
+            List<string> column = Column(key.Key);
+            Assert.Equal(column.OrderBy(key.Value, StringComparer.Ordinal), column.Select(x => x));
+            Assert.True(((CtrvGridColumnFormatInfo)Grid[0, key.Key].Tag).IsSortedByThisColumn);
+        }
+        Assert.Equal(EnumSortOptions.SymbolName, Props.SortBy);
+    }
+
+    [Fact]
+    public void UpdatesOnHalt()
+    {
+        Open();
+        Target.Halt();
+        Pump();
+        uint filled = 0x80000000 + (uint)(Target.Dsp.Steps % 32) * 64;
+        int row = RowOf(filled);
+        Assert.True(row > 0);
+        bool modified;
+        Assert.Equal("D", Controller.GetCellText(row, CtrvGridController.COL_Dirty, false, out modified));
+        Assert.StartsWith("gBuffer", Cell(row, CtrvGridController.COL_Symbols));
+        Assert.Contains("PC = 0x" + Target.Dsp.PC.ToString("X"), string.Join("|", Core.ControlPanel.Controls.Cast<Control>().Select(c => c.Text)));
+    }
+
+    [Fact]
+    public void ClickingALineShowsItsDataInTheStatusBar()
+    {
+        Open();
+        Click(RowOf(0x2000) - w.VirtualGrid.TopRowIndex, CtrvGridController.COL_LineAdrs);
+        Assert.Contains("0x00002000:", Status.StrCacheLineDetails);
+        Assert.Contains(Target.Dsp.ReadWord(0x2000).ToString("X8"), Status.StrCacheLineDetails);
+    }
+
+    [Fact]
+    public void DoubleClickingALineOpensAMemoryWindowThere()
+    {
+        Open();
+        Target.Requests.Clear();
+        Rectangle r = Grid.RangeInfoToRectangle(GridRangeInfo.Cell(RowOf(0x2040) - w.VirtualGrid.TopRowIndex, CtrvGridController.COL_Cache));
+        Mouse(Grid, "OnMouseDoubleClick", new Point(r.Left + 4, r.Top + 4), 2);
+        Assert.Equal(new[] { "memory C6416 0x00002040" }, Target.Requests);
+    }
+
+    [Fact]
+    public void ShowsTheLinesWhoseCachedDataDiffersFromMemory()
+    {
+        Open();
+        Core.PerCoreProperties.MemoryDifferencesObj.Value = true;
+        Pump();
+        Assert.True(RowOf(0x2000) > 0);
+        Assert.Equal(0, RowOf(0x2040));
+        Assert.Contains("memory differences found", Status.StrActionStatus);
+    }
+
+    [Fact]
+    public void SavesTheDisplayedLinesToXml()
+    {
+        Open();
+        string file = Path.GetTempFileName();
+        SaveFileDialog dlg = new SaveFileDialog { FileName = file };
+        typeof(FormCacheView).GetMethod("dlg_FileOk", Any).Invoke(w, new object[] { dlg, new System.ComponentModel.CancelEventArgs() });
+        System.Xml.XmlDocument xml = new System.Xml.XmlDocument();
+        xml.Load(file);
+        File.Delete(file);
+        System.Xml.XmlElement line = (System.Xml.XmlElement)xml.SelectSingleNode("//Core/CacheLine[@LineAdrs='0x00002000']");
+        Assert.Equal("D", line.GetAttribute("Dirty"));
+        Assert.Equal(Controller.DisplayList.Count, xml.SelectNodes("//CacheLine").Count);
+    }
+
+    [Fact]
+    public void CopiesTheSelectedRow()
+    {
+        Open();
+        int row = RowOf(0x2000) - w.VirtualGrid.TopRowIndex;
+        Click(row, 0);
+        Assert.True(w.AreCellsSelected());
+        w.CopySelectionToClipboard();
+        Assert.StartsWith("Core = [0], Cache = L1D, Set = 0, Way = 0, Valid = V, Dirty = D", Clipboard.GetText());
+    }
+
+    [Fact]
+    public void PrintsAndPreviews()
+    {
+        Open();
+        int pages = 0;
+        Modal(w.Print_Select,
+            d => Get<Button>(d, "m_buttonPrintPrev").PerformClick(),
+            p => { pages = Get<PrintPreviewControl>(p, "print_preview").Rows; p.Close(); },
+            d => d.Close());
+        Assert.True(pages > 0);
+    }
+
+    [Fact]
+    public void PropertiesWindowEditsAndTheirSaveAndRestore()
+    {
+        Open();
+        adaptor.ViewProperties(true);
+        Pump();
+        CcsPropertyBag bag = (CcsPropertyBag)SimPropMgr.Instance.Editor.GetSelectedObject();
+        CcsPropertySpec dirtyOnly = bag.Properties.Cast<CcsPropertySpec>().Single(p => p.Name == "Show Only Dirty Cache Lines");
+        dirtyOnly.Value = true;
+        Pump();
+        Assert.Equal(0, RowOf(0x2040));
+        string xml = w.GetCtrvProperties();
+        Props.ShowOnlyDirtyCacheLinesObj.Value = false;
+        Pump();
+        Assert.True(RowOf(0x2040) > 0);
+
+        w.SetCtrvProperties(xml);
+        Pump();
+        Assert.True(Props.ShowOnlyDirtyCacheLines);
+        Assert.Equal(0, RowOf(0x2040));
+        SimPropMgr.Instance.Window.Hide();
+    }
+
+    [Fact]
+    public void LogsTheLinesToTheOutputWindowOnHalt()
+    {
+        Open();
+        Props.LogToOutputWindowObj.Value = true;
+        SimDebugControlWindow.Output.Clear();
+        Target.Halt();
+        Pump();
+        Assert.Contains(SimDebugControlWindow.Output, s => s.StartsWith("Cache Tag RAM, Core [0] halted at PC = 0x" + Target.Dsp.PC.ToString("X8")));
+        Assert.Contains(SimDebugControlWindow.Output, s => s.Contains("LineAdrs: 0x00002000"));
+    }
+}
