@@ -8,7 +8,7 @@ namespace MMUPageTableViewer
 
 	public enum EnumSortOptions
 	{
-		None = 0,
+		None = 0, NoSort = None,
 		ProcessId,
 		LogicalAdrs,
 		PhysicalAdrs,

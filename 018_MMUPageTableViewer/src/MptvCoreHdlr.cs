@@ -222,7 +222,7 @@ namespace MMUPageTableViewer
             this.adrsRegionFactory = new MMUPageTableViewer.Factories.MptvAdrsRegionFactory();
 
 
-            CcsMemoryServer.ICcsMemoryServerMgr memoryServer = this.dspTaskItem.MemoryServer;
+            CcsMemoryServer.CcsMemoryServerClass memoryServer = this.dspTaskItem.MemoryServer;
 
             short mmuId = 0;
             this.formPageTableView = formPageTableView;
@@ -267,8 +267,8 @@ namespace MMUPageTableViewer
 
             // Create the GUI memory requestor classes
             memoryServerRequestParams = new CcsMemoryServer.RequestDescriptorClassesAndInterfaces.CcsMemoryRequestParameters(0,
-                                                                                                                              (CodeComposer.enumDspValueType)CcsMemoryServer.EnumValueType.int32_t,
-                                                                                                                              (CcsMemoryServerCOMInterface.EnumMemoryViews)EnumMemoryViews.MemoryRead,
+                                                                                                                              CodeComposer.enumDspValueType.enumDSP_INT,
+                                                                                                                              CcsMemoryServerCOMInterface.EnumMemoryViews.MemoryRead,
                                                                                                                               0,
                                                                                                                               (CodeComposer.DSP_VALUE_FMT)CodeComposer.DspValueFmtConstants.ValueFormatHex,
                                                                                                                               0);
@@ -645,7 +645,7 @@ namespace MMUPageTableViewer
 
                 MptvAdrsRegion adrsRegion = ccsMemoryRequestDescr.ClientTagObject as MptvAdrsRegion;
 
-                CcsMemoryServer.ICcsMemoryServerMgr memoryServer = this.dspTaskItem.MemoryServer;
+                CcsMemoryServer.CcsMemoryServerClass memoryServer = this.dspTaskItem.MemoryServer;
 
                 int numMausPerMemoryItem = this.dspTaskItem.MemoryServer.GetNumMAUsPerMemoryItem(ccsMemoryRequestDescr);
 

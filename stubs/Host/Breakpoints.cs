@@ -81,18 +81,20 @@ namespace Host
             if (b == null) throw new COMException("The breakpoint is not in the breakpoint manager.");
             return b;
         }
-        void Raise(Action<Breakpoint> e, Breakpoint b) { if (e != null) Target.Post(() => e(b)); }
+        // The manager's listeners are called within the call itself: the breakpoint window brackets Remove + Add of an
+        // edited clone with a flag its OnBreakpointAdded reads to keep the breakpoint on its row.
+        void Raise(Action<Breakpoint> e, Breakpoint b) { if (e != null) e(b); }
 
         public void CreateGroup(string name)
         {
             if (Groups.Contains(name)) throw new COMException("The group " + name + " already exists.");
             Groups.Add(name);
-            if (GroupCreated != null) Target.Post(() => GroupCreated(name));
+            if (GroupCreated != null) GroupCreated(name);
         }
         public void DeleteGroup(string name)
         {
             if (!Groups.Remove(name)) throw new COMException("There is no group " + name + ".");
-            if (GroupDeleted != null) Target.Post(() => GroupDeleted(name));
+            if (GroupDeleted != null) GroupDeleted(name);
         }
 
         // State 0: enabled, 1: disabled, 2: both.
@@ -144,7 +146,7 @@ namespace Host
             XmlDocument doc = new XmlDocument();
             try { doc.Load(fileName); }
             catch (Exception ex) { return ex.Message; }
-            if (BatchUpdateStarted != null) Target.Post(BatchUpdateStarted);
+            if (BatchUpdateStarted != null) BatchUpdateStarted();
             foreach (SimBreakpoint b in List.FindAll(x => !x.System)) Remove(b);
             string errors = "";
             foreach (XmlElement e in doc.SelectNodes("breakpoints/breakpoint"))
@@ -157,7 +159,7 @@ namespace Host
                     if (bool.Parse(e.GetAttribute("enabled"))) Enable(b);
                 }
                 catch (Exception ex) { errors += ex.Message + "\n"; }
-            if (BatchUpdateFinished != null) Target.Post(BatchUpdateFinished);
+            if (BatchUpdateFinished != null) BatchUpdateFinished();
             return errors;
         }
     }

@@ -57,6 +57,7 @@ static partial class Start
         SimBreakpointManager mgr = Target.Breakpoints;
         page = new CCSBreakpointProperty.CCSBreakpointPropertyImpl();
         form = SimPropMgr.Instance.Window;
+        SimPropMgr.Instance.OpenPropertyEditor();
         page.Initialize(shell, SimPropMgr.Instance, mgr, 32);
         shell.ExpressionEvaluated += page.OnExpressionEvaluated;
         mgr.BreakpointRemoved += page.OnBreakpointRemoved;

@@ -6,7 +6,7 @@ using Host;
 
 static partial class Start
 {
-    static readonly string[] Words = { "memory", "registers", "breakpoints", "bpproperty", "cache" };
+    static readonly string[] Words = { "memory", "registers", "breakpoints", "bpproperty", "cache", "mmu" };
     static Form form;
     static MenuStrip menu;
 
@@ -32,6 +32,7 @@ static partial class Start
             case "breakpoints": Breakpoints(); break;
             case "bpproperty": BreakpointProperty(); break;
             case "cache": Cache(); break;
+            case "mmu": Mmu(); break;
         }
         Target.Requested += (what, cpu, address) => { if (what == "memory") OpenMemoryAt(cpu, address); };
         form.KeyPreview = true;

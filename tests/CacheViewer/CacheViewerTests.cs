@@ -74,7 +74,7 @@ public class CacheViewerTests : IDisposable
         EventHandler idle = (s, e) =>
         {
             Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Modal && !seen.Contains(x));
-            if (f != null && queue.Count > 0) { seen.Add(f); queue.Dequeue()(f); }
+            if (f != null && queue.Count > 0) { Console.Error.WriteLine("DBG " + f.GetType().Name); seen.Add(f); queue.Dequeue()(f); }
         };
         Application.Idle += idle;
         try { open(); } finally { Application.Idle -= idle; }
@@ -111,7 +111,8 @@ public class CacheViewerTests : IDisposable
 
         Props.DisplayModeObj.Value = EnumDisplayModes.RowPerSymbol;
         Pump();
-        Assert.All(Column(CtrvGridController.COL_Symbols), s => Assert.DoesNotContain(",", s));
+        Assert.Equal("Symbol", ((CtrvGridColumnFormatInfo)Grid[0, CtrvGridController.COL_Symbols].Tag).ColumnHeadingText);
+        Assert.All(Controller.DisplayList.Cast<CtrvCacheLineHdlr>(), l => Assert.Single(l.ListOfSymbols));
         Assert.Contains(Column(CtrvGridController.COL_Symbols), s => s.StartsWith("gData"));
     }
 
@@ -155,20 +156,22 @@ public class CacheViewerTests : IDisposable
         Open();
         Target.Halt();
         Pump();
-        Func<string, string> hex = s => s.PadLeft(12);
-        var keys = new Dictionary<int, Func<string, string>>
+        // Each key with the ones that break its ties (all lines valid, one core, one cache).
+        Func<int, int, string> c = (r, col) => Cell(r, col).PadLeft(12);
+        Func<int, int, string, string> first = (r, col, mark) => Cell(r, col) == mark ? "0" : "1";
+        var keys = new Dictionary<int, Func<int, string>>
         {
-            { CtrvGridController.COL_Core, s => s }, { CtrvGridController.COL_Cache, s => s },
-            { CtrvGridController.COL_Set, hex }, { CtrvGridController.COL_Way, hex },
-            { CtrvGridController.COL_Valid, s => s == "V" ? "0" : "1" }, { CtrvGridController.COL_Dirty, s => s == "D" ? "0" : "1" },
-            { CtrvGridController.COL_LruWay, s => s == "L" ? "0" : "1" }, { CtrvGridController.COL_LineAdrs, s => s },
-            { CtrvGridController.COL_Symbols, s => s },
+            { CtrvGridController.COL_Core, r => c(r, 1) + c(r, 8) }, { CtrvGridController.COL_Cache, r => c(r, 2) + c(r, 8) },
+            { CtrvGridController.COL_Set, r => c(r, 3) + c(r, 4) }, { CtrvGridController.COL_Way, r => c(r, 4) + c(r, 3) },
+            { CtrvGridController.COL_Valid, r => first(r, 5, "V") + c(r, 8) }, { CtrvGridController.COL_Dirty, r => first(r, 6, "D") + c(r, 8) },
+            { CtrvGridController.COL_LruWay, r => first(r, 7, "L") + c(r, 3) + c(r, 4) }, { CtrvGridController.COL_LineAdrs, r => c(r, 8) },
+            { CtrvGridController.COL_Symbols, r => Cell(r, 9).Split(' ')[0] + c(r, 8) },
         };
         foreach (var key in keys)
         {
             Click(0, key.Key);
-            List<string> column = Column(key.Key);
-            Assert.Equal(column.OrderBy(key.Value, StringComparer.Ordinal), column.Select(x => x));
+            List<string> order = Enumerable.Range(1, Controller.DisplayList.Count).Select(key.Value).ToList();
+            Assert.Equal(order.OrderBy(k => k, StringComparer.Ordinal), order);
             Assert.True(((CtrvGridColumnFormatInfo)Grid[0, key.Key].Tag).IsSortedByThisColumn);
         }
         Assert.Equal(EnumSortOptions.SymbolName, Props.SortBy);
@@ -252,7 +255,7 @@ public class CacheViewerTests : IDisposable
         int pages = 0;
         Modal(w.Print_Select,
             d => Get<Button>(d, "m_buttonPrintPrev").PerformClick(),
-            p => { pages = Get<PrintPreviewControl>(p, "print_preview").Rows; p.Close(); },
+            p => { pages = Get<int>(((PrintPreviewDialog)p).Document, "pageNo") - 1; p.Close(); },
             d => d.Close());
         Assert.True(pages > 0);
     }

@@ -9,17 +9,28 @@ using MemoryWindow;
 using Syncfusion.Windows.Forms.Grid;
 using Xunit;
 
-public class MemoryWindowTests
+// Host events arrive through the message loop here (as in Start.exe), so the tests run with a WinForms context.
+public class MemoryWindowTests : IDisposable
 {
-    static Form form;
-    static ITargetAdapter open;
+    readonly SynchronizationContext saved = SynchronizationContext.Current;
+    Form form;
+    ITargetAdapter open;
+
+    public MemoryWindowTests() { SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext()); }
+
+    public void Dispose()
+    {
+        Close();
+        SynchronizationContext.SetSynchronizationContext(saved);
+    }
+
+    void Close() { if (open != null) { open.Shutdown(); form.Dispose(); open = null; } }
 
     // The host's part (as Start.exe memory does it): the window in a form, its shell, connected to a CPU's task; the
     // window before it is closed first.
-    static MemWindow Open(out ITargetAdapter adapter, SimMemoryWindowShell shell = null, SimTask task = null)
+    MemWindow Open(out ITargetAdapter adapter, SimMemoryWindowShell shell = null, SimTask task = null)
     {
-        SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-        if (open != null) { open.Shutdown(); form.Dispose(); }
+        Close();
         Form f = form = new Form { Width = 700, Height = 450 };
         MemWindow w = new MemWindow { Dock = DockStyle.Fill };
         f.Controls.Add(w);
@@ -273,5 +284,47 @@ public class MemoryWindowTests
         Pump(() => w.Table.StartAddress == 0x2000 && At(w, 0x2004) == Target.Dsp.ReadWord(0x2004).ToString());
         Assert.Equal("Script view", shell.Title);
         Assert.Equal("gData", w.TopControl.Expression);
+    }
+
+    [Fact]
+    public void OpensAtZeroWhenTheDefaultDisplayAddressDoesNotEvaluate()
+    {
+        CcsMemoryServer.CcsMemoryServerMgr.GetInstance();
+        CcsMemoryServer.CcsMemoryServerMgr.GetMemoryServer(SimTask.Dsp).GetMemoryTypeDescriptorForDefaultPage().DefaultDisplayAddressString = "nosuch";
+        ITargetAdapter a;
+        MemWindow w = Open(out a);
+        Assert.Equal(0, w.Table.StartAddress);
+        Assert.Equal("0x00000000", w.TopControl.Expression);
+    }
+
+    [Fact]
+    public void PasteTakesOneValueOntoAMemoryCellOnly()
+    {
+        ITargetAdapter a;
+        SimMemoryWindowShell shell = new SimMemoryWindowShell();
+        MemWindow w = Open(out a, shell);
+        GoTo(w, shell, "gData - 4", 0x1FFC);
+        uint before = Target.Dsp.ReadWord(0x1FFC);
+        MethodInfo key = typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance);
+        w.m_memGrid.CurrentCell.MoveTo(1, 3);
+        foreach (string[] paste in new[] { new[] { "1\t2", "Copy only one cell first" }, new[] { "7", "Cannot paste into a blank cell" } })
+        {
+            Clipboard.SetDataObject(paste[0], true);
+            key.Invoke(w.m_memGrid, new object[] { new KeyEventArgs(Keys.Control | Keys.V) });
+            Assert.Equal(paste[1], Message(w));
+        }
+        Assert.Equal(before, Target.Dsp.ReadWord(0x1FFC));
+    }
+
+    [Theory]
+    [InlineData(CodeComposer.DSP_VALUE_FMT.FMT_SIGNEDINT, 8, MemWinProperties.MemoryDisplayFormat.SignedInt_8Bit)]
+    [InlineData(CodeComposer.DSP_VALUE_FMT.FMT_SIGNEDINT, 40, MemWinProperties.MemoryDisplayFormat.SignedInt_40Bit)]
+    [InlineData(CodeComposer.DSP_VALUE_FMT.FMT_CSTYLEHEX, 16, MemWinProperties.MemoryDisplayFormat.Hex_16Bit_C_Style)]
+    [InlineData(CodeComposer.DSP_VALUE_FMT.FMT_TISTYLEHEX, 64, MemWinProperties.MemoryDisplayFormat.Hex_64Bit_TI_Style)]
+    [InlineData(CodeComposer.DSP_VALUE_FMT.FMT_REAL, 64, MemWinProperties.MemoryDisplayFormat.FloatingPoint_64Bit)]
+    [InlineData(CodeComposer.DSP_VALUE_FMT.FMT_BINARY, 16, MemWinProperties.MemoryDisplayFormat.Binary_16Bit)]
+    public void ScriptFormatAndBitSizeChooseTheDisplayFormat(CodeComposer.DSP_VALUE_FMT fmt, int bits, MemWinProperties.MemoryDisplayFormat expected)
+    {
+        Assert.Equal(expected, MemWinProperties.GetDispFormatEnum(fmt, bits));
     }
 }

@@ -101,7 +101,7 @@ namespace MMUPageTableViewer.MMUHandlers
       this.id = id;
 			memoryServer = mmuHdlr.MemoryServer;
 			memRequestParameters = new CcsMemoryRequestParameters(this.memoryPageNumber,
-																														(enumDspValueType)(int)DataTypes.enumUINT,
+																														enumDspValueType.enumDSP_UINT,
 																														EnumMemoryViews.enumProgramView,
 																														0, 
 																														DSP_VALUE_FMT.DSP_VALUE_FMT_NONE,
@@ -241,7 +241,7 @@ namespace MMUPageTableViewer.MMUHandlers
       this.mmuHdlr = hdlrToCopy.MmuHdlr;
       memoryServer = hdlrToCopy.MemoryServer;
 			memRequestParameters = new CcsMemoryRequestParameters(this.memoryPageNumber,
-				(enumDspValueType)(int)DataTypes.enumUINT,
+				enumDspValueType.enumDSP_UINT,
 				EnumMemoryViews.enumProgramView,
 				0, 
 				DSP_VALUE_FMT.DSP_VALUE_FMT_NONE,
