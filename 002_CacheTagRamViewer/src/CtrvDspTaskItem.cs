@@ -11,7 +11,6 @@ namespace CacheTagRamViewer
 	public class CtrvDspTaskItem : IDisposable
 	{
 		private DspTask dspTask = null;
-		private CcsMemoryServerItem memoryServerItem = null;
 		private CcsMemoryServerClass memoryServer = null;
 		private CtrvCacheSymbolMgr cacheSymbolMgr = null;
 		private string strCoreId = "";
@@ -29,18 +28,13 @@ namespace CacheTagRamViewer
 		public CtrvDspTaskItem(DspTask dspTask, CcsMemoryServerItem memoryServerItem, CcsMemoryServerClass memoryServer)
 		{
 			this.dspTask = dspTask;
-			this.memoryServerItem = memoryServerItem;
 			this.memoryServer = memoryServer;
 			strCoreId = memoryServer.CoreNumber.ToString();
 			isCacheTagRamDecodingSupported = GetIsCacheTagRamDecodingSupported();
 			wasCacheTagRamDecodingSupportedPriorToEvent = isCacheTagRamDecodingSupported;
 			cacheSymbolMgr = new CtrvCacheSymbolMgr(this);
 			ReadPC();
-			// The viewer needs the memory server to read the cache tag RAM (which also makes that property read-only).
-			for (short page = 0; page < memoryServer.Target.Info.NumMemoryPages; page++)
-			{
-				memoryServer.GetServerOwnedGuiPropertiesForPage(page).IsMemoryAnalysisEnabled = true;
-			}
+			EnableMemoryAnalysis();
 
 			CcsMemoryEventHandler events = memoryServer.Target.EventHandler;
 			events.DspUserEvent1.OnHaltEvent += new CcsDspUserEvents1Handler.OnHaltHandler(Target_OnHalt);
@@ -62,8 +56,6 @@ namespace CacheTagRamViewer
 		public bool IsCacheTagRamDecodingSupported { get { return isCacheTagRamDecodingSupported; } }
 		public bool WasCacheTagRamDecodingSupportedPriorToEvent { get { return wasCacheTagRamDecodingSupportedPriorToEvent; } }
 
-		public override string ToString() { return TaskName; }
-
 		private bool GetIsCacheTagRamDecodingSupported()
 		{
 			for (short page = 0; page < memoryServer.Target.Info.NumMemoryPages; page++)
@@ -71,6 +63,15 @@ namespace CacheTagRamViewer
 				if (memoryServer.IsCacheTagRamDecodingSupported(page)) return true;
 			}
 			return false;
+		}
+
+		// The memory server reads the cache tag RAM only with memory analysis on (the setter also makes it read-only).
+		private void EnableMemoryAnalysis()
+		{
+			for (short page = 0; isCacheTagRamDecodingSupported && page < memoryServer.Target.Info.NumMemoryPages; page++)
+			{
+				memoryServer.GetServerOwnedGuiPropertiesForPage(page).IsMemoryAnalysisEnabled = true;
+			}
 		}
 
 		private void ReadPC()
@@ -124,6 +125,7 @@ namespace CacheTagRamViewer
 		{
 			wasCacheTagRamDecodingSupportedPriorToEvent = isCacheTagRamDecodingSupported;
 			isCacheTagRamDecodingSupported = GetIsCacheTagRamDecodingSupported();
+			EnableMemoryAnalysis();
 			Raise(OnMemoryTypeDescriptorsUpdated);
 		}
 

@@ -74,7 +74,7 @@ public class CacheViewerTests : IDisposable
         EventHandler idle = (s, e) =>
         {
             Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Modal && !seen.Contains(x));
-            if (f != null && queue.Count > 0) { Console.Error.WriteLine("DBG " + f.GetType().Name); seen.Add(f); queue.Dequeue()(f); }
+            if (f != null && queue.Count > 0) { seen.Add(f); queue.Dequeue()(f); }
         };
         Application.Idle += idle;
         try { open(); } finally { Application.Idle -= idle; }
@@ -254,10 +254,20 @@ public class CacheViewerTests : IDisposable
         Open();
         int pages = 0;
         Modal(w.Print_Select,
-            d => Get<Button>(d, "m_buttonPrintPrev").PerformClick(),
-            p => { pages = Get<int>(((PrintPreviewDialog)p).Document, "pageNo") - 1; p.Close(); },
-            d => d.Close());
+            d => { Get<Button>(d, "m_buttonPrintPrev").PerformClick(); d.Close(); },
+            p =>
+            {
+                PrintDocument doc = ((PrintPreviewDialog)p).Document;
+                for (int i = 0; i < 500 && Get<int>(doc, "pageNo") == 1; i++) Pump();
+                pages = Get<int>(doc, "pageNo") - 1;
+                p.Close();
+            });
         Assert.True(pages > 0);
+
+        // What the dialog's Print button sends to the (CUPS PDF) printer.
+        CtrvPrintDocument print = new CtrvPrintDocument("Cache Tag RAM View", Grid, false) { PrintController = new StandardPrintController() };
+        print.Print();
+        Assert.Equal(print.PrinterSettings.MaximumPage + 1, Get<int>(print, "pageNo"));
     }
 
     [Fact]

@@ -15,6 +15,7 @@ public class MemoryWindowTests : IDisposable
     readonly SynchronizationContext saved = SynchronizationContext.Current;
     Form form;
     ITargetAdapter open;
+    SimMemoryWindowShell shell;
 
     public MemoryWindowTests() { SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext()); }
 
@@ -28,17 +29,16 @@ public class MemoryWindowTests : IDisposable
 
     // The host's part (as Start.exe memory does it): the window in a form, its shell, connected to a CPU's task; the
     // window before it is closed first.
-    MemWindow Open(out ITargetAdapter adapter, SimMemoryWindowShell shell = null, SimTask task = null)
+    MemWindow Open()
     {
         Close();
-        Form f = form = new Form { Width = 700, Height = 450 };
+        form = new Form { Width = 700, Height = 450 };
         MemWindow w = new MemWindow { Dock = DockStyle.Fill };
-        f.Controls.Add(w);
-        f.Show();
-        w.SetParentActiveXControl(shell ?? new SimMemoryWindowShell());
-        w.GetTargetAdapter(out adapter);
-        adapter.ConnectToCcs(task ?? SimTask.Dsp);
-        open = adapter;
+        form.Controls.Add(w);
+        form.Show();
+        w.SetParentActiveXControl(shell = new SimMemoryWindowShell());
+        w.GetTargetAdapter(out open);
+        open.ConnectToCcs(SimTask.Dsp);
         Pump(() => Controller(w).IsAddressValid() && w.Table.Rows > 0);
         return w;
     }
@@ -57,18 +57,17 @@ public class MemoryWindowTests : IDisposable
     static string At(MemWindow w, uint address) { return w.Table.GetCellContainingAddress(address).Value; }
 
     // Types an expression into the address box and leaves it, as the shell reports the kill focus.
-    static void GoTo(MemWindow w, SimMemoryWindowShell shell, string expr, long address)
+    void GoTo(MemWindow w, string expr, long address)
     {
         w.TopControl.Expression = expr;
-        w.WndKillFocus(shell.KillFocusWindows[shell.KillFocusWindows.Count - 1]);
+        w.WndKillFocus(shell.KillFocusWindows[0]);
         Pump(() => w.Table.StartAddress == address && w.Table.GetCellAddress(0, 0) == address);
     }
 
     [Fact]
     public void OpensOnTheCpuAndShowsMemoryFromItsStartAddress()
     {
-        ITargetAdapter a;
-        MemWindow w = Open(out a);
+        MemWindow w = Open();
         Assert.Equal(MemWinController.STATE_MACHINE.ACTIVE, Controller(w).CurrentState);
         uint start = (uint)w.Table.StartAddress;
         Assert.Equal(Hex(start), Shown(w, 1, 1));
@@ -78,10 +77,8 @@ public class MemoryWindowTests : IDisposable
     [Fact]
     public void GoesToAnExpressionTypedInTheAddressBoxAndReportsAnInvalidOne()
     {
-        ITargetAdapter a;
-        SimMemoryWindowShell shell = new SimMemoryWindowShell();
-        MemWindow w = Open(out a, shell);
-        GoTo(w, shell, "main + 8", 0x1008);
+        MemWindow w = Open();
+        GoTo(w, "main + 8", 0x1008);
         Assert.Equal(Hex(Target.Dsp.ReadWord(0x1008)), Shown(w, 1, 2));
         w.TopControl.Expression = "nosuch";
         w.WndKillFocus(shell.KillFocusWindows[0]);
@@ -93,30 +90,28 @@ public class MemoryWindowTests : IDisposable
     [Fact]
     public void ChangesDisplayFormatViewAndCpu()
     {
-        ITargetAdapter a;
-        SimMemoryWindowShell shell = new SimMemoryWindowShell();
-        MemWindow w = Open(out a, shell);
-        GoTo(w, shell, "main", 0x1000);
+        MemWindow w = Open();
+        GoTo(w, "main", 0x1000);
         ((ComboBox)Field(w.BottomControl, "m_cbFormat")).SelectedIndex = (int)MemWinProperties.MemoryDisplayFormat.Hex_8Bit_C_Style;
         Pump(() => At(w, 0x1003) == "0x01");
         Assert.Equal("0x00", At(w, 0x1000));
         ((ComboBox)Field(w.TopControl, "m_comboBoxTasks")).SelectedItem = "Board0/ARM";
         Pump(() => Controller(w).CurrentState == MemWinController.STATE_MACHINE.ACTIVE && Controller(w).IsAddressValid());
-        GoTo(w, shell, "0x4000", 0x4000);
+        GoTo(w, "0x4000", 0x4000);
         Assert.Equal(Hex(0xC12), At(w, 0x4000));
         ComboBox view = null;
         foreach (Control c in ((Control)Field(w.BottomControl, "m_memoryHierarchy")).Controls) if (c is ComboBox) view = (ComboBox)c;
         view.SelectedIndex = 1;
         Assert.Equal(CcsMemoryServerCOMInterface.EnumMemoryViews.MemoryViewPhysical, Controller(w).Properties.MemoryView);
+        Pump(() => Controller(w).CurrentState == MemWinController.STATE_MACHINE.ACTIVE);
+        Assert.Equal(Hex(0xC12), At(w, 0x4000));
     }
 
     [Fact]
     public void EditingACellOrPastingWritesTargetMemory()
     {
-        ITargetAdapter a;
-        SimMemoryWindowShell shell = new SimMemoryWindowShell();
-        MemWindow w = Open(out a, shell);
-        GoTo(w, shell, "0x3000", 0x3000);
+        MemWindow w = Open();
+        GoTo(w, "0x3000", 0x3000);
         w.m_memGrid.CurrentCell.MoveTo(1, 2);
         w.m_memGrid.CurrentCell.BeginEdit(true);
         w.m_memGrid.CurrentCell.Renderer.Control.Text = "0x12345678";
@@ -133,10 +128,8 @@ public class MemoryWindowTests : IDisposable
     [Fact]
     public void CopiesTheSelection()
     {
-        ITargetAdapter a;
-        SimMemoryWindowShell shell = new SimMemoryWindowShell();
-        MemWindow w = Open(out a, shell);
-        GoTo(w, shell, "main", 0x1000);
+        MemWindow w = Open();
+        GoTo(w, "main", 0x1000);
         w.m_memGrid.Selections.SelectRange(Syncfusion.Windows.Forms.Grid.GridRangeInfo.Cells(1, 1, 2, 3), true);
         Assert.True(w.AreCellsSelected());
         w.CopySelectionToClipboard();
@@ -146,10 +139,8 @@ public class MemoryWindowTests : IDisposable
     [Fact]
     public void FreezeHoldsTheDisplayUntilUnfrozen()
     {
-        ITargetAdapter a;
-        SimMemoryWindowShell shell = new SimMemoryWindowShell();
-        MemWindow w = Open(out a, shell);
-        GoTo(w, shell, "gData", 0x2000);
+        MemWindow w = Open();
+        GoTo(w, "gData", 0x2000);
         string before = At(w, 0x2000);
         w.Freeze();
         Assert.True(w.m_memGrid[1, 2].ReadOnly);
@@ -165,10 +156,8 @@ public class MemoryWindowTests : IDisposable
     [Fact]
     public void RefreshesOnHaltRunAndMemoryChange()
     {
-        ITargetAdapter a;
-        SimMemoryWindowShell shell = new SimMemoryWindowShell();
-        MemWindow w = Open(out a, shell);
-        GoTo(w, shell, "gData", 0x2000);
+        MemWindow w = Open();
+        GoTo(w, "gData", 0x2000);
         Target.Run();
         Pump(() => Controller(w).CurrentState == MemWinController.STATE_MACHINE.RUNNING);
         Target.Halt();
@@ -183,10 +172,8 @@ public class MemoryWindowTests : IDisposable
     [Fact]
     public void TracksAnExpressionAcrossHalts()
     {
-        ITargetAdapter a;
-        SimMemoryWindowShell shell = new SimMemoryWindowShell();
-        MemWindow w = Open(out a, shell);
-        GoTo(w, shell, "PC", Target.Dsp.PC);
+        MemWindow w = Open();
+        GoTo(w, "PC", Target.Dsp.PC);
         Controller(w).Properties.TrackExpression = true;
         Target.Run();
         Target.Halt();
@@ -196,10 +183,8 @@ public class MemoryWindowTests : IDisposable
     [Fact]
     public void MemoryHierarchyLevelsAndLegend()
     {
-        ITargetAdapter a;
-        SimMemoryWindowShell shell = new SimMemoryWindowShell();
-        MemWindow w = Open(out a, shell);
-        GoTo(w, shell, "gData", 0x2000);
+        MemWindow w = Open();
+        GoTo(w, "gData", 0x2000);
         Control legend = (Control)Field(w.BottomControl, "m_memoryHierarchy");
         CheckboxEx l1d = null;
         foreach (Control c in legend.Controls) if (c is CheckboxEx) l1d = (CheckboxEx)c;
@@ -217,10 +202,8 @@ public class MemoryWindowTests : IDisposable
     [Fact]
     public void OverviewBarShowsTheMemoryMapAndPagesTheView()
     {
-        ITargetAdapter a;
-        SimMemoryWindowShell shell = new SimMemoryWindowShell();
-        MemWindow w = Open(out a, shell);
-        GoTo(w, shell, "0x4000", 0x4000);
+        MemWindow w = Open();
+        GoTo(w, "0x4000", 0x4000);
         Assert.True(w.ScrollControl.RegionsCount > 0);
         long bottom = w.Table.GetCellAddress(w.m_memGrid.ViewLayout.LastVisibleRow - 1, 0);
         ((Button)Field(w.ScrollControl, "m_btnPageDown")).PerformClick();
@@ -230,9 +213,8 @@ public class MemoryWindowTests : IDisposable
     [Fact]
     public void PropertyPageEditsASettingAndTheWindowFollows()
     {
-        ITargetAdapter a;
-        MemWindow w = Open(out a);
-        a.ViewProperties(true);
+        MemWindow w = Open();
+        open.ViewProperties(true);
         object bag = null;
         SimPropMgr.Instance.GetSelectedObject(ref bag);
         Assert.Same(Controller(w).Properties.GetPropertyBag(), bag);
@@ -244,13 +226,11 @@ public class MemoryWindowTests : IDisposable
     [Fact]
     public void WorkspaceSaveAndRestore()
     {
-        ITargetAdapter a;
-        SimMemoryWindowShell shell = new SimMemoryWindowShell();
-        MemWindow w = Open(out a, shell);
-        GoTo(w, shell, "gData", 0x2000);
+        MemWindow w = Open();
+        GoTo(w, "gData", 0x2000);
         ((ComboBox)Field(w.BottomControl, "m_cbFormat")).SelectedIndex = (int)MemWinProperties.MemoryDisplayFormat.UnsignedInt_32Bit;
         string xml = w.GetMemoryWindowProperties();
-        w = Open(out a);
+        w = Open();
         w.SetMemoryWindowProperties(xml);
         Pump(() => w.Table.StartAddress == 0x2000 && At(w, 0x2004) == Target.Dsp.ReadWord(0x2004).ToString());
         Assert.Equal(MemWinProperties.MemoryDisplayFormat.UnsignedInt_32Bit, Controller(w).Properties.DisplayFormatEnum);
@@ -259,10 +239,8 @@ public class MemoryWindowTests : IDisposable
     [Fact]
     public void PrintsAndPreviewsTheVisibleCells()
     {
-        ITargetAdapter a;
-        SimMemoryWindowShell shell = new SimMemoryWindowShell();
-        MemWindow w = Open(out a, shell);
-        GoTo(w, shell, "0x4000", 0x4000);
+        MemWindow w = Open();
+        GoTo(w, "0x4000", 0x4000);
         Assert.True(w.CanPrint());
         PrintConfig dlg = new PrintConfig { MemGrid = w.m_memGrid, MemTable = w.Table, MemWindowParent = w, TargetName = "C6416" };
         GridControl grid = (GridControl)typeof(PrintConfig).GetMethod("CreateGridOfVisibleItems", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, null);
@@ -277,9 +255,7 @@ public class MemoryWindowTests : IDisposable
     [Fact]
     public void OpensFromAScript()
     {
-        ITargetAdapter a;
-        SimMemoryWindowShell shell = new SimMemoryWindowShell();
-        MemWindow w = Open(out a, shell);
+        MemWindow w = Open();
         w.StartReadSequence(0x2000, "gData", "Script view", 0, 32, (int)CodeComposer.DSP_VALUE_FMT.FMT_UNSIGNEDINT, 0, false, false, false);
         Pump(() => w.Table.StartAddress == 0x2000 && At(w, 0x2004) == Target.Dsp.ReadWord(0x2004).ToString());
         Assert.Equal("Script view", shell.Title);
@@ -291,8 +267,7 @@ public class MemoryWindowTests : IDisposable
     {
         CcsMemoryServer.CcsMemoryServerMgr.GetInstance();
         CcsMemoryServer.CcsMemoryServerMgr.GetMemoryServer(SimTask.Dsp).GetMemoryTypeDescriptorForDefaultPage().DefaultDisplayAddressString = "nosuch";
-        ITargetAdapter a;
-        MemWindow w = Open(out a);
+        MemWindow w = Open();
         Assert.Equal(0, w.Table.StartAddress);
         Assert.Equal("0x00000000", w.TopControl.Expression);
     }
@@ -300,10 +275,8 @@ public class MemoryWindowTests : IDisposable
     [Fact]
     public void PasteTakesOneValueOntoAMemoryCellOnly()
     {
-        ITargetAdapter a;
-        SimMemoryWindowShell shell = new SimMemoryWindowShell();
-        MemWindow w = Open(out a, shell);
-        GoTo(w, shell, "gData - 4", 0x1FFC);
+        MemWindow w = Open();
+        GoTo(w, "gData - 4", 0x1FFC);
         uint before = Target.Dsp.ReadWord(0x1FFC);
         MethodInfo key = typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance);
         w.m_memGrid.CurrentCell.MoveTo(1, 3);

@@ -68,18 +68,19 @@ public class MmuViewerTests : IDisposable
         Mouse(Grid, "OnMouseUp", p, clicks);
     }
 
-    // Runs open(); each modal dialog it shows (also nested ones) gets the next step.
+    // Runs open(); each modal dialog it shows (also nested ones, and message boxes) gets the next step.
     static void Modal(Action open, params Action<Form>[] steps)
     {
         Queue<Action<Form>> queue = new Queue<Action<Form>>(steps);
         HashSet<Form> seen = new HashSet<Form>();
-        EventHandler idle = (s, e) =>
+        Timer timer = new Timer { Interval = 50 };
+        timer.Tick += (s, e) =>
         {
             Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Modal && !seen.Contains(x));
             if (f != null && queue.Count > 0) { seen.Add(f); queue.Dequeue()(f); }
         };
-        Application.Idle += idle;
-        try { open(); } finally { Application.Idle -= idle; }
+        timer.Start();
+        try { open(); } finally { timer.Dispose(); }
         Assert.Empty(queue);
     }
 
@@ -104,8 +105,7 @@ public class MmuViewerTests : IDisposable
         Props.ShowOnlyMasterPageTableObj.Spec.Value = true;
         Until(() => Controller.DisplayList.Count == 4096);
         Assert.All(Column(Controller.COL_TableType), t => Assert.Equal("L1 Master", t));
-        Assert.Equal(new[] { "0x00100000", "0x00008000", "1 MB" }, Row(0x00100000).Take(3));
-        Assert.Equal("Page Table", Row(0x00100000)[9]);
+        Assert.Equal(new[] { "L1 Master", "Page Table", "0x00004004" }, Row(0x00100000).Skip(8).Take(3));
     }
 
     [Fact]
@@ -121,7 +121,7 @@ public class MmuViewerTests : IDisposable
         string error = null;
         box.Text = "nosuch + 1";
         Modal(() => { Call(w, "cmboBoxStartAdrs_KeyUp_1", box, new KeyEventArgs(Keys.Enter)); Pump(); },
-            m => { error = string.Join(" ", m.Controls.Cast<Control>().Select(c => c.Text)); m.Close(); });
+            m => { error = Get<string>(m, "msgbox_text"); m.Controls.OfType<Button>().First().PerformClick(); });
         Assert.Contains("nosuch", error);
         Assert.Equal(0x00101000UL, Props.LogicalStartAdrs);
         Assert.Equal(RowOf(0x00101000), View.TopRowIndex);
@@ -141,5 +141,153 @@ public class MmuViewerTests : IDisposable
             Assert.Equal(0x0000CFFEu, Target.Arm.ReadWord(0x00008004));
         }
         finally { Target.Arm.PokeWord(0x00008004, 0x0000BFFE); }
+    }
+
+    [Fact]
+    public void FiltersPageFaultsAndPhysicalRangeAndSortsByAColumn()
+    {
+        Open();
+        Props.ShowPageFaultEntriesObj.Spec.Value = false;
+        Until(() => Controller.DisplayList.Count == 4);
+        Assert.Equal(new[] { "0x00000000", "0x00100000", "0x00101000", "0x20000000" }, Column(Controller.COL_LogicalAdrs));
+
+        Click(-1, Controller.COL_Size);
+        Assert.Equal(EnumSortOptions.PageSize, Props.SortBy);
+        Until(() => Cell(0, Controller.COL_Size) == "4 KB");
+        Assert.Equal(new[] { "0x00100000", "0x00101000", "0x00000000", "0x20000000" }, Column(Controller.COL_LogicalAdrs));
+
+        Props.MinAdrsToDisplayObj.Spec.Value = "0x0000A000";
+        Props.MaxAdrsToDisplayObj.Spec.Value = "0x0000AFFF";
+        Until(() => Controller.DisplayList.Count == 1);
+        Assert.Equal("0x0000A000", Cell(0, Controller.COL_PhysicalAdrs));
+        Assert.Equal("Physical Address Range: 0x0000A000 to 0x0000AFFF", Get<Label>(w, "lblAdrsRange").Text);
+    }
+
+    [Fact]
+    public void UpdatesOnHaltAndFlagsAChangeOfTheTablesMemory()
+    {
+        Open();
+        try
+        {
+            Target.Arm.PokeWord(0x00004000 + 0x201 * 4, 0x20100C12);
+            Target.Halt();
+            Until(() => RowOf(0x20100000) >= 0 && Row(0x20100000)[1] == "0x20100000");
+            Assert.Contains("PC = 0x" + Target.Arm.PC.ToString("X"), Status.StrCurrentProcessorStatus + Status.StrActionStatus + Get<MptvCoreHdlr>(w, "coreHdlr").StrTargetStatus);
+
+            // With the MMU off, a write by another client to the master table is flagged.
+            Get<CheckBox>(w, "chkBoxMmuEnable").Checked = false;
+            Pump();
+            SimUser other = new SimUser(Target.Arm);
+            CodeComposer.DspMemory m = other.CreateDspMemory(new SimValue(CodeComposer.enumDspValueType.enumDSP_UINT, 0x00004000 + 0x202 * 4), 4, 0);
+            m.SetDspValue(new SimValue(CodeComposer.enumDspValueType.enumDSP_UINT, 0x20200C12));
+            other.BlockingMemoryWrite(m);
+            Until(() => Status.StrCurrentProcessorStatus == "Page Table Data modification detected.");
+        }
+        finally
+        {
+            Get<CheckBox>(w, "chkBoxMmuEnable").Checked = true;
+            Target.Arm.PokeWord(0x00004000 + 0x201 * 4, 0);
+            Target.Arm.PokeWord(0x00004000 + 0x202 * 4, 0);
+        }
+    }
+
+    [Fact]
+    public void DashboardCheckBoxesWriteTheControlRegister()
+    {
+        Open();
+        CheckBox mmu = Get<CheckBox>(w, "chkBoxMmuEnable"), rom = Get<CheckBox>(w, "chkBoxRomMode"), sys = Get<CheckBox>(w, "chkBoxSystemReadAccess");
+        Assert.True(mmu.Checked);
+        Assert.False(rom.Checked || sys.Checked);
+        try
+        {
+            mmu.Checked = false;
+            rom.Checked = true;
+            sys.Checked = true;
+            Pump();
+            Assert.Equal(0x00000300u, Target.Arm.ReadWord(0x00FFF000));
+        }
+        finally { mmu.Checked = true; rom.Checked = false; sys.Checked = false; Pump(); }
+        Assert.Equal(0x00000001u, Target.Arm.ReadWord(0x00FFF000));
+    }
+
+    [Fact]
+    public void CancelsALongRead()
+    {
+        Open();
+        w.RefreshWindow(true);
+        Assert.True(Status.BtnCancel.Visible);
+        Status.BtnCancel.PerformClick();
+        Until(() => Status.StrCurrentProcessorStatus == "Update Cancelled");
+        Assert.Empty(Controller.DisplayList);
+    }
+
+    [Fact]
+    public void SavesTheEntriesToXml()
+    {
+        Open();
+        string file = Path.Combine(Path.GetTempPath(), "mptv-save.xml");
+        Call(w, "dlg_FileOk", new SaveFileDialog { FileName = file }, new System.ComponentModel.CancelEventArgs());
+        System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+        doc.Load(file);
+        Assert.Equal(Controller.DisplayList.Count, doc.SelectNodes("/MMUPageTable/log/PageTableEntry").Count);
+        System.Xml.XmlElement e = (System.Xml.XmlElement)doc.SelectSingleNode("//PageTableEntry[@LogicalAdrs='0x00101000']");
+        Assert.Equal("0x0000B000", e.GetAttribute("PhysicalAdrs"));
+        Assert.Equal("0x00008004", e.GetAttribute("L2TableAdrs"));
+        File.Delete(file);
+    }
+
+    [Fact]
+    public void PrintsAndPreviews()
+    {
+        Open();
+        int pages = 0;
+        Modal(w.Print_Select,
+            d => { Get<RadioButton>(d, "m_RBVisibleCells").Checked = true; Get<Button>(d, "m_buttonPrintPrev").PerformClick(); },
+            p => { pages = Get<PrintPreviewControl>(p, "print_preview").Rows; p.Close(); },
+            d => d.Close());
+        Assert.True(pages > 0);
+    }
+
+    [Fact]
+    public void CopiesARow()
+    {
+        Open();
+        Click(RowOf(0x00100000), 0);
+        Assert.True(w.AreCellsSelected());
+        w.CopySelectionToClipboard();
+        Assert.Contains("0x00100000", Clipboard.GetText());
+        Assert.Contains("0x0000A000", Clipboard.GetText());
+    }
+
+    [Fact]
+    public void PropertiesWindowEditsAndTheirSaveAndRestore()
+    {
+        Open();
+        adaptor.ViewProperties(true);
+        Pump();
+        CcsPropertyBag bag = (CcsPropertyBag)SimPropMgr.Instance.Editor.GetSelectedObject();
+        bag.Properties.Cast<CcsPropertySpec>().Single(p => p.Name == Props.ShowOnlyMasterPageTableObj.Name).Value = true;
+        Until(() => Controller.DisplayList.Count == 4096);
+        string xml = w.GetMptvProperties();
+        Props.ShowOnlyMasterPageTableObj.Spec.Value = false;
+        Until(() => Controller.DisplayList.Count == 4351);
+
+        w.SetMptvProperties(xml);
+        Until(() => Controller.DisplayList.Count == 4096);
+        Assert.True(Props.ShowOnlyMasterPageTable);
+        SimPropMgr.Instance.Window.Hide();
+    }
+
+    [Fact]
+    public void OpensATableInAMemoryWindowThroughTheHost()
+    {
+        Open();
+        int r = RowOf(0x00101000);
+        View.TopRowIndex = r;
+        Pump();
+        Rectangle rect = Grid.RangeInfoToRectangle(GridRangeInfo.Cell(1, 2));
+        Target.Requests.Clear();
+        Mouse(Grid, "OnMouseDoubleClick", new Point(rect.Left + 5, rect.Top + 5), 2);
+        Assert.Equal(new[] { "memory ARM 0x00008004" }, Target.Requests);
     }
 }

@@ -390,6 +390,8 @@ namespace MemoryWindow
 
             // set up editbox width
             SetTaskDropDownWidth(targets);
+            // share the bar with the task box now shown or hidden
+            CalculatePanelWidths();
 
         }	// AddTargetsToDropDown
 
