@@ -16,7 +16,7 @@ namespace Host
         public SimBitfield[] Fields = new SimBitfield[0];
 
         public string GetName() { return Name; }
-        public string GetAlias() { return Alias; }
+        public string GetAlias() { return Alias == "" ? Name : Alias; }
         public string GetDescription() { return Desc; }
         public int GetAddress() { return Address; }
         public int GetPage() { return Page; }

@@ -101,13 +101,25 @@ namespace Host
             ((DspMemoryClass)Mem).Read();
             Target.Post(() => Fire<IDspUserEvents>(s => s.OnRequestComplete(Mem, false)));
         }
-        public bool BlockingMemoryRead(DspMemory Mem, bool broadcast = false) { return ((DspMemoryClass)Mem).Read(); }
+        // A blocking access completes like a request too, but at once, before it returns.
+        public bool BlockingMemoryRead(DspMemory Mem, bool broadcast = false)
+        {
+            bool ok = ((DspMemoryClass)Mem).Read();
+            Fire<IDspUserEvents>(s => s.OnRequestComplete(Mem, false));
+            return ok;
+        }
         public void RequestMemoryWrite(DspMemory Mem, bool broadcast = true)
         {
-            BlockingMemoryWrite(Mem, broadcast);
+            Write(Mem, broadcast);
             Target.Post(() => Fire<IDspUserEvents>(s => s.OnRequestComplete(Mem, false)));
         }
         public bool BlockingMemoryWrite(DspMemory Mem, bool broadcast = true)
+        {
+            bool ok = Write(Mem, broadcast);
+            Fire<IDspUserEvents>(s => s.OnRequestComplete(Mem, false));
+            return ok;
+        }
+        bool Write(DspMemory Mem, bool broadcast)
         {
             bool ok = ((DspMemoryClass)Mem).Write();
             if (broadcast) Others(u => Target.Post(() => u.Fire<IDspUserEvents>(s => s.OnMemoryUpdate(Mem, false))));

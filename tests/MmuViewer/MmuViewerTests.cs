@@ -148,6 +148,10 @@ public class MmuViewerTests : IDisposable
     {
         Open();
         Props.ShowPageFaultEntriesObj.Spec.Value = false;
+        for (int i = 0; i < 10; i++) Pump();
+        File.AppendAllText("/tmp/mmu.log", Controller.DisplayList.Count + " " + string.Join(",", Column(Controller.COL_LogicalAdrs).Take(10)) + "\n");
+        var core = Get<MptvCoreHdlr>(w, "coreHdlr");
+        foreach (MMUPageTableViewer.MMUHandlers.MptvPteDisplayHdlr h in core.MmuHdlr.ListOfPteDisplayHdlrs) if (!h.IsL1PageTableEntry || h.IsPageTablePointer || h.LogicalStartAdrs < 0x300000) File.AppendAllText("/tmp/mmu.log", h.LogicalStartAdrs.ToString("X") + " L1=" + h.IsL1PageTableEntry + " ptr=" + h.IsPageTablePointer + " valid=" + h.IsPageTablePointerValid + " fault=" + h.IsPageFault + " disp=" + h.IsDisplayable + " phys=" + h.PhysicalStartAdrs.ToString("X") + "\n");
         Until(() => Controller.DisplayList.Count == 4);
         Assert.Equal(new[] { "0x00000000", "0x00100000", "0x00101000", "0x20000000" }, Column(Controller.COL_LogicalAdrs));
 

@@ -882,14 +882,13 @@ namespace CcsMemoryServer.TargetAbstractionClasses
             }
             else if (dspMemoryObj != null)
             {
+                if (registerReadRequest != null)
+                {
+                    registerReadRequest(this, dspMemoryObj, UseBlockingReads);
+                }
+
                 if (!UseBlockingReads)
                 {
-                    // Memory-mapped reads notify listeners only for queued reads.
-                    if (registerReadRequest != null)
-                    {
-                        registerReadRequest(this, dspMemoryObj, UseBlockingReads);
-                    }
-
                     dspUser.RequestMemoryRead(dspMemoryObj, false);
                     res = true;
                 }

@@ -520,6 +520,8 @@ namespace MMUPageTableViewer.Factories
 				freeQueue.Remove(pteDisplayhdlr);
 				pteDisplayhdlr.Status = EnumFactoryObjectStates.Recycled;
 				pteDisplayhdlr.Config(hdlrToCopy, parentPteHdlr);
+				pteDisplayhdlr.DomainIdForThisPageTable = domainId;
+				pteDisplayhdlr.TableAdrs = pageTableAdrs;
 			}
 			else
 			{

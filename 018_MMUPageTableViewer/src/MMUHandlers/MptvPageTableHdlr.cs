@@ -361,6 +361,7 @@ namespace MMUPageTableViewer.MMUHandlers
         }
         return tableAdrs;
       } 
+      set { this.tableAdrs = value; }
     }
     public bool IsTableAdrsFixed {  get { return this.isTableAdrsFixed; } }
     public bool IsTableAdrsAParentPageTableEntry { get { return this.isTableAdrsAParentPageTableEntry; } }
