@@ -753,7 +753,7 @@ namespace CcsMemoryServer
 			retVal += (" Status=" + status.ToString());
 			if ( OnMemoryReadComplete != null )
 			{
-				retVal += (" OnMemoryReadComplete target=" + OnMemoryReadComplete.Target.ToString());
+				retVal += (" OnMemoryReadComplete target=" + OnMemoryReadComplete.Target);   // Mono: no Target on a combined delegate
 			}
 			return retVal;
 		}

@@ -11,7 +11,7 @@ namespace CodeComposer
     {
         static readonly Dictionary<string, uint> palette = new Dictionary<string, uint>
         {
-            { "Text Background (disconnected)", 0x00E0E0E0 }, { "Text Background", 0x00FFFFFF }, { "Text", 0x00000000 },
+            { "Text Background (disconnected)", 0x00E0E0E0 }, { "Text Background", 0x00FFFFFF }, { "Text", 0x00000000 }, { "Modified Text", 0x000000FF },
         };
         public string AppDirectory { get { return AppDomain.CurrentDomain.BaseDirectory; } }
         public DspBoards DspBoards { get { return new SimBoards(); } }

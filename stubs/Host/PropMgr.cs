@@ -17,15 +17,16 @@ namespace Host
         PropertyEditor editor;
         Form window;
 
-        public PropertyEditor Editor { get { return editor ?? (editor = new PropertyEditor { Dock = DockStyle.Fill }); } }
+        public PropertyEditor Editor { get { _ = Window; return editor; } }
         public Form Window
         {
             get
             {
                 if (window != null) return window;
                 window = new Form { Text = "Properties", Width = 380, Height = 480 };
-                window.Controls.Add(Editor);
+                window.Controls.Add(editor = new PropertyEditor { Dock = DockStyle.Fill });
                 window.FormClosing += (s, e) => { if (e.CloseReason == CloseReason.UserClosing) { e.Cancel = true; window.Hide(); } };
+                window.Show(); window.Hide();   // the host's property window is loaded before any client selects into it
                 return window;
             }
         }

@@ -17,7 +17,7 @@ static partial class Start
         w.SetFont("Courier New", 8, 0);
         CCSAdaptor.ITargetAdapter adapter;
         w.GetTargetAdapter(out adapter);
-        adapter.ConnectToCcs(task);
+        owner.Shown += (s, e) => adapter.ConnectToCcs(task);   // the host's plug-in frame is visible when it connects
         foreach (int h in shell.KillFocusWindows)
         {
             Control c = Control.FromHandle((IntPtr)h);

@@ -249,4 +249,27 @@ public class MemoryServerTests
             Assert.Equal(EnumMemoryServerErrorCodes.eAdrsReadWriteProtected, ec);
         });
     }
+
+    [Fact]
+    public void APhysicalViewReadCompletesAndRestoresTheMmu()
+    {
+        CcsMemoryServerClass arm = CcsMemoryServerMgr.GetMemoryServer(SimTask.Arm);
+        Client c = new Client();
+        long id; string err;
+        Assert.Equal(EnumMemoryRequestErrorCodes.OK, arm.RequestTargetMemoryRead(null, 0x4000, 64,
+            new CcsMemoryRequestParameters(0, enumDspValueType.enumDSP_UDATA32, EnumMemoryViews.MemoryViewPhysical, 0, DSP_VALUE_FMT.FMT_CSTYLEHEX, 0), c, null, out id, out err));
+        Pump(() => c.Count == 1);
+        Assert.Equal(1u, Target.Arm.ReadWord(0x00FFF000));
+    }
+
+    [Fact]
+    public void TwoOutstandingReadsOfOneRangeBothComplete()
+    {
+        Client a = new Client(), b = new Client();
+        long id; string err;
+        Dsp.FlushHostCachesOfTargetMemory(0, true);
+        Assert.Equal(EnumMemoryRequestErrorCodes.OK, Dsp.RequestTargetMemoryRead(null, 0x80000400, 256, Params(), a, null, out id, out err));
+        Assert.Equal(EnumMemoryRequestErrorCodes.OK, Dsp.RequestTargetMemoryRead(null, 0x80000400, 256, Params(), b, null, out id, out err));
+        Pump(() => a.Count == 1 && b.Count == 1);
+    }
 }

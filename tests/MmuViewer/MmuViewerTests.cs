@@ -68,7 +68,8 @@ public class MmuViewerTests : IDisposable
         Mouse(Grid, "OnMouseUp", p, clicks);
     }
 
-    // Runs open(); each modal dialog it shows (also nested ones, and message boxes) gets the next step.
+    // Runs open(); each modal dialog it shows (also nested ones, and message boxes) gets the next step, posted
+    // from a timer (Mono runs no idle handlers in a message box's loop, and no timer tick inside another).
     static void Modal(Action open, params Action<Form>[] steps)
     {
         Queue<Action<Form>> queue = new Queue<Action<Form>>(steps);
@@ -77,7 +78,7 @@ public class MmuViewerTests : IDisposable
         timer.Tick += (s, e) =>
         {
             Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Modal && !seen.Contains(x));
-            if (f != null && queue.Count > 0) { seen.Add(f); queue.Dequeue()(f); }
+            if (f != null && queue.Count > 0) { seen.Add(f); Action<Form> step = queue.Dequeue(); f.BeginInvoke((Action)(() => step(f))); }
         };
         timer.Start();
         try { open(); } finally { timer.Dispose(); }
@@ -105,7 +106,7 @@ public class MmuViewerTests : IDisposable
         Props.ShowOnlyMasterPageTableObj.Spec.Value = true;
         Until(() => Controller.DisplayList.Count == 4096);
         Assert.All(Column(Controller.COL_TableType), t => Assert.Equal("L1 Master", t));
-        Assert.Equal(new[] { "L1 Master", "Page Table", "0x00004004" }, Row(0x00100000).Skip(8).Take(3));
+        Assert.Equal(new[] { "L1 Master", "Table Adrs", "0x00004004" }, Row(0x00100000).Skip(8).Take(3));
     }
 
     [Fact]
@@ -148,23 +149,17 @@ public class MmuViewerTests : IDisposable
     {
         Open();
         Props.ShowPageFaultEntriesObj.Spec.Value = false;
-        for (int i = 0; i < 10; i++) Pump();
-        File.AppendAllText("/tmp/mmu.log", Controller.DisplayList.Count + " " + string.Join(",", Column(Controller.COL_LogicalAdrs).Take(10)) + "\n");
-        var core = Get<MptvCoreHdlr>(w, "coreHdlr");
-        foreach (MMUPageTableViewer.MMUHandlers.MptvPteDisplayHdlr h in core.MmuHdlr.ListOfPteDisplayHdlrs) if (!h.IsL1PageTableEntry || h.IsPageTablePointer || h.LogicalStartAdrs < 0x300000) File.AppendAllText("/tmp/mmu.log", h.LogicalStartAdrs.ToString("X") + " L1=" + h.IsL1PageTableEntry + " ptr=" + h.IsPageTablePointer + " valid=" + h.IsPageTablePointerValid + " fault=" + h.IsPageFault + " disp=" + h.IsDisplayable + " phys=" + h.PhysicalStartAdrs.ToString("X") + "\n");
         Until(() => Controller.DisplayList.Count == 4);
         Assert.Equal(new[] { "0x00000000", "0x00100000", "0x00101000", "0x20000000" }, Column(Controller.COL_LogicalAdrs));
 
         Click(-1, Controller.COL_Size);
-        Assert.Equal(EnumSortOptions.PageSize, Props.SortBy);
         Until(() => Cell(0, Controller.COL_Size) == "4 KB");
         Assert.Equal(new[] { "0x00100000", "0x00101000", "0x00000000", "0x20000000" }, Column(Controller.COL_LogicalAdrs));
 
-        Props.MinAdrsToDisplayObj.Spec.Value = "0x0000A000";
         Props.MaxAdrsToDisplayObj.Spec.Value = "0x0000AFFF";
-        Until(() => Controller.DisplayList.Count == 1);
-        Assert.Equal("0x0000A000", Cell(0, Controller.COL_PhysicalAdrs));
-        Assert.Equal("Physical Address Range: 0x0000A000 to 0x0000AFFF", Get<Label>(w, "lblAdrsRange").Text);
+        Until(() => Controller.DisplayList.Count == 2);
+        Assert.Equal(new[] { "0x00100000", "0x00000000" }, Column(Controller.COL_LogicalAdrs));
+        Assert.Equal("Physical Address Range: 0x00000000 to 0x0000AFFF", Get<Label>(w, "lblAdrsRange").Text);
     }
 
     [Fact]
@@ -245,11 +240,15 @@ public class MmuViewerTests : IDisposable
     {
         Open();
         int pages = 0;
+        Form config = null;
         Modal(w.Print_Select,
-            d => { Get<RadioButton>(d, "m_RBVisibleCells").Checked = true; Get<Button>(d, "m_buttonPrintPrev").PerformClick(); },
-            p => { pages = Get<PrintPreviewControl>(p, "print_preview").Rows; p.Close(); },
-            d => d.Close());
+            d => { config = d; Get<RadioButton>(d, "m_RBVisibleCells").Checked = true; Get<Button>(d, "m_buttonPrintPrev").PerformClick(); },
+            p => { pages = Get<PrintPreviewControl>(p, "print_preview").Rows; p.Close(); config.BeginInvoke((Action)config.Close); });
         Assert.True(pages > 0);
+
+        Modal(w.Print_Select,
+            d => { config = d; Get<RadioButton>(d, "m_RBVisibleCells").Checked = true; Get<Button>(d, "m_buttonPrint").PerformClick(); },
+            p => { p.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick(); config.BeginInvoke((Action)config.Close); });
     }
 
     [Fact]

@@ -140,11 +140,12 @@ namespace CacheTagRamViewer.VirtualGrid
 			for (int i = 0; i < displayList.Count; i++) ((CtrvCacheLineHdlr)displayList[i]).GridRowNumber = i + 1;
 		}
 
-		/// <summary>The cache line of a virtual row (1 = first line).</summary>
+		/// <summary>The cache line of a virtual row (1 = first line); none while its core re-reads the lines.</summary>
 		public CtrvCacheLineHdlr GetCacheLineForRowNumber(int virtualRowNumber)
 		{
-			if (virtualRowNumber >= 1 && virtualRowNumber <= displayList.Count) return displayList[virtualRowNumber - 1] as CtrvCacheLineHdlr;
-			return null;
+			CtrvCacheLineHdlr line = null;
+			if (virtualRowNumber >= 1 && virtualRowNumber <= displayList.Count) line = displayList[virtualRowNumber - 1] as CtrvCacheLineHdlr;
+			return line != null && line.Status != EnumFactoryObjectStates.Released ? line : null;
 		}
 
 		public int GetVirtualRowNumber(int gridRowNumber)
