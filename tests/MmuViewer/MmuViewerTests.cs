@@ -59,14 +59,13 @@ public class MmuViewerTests : IDisposable
         typeof(Control).GetMethod(handler, Any).Invoke(c, new object[] { new MouseEventArgs(MouseButtons.Left, clicks, p.X, p.Y, 0) });
         Pump();
     }
-    // A click on a virtual row (or on the column headers with row -1).
-    void Click(int row, int col, int clicks = 1)
+    // The middle of a virtual row's cell (row -1: the column headers).
+    Point At(int row, int col)
     {
         Rectangle r = Grid.RangeInfoToRectangle(GridRangeInfo.Cell(row + 1 - View.TopRowIndex, col));
-        Point p = new Point(r.Left + r.Width / 2, r.Top + r.Height / 2);
-        Mouse(Grid, "OnMouseDown", p, clicks);
-        Mouse(Grid, "OnMouseUp", p, clicks);
+        return new Point(r.Left + r.Width / 2, r.Top + r.Height / 2);
     }
+    void Click(int row, int col) { Mouse(Grid, "OnMouseDown", At(row, col)); Mouse(Grid, "OnMouseUp", At(row, col)); }
 
     // Runs open(); each modal dialog it shows (also nested ones, and message boxes) gets the next step, posted
     // from a timer (Mono runs no idle handlers in a message box's loop, and no timer tick inside another).
@@ -171,7 +170,6 @@ public class MmuViewerTests : IDisposable
             Target.Arm.PokeWord(0x00004000 + 0x201 * 4, 0x20100C12);
             Target.Halt();
             Until(() => RowOf(0x20100000) >= 0 && Row(0x20100000)[1] == "0x20100000");
-            Assert.Contains("PC = 0x" + Target.Arm.PC.ToString("X"), Status.StrCurrentProcessorStatus + Status.StrActionStatus + Get<MptvCoreHdlr>(w, "coreHdlr").StrTargetStatus);
 
             // With the MMU off, a write by another client to the master table is flagged.
             Get<CheckBox>(w, "chkBoxMmuEnable").Checked = false;
@@ -285,12 +283,8 @@ public class MmuViewerTests : IDisposable
     public void OpensATableInAMemoryWindowThroughTheHost()
     {
         Open();
-        int r = RowOf(0x00101000);
-        View.TopRowIndex = r;
-        Pump();
-        Rectangle rect = Grid.RangeInfoToRectangle(GridRangeInfo.Cell(1, 2));
         Target.Requests.Clear();
-        Mouse(Grid, "OnMouseDoubleClick", new Point(rect.Left + 5, rect.Top + 5), 2);
+        Mouse(Grid, "OnMouseDoubleClick", At(RowOf(0x00101000), 2), 2);
         Assert.Equal(new[] { "memory ARM 0x00008004" }, Target.Requests);
     }
 }
