@@ -16,7 +16,7 @@ static partial class Start
         w.SetFont("Courier New", 8, 0);
         MptvAdaptor.IMptvTargetAdaptor adapter;
         w.GetTargetAdaptor(out adapter);
-        adapter.ConnectToCcs(SimTask.Arm);
+        form.Shown += (s, e) => adapter.ConnectToCcs(SimTask.Arm);   // the host's plug-in frame is visible when it connects
         form.KeyDown += (s, e) => e.Handled = w.ProcessKeys((uint)e.KeyCode);
         form.FormClosed += (s, e) => adapter.Shutdown();
         Menu("MMU", "Copy", () => { if (w.AreCellsSelected()) w.CopySelectionToClipboard(); });
