@@ -43,7 +43,7 @@ public class BreakpointWindowTests : IDisposable
         M.List.Clear();
         M.List.AddRange(Initial.ConvertAll(b => (SimBreakpoint)b.Clone()));
         M.Groups.RemoveRange(1, M.Groups.Count - 1);
-        Target.Connect(true);
+        SimPropMgr.Instance.Window.Hide();
         Directory.Delete(dir, true);
     }
 
@@ -385,29 +385,29 @@ public class BreakpointWindowTests : IDisposable
     {
         Open();
         M.Disable(M.List.Find(b => b.System));
-        Select(1);
-        Execute(ContextMenuEnum.eDisableSelected);
-        Edit(2, Skip, "5");
+        Execute(ContextMenuEnum.eDisableAll);
+        NewDialog("Counter", "gData+4");
+        Edit(3, Skip, "5");
         Target.Halt();
         Pump();
-        Assert.Equal(BreakpointIcon.kHit_Not_Triggered, Grid[2, 2].ImageIndex);
-        Assert.Equal("0x1", Grid[2, Count].Text);
-        Assert.Equal("0x5 (0x4)", Grid[2, Skip].Text);
-        DateTime end = DateTime.Now.AddSeconds(12);
-        while (Grid[2, 2].ImageIndex != BreakpointIcon.kNot_Hit_Not_Triggered && DateTime.Now < end) { Pump(); System.Threading.Thread.Sleep(50); }
-        Assert.Equal(BreakpointIcon.kNot_Hit_Not_Triggered, Grid[2, 2].ImageIndex);
-        Assert.True(DateTime.Now > end.AddSeconds(-5));
-        Target.Halt();
-        Pump();
+        Assert.Equal(BreakpointIcon.kHit_Not_Triggered, Grid[3, 2].ImageIndex);
+        Assert.Equal("0x1", Grid[3, Count].Text);
+        Assert.Equal("0x5 (0x4)", Grid[3, Skip].Text);
         Target.Run();
         Pump();
-        Assert.Equal(BreakpointIcon.kNot_Hit_Not_Triggered, Grid[2, 2].ImageIndex);
-        Assert.Equal("0x2", Grid[2, Count].Text);
-        Select(2);
+        Assert.Equal(BreakpointIcon.kNot_Hit_Not_Triggered, Grid[3, 2].ImageIndex);
+        Target.Halt();
+        Pump();
+        Assert.Equal(BreakpointIcon.kHit_Not_Triggered, Grid[3, 2].ImageIndex);
+        Assert.Equal("0x2", Grid[3, Count].Text);
+        DateTime end = DateTime.Now.AddSeconds(12);
+        while (Grid[3, 2].ImageIndex != BreakpointIcon.kNot_Hit_Not_Triggered && DateTime.Now < end) { Pump(); System.Threading.Thread.Sleep(50); }
+        Assert.InRange(end - DateTime.Now, TimeSpan.Zero, TimeSpan.FromSeconds(5));
+        Select(3);
         Assert.Equal(0u, w.GetContextMenuFlag((uint)ContextMenuEnum.eResetCounter));
         Execute(ContextMenuEnum.eResetCounter);
-        Assert.Equal("0x0", Prop(2, "Physical Properties.Type.Current Count"));
-        Assert.Equal("0x0", Grid[2, Count].Text);
+        Assert.Equal("0x0", Prop(3, "Physical Properties.Type.Current Count"));
+        Assert.Equal("0x0", Grid[3, Count].Text);
     }
 
     [Fact]
