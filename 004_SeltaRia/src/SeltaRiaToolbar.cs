@@ -43,7 +43,7 @@ namespace SeltaRia
         private System.Windows.Forms.ToolBar m_toolbar;
 
         /// <summary>
-        /// The CcsPropertyContoller instanctance to operate on.
+        /// The VelranexPropertyContoller instanctance to operate on.
         /// </summary>
         private SeltaRialer m_controller = null;
         /// <summary>

@@ -3,7 +3,7 @@ using Syncfusion.Windows.Forms.Grid;
 namespace SeltaRia
 {
 	/// <summary>
-	/// Nested property bag whose row in the CcsPropertyGrid is shown as a checkbox.
+	/// Nested property bag whose row in the VelranexPropertyGrid is shown as a checkbox.
 	/// </summary>
 	public class CcsBoolListedPropertyBag : CcsNestedPropertyBag
 	{
@@ -75,7 +75,7 @@ namespace SeltaRia
 			m_currentValue = isChecked;
 			cell.Description = isChecked ? m_strChecked : m_strUnchecked;
 
-			// Notify the CcsPropertyGrid that something's changed, it's only
+			// Notify the VelranexPropertyGrid that something's changed, it's only
 			// interested if we're the root property bag
 			if( this.Controller != null )
 				this.Controller.RefreshProperties();

@@ -26,7 +26,7 @@ namespace SeltaRia
 		{
 			// Need to make a category object that represents this one.
 			// It always displays the category name, and gives us the
-			// contract for CcsPropertyCategoryEditor to hook onto.
+			// contract for VelranexPropertyCategoryEditor to hook onto.
 			m_categoryInfo = new CcsPropertyCategory();
 			m_categoryInfo.Name = name;
 			

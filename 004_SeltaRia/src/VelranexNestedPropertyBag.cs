@@ -5,13 +5,13 @@ using SeltaRia;
 namespace SeltaRia
 {
 	/// <summary>
-	/// Item in a propertyBagValues ArrayList that is used by CcsPropertyBag to populate the root row of a CcsPropertyGrid
+	/// Item in a propertyBagValues ArrayList that is used by VelranexPropertyBag to populate the root row of a VelranexPropertyGrid
 	/// </summary>
 	public class CcsNestedPropertyBag : CcsPropertySpec
 	{
 		/// <summary>
-		/// CcsPropertyBag contained in this row of the grid.
-		/// Is null if there's no CcsPropertyBag in this row.
+		/// VelranexPropertyBag contained in this row of the grid.
+		/// Is null if there's no VelranexPropertyBag in this row.
 		/// </summary>
 		public CcsPropertyBag NestedPropertyBag
 		{
@@ -27,7 +27,7 @@ namespace SeltaRia
 			set { m_isExpanded = value; }
 		}
 		/// <summary>
-		/// Used by CcsPropertyGrid to allow recursive
+		/// Used by VelranexPropertyGrid to allow recursive
 		/// references to the SeltaRialer, to
 		/// fire SeltaRialer.OnValueChanged when
 		/// it happens anywhere in the nested structure.

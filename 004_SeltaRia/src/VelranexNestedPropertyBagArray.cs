@@ -7,9 +7,9 @@ using SeltaRia;
 namespace SeltaRia
 {
 	// Item in a propertyBagValues ArrayList that allows the user to choose which bag with.
-	// Used by CcsPropertyBag to put a combobox in the root row of a CcsPropertyGrid to let
-	// the user choose which CcsPropertyBag to display.
-	// Should contain only CcsPropertyBags in propertyBagList.
+	// Used by VelranexPropertyBag to put a combobox in the root row of a VelranexPropertyGrid to let
+	// the user choose which VelranexPropertyBag to display.
+	// Should contain only VelranexPropertyBags in propertyBagList.
 	// Easily usable to collapse multiple variants of a property bag into one expandable SetValue.
 	public class CcsNestedPropertyBagArray : CcsNestedPropertyBag
 	{
@@ -17,8 +17,8 @@ namespace SeltaRia
 		// Accessors
 		///////////////////////////////////////////////////////////////////////
 		/// <summary>
-		/// ArrayList containing the CcsPropertyBags that can be selected between
-		/// Each row corresponds to one CcsPropertyBag that will be programmatically
+		/// ArrayList containing the VelranexPropertyBags that can be selected between
+		/// Each row corresponds to one VelranexPropertyBag that will be programmatically
 		/// toggled between.  Specifically: The first element in PropertyBagList
 		/// is the 'default' or presented first.
 		/// </summary>
@@ -57,7 +57,7 @@ namespace SeltaRia
 			}
 		}
 		/// <summary>
-		/// Used by CcsPropertyGrid to allow recursive
+		/// Used by VelranexPropertyGrid to allow recursive
 		/// references to the SeltaRialer, to
 		/// fire SeltaRialer.OnValueChanged when
 		/// it happens anywhere in the nested structure.
@@ -99,7 +99,7 @@ namespace SeltaRia
 			return bag;
 		}
 
-		/// <remarks>CcsPropertySpec.cellInfo() (desc in base class definition) 
+		/// <remarks>VelranexPropertySpec.cellInfo() (desc in base class definition) 
 		/// expects the current value of the property has been fetched.  In 
 		/// many cases, GET will perform this functionality by AlertListeners 
 		/// leaving set a valid property value.
@@ -149,7 +149,7 @@ namespace SeltaRia
 				cell.Text = this.m_propertyBagStringList[m_indexOfSelectedBag];
 			}
 
-			// Notify the CcsPropertyGrid that something's changed, it's only
+			// Notify the VelranexPropertyGrid that something's changed, it's only
 			// interested if we're the root property bag
 			if( this.Controller != null )
 				this.Controller.RefreshProperties();

@@ -8,8 +8,8 @@ using SeltaRia;
 namespace SeltaRia
 {
 	/// <summary>
-	/// CcsNestedPropertyBagCombobox is a nested property bag whose row
-	/// in the CcsPropertyGrid is shown as a combobox.
+	/// VelranexNestedPropertyBagCombobox is a nested property bag whose row
+	/// in the VelranexPropertyGrid is shown as a combobox.
 	/// </summary>
 	public class CcsNestedPropertyBagCombobox : CcsNestedPropertyBag
 	{
@@ -36,7 +36,7 @@ namespace SeltaRia
 			}
 		}
 		/// <summary>
-		/// Used by CcsPropertyGrid to allow recursive
+		/// Used by VelranexPropertyGrid to allow recursive
 		/// references to the SeltaRialer, to
 		/// fire SeltaRialer.OnValueChanged when
 		/// it happens anywhere in the nested structure.
@@ -61,7 +61,7 @@ namespace SeltaRia
 
 		public CcsNestedPropertyBagCombobox() {}
 		///////////////////////////////////////////////////////////////////////
-		#region Overrides CcsNestedPropertyBag virtual operations
+		#region Overrides VelranexNestedPropertyBag virtual operations
 		public override void ConfigureGridCell(ref GridStyleInfo cell)
 		{
 			cell.CellType = "ComboBox";
@@ -87,7 +87,7 @@ namespace SeltaRia
 			}
 			cell.Text = this.m_strSelections[this.m_indexIntoSelections];
 
-			// Notify the CcsPropertyGrid that something's changed, it's only
+			// Notify the VelranexPropertyGrid that something's changed, it's only
 			// interested if we're the root property bag
 			if( this.Controller != null )
 				this.Controller.RefreshProperties();
@@ -95,7 +95,7 @@ namespace SeltaRia
 			this.AlertValueChanged();
 			return true;
 		}
-		#endregion Overrides CcsNestedPropertyBag virtual operations
+		#endregion Overrides VelranexNestedPropertyBag virtual operations
 		///////////////////////////////////////////////////////////////////////
 
 		public override void CopyFrom(CcsPropertySpec spec)

@@ -51,11 +51,11 @@ namespace SeltaRia
 		
 		/// <summary>
 		/// This is the memberwise clone version. Normally you should not clone the prop bag because
-		/// it controls a control and it will get confused CcsPropertySpec get copied because
+		/// it controls a control and it will get confused VelranexPropertySpec get copied because
 		/// they are referred to by the control too. However, some controls need
 		/// to have prop specs copied, set as a default setup which is done once, and then
 		/// you can use the prop bag to control the real control. Look for example in 
-		/// CcsTrackMarkerFunction.AllocateLayout. I'm not sure when you would want a deep clone but
+		/// VelranexTrackMarkerFunction.AllocateLayout. I'm not sure when you would want a deep clone but
 		/// you will probably need to do that someday too.
 		/// </summary>
 		public object Clone() 

@@ -4,8 +4,8 @@ using Syncfusion.Windows.Forms.Grid;
 namespace SeltaRia
 {
 	/// <summary>
-	/// CcsPropertyCategory represents a category header in the property grid.
-	/// Normally, this will end up being a row in a CcsPropertyGrid with text "Category",
+	/// VelranexPropertyCategory represents a category header in the property grid.
+	/// Normally, this will end up being a row in a VelranexPropertyGrid with text "Category",
 	/// and a border near the bottom.
 	/// </summary>
 	public class CcsPropertyCategory : CcsPropertySpec
@@ -31,7 +31,7 @@ namespace SeltaRia
 		}
 
 		/// <summary>
-		/// CcsPropertySpec.cellInfo() (desc in base class definition) expects 
+		/// VelranexPropertySpec.cellInfo() (desc in base class definition) expects 
 		/// the current value of the property has been fetched.  In many 
 		/// cases, GET will perform this functionality by AlertListeners 
 		/// leaving set a valid property value.

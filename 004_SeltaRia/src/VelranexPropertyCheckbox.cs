@@ -82,7 +82,7 @@ namespace SeltaRia
 					cell.Description = m_strUnchecked;
 				}
 
-				// Notify the CcsPropertyGrid that something's changed, it's only
+				// Notify the VelranexPropertyGrid that something's changed, it's only
 				// interested if we're the root property bag
 				if( this.Controller != null )
 					this.Controller.RefreshProperties();

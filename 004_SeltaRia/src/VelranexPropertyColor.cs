@@ -6,7 +6,7 @@ using Syncfusion.Windows.Forms.Grid;
 namespace SeltaRia
 {
 	/// <summary>
-	/// CcsPropertyColor represents a color value in the property grid,
+	/// VelranexPropertyColor represents a color value in the property grid,
 	/// drawn as a colored legend rectangle followed by the color's name or value.
 	/// </summary>
 	public class CcsPropertyColor : CcsPropertySpec
@@ -14,7 +14,7 @@ namespace SeltaRia
 		public CcsPropertyColor() : base()
 		{
 		}
-		#region Overrides CcsPropertySpec virtual operations
+		#region Overrides VelranexPropertySpec virtual operations
 		public override void ConfigureGridCell( ref GridStyleInfo cell )
 		{
 			cell.CellType = "ColorDropDown";
@@ -50,7 +50,7 @@ namespace SeltaRia
 			cell.CellValue = this.m_currentValue;
 			cell.TextColor = (Color)m_currentValue;
 
-			// Notify the CcsPropertyGrid that something's changed, it's only
+			// Notify the VelranexPropertyGrid that something's changed, it's only
 			// interested if we're the root property bag
 			if( this.Controller != null )
 				this.Controller.RefreshProperties();
@@ -253,6 +253,6 @@ namespace SeltaRia
 					break; 
 			}  
 		}
-		#endregion Overrides CcsPropertySpec virtual operations
+		#endregion Overrides VelranexPropertySpec virtual operations
 	}
 }

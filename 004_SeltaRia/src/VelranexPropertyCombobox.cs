@@ -8,8 +8,8 @@ using SeltaRia;
 namespace SeltaRia
 {
 	/// <summary>
-	/// Item in a propertyBagValues ArrayList that is used by CcsPropertyBag 
-	/// to populate the root row of a CcsPropertyGrid with a combobox to pick 
+	/// Item in a propertyBagValues ArrayList that is used by VelranexPropertyBag 
+	/// to populate the root row of a VelranexPropertyGrid with a combobox to pick 
 	/// one member out of a list of strings.
 	/// </summary>
 	public class CcsPropertyCombobox : CcsPropertySpec
@@ -22,14 +22,14 @@ namespace SeltaRia
 		/// </summary>
 		public CcsStringList Selections
 		{
-			get { return this.m_strCcsSelections; }
+			get { return this.m_strVelranexSelections; }
 			set 
 			{
-				this.m_strCcsSelections = value;
+				this.m_strVelranexSelections = value;
 
 				// Bind it back into the StringCollection
 				this.m_strSelections = new StringCollection();
-				foreach( string s in this.m_strCcsSelections )
+				foreach( string s in this.m_strVelranexSelections )
 				{
 					this.m_strSelections.Add( s );
 				}
@@ -56,16 +56,16 @@ namespace SeltaRia
 		// The valid selections for this combobox to represent.
 		// Together, these both keep a state of the valid strings
 		// that can be placed in the combobox
-		protected CcsStringList m_strCcsSelections;
+		protected CcsStringList m_strVelranexSelections;
 		protected StringCollection m_strSelections;
 		protected int m_selectedIndex = 0;
 
 		public CcsPropertyCombobox()
 		{
-			this.m_strCcsSelections = new CcsStringList( false );
+			this.m_strVelranexSelections = new CcsStringList( false );
 		}
 
-		#region Overrides CcsPropertySpec virtual operations
+		#region Overrides VelranexPropertySpec virtual operations
 		public override void ConfigureGridCell( ref GridStyleInfo cell )
 		{
 			cell.CellType = "ComboBox";
@@ -103,7 +103,7 @@ namespace SeltaRia
 			}
 			cell.Text = this.m_strSelections[(ushort)m_selectedIndex];
 
-			// Notify the CcsPropertyGrid that something's changed, it's only
+			// Notify the VelranexPropertyGrid that something's changed, it's only
 			// interested if we're the root property bag
 			if( this.Controller != null )
 				this.Controller.RefreshProperties();
@@ -111,7 +111,7 @@ namespace SeltaRia
 			AlertValueChanged();
 			return true;
 		}
-		#endregion Overrides CcsPropertySpec virtual operations
+		#endregion Overrides VelranexPropertySpec virtual operations
 
 		public override void CopyFrom( CcsPropertySpec spec )
 		{
@@ -119,7 +119,7 @@ namespace SeltaRia
 			if( spec == null )
 				return;
 			CcsPropertyCombobox rhs = spec as CcsPropertyCombobox;
-			this.m_strCcsSelections		= rhs.Selections;
+			this.m_strVelranexSelections		= rhs.Selections;
 			this.m_strSelections		= rhs.m_strSelections;
 			this.m_selectedIndex		= rhs.SelectedIndex;
 		}

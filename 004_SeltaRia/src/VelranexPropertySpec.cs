@@ -7,17 +7,17 @@ using Syncfusion.Windows.Forms.Grid;
 
 namespace SeltaRia
 {
-	#region CcsPropertySpec Class
+	#region VelranexPropertySpec Class
 
 	/// <summary>
-	/// The base class used for the lowest level of objects that will show up as rows the CcsPropertyGrid.
-	/// Used to wrap every piece of data you want to show up in CcsPropertyGrid.
+	/// The base class used for the lowest level of objects that will show up as rows the VelranexPropertyGrid.
+	/// Used to wrap every piece of data you want to show up in VelranexPropertyGrid.
 	/// </summary>
-	/// <seealso cref="CcsPropertyCategory">CcsPropertyCategory Class</seealso>
-	/// <seealso cref="CcsNestedPropertyBag">CcsNestedPropertyBag Class</seealso>
-	/// <seealso cref="CcsPropertyCheckbox">CcsPropertyCheckbox Class</seealso>
-	/// <seealso cref="CcsPropertyColor">CcsPropertyColor Class</seealso>
-	/// <seealso cref="CcsPropertyCombobox">CcsPropertyCombobox Class</seealso>
+	/// <seealso cref="VelranexPropertyCategory">VelranexPropertyCategory Class</seealso>
+	/// <seealso cref="VelranexNestedPropertyBag">VelranexNestedPropertyBag Class</seealso>
+	/// <seealso cref="VelranexPropertyCheckbox">VelranexPropertyCheckbox Class</seealso>
+	/// <seealso cref="VelranexPropertyColor">VelranexPropertyColor Class</seealso>
+	/// <seealso cref="VelranexPropertyCombobox">VelranexPropertyCombobox Class</seealso>
 	public class CcsPropertySpec
 	{
 		///////////////////////////////////////////////////////////////////////
@@ -191,7 +191,7 @@ namespace SeltaRia
 		/// <summary>
 		/// Copy the values from the given object into the current object
 		/// </summary>
-		/// <param name="spec">CcsPropertySpec to copy values from</param>
+		/// <param name="spec">VelranexPropertySpec to copy values from</param>
 		public virtual void CopyFrom( CcsPropertySpec spec )
 		{
 			if( spec == null )
@@ -217,7 +217,7 @@ namespace SeltaRia
 		/// Check if this spec contains a nested property bag.
 		/// By default, returns false.
 		/// </summary>
-		/// <remarks>Overridden by CcsNestedPropertyBag</remarks>
+		/// <remarks>Overridden by VelranexNestedPropertyBag</remarks>
 		public virtual bool HasNestedPropertyBag()
 		{
 			return false;
@@ -265,7 +265,7 @@ namespace SeltaRia
 				return false;
 			}
 			m_currentValue = cell.CellValue;
-			// Notify the CcsPropertyGrid that something's changed, it's only
+			// Notify the VelranexPropertyGrid that something's changed, it's only
 			// interested if we're the root property bag
 			if( this.Controller != null )
 				this.Controller.RefreshProperties();
@@ -275,9 +275,9 @@ namespace SeltaRia
 		/// <summary>
 		/// Custom drawing of the cell. Does nothing by default.
 		/// </summary>
-		/// <param name="sender">CcsPropertyGrid object</param>
+		/// <param name="sender">VelranexPropertyGrid object</param>
 		/// <param name="e">GridDrawCellEventArgs</param>
-		/// <param name="grid">CcsPropertyGrid object</param>
+		/// <param name="grid">VelranexPropertyGrid object</param>
 		public virtual void DrawCell(	object sender,
 										GridDrawCellEventArgs e,
 										CcsPropertyGrid grid )
@@ -394,5 +394,5 @@ namespace SeltaRia
 		#endregion Internals
 	}
 
-	#endregion CcsPropertySpec Class
+	#endregion VelranexPropertySpec Class
 }
