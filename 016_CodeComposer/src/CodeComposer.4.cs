@@ -303,7 +303,7 @@ namespace CodeComposer {
         // Names the windows use, by meaning: sized types to the enumDSP_(U)DATAn of that size, C type names to
         // the C types, "T" floats to the TI formats and the others to the IEEE ones, addresses to pointers
         // (page-specific near, page-independent far); NONE is no type.
-        UINT8 = enumDSP_UDATA8, BYTE = enumDSP_UDATA8, DSP_DATA_TYPE_HEXU8 = enumDSP_UDATA8,
+        UINT8 = enumDSP_UDATA8, DSP_DATA_TYPE_HEXU8 = enumDSP_UDATA8,
         UINT16 = enumDSP_UDATA16, DSP_VAL_UINT16 = enumDSP_UDATA16, DSP_DATA_TYPE_HEXU16 = enumDSP_UDATA16,
         INT24 = enumDSP_DATA24,
         DSP_TYPE_INT32 = enumDSP_DATA32,

@@ -45,7 +45,7 @@ namespace CacheTagRamViewer.Properties
 			// (Core [0])".
 			this.name += " (Core " + this.strCoreId + ")";
 			// One request-parameter object is built here and reused for every C expression
-			// evaluation this property sends. It asks for an unsigned int (not a byte, which cuts the address) in hex format in the
+			// evaluation this property sends. It asks for an unsigned int in hex format in the
 			// unified memory view, with zero for the other numeric fields.
 			this.memRequestParams = new CcsMemoryServer.RequestDescriptorClassesAndInterfaces.CcsMemoryRequestParameters((short)0, enumDspValueType.enumDspValueType_UNSIGNED_INT, 
 				             EnumMemoryViews.UNIFIED_MEM_VIEW, (short)0, DSP_VALUE_FMT.FORMAT_UBYTE_HEX, (ushort)0);
