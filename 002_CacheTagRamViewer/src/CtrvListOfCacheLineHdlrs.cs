@@ -11,13 +11,11 @@ namespace CacheTagRamViewer
 	{
 		private ArrayList list = new ArrayList();
 		private CtrvDspTaskItem dspTaskItem = null;
-		private CtrvCoreHdlr coreHdlr = null;
 		private EnumSortOptions sortBy = EnumSortOptions.LineAddress;
 
 		public CtrvListOfCacheLineHdlrs(CtrvDspTaskItem dspTaskItem, CtrvCoreHdlr coreHdlr)
 		{
 			this.dspTaskItem = dspTaskItem;
-			this.coreHdlr = coreHdlr;
 		}
 
 		public CtrvCacheLineHdlr this[int index] { get { return (CtrvCacheLineHdlr)list[index]; } }

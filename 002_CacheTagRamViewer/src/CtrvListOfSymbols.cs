@@ -9,12 +9,10 @@ namespace CacheTagRamViewer
 	public class CtrvListOfSymbols : IEnumerable
 	{
 		private ArrayList list = new ArrayList();
-		private CtrvDspTaskItem dspTaskItem = null;
 		private EnumSymbolSortOptions sortBy = EnumSymbolSortOptions.SortByAdrs;
 
 		public CtrvListOfSymbols(CtrvDspTaskItem dspTaskItem)
 		{
-			this.dspTaskItem = dspTaskItem;
 		}
 
 		public int Count { get { return list.Count; } }

@@ -325,6 +325,7 @@ namespace Host
         object BREAKPOINTGUILib._DBreakpointGUI.GetSelectedObject() => throw new NotImplementedException();
         void BREAKPOINTGUILib._DBreakpointGUI.OnContextMenuCommand(short __MIDL_0014) => throw new NotImplementedException();
         string BREAKPOINTGUILib._DBreakpointGUI.get_ContextMenuName(short index) => throw new NotImplementedException();
+        void BREAKPOINTGUILib.IBreakpointUI.ModifyBreakpointWithPE(object pBreakpoint) => throw new NotImplementedException();
     }
     public partial class SimRegisterShell : REGISTERWINDOWLib.RegisterWindow
     {

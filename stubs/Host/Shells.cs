@@ -28,7 +28,6 @@ namespace Host
     public partial class SimBreakpointShell : SimShell
     {
         public event Action<bool, string, object, string> ExpressionEvaluated;
-        public event Action<object> ModifyBreakpointRequested;
 
         public int TargetConnected() { return Cpu.Connected ? 1 : 0; }
         public short GetTargetType() { return 0; }
@@ -39,7 +38,6 @@ namespace Host
         public void OutputMsg(string msg, ushort error) { SimTask.Tasks[Array.IndexOf(Target.Cpus, Cpu)].DebugControlWindow.OutputMessage(msg, error != 0 ? "Red" : "Black"); }
         public void OpenDisassemblyWindow(int address) { Target.Request("disassembly", Cpu, (uint)address); }
         public int OpenSourceWindow(string file, int line) { Target.Request("source " + file + ", line " + line, Cpu, 0); return 0; }
-        public void ModifyBreakpointWithPE(object pBreakpoint) { if (ModifyBreakpointRequested != null) ModifyBreakpointRequested(pBreakpoint); }
 
         // Answers with the expression's l-value: its value and, for a symbol, its location.
         public void EvaluateLocation(string expression)

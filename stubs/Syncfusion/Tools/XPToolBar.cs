@@ -10,9 +10,7 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 
     public class Bar
     {
-        public Bar(object manager, string barName, BarStyle style, object parent, object tag) { BarName = barName; BarStyle = style; }
-        public string BarName { get; }
-        public BarStyle BarStyle { get; }
+        public Bar(object manager, string barName, BarStyle style, object parent, object tag) { }
     }
 
     public class BarItem : Component
