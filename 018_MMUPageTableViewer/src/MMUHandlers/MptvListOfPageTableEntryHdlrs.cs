@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
 
 namespace MMUPageTableViewer.MMUHandlers
 {
@@ -9,7 +8,7 @@ namespace MMUPageTableViewer.MMUHandlers
 	/// </summary>
 	public class MptvListOfPageTableEntryHdlrs : IEnumerable
 	{
-		private List<MptvPageTableEntryHdlr> list = new List<MptvPageTableEntryHdlr>();
+		private ArrayList list = new ArrayList();
 		private MptvPageTableHdlr owner = null;
 		private EnumSortOptions sortBy = EnumSortOptions.LogicalAdrs;
 
@@ -26,7 +25,7 @@ namespace MMUPageTableViewer.MMUHandlers
 		public void Clear()
 		{
 			if (list.Count > 0 && owner.MmuHdlr != null && owner.MmuHdlr.ListOfPteDisplayHdlrs != null)
-				owner.MmuHdlr.ListOfPteDisplayHdlrs.Remove(new HashSet<MptvPageTableEntryHdlr>(list));
+				owner.MmuHdlr.ListOfPteDisplayHdlrs.Remove(list);
 			foreach (MptvPageTableEntryHdlr hdlr in list) hdlr.Release();
 			list.Clear();
 		}
@@ -51,7 +50,12 @@ namespace MMUPageTableViewer.MMUHandlers
 
 		public int NumPtesThatPointToPageTables
 		{
-			get { return list.FindAll(hdlr => hdlr.IsPageTablePointer && hdlr.IsPageTablePointerValid).Count; }
+			get
+			{
+				int n = 0;
+				foreach (MptvPageTableEntryHdlr hdlr in list) if (hdlr.IsPageTablePointer && hdlr.IsPageTablePointerValid) n++;
+				return n;
+			}
 		}
 
 		/// <summary>The number of entries of the page tables the entries point to.</summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
 
 namespace MMUPageTableViewer.MMUHandlers
 {
@@ -9,16 +8,14 @@ namespace MMUPageTableViewer.MMUHandlers
 	/// </summary>
 	public class MptvListOfPteDisplayHdlrs : IEnumerable
 	{
-		private List<MptvPteDisplayHdlr> list = new List<MptvPteDisplayHdlr>();
-		private MptvCoreHdlr owner = null;
+		private ArrayList list = new ArrayList();
 		private EnumSortOptions sortBy = EnumSortOptions.LogicalAdrs;
 
 		public MptvListOfPteDisplayHdlrs(MptvCoreHdlr owner)
 		{
-			this.owner = owner;
 		}
 
-		public MptvPteDisplayHdlr this[int index] { get { return list[index]; } }
+		public MptvPteDisplayHdlr this[int index] { get { return (MptvPteDisplayHdlr)list[index]; } }
 		public int Count { get { return list.Count; } }
 		public IEnumerator GetEnumerator() { return list.GetEnumerator(); }
 		public void Add(MptvPteDisplayHdlr hdlr) { list.Add(hdlr); }
@@ -31,14 +28,17 @@ namespace MMUPageTableViewer.MMUHandlers
 		}
 
 		/// <summary>Removes and releases the display handlers of the given page table entries.</summary>
-		public void Remove(ICollection<MptvPageTableEntryHdlr> pteHdlrs)
+		public void Remove(ArrayList pteHdlrs)
 		{
-			list.RemoveAll(hdlr =>
+			ArrayList kept = new ArrayList();
+			foreach (MptvPteDisplayHdlr hdlr in list)
 			{
-				if (!pteHdlrs.Contains(hdlr.PageTableEntryHdlr)) return false;
-				hdlr.Release();
-				return true;
-			});
+				if (pteHdlrs.Contains(hdlr.PageTableEntryHdlr))
+					hdlr.Release();
+				else
+					kept.Add(hdlr);
+			}
+			list = kept;
 		}
 
 		public EnumSortOptions SortBy
@@ -84,7 +84,7 @@ namespace MMUPageTableViewer.MMUHandlers
 		{
 			for (index = 0; index < list.Count; index++)
 			{
-				MptvPteDisplayHdlr hdlr = list[index];
+				MptvPteDisplayHdlr hdlr = (MptvPteDisplayHdlr)list[index];
 				if ((isSearchAllEntries || hdlr.IsDisplayable) && hdlr.LogicalStartAdrs <= adrs && adrs - hdlr.LogicalStartAdrs < hdlr.LengthOfSubPage)
 					return hdlr;
 			}
@@ -94,13 +94,23 @@ namespace MMUPageTableViewer.MMUHandlers
 
 		public int NumDisplayablePageTableEntries
 		{
-			get { return list.FindAll(hdlr => hdlr.IsDisplayable).Count; }
+			get
+			{
+				int n = 0;
+				foreach (MptvPteDisplayHdlr hdlr in list) if (hdlr.IsDisplayable) n++;
+				return n;
+			}
 		}
 
 		/// <summary>The number of page tables the entries point to.</summary>
 		public int NumPageTables
 		{
-			get { return list.FindAll(hdlr => hdlr.IsPageTablePointer && hdlr.IsPageTablePointerValid).Count; }
+			get
+			{
+				int n = 0;
+				foreach (MptvPteDisplayHdlr hdlr in list) if (hdlr.IsPageTablePointer && hdlr.IsPageTablePointerValid) n++;
+				return n;
+			}
 		}
 
 		/// <summary>The number of pointed-to page tables whose entries have been read.</summary>
@@ -108,7 +118,7 @@ namespace MMUPageTableViewer.MMUHandlers
 		{
 			get
 			{
-				List<MptvPageTableHdlr> tables = new List<MptvPageTableHdlr>();
+				ArrayList tables = new ArrayList();
 				foreach (MptvPteDisplayHdlr hdlr in list)
 					if (!hdlr.IsL1PageTableEntry && hdlr.PageTableHdlr != null && !tables.Contains(hdlr.PageTableHdlr)) tables.Add(hdlr.PageTableHdlr);
 				return tables.Count;
