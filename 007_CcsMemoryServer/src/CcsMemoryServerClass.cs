@@ -2712,6 +2712,7 @@ namespace CcsMemoryServer
             {
                 OnMemoryHierarchyUpdatedEvent(this, EventArgs.Empty);
             }
+            RaiseOnMemoryRefreshRequiredEvent(false, -1, -1, -1, CcsMemoryServerCOMInterface.EnumReasonForRefresh.eMemoryMapChangedEvent, "XmlFileDiscoveryComplete");
         }
 
         private void mmuPgTblHdlr_OnGetPageTableComplete(object sender, EventArgs e)

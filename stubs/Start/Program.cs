@@ -6,7 +6,7 @@ using Host;
 
 static partial class Start
 {
-    static readonly string[] Words = { "memory", "registers", "breakpoints", "bpproperty", "cache", "mmu" };
+    static readonly string[] Words = { "memory", "registers", "breakpoints", "bpproperty", "cache", "mmu", "disassembly" };
     static Form form;
     static MenuStrip menu;
 
@@ -33,6 +33,7 @@ static partial class Start
             case "bpproperty": BreakpointProperty(); break;
             case "cache": Cache(); break;
             case "mmu": Mmu(); break;
+            case "disassembly": Disassembly(); break;
         }
         Target.Requested += (what, cpu, address) => { if (what == "memory") OpenMemoryAt(cpu, address); };
         form.KeyPreview = true;

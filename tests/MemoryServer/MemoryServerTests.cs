@@ -16,10 +16,11 @@ public class MemoryServerTests
         public Action<CcsMemoryRequestDescriptor> Done;
         public CcsCExprEvalRequestDescriptor Expr;
         public ICcsRefreshRequiredArgs Refresh;
+        public Action Refreshed;
         public int Count;
         public void OnCcsMemoryRequestCompleteHandler(object d, long start, long len) { Count++; if (Done != null) Done((CcsMemoryRequestDescriptor)d); }
         public void OnCcsCExpressionEvaluationCompleteHandler(object d) { Count++; Expr = (CcsCExprEvalRequestDescriptor)d; }
-        public void OnCcsClientRefreshRequired(object sender, ICcsRefreshRequiredArgs a) { Refresh = a; }
+        public void OnCcsClientRefreshRequired(object sender, ICcsRefreshRequiredArgs a) { Refresh = a; if (Refreshed != null) Refreshed(); }
     }
 
     static readonly CcsMemoryServerMgr Mgr = CcsMemoryServerMgr.GetInstance();
@@ -237,6 +238,29 @@ public class MemoryServerTests
         Dsp.FlushHostCachesOfTargetMemory(0, true);
         proxy.UnRegisterForRefreshRequiredCallback(svr, c);
         Assert.Equal(EnumReasonForRefresh.eClientInitiatedFlush, c.Refresh.Reason);
+    }
+
+    // The host's disassembly window (Start.exe disassembly) as the first user of a server: its read through the proxy,
+    // made again whenever the server asks, shows the target's word at gData on the cache's colour and follows a halt.
+    [Fact]
+    public void TheDisassemblyWindowsReadOfANewServerShowsTheTargetsWordsAndFollowsAHalt()
+    {
+        _ = Dsp;   // host events through the message loop
+        var proxy = new CcsMemoryServerProxy.CcsMemServerProxyClass();
+        var svr = new CcsMemoryServerItem("Board0", SimTask.Dsp, CcsMemoryServerMgr.TargetDatabaseDirectoryPath).MemoryServerInstance;
+        string word = null;
+        long colour = 0;
+        Client c = new Client();
+        c.Done = req => { long next, ec; word = svr.proxy_ReadMemory_String(0x2000, req, out next, out ec); colour = proxy.GetBackColorForAdrs(svr, req, 0x2000); };
+        c.Refreshed = () => proxy.RequestMemoryRead(svr, 0, 0x2000, 16, EnumMemoryViews.Source, (int)DSP_VALUE_FMT.FMT_CSTYLEHEX, (int)enumDspValueType.enumDSP_UDATA32, c);
+        proxy.RegisterForRefreshRequiredCallback(svr, c);
+        Target.Dsp.Touch(0x2000);
+        c.Refreshed();
+        Pump(() => word == "0x" + Target.Dsp.ReadWord(0x2000).ToString("X8"));
+        Assert.Equal(ColorTranslator.ToWin32(((CcsMemoryTypeDescriptor)svr.GetMemoryHierarchyHandler(0).ListOfTargetCaches[0]).BackgroundColor), colour);
+        Target.Halt();
+        Pump(() => word == "0x" + Target.Dsp.ReadWord(0x2000).ToString("X8"));
+        proxy.UnRegisterForRefreshRequiredCallback(svr, c);
     }
 
     [Fact]
