@@ -25,6 +25,7 @@ static partial class Start
         Menu("Target", "Run", Target.Run);
         Menu("Target", "Disconnect", () => Target.Connect(false));
         Menu("Target", "Connect", () => Target.Connect(true));
+        SimDebugControlWindow.MessageOutput += (text, color) => Console.WriteLine(text);   // the host's output window
         switch (word)
         {
             case "memory": Memory(); break;

@@ -26,9 +26,10 @@ static partial class Start
         Menu("Registers", "Refresh", () => { if (w.CanRefreshDisplay()) w.RefreshDisplay(); });
         Menu("Registers", "Freeze / unfreeze", () => w.FreezeDisplay(!w.IsDisplayFreezed()));
         Menu("Registers", "Grid / tree view", () => w.SetDisplayMode(w.GetDisplayMode() == RegisterWindowEnum.DisplayViewMode.eGrid ? RegisterWindowEnum.DisplayViewMode.eTree : RegisterWindowEnum.DisplayViewMode.eGrid));
+        string[] radixLabels = { "Hex", "TI Hex", "Decimal", "Octal", "Binary", "Float" };   // by DisplayRadix value
         foreach (RegisterWindowEnum.DisplayRadix r in new[] { RegisterWindowEnum.DisplayRadix.eHexRadix, RegisterWindowEnum.DisplayRadix.eTIHexRadix,
             RegisterWindowEnum.DisplayRadix.eDecRadix, RegisterWindowEnum.DisplayRadix.eOctRadix, RegisterWindowEnum.DisplayRadix.eBinRadix, RegisterWindowEnum.DisplayRadix.eFloatRadix })
-            Menu("Radix", r.ToString().Substring(1), () => w.SetDisplayRadix(r));
+            Menu("Radix", radixLabels[(int)r], () => w.SetDisplayRadix(r));
         Menu("Registers", "Show / hide groups", () => w.ShowRegisterGroupView(!w.IsRegisterGroupViewVisible()));
         Menu("Registers", "Customize group", w.CustomizeRegisterGroup);
         Menu("Registers", "Remove user group", () => { if (w.CanRemoveSelectedUserDefinedRegisterGroup()) w.RemoveSelectedUserDefinedRegisterGroup(); });
