@@ -88,7 +88,7 @@ namespace Host
             int set = (int)(a / LineSize % Sets);
             CacheLine victim = L1D[set * Ways];
             for (int w = Ways - 1; w >= 0; w--)
-                if (L1D[set * Ways + w].Lru == 0) victim = L1D[set * Ways + w];
+                if (L1D[set * Ways + w].Lru != 0) victim = L1D[set * Ways + w];
             for (int w = Ways - 1; w >= 0; w--)
                 if (!L1D[set * Ways + w].Valid) victim = L1D[set * Ways + w];
             if (victim.Valid && victim.Dirty)
@@ -96,7 +96,7 @@ namespace Host
             victim.Adrs = a & ~(uint)(LineSize - 1);
             for (int i = 0; i < LineSize; i++) victim.Data[i] = Peek(victim.Adrs + (uint)i);
             victim.Valid = true; victim.Dirty = false;
-            for (int w = 0; w < Ways; w++) L1D[set * Ways + w].Lru = (byte)(L1D[set * Ways + w] == victim ? 1 : 0);
+            for (int w = 0; w < Ways; w++) L1D[set * Ways + w].Lru = (byte)(L1D[set * Ways + w] == victim ? 0 : 1);
         }
 
         public Sym FindSymbol(string name) { return Symbols.Find(s => s.Name == name); }
@@ -144,7 +144,7 @@ namespace Host
             for (int i = 0; i < c.L1D.Length; i++) c.L1D[i] = new CacheLine();
             for (uint a = 0x2000; a < 0x2080; a += 4) c.PokeWord(a, 0x11111111);
             c.Touch(0x00002000); c.WriteWord(0x00002000, 0xCAFEF00D);
-            c.Touch(0x00002040); c.L1D[2].Lru = 0;
+            c.Touch(0x00002040);
             for (uint i = 0; i < 0x100; i += 4) c.PokeWord(0x1000 + i, 0x01000000 + i);
             c.PC = 0x00001000;
             return c;

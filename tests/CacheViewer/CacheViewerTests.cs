@@ -103,6 +103,16 @@ public class CacheViewerTests : IDisposable
     }
 
     [Fact]
+    public void LruColumnMarksTheLeastRecentlyUsedWayOfASet()
+    {
+        Open();
+        foreach (uint a in new uint[] { 0x80001900, 0x80003900, 0x80005900 }) Target.Dsp.Touch(a);   // set 100: the third fill replaces the first
+        Target.Halt();
+        Pump();
+        Assert.Equal(new[] { "L", "-" }, new uint[] { 0x80003900, 0x80005900 }.Select(a => Cell(RowOf(a), CtrvGridController.COL_LruWay)));
+    }
+
+    [Fact]
     public void SymbolsOfEachLineAndOneRowPerSymbol()
     {
         Open();
