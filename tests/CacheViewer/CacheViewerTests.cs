@@ -161,6 +161,38 @@ public class CacheViewerTests : IDisposable
     }
 
     [Fact]
+    public void RefusesAMaxAddressBelowTheMinWithOneMessage()
+    {
+        Open();
+        CtrvPerCoreProperties core = Core.PerCoreProperties;
+        core.MinAdrsToDisplayObj.Value = 0x2000;
+        adaptor.ViewProperties(true);
+        Pump();
+        CcsPropertyBag bag = (CcsPropertyBag)SimPropMgr.Instance.Editor.GetSelectedObject();
+        GridCurrentCell cc = SimPropMgr.Instance.Editor.CCSPropertyGridControl.PropertyGrid.CurrentCell;
+        cc.MoveTo(bag.GetRowContainingPropertySpec(core.MaxAdrsToDisplayObj.Spec) + 1, 2);
+        cc.BeginEdit();
+        cc.Renderer.Control.Text = "0x1000";
+
+        // OK on each message box (from a timer: Mono runs no idle handlers in a message box's loop); a second box
+        // means the edit was saved again, and cancelling it ends the repeats.
+        List<Form> boxes = new List<Form>();
+        Timer timer = new Timer { Interval = 50 };
+        timer.Tick += (s, e) =>
+        {
+            Form m = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Modal && !boxes.Contains(x));
+            if (m == null) return;
+            boxes.Add(m);
+            if (boxes.Count > 1) cc.CancelEdit();
+            m.BeginInvoke((Action)m.Close);
+        };
+        timer.Start();
+        try { cc.EndEdit(); } finally { timer.Dispose(); }
+        Assert.Single(boxes);
+        SimPropMgr.Instance.Window.Hide();
+    }
+
+    [Fact]
     public void SortsByEachColumnHeading()
     {
         Open();

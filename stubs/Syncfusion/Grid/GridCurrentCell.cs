@@ -109,8 +109,8 @@ namespace Syncfusion.Windows.Forms.Grid
             var ce = new CancelEventArgs();
             grid.OnCurrentCellValidating(ce);
             if (ce.Cancel) return false;
-            grid.Model.ChangeCell(row, col, new Dictionary<string, object> { ["CellValue"] = text }, t);
             IsModified = false;
+            grid.Model.ChangeCell(row, col, new Dictionary<string, object> { ["CellValue"] = text }, t);
             return true;
         }
         internal void ConfirmChanges() { if (IsModified) Save(StyleModifyType.CurrentCell); }
