@@ -28,17 +28,13 @@ namespace Syncfusion.Windows.Forms.Grid
             if (cur.Count > 0 || bands.Count == 0) bands.Add(cur);
             return bands;
         }
-        static Rectangle Margins(PageSettings ps)
-        {
-            var b = ps.Bounds; var m = ps.Margins;
-            return Rectangle.FromLTRB(b.Left + m.Left, b.Top + m.Top, b.Right - m.Right, b.Bottom - m.Bottom);
-        }
 
         protected override void OnBeginPrint(PrintEventArgs e)
         {
             base.OnBeginPrint(e);
+            if (!PrintController.IsPreview && !(PrintController is PagePrintController)) PrintController = new PagePrintController(PrintController);
             page = 0;
-            var b = Margins(DefaultPageSettings);
+            var b = DefaultPageSettings.Bounds;                 // Mono's: the page less its margins, the pages' MarginBounds
             PrinterSettings.MinimumPage = 1;
             PrinterSettings.MaximumPage = Bands(true, b.Height).Count * Bands(false, b.Width).Count;
         }
@@ -63,6 +59,31 @@ namespace Syncfusion.Windows.Forms.Grid
             if (rows ? p.PrintColHeader : p.PrintRowHeader) band.Insert(0, 0);
             foreach (int i in band) { int s = grid.Model.Size(rows, i); l.Add(new Span(i, pos, s)); pos += s; }
             return l;
+        }
+
+        // Mono's printer Graphics drops text drawn into a layout rectangle or under a clip: each page is drawn into a
+        // bitmap as the preview draws it (at three times the preview's resolution) and printed as that image.
+        class PagePrintController : PrintController
+        {
+            readonly PrintController printer; Graphics page; Bitmap image;
+            public PagePrintController(PrintController printer) { this.printer = printer; }
+            public override void OnStartPrint(PrintDocument d, PrintEventArgs e) => printer.OnStartPrint(d, e);
+            public override void OnEndPrint(PrintDocument d, PrintEventArgs e) => printer.OnEndPrint(d, e);
+            public override Graphics OnStartPage(PrintDocument d, PrintPageEventArgs e)
+            {
+                page = printer.OnStartPage(d, e);
+                image = new Bitmap(e.PageBounds.Width * 3, e.PageBounds.Height * 3);
+                Graphics g = Graphics.FromImage(image);
+                g.Clear(Color.White); g.ScaleTransform(3, 3);
+                return g;
+            }
+            public override void OnEndPage(PrintDocument d, PrintPageEventArgs e)
+            {
+                e.Graphics.Dispose();
+                page.DrawImage(image, e.PageBounds);
+                image.Dispose();
+                printer.OnEndPage(d, e);
+            }
         }
     }
 }
