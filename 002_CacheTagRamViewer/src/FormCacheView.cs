@@ -100,7 +100,6 @@ namespace CacheTagRamViewer
 
 			
 			MouseWheel +=new MouseEventHandler(FormCacheView_MouseWheel);
-			Disposed += delegate { Form1_Closing(this, new CancelEventArgs()); };
 
 
 			memoryWindowMgr = new CtrvMemoryWindowMgr();
@@ -1130,7 +1129,6 @@ namespace CacheTagRamViewer
 					
 				case EnumConnectionStates.Connected:
 				{
-					connectedToCcs = true;
 					if (propertyMgr == null || !connectionMgr.HostDspTaskItem.Equals(propertyMgr.HostDspTaskItem))
 					{
 						propertyMgr = new CacheTagRamViewer.Properties.CtrvPropertyMgr(connectionMgr.HostDspTaskItem, connectionMgr.ListOfDspTaskItems, out properties);

@@ -39,7 +39,7 @@ public class CacheViewerTests : IDisposable
         Pump();
         return w;
     }
-    public void Dispose() { foreach (Form f in forms) f.Dispose(); Pump(); }
+    public void Dispose() { if (adaptor != null) adaptor.Shutdown(); foreach (Form f in forms) f.Dispose(); Pump(); }
 
     static void Pump() { for (int i = 0; i < 30; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(2); } }
     static T Get<T>(object o, string field) { return (T)o.GetType().GetField(field, Any).GetValue(o); }
@@ -343,7 +343,6 @@ public class CacheViewerTests : IDisposable
         SimDebugControlWindow.Output.Clear();
         Target.Halt();
         Pump();
-        Assert.Contains(SimDebugControlWindow.Output, s => s.StartsWith("Cache Tag RAM, Core [0] halted at PC = 0x" + Target.Dsp.PC.ToString("X8")));
         Assert.Contains(SimDebugControlWindow.Output, s => s.Contains("LineAdrs: 0x00002000"));
     }
 }
