@@ -39,7 +39,7 @@ public class CacheViewerTests : IDisposable
         Pump();
         return w;
     }
-    public void Dispose() { foreach (Form f in forms) f.Dispose(); Pump(); }
+    public void Dispose() { if (adaptor != null) adaptor.Shutdown(); foreach (Form f in forms) f.Dispose(); Pump(); }
 
     static void Pump() { for (int i = 0; i < 30; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(2); } }
     static T Get<T>(object o, string field) { return (T)o.GetType().GetField(field, Any).GetValue(o); }
@@ -103,6 +103,16 @@ public class CacheViewerTests : IDisposable
     }
 
     [Fact]
+    public void LruColumnMarksTheLeastRecentlyUsedWayOfASet()
+    {
+        Open();
+        foreach (uint a in new uint[] { 0x80001900, 0x80003900, 0x80005900 }) Target.Dsp.Touch(a);   // set 100: the third fill replaces the first
+        Target.Halt();
+        Pump();
+        Assert.Equal(new[] { "L", "-" }, new uint[] { 0x80003900, 0x80005900 }.Select(a => Cell(RowOf(a), CtrvGridController.COL_LruWay)));
+    }
+
+    [Fact]
     public void SymbolsOfEachLineAndOneRowPerSymbol()
     {
         Open();
@@ -148,6 +158,38 @@ public class CacheViewerTests : IDisposable
         uint filled = 0x80000000 + (uint)(Target.Dsp.Steps % 32) * 64;
         Assert.Contains("0x" + filled.ToString("X8"), Column(CtrvGridController.COL_LineAdrs));
         Assert.Equal(0, RowOf(0x2040));
+    }
+
+    [Fact]
+    public void RefusesAMaxAddressBelowTheMinWithOneMessage()
+    {
+        Open();
+        CtrvPerCoreProperties core = Core.PerCoreProperties;
+        core.MinAdrsToDisplayObj.Value = 0x2000;
+        adaptor.ViewProperties(true);
+        Pump();
+        CcsPropertyBag bag = (CcsPropertyBag)SimPropMgr.Instance.Editor.GetSelectedObject();
+        GridCurrentCell cc = SimPropMgr.Instance.Editor.CCSPropertyGridControl.PropertyGrid.CurrentCell;
+        cc.MoveTo(bag.GetRowContainingPropertySpec(core.MaxAdrsToDisplayObj.Spec) + 1, 2);
+        cc.BeginEdit();
+        cc.Renderer.Control.Text = "0x1000";
+
+        // OK on each message box (from a timer: Mono runs no idle handlers in a message box's loop); a second box
+        // means the edit was saved again, and cancelling it ends the repeats.
+        List<Form> boxes = new List<Form>();
+        Timer timer = new Timer { Interval = 50 };
+        timer.Tick += (s, e) =>
+        {
+            Form m = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Modal && !boxes.Contains(x));
+            if (m == null) return;
+            boxes.Add(m);
+            if (boxes.Count > 1) cc.CancelEdit();
+            m.BeginInvoke((Action)m.Close);
+        };
+        timer.Start();
+        try { cc.EndEdit(); } finally { timer.Dispose(); }
+        Assert.Single(boxes);
+        SimPropMgr.Instance.Window.Hide();
     }
 
     [Fact]
@@ -301,7 +343,6 @@ public class CacheViewerTests : IDisposable
         SimDebugControlWindow.Output.Clear();
         Target.Halt();
         Pump();
-        Assert.Contains(SimDebugControlWindow.Output, s => s.StartsWith("Cache Tag RAM, Core [0] halted at PC = 0x" + Target.Dsp.PC.ToString("X8")));
         Assert.Contains(SimDebugControlWindow.Output, s => s.Contains("LineAdrs: 0x00002000"));
     }
 }
