@@ -254,7 +254,7 @@ namespace SeltaRia
 			m_selectedBag.ShowProperty(specToHighLight);
 			int row = m_selectedBag.GetRowContainingPropertySpec(specToHighLight);
 			if(row >= 0)
-				m_propGrid.CurrentCell.MoveTo(row,2);      
+				m_propGrid.CurrentCell.MoveTo(row + 1,2);   // the grid's property rows start at 1      
     }
 		
 		public void SetDescriptionPanelText(String Heading, Color HeadingColor, Font HeadingFont, String Info, 

@@ -170,7 +170,8 @@ public class CacheViewerTests : IDisposable
         Pump();
         CcsPropertyBag bag = (CcsPropertyBag)SimPropMgr.Instance.Editor.GetSelectedObject();
         GridCurrentCell cc = SimPropMgr.Instance.Editor.CCSPropertyGridControl.PropertyGrid.CurrentCell;
-        cc.MoveTo(bag.GetRowContainingPropertySpec(core.MaxAdrsToDisplayObj.Spec) + 1, 2);
+        int maxRow = bag.GetRowContainingPropertySpec(core.MaxAdrsToDisplayObj.Spec) + 1;
+        cc.MoveTo(maxRow, 2);
         cc.BeginEdit();
         cc.Renderer.Control.Text = "0x1000";
 
@@ -189,6 +190,7 @@ public class CacheViewerTests : IDisposable
         timer.Start();
         try { cc.EndEdit(); } finally { timer.Dispose(); }
         Assert.Single(boxes);
+        Assert.Equal(maxRow, cc.RowIndex);   // the refused property is the one selected
         SimPropMgr.Instance.Window.Hide();
     }
 
