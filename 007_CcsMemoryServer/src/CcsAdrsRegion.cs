@@ -56,7 +56,7 @@ namespace CcsMemoryServer
         ushort memoryLevelEnableFlags				= 0;
         CcsMemoryServer.TargetAbstractionClasses.CcsMmuHandler mmuHdlr;
 		EnumMemoryViews memoryView					= EnumMemoryViews.Source;
-		CodeComposer.DspMemoryClass dspMemoryObj	= null;
+		CodeComposer.DspMemory dspMemoryObj	= null;
 		object tagObject							= null;
 		string lastError							= "";
 		EnumMemoryRegionStatus status				= EnumMemoryRegionStatus.Uninitialized;
@@ -115,7 +115,7 @@ namespace CcsMemoryServer
                 memoryLevelEnableFlags = value;
             }
         }
-		public DspMemoryClass DspMemoryObj
+		public DspMemory DspMemoryObj
 		{
 			get
 			{
@@ -248,7 +248,7 @@ namespace CcsMemoryServer
 
 		#region ==================================== CcsAdrsRegion Class Implementation ==========================================
 		#region CcsAdrsRegion Class Virtual Methods
-		protected virtual void DoDspUserMemoryRead(DspMemoryClass dspMemoryObj)
+		protected virtual void DoDspUserMemoryRead(DspMemory dspMemoryObj)
 		{
 			bool readAvoidingCache=false;
             int accessLevel = MemoryHierarchyReadEnableFlags;
@@ -552,7 +552,7 @@ namespace CcsMemoryServer
 				}
 				else
 				{
-                    dspMemoryObj = dspUser.CreateDspMemory(dspValue, (int)LengthInMAUs, memoryPageNumber) as DspMemoryClass;
+                    dspMemoryObj = dspUser.CreateDspMemory(dspValue, (int)LengthInMAUs, memoryPageNumber) as DspMemory;
 				}
                 int accessLevel = MemoryHierarchyReadEnableFlags;
                 if (accessLevel == 0)
@@ -608,7 +608,7 @@ namespace CcsMemoryServer
 				}
 				else
 				{
-                    dspMemoryObj = dspUser.CreateDspMemory(dspValue, (int)LengthInMAUs, memoryPageNumber) as DspMemoryClass;
+                    dspMemoryObj = dspUser.CreateDspMemory(dspValue, (int)LengthInMAUs, memoryPageNumber) as DspMemory;
 				}
 				dspMemoryObj.MemoryAccessLevel = MemoryHierarchyReadEnableFlags;
                 if (CcsMemoryServerMgr.TraceSwitchForMemoryServer.TraceWarning)

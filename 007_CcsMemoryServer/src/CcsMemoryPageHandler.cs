@@ -346,7 +346,7 @@ namespace CcsMemoryServer
 			bool success = false;
 			nextAdrs = (long)this.target.Info.GetNextAdrs((ulong)adrs, GetNumMAUsPerMemoryItem(clientRequest), memoryPageNumber);
 			strErrorInfo = "";
-			string strData = strWriteData.Trim().ToLower();
+			string strData = strWriteData.Trim();
 			if (this.Target.Disconnected == false)
 			{
 				try
@@ -374,11 +374,11 @@ namespace CcsMemoryServer
 							}
 							break;
 						default:
-							strData = strData.Replace("0x", ""); //remove any "0x" inserted by MemoryView
+							string strHex = strData.ToLower().Replace("0x", ""); //remove any "0x" inserted by MemoryView
 							try
 							{	//If the string contains only 0-9 A-F we will assume it is hex
-								Int64.Parse(strData, System.Globalization.NumberStyles.AllowHexSpecifier);
-								strData = "0x" + strData;
+								Int64.Parse(strHex, System.Globalization.NumberStyles.AllowHexSpecifier);
+								strData = "0x" + strHex;
 							}
 							catch
 							{ //Cannot convert value - don't know how to treat it - let Target parser figure it out

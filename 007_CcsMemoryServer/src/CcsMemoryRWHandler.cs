@@ -1100,7 +1100,7 @@ namespace CcsMemoryServer
             driverErrorCode = 0;
 
             short sizeOf = (short)dspValue.SizeOf2(MemoryPageNumber);
-            request.DspMemoryObj = (dspUser.CreateDspMemory(dspAdrs, sizeOf, MemoryPageNumber) as CodeComposer.DspMemoryClass);
+            request.DspMemoryObj = (dspUser.CreateDspMemory(dspAdrs, sizeOf, MemoryPageNumber) as CodeComposer.DspMemory);
             request.DspMemoryObj.SetDspValueByAddr(this.dspValue, this.dspAdrs);
             if (this.MemoryView == EnumMemoryViews.MemoryViewCPU ||
                 this.MemoryView == EnumMemoryViews.MemoryViewIgnoreAllUsingCpu)

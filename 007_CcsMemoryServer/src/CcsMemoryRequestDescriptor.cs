@@ -30,7 +30,7 @@ namespace CcsMemoryServer
             }
         }
 
-        public DspMemoryClass DspMemoryObj
+        public DspMemory DspMemoryObj
         {
             get
             {
@@ -513,6 +513,7 @@ namespace CcsMemoryServer
             this.RequestType = clientRequest.RequestType;
             this.formatStyle = clientRequest.FormatStyle;
             this.formatDataType = clientRequest.FormatDataType;
+            this.FloatingPointQ = clientRequest.FloatingPointQ;
             this.StartAdrs = clientRequest.StartAdrs;
             this.LengthInMAUs = clientRequest.LengthInMAUs;
             this.MemoryView = clientRequest.MemoryView;
@@ -721,7 +722,7 @@ namespace CcsMemoryServer
 			}
 		}
         private object owner;
-		private CodeComposer.DspMemoryClass dspMemoryObj;
+		private CodeComposer.DspMemory dspMemoryObj;
         private CodeComposer.DSP_VALUE_FMT formatStyle;
         private CodeComposer.enumDspValueType formatDataType;
 		CcsDspUserEvents1Handler.MemoryUpdateArgs memoryUpdateInfo;

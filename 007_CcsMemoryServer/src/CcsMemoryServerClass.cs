@@ -677,11 +677,6 @@ namespace CcsMemoryServer
             ulong minAdrsInMemPage = target.Info.GetMinAdrsInMemoryPage(memRequestParams.PageNumber);
             ulong maxAdrsInMemPage = target.Info.GetMaxAdrsInMemoryPage(memRequestParams.PageNumber);
             requestId = 0;
-            if (memRequestParams.MemoryLevelEnableFlags == 0)
-            {
-                memRequestParams.MemoryLevelEnableFlags = GetMemoryHierarchyHandler(memRequestParams.PageNumber).MemoryLevelEnableFlags_AllLevels;
-            }
-
             strErrorInfo = "";
             if (target.Info.ValidateMemoryPageNumber(memRequestParams.PageNumber) == false)
             {
@@ -714,6 +709,10 @@ namespace CcsMemoryServer
             }
             else
             {
+                if (memRequestParams.MemoryLevelEnableFlags == 0)
+                {
+                    memRequestParams.MemoryLevelEnableFlags = GetMemoryHierarchyHandler(memRequestParams.PageNumber).MemoryLevelEnableFlags_AllLevels;
+                }
                 bool allowRequest = true;
                 CcsMemoryRequestDescriptor req = (CcsMemoryRequestDescriptor)memoryRequestDescriptorFactory.CreateInstance();
                 if (req != null)
@@ -921,11 +920,12 @@ namespace CcsMemoryServer
 		{
 			EnumMemoryRequestErrorCodes errCode = EnumMemoryRequestErrorCodes.MemoryAccessRequestCreationFailed;
             nextAdrs = writeAdrs;
-            if (memRequestParams.MemoryLevelEnableFlags == 0)
+            if (target.Info.ValidateMemoryPageNumber(memRequestParams.PageNumber) == false)
             {
-                memRequestParams.MemoryLevelEnableFlags = GetMemoryHierarchyHandler(memRequestParams.PageNumber).MemoryLevelEnableFlags_AllLevels;
+                errCode = EnumMemoryRequestErrorCodes.InvalidMemoryPageNumber;
+                strErrorInfo = "CcsMemoryServer.RequestTargetMemoryWrite_Data: Invalid Memory Page Number (" + memRequestParams.PageNumber + ") for adrs " + writeAdrs.ToString("X");
             }
-            if (target.Disconnected)
+            else if (target.Disconnected)
             {
                 strErrorInfo = "Target disconnected";
                 errCode = EnumMemoryRequestErrorCodes.TargetDisconnected;
@@ -933,6 +933,10 @@ namespace CcsMemoryServer
             else
             {
                 strErrorInfo = "";
+                if (memRequestParams.MemoryLevelEnableFlags == 0)
+                {
+                    memRequestParams.MemoryLevelEnableFlags = GetMemoryHierarchyHandler(memRequestParams.PageNumber).MemoryLevelEnableFlags_AllLevels;
+                }
                 CcsMemoryServerMgr.TraceLog(false, TraceLevel.Verbose, true, "RequestTargetMemoryWrite_Data: ", "CcsMemoryServerClass.RequestTargetMemoryWrite_Data", null, Target.Info.StrTargetProcessorId);
                 CcsMemoryRequestDescriptor req = (CcsMemoryRequestDescriptor)memoryRequestDescriptorFactory.CreateInstance();
                 if (req != null)
@@ -1018,11 +1022,12 @@ namespace CcsMemoryServer
 		{
 			EnumMemoryRequestErrorCodes errCode = EnumMemoryRequestErrorCodes.MemoryAccessRequestCreationFailed;
             nextAdrs = writeAdrs;
-            if (memRequestParams.MemoryLevelEnableFlags == 0)
+            if (target.Info.ValidateMemoryPageNumber(memRequestParams.PageNumber) == false)
             {
-                memRequestParams.MemoryLevelEnableFlags = GetMemoryHierarchyHandler(memRequestParams.PageNumber).MemoryLevelEnableFlags_AllLevels;
+                errCode = EnumMemoryRequestErrorCodes.InvalidMemoryPageNumber;
+                strErrorInfo = "CcsMemoryServer.RequestTargetMemoryWrite_String: Invalid Memory Page Number (" + memRequestParams.PageNumber + ") for adrs " + writeAdrs.ToString("X");
             }
-            if (target.Disconnected)
+            else if (target.Disconnected)
             {
                 errCode = EnumMemoryRequestErrorCodes.TargetDisconnected;
                 strErrorInfo = "Target disconnected";
@@ -1030,6 +1035,10 @@ namespace CcsMemoryServer
             else
             {
                 strErrorInfo = "";
+                if (memRequestParams.MemoryLevelEnableFlags == 0)
+                {
+                    memRequestParams.MemoryLevelEnableFlags = GetMemoryHierarchyHandler(memRequestParams.PageNumber).MemoryLevelEnableFlags_AllLevels;
+                }
                 CcsMemoryServerMgr.TraceLog(false, TraceLevel.Info, true, "RequestTargetMemoryWrite_String: ", "CcsMemoryServerClass.RequestTargetMemoryWrite_String", null, Target.Info.StrTargetProcessorId);
                 CcsMemoryRequestDescriptor req = (CcsMemoryRequestDescriptor)memoryRequestDescriptorFactory.CreateInstance();
                 if (req != null)

@@ -129,7 +129,7 @@ namespace CodeComposer {
     public interface Type : IType { }
     [CoClass(typeof(valueClass))]
     public interface value : IValue { }
-    // DspMemory also carries the per-MAU status of IDspMemory2 that the memory server reads.
+    // DspMemory also carries the per-MAU status of IDspMemory2 and the memory level to read, which the memory server uses.
     [Guid("4C259150-D306-11D1-932B-0040055C1964")]
     public interface DspMemory : IDspMemory
     {
@@ -137,6 +137,8 @@ namespace CodeComposer {
         int get_errorCode([In] int addrOffset);
         [DispId(6)]
         int get_MemoryHitTypeCode([In] int addrOffset);
+        [DispId(0x13)]
+        int MemoryAccessLevel { get; set; }
     }
     [Guid("75EBB4F1-4680-11D3-AF79-0050047B815E")]
     public interface SrcLineRef : ISrcLineRef { }

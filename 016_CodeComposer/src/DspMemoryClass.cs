@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 namespace CodeComposer
 {
     [ComImport, TypeLibType(TypeLibTypeFlags.FCanCreate), ClassInterface(ClassInterfaceType.None), Guid("4C259151-D306-11D1-932B-0040055C1964")]
-    public class DspMemoryClass : IDspMemory, DspMemory, IDspMemory2
+    public partial class DspMemoryClass : IDspMemory, DspMemory, IDspMemory2
     {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(11)]
         public virtual extern void Assign([MarshalAs(UnmanagedType.Interface), In] DspMemory memSrc);

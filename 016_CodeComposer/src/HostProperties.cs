@@ -218,6 +218,16 @@ namespace CodeComposer
         short PageNumber { get; set; }
     }
 
+    public partial class DspMemoryClass
+    {
+        [DispId(14)]
+        public virtual extern int Length { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        [DispId(15)]
+        public virtual extern short PageNumber { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        [DispId(0x13)]
+        public virtual extern int MemoryAccessLevel { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+    }
+
     public partial interface IDspRegister
     {
         [DispId(5)]

@@ -5,6 +5,18 @@ using CodeComposer;
 namespace Host
 {
     public partial class SimValue : DspValue { }
+    public partial class SimMemory : DspMemory
+    {
+        void IDspMemory.Assign(DspMemory memSrc) => throw new NotImplementedException();
+        void IDspMemory.CopyFromMemory(DspMemory memSrc, int srcAddrOffset, int destAddrOffset, int len) => throw new NotImplementedException();
+        void IDspMemory.CopyFromMemoryByAddr(DspMemory memSrc, DspValue srcAddr, DspValue destAddr, int len) => throw new NotImplementedException();
+        void IDspMemory.FillMem(DspValue val) => throw new NotImplementedException();
+        void IDspMemory.FillMemByLong(int val) => throw new NotImplementedException();
+        int IDspMemory.Overlap(DspMemory memSrc) => throw new NotImplementedException();
+        bool IDspMemory.get_AddressWithinMemory(DspValue addr) => throw new NotImplementedException();
+        int IDspMemory.get_MemByAddr(DspValue addr) => throw new NotImplementedException();
+        void IDspMemory.set_MemByAddr(DspValue addr, int val) => throw new NotImplementedException();
+    }
     public partial class SimRegister : DspRegister
     {
         void IDspMemory.Assign(DspMemory memSrc) => throw new NotImplementedException();
@@ -303,18 +315,6 @@ namespace Host
 namespace CodeComposer
 {
     public partial class ApplicationClass : Application { }
-    public partial class DspMemoryClass : DspMemory
-    {
-        void IDspMemory.Assign(DspMemory memSrc) => throw new NotImplementedException();
-        void IDspMemory.CopyFromMemory(DspMemory memSrc, int srcAddrOffset, int destAddrOffset, int len) => throw new NotImplementedException();
-        void IDspMemory.CopyFromMemoryByAddr(DspMemory memSrc, DspValue srcAddr, DspValue destAddr, int len) => throw new NotImplementedException();
-        void IDspMemory.FillMem(DspValue val) => throw new NotImplementedException();
-        void IDspMemory.FillMemByLong(int val) => throw new NotImplementedException();
-        int IDspMemory.Overlap(DspMemory memSrc) => throw new NotImplementedException();
-        bool IDspMemory.get_AddressWithinMemory(DspValue addr) => throw new NotImplementedException();
-        int IDspMemory.get_MemByAddr(DspValue addr) => throw new NotImplementedException();
-        void IDspMemory.set_MemByAddr(DspValue addr, int val) => throw new NotImplementedException();
-    }
 }
 
 namespace Host

@@ -92,19 +92,19 @@ namespace Host
         public DspValue CreateDspValue(enumDspValueType dspValueType, int initVal = 0) { return new SimValue(dspValueType, initVal); }
         public DspMemory CreateDspMemory(DspValue startAddress, int Length = 1, short PageNumber = 0)
         {
-            return new DspMemoryClass(Cpu, (uint)((SimValue)startAddress).Integer, Length, PageNumber);
+            return new SimMemory(Cpu, (uint)((SimValue)startAddress).Integer, Length, PageNumber);
         }
         public DspRegister CreateDspRegister(int firstRegisterId, int Length = 1) { return new SimRegister(Cpu, firstRegisterId, Length); }
 
         public void RequestMemoryRead(DspMemory Mem, bool broadcast = false)
         {
-            ((DspMemoryClass)Mem).Read();
+            ((SimMemory)Mem).Read();
             Target.Post(() => Fire<IDspUserEvents>(s => s.OnRequestComplete(Mem, false)));
         }
         // A blocking access completes like a request too, but at once, before it returns.
         public bool BlockingMemoryRead(DspMemory Mem, bool broadcast = false)
         {
-            bool ok = ((DspMemoryClass)Mem).Read();
+            bool ok = ((SimMemory)Mem).Read();
             Fire<IDspUserEvents>(s => s.OnRequestComplete(Mem, false));
             return ok;
         }
@@ -121,7 +121,7 @@ namespace Host
         }
         bool Write(DspMemory Mem, bool broadcast)
         {
-            bool ok = ((DspMemoryClass)Mem).Write();
+            bool ok = ((SimMemory)Mem).Write();
             if (broadcast) Others(u => Target.Post(() => u.Fire<IDspUserEvents>(s => s.OnMemoryUpdate(Mem, false))));
             return ok;
         }

@@ -141,18 +141,15 @@ namespace Host
         public void Read() { for (int i = 0; i < Values.Length; i++) Values[i] = cpu.Regs[cpu.RegNames[first + i]]; }
         public void Write() { for (int i = 0; i < Values.Length; i++) cpu.Regs[cpu.RegNames[first + i]] = Values[i]; }
     }
-}
 
-namespace CodeComposer
-{
     // The host's memory object: a copy of Length MAUs of target memory from a start address, with a status per MAU.
-    public partial class DspMemoryClass
+    public partial class SimMemory
     {
         readonly Cpu cpu;
         uint start;
         byte[] data;
         int[] errors, hits;
-        public DspMemoryClass(Cpu c, uint startAddress, int length, short page)
+        public SimMemory(Cpu c, uint startAddress, int length, short page)
         {
             cpu = c; start = startAddress; PageNumber = page; MemoryAccessLevel = -1;
             data = new byte[length]; errors = new int[length]; hits = new int[length];
@@ -179,7 +176,7 @@ namespace CodeComposer
         // Copies the MAUs this object shares with the source; returns how many.
         public int CopyOverlappingMemory(DspMemory memSrc)
         {
-            DspMemoryClass src = (DspMemoryClass)memSrc;
+            SimMemory src = (SimMemory)memSrc;
             uint from = Math.Max(start, src.start), to = (uint)Math.Min((long)start + Length, (long)src.start + src.Length);
             for (uint a = from; a < to; a++)
             {

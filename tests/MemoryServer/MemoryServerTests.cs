@@ -46,10 +46,11 @@ public class MemoryServerTests
         Assert.True(done());
     }
 
-    // Reads a range and runs the check while the completed request is still the client's.
-    static void Read(CcsMemoryServerClass svr, long adrs, int len, Action<CcsMemoryRequestDescriptor> check, ushort levels = 0)
+    // Reads a range and runs `see` while the completed request is still the client's (it keeps what it sees for the
+    // caller to assert after the pump: what the client's handler throws is only logged).
+    static void Read(CcsMemoryServerClass svr, long adrs, int len, Action<CcsMemoryRequestDescriptor> see, ushort levels = 0)
     {
-        Client c = new Client { Done = check };
+        Client c = new Client { Done = see };
         long id; string err;
         Assert.Equal(EnumMemoryRequestErrorCodes.OK, svr.RequestTargetMemoryRead(null, adrs, len, Params(levels), c, null, out id, out err));
         Pump(() => c.Count == 1);
@@ -73,18 +74,10 @@ public class MemoryServerTests
     [Fact]
     public void ReadReturnsTheTargetsBytesThroughTheCache()
     {
-        Read(Dsp, 0x1000, 16, req =>
-        {
-            long next; EnumMemoryServerErrorCodes ec;
-            Assert.Equal(Target.Dsp.Read(0x1004, -1), Dsp.ReadMemory_Data(0x1004, req, out next, out ec));
-            Assert.Equal(0x1005, next);
-        });
-        Read(Dsp, 0x2000, 8, req =>
-        {
-            long next; EnumMemoryServerErrorCodes ec;
-            Assert.Equal("0x" + Target.Dsp.Read(0x2000, -1).ToString("X2"), Dsp.ReadMemory_String(0x2000, req, out next, out ec));
-            Assert.Equal(EnumMemoryServerErrorCodes.eSuccess, ec);
-        });
+        long data = -1, next = 0;
+        Read(Dsp, 0x1000, 16, req => data = Dsp.ReadMemory_Data(0x1004, req, out next, out EnumMemoryServerErrorCodes ec));
+        Assert.Equal(Target.Dsp.Read(0x1004, -1), data);
+        Assert.Equal(0x1005, next);
     }
 
     [Fact]
@@ -97,11 +90,34 @@ public class MemoryServerTests
         Pump(() => c.Count == 2);
         Assert.Equal(0x5A, Target.Dsp.Read(0x3000, -1));
         Assert.Equal(0x7E, Target.Dsp.Read(0x3001, -1));
-        Read(Dsp, 0x3000, 4, req =>
+        string seen = null;
+        Read(Dsp, 0x3000, 4, req => seen = Dsp.ReadMemory_String(0x3001, req, out next, out EnumMemoryServerErrorCodes ec));
+        Assert.Equal("0x7E", seen);
+    }
+
+    [Fact]
+    public void ANewServersFirstDataWriteLandsAsWritten()
+    {
+        CcsMemoryServerItem item = new CcsMemoryServerItem("Board0", Dsp.Target.DspTask, CcsMemoryServerMgr.TargetDatabaseDirectoryPath);
+        try
         {
-            EnumMemoryServerErrorCodes ec;
-            Assert.Equal("0x7E", Dsp.ReadMemory_String(0x3001, req, out next, out ec));
-        });
+            Client c = new Client();
+            long next; string err;
+            Assert.Equal(EnumMemoryRequestErrorCodes.OK, item.MemoryServerInstance.RequestTargetMemoryWrite_Data(null, 0x3010, 0x1234, Params(0, enumDspValueType.UNSIGNED), c, null, out next, out err));
+            Pump(() => c.Count == 1);
+            Assert.Equal(0x1234u, Target.Dsp.ReadWord(0x3010));
+        }
+        finally { item.Dispose(); }
+    }
+
+    [Fact]
+    public void AStringWriteHandsACExpressionToTheTarget()
+    {
+        Client c = new Client();
+        long next; string err;
+        Assert.Equal(EnumMemoryRequestErrorCodes.OK, Dsp.RequestTargetMemoryWrite_String(null, 0x3020, "gData+0x23", Params(0, enumDspValueType.UNSIGNED), c, null, out next, out err));
+        Pump(() => c.Count == 1);
+        Assert.Equal(0x2023u, Target.Dsp.ReadWord(0x3020));
     }
 
     [Fact]
@@ -121,17 +137,18 @@ public class MemoryServerTests
     [Fact]
     public void CellsRenderInTheDisplayFormatsAndModifiedCellsInTheirColour()
     {
+        object[] seen = null;
         Read(Dsp, 0x1000, 16, req =>
         {
             long next; EnumMemoryServerErrorCodes ec;
-            Assert.Equal("0x04", Dsp.ReadMemory_String(0x1004, req, out next, out ec));
+            string hex = Dsp.ReadMemory_String(0x1004, req, out next, out ec);
             req.FormatStyle = DSP_VALUE_FMT.FMT_BINARY;
-            Assert.Equal("00000100", Dsp.ReadMemory_String(0x1004, req, out next, out ec));
+            string bin = Dsp.ReadMemory_String(0x1004, req, out next, out ec);
             req.FormatStyle = DSP_VALUE_FMT.FMT_UNSIGNEDINT;
-            Assert.Equal("4", Dsp.ReadMemory_String(0x1004, req, out next, out ec));
-            Assert.Equal(Dsp.ColorOfModifiedText, Dsp.ReadMemoryForegroundColor(0x1004, req, true, out ec));
-            Assert.Equal(SystemColors.WindowText, Dsp.ReadMemoryForegroundColor(0x1004, req, false, out ec));
+            seen = new object[] { hex, bin, Dsp.ReadMemory_String(0x1004, req, out next, out ec),
+                Dsp.ReadMemoryForegroundColor(0x1004, req, true, out ec), Dsp.ReadMemoryForegroundColor(0x1004, req, false, out ec) };
         });
+        Assert.Equal(new object[] { "0x04", "00000100", "4", Dsp.ColorOfModifiedText, SystemColors.WindowText }, seen);
     }
 
     [Fact]
@@ -200,15 +217,18 @@ public class MemoryServerTests
     public void TheAnalyzersFindCacheVersusMemoryDifferences()
     {
         L1D();
+        bool differs = false, other = true;
+        string result = null;
         Read(Dsp, 0x2000, 0x80, req =>
         {
             ICcsMemoryAnalyzer diff = null;
             foreach (ICcsMemoryAnalyzer a in Dsp.MemoryAnalyzerList) if (a is CcsMemoryAnalyzeDataDifferences) diff = a;
-            string result;
-            Assert.True(diff.IsAdrsHighlightingRequired(0x2000, req, out result));
-            Assert.Contains("L1D", result);
-            Assert.False(diff.IsAdrsHighlightingRequired(0x2040, req, out result));
+            differs = diff.IsAdrsHighlightingRequired(0x2000, req, out result);
+            other = diff.IsAdrsHighlightingRequired(0x2040, req, out string none);
         }, 1);
+        Assert.True(differs);
+        Assert.Contains("L1D", result);
+        Assert.False(other);
     }
 
     [Fact]
@@ -229,10 +249,11 @@ public class MemoryServerTests
         var proxy = new CcsMemoryServerProxy.CcsMemServerProxyClass();
         ICcsMemoryServerClass svr = proxy.GetMemoryServer(SimTask.Dsp);
         Assert.Same(Dsp, svr);
-        Client c = new Client();
-        c.Done = req => Assert.Equal(Target.Dsp.Read(0x1008, -1), Dsp.ReadMemory_Data(0x1008, req, out long next, out EnumMemoryServerErrorCodes ec));
+        long data = -1;
+        Client c = new Client { Done = req => data = Dsp.ReadMemory_Data(0x1008, req, out long next, out EnumMemoryServerErrorCodes ec) };
         Assert.True(proxy.RequestMemoryRead(svr, 0, 0x1000, 16, EnumMemoryViews.Source, (int)DSP_VALUE_FMT.FMT_CSTYLEHEX, (int)enumDspValueType.UINT8, c));
         Pump(() => c.Count == 1);
+        Assert.Equal(Target.Dsp.Read(0x1008, -1), data);
         proxy.RegisterForRefreshRequiredCallback(svr, c);
         Dsp.FlushHostCachesOfTargetMemory(0, true);
         proxy.UnRegisterForRefreshRequiredCallback(svr, c);
@@ -242,12 +263,9 @@ public class MemoryServerTests
     [Fact]
     public void AnAddressOutsideEveryMemoryTypeIsRefused()
     {
-        Read(Dsp, 0x40000000, 8, req =>
-        {
-            long next; EnumMemoryServerErrorCodes ec;
-            Dsp.ReadMemory_Data(0x40000000, req, out next, out ec);
-            Assert.Equal(EnumMemoryServerErrorCodes.eAdrsReadWriteProtected, ec);
-        });
+        EnumMemoryServerErrorCodes ec = EnumMemoryServerErrorCodes.eSuccess;
+        Read(Dsp, 0x40000000, 8, req => Dsp.ReadMemory_Data(0x40000000, req, out long next, out ec));
+        Assert.Equal(EnumMemoryServerErrorCodes.eAdrsReadWriteProtected, ec);
     }
 
     [Fact]

@@ -163,7 +163,7 @@ public class MemoryWindowTests : IDisposable
         Target.Halt();
         Pump(() => Controller(w).CurrentState == MemWinController.STATE_MACHINE.ACTIVE && At(w, 0x2000) == Hex(Target.Dsp.ReadWord(0x2000)));
         SimUser other = (SimUser)SimTask.Dsp.CreateDspUser();
-        CodeComposer.DspMemoryClass m = (CodeComposer.DspMemoryClass)other.CreateDspMemory(other.CreateDspValue(CodeComposer.enumDspValueType.enumDSP_UINT, 0x2008), 4);
+        Host.SimMemory m = (Host.SimMemory)other.CreateDspMemory(other.CreateDspValue(CodeComposer.enumDspValueType.enumDSP_UINT, 0x2008), 4);
         m.SetDspValue(other.CreateDspValue(CodeComposer.enumDspValueType.enumDSP_UINT, 0x5A5A5A5A));
         other.RequestMemoryWrite(m);
         Pump(() => At(w, 0x2008) == "0x5A5A5A5A");

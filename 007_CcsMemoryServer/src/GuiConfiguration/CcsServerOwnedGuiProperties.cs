@@ -622,6 +622,10 @@ namespace CcsMemoryServer.GuiConfiguration
                                 CcsMemoryTypeDescriptor memTypeDescr = propSpec.TagObject as CcsMemoryTypeDescriptor;
                                 memTypeDescr.BackgroundColor = (Color)propSpec.Value;
                             }
+                            else
+                            {
+                                ColorChangedEventHandler(propSpec, new CcsPropertyValueChangedEventArgs(propSpec, this));
+                            }
                         }
                         else if (propSpec.Value is Boolean)
                         {

@@ -387,10 +387,7 @@ namespace CcsMemoryServer.MemoryRegionClassesAndInterfaces
             regHdlr.OnRegisterReadRequestCompleteEvent -= new EventHandler(lastRegHdlrInListOfRegsReadOnHalt_OnRegisterReadRequestCompleteEvent);
 
             // Raise event(s) ...
-            if (this.OnGetRegisterContextValuesComplete != null)
-            {
-                this.OnGetRegisterContextValuesComplete(this, e);
-            }
+            OnGetRegisterContextValuesCompleted(e);
         }
 
 
