@@ -237,10 +237,13 @@ public class MemoryServerTests
         CcsMemoryServerClass svr = Dsp;
         var props = svr.GetServerOwnedGuiPropertiesForPage(0);
         bool before = props.IsMemoryAnalysisEnabled;
+        Color marker = props.CacheLineBoundaryMarkerColor;
         string xml = svr.GetContextAsXmlString();
         props.IsMemoryAnalysisEnabled = !before;
+        props.CacheLineBoundaryMarkerColor = Color.Red;
         svr.SetContextFromXmlString("", xml);
         Assert.Equal(before, props.IsMemoryAnalysisEnabled);
+        Assert.Equal(marker, props.CacheLineBoundaryMarkerColor);
     }
 
     [Fact]
@@ -266,6 +269,35 @@ public class MemoryServerTests
         EnumMemoryServerErrorCodes ec = EnumMemoryServerErrorCodes.eSuccess;
         Read(Dsp, 0x40000000, 8, req => Dsp.ReadMemory_Data(0x40000000, req, out long next, out ec));
         Assert.Equal(EnumMemoryServerErrorCodes.eAdrsReadWriteProtected, ec);
+    }
+
+    [Fact]
+    public void AnInvalidPageIsRefused()
+    {
+        var page7 = new CcsMemoryRequestParameters(7, enumDspValueType.UINT8, EnumMemoryViews.Source, 0, DSP_VALUE_FMT.FMT_CSTYLEHEX, 0);
+        long id; string err;
+        Assert.Equal(EnumMemoryRequestErrorCodes.InvalidMemoryPageNumber, Dsp.RequestTargetMemoryRead(null, 0x1000, 8, page7, new Client(), null, out id, out err));
+        Assert.Equal(EnumMemoryRequestErrorCodes.InvalidMemoryPageNumber, Dsp.RequestTargetMemoryWrite_Data(null, 0x1000, 1, page7, new Client(), null, out id, out err));
+    }
+
+    [Fact]
+    public void EachFlushWhileHaltedReadsTheRegisterContextAgain()
+    {
+        CcsMemoryServerClass svr = Dsp;
+        var reasons = new System.Collections.Generic.List<EnumReasonForRefresh>();
+        EventHandler h = (s, e) => reasons.Add(((CcsRefreshRequiredEventArgs)e).Reason);
+        svr.OnMemoryRefreshRequiredEvent += h;
+        try
+        {
+            Target.Halt();
+            for (int i = 0; i < 2; i++)
+            {
+                reasons.Clear();
+                svr.FlushAllHostCachesOfTargetMemory((long)EnumReasonForRefresh.eCpuRunningChangedEvent);
+                Pump(() => reasons.Contains(EnumReasonForRefresh.eCpuRunningChangedEvent));
+            }
+        }
+        finally { svr.OnMemoryRefreshRequiredEvent -= h; }
     }
 
     [Fact]
