@@ -152,7 +152,7 @@ public class MemoryServerTests
     }
 
     [Fact]
-    public void HaltAndMemoryUpdatesRaiseTheRefreshRequiredEvent()
+    public void HaltFlushesAndMemoryUpdatesRaiseTheRefreshRequiredEvent()
     {
         CcsMemoryServerClass svr = Dsp;
         var reasons = new System.Collections.Generic.List<EnumReasonForRefresh>();
@@ -162,6 +162,13 @@ public class MemoryServerTests
         {
             Target.Halt();
             Pump(() => reasons.Contains(EnumReasonForRefresh.eHaltEvent));
+            // Each flush while halted reads the register context again, then asks for the refresh.
+            for (int i = 0; i < 2; i++)
+            {
+                reasons.Clear();
+                svr.FlushAllHostCachesOfTargetMemory((long)EnumReasonForRefresh.eCpuRunningChangedEvent);
+                Pump(() => reasons.Contains(EnumReasonForRefresh.eCpuRunningChangedEvent));
+            }
             DspUser other = (DspUser)SimTask.Dsp.CreateDspUser();
             DspValue adrs = other.CreateDspValue(enumDspValueType.enumDSP_UINT, 0x3100);
             DspMemory mem = other.CreateDspMemory(adrs, 4, 0);
@@ -278,26 +285,6 @@ public class MemoryServerTests
         long id; string err;
         Assert.Equal(EnumMemoryRequestErrorCodes.InvalidMemoryPageNumber, Dsp.RequestTargetMemoryRead(null, 0x1000, 8, page7, new Client(), null, out id, out err));
         Assert.Equal(EnumMemoryRequestErrorCodes.InvalidMemoryPageNumber, Dsp.RequestTargetMemoryWrite_Data(null, 0x1000, 1, page7, new Client(), null, out id, out err));
-    }
-
-    [Fact]
-    public void EachFlushWhileHaltedReadsTheRegisterContextAgain()
-    {
-        CcsMemoryServerClass svr = Dsp;
-        var reasons = new System.Collections.Generic.List<EnumReasonForRefresh>();
-        EventHandler h = (s, e) => reasons.Add(((CcsRefreshRequiredEventArgs)e).Reason);
-        svr.OnMemoryRefreshRequiredEvent += h;
-        try
-        {
-            Target.Halt();
-            for (int i = 0; i < 2; i++)
-            {
-                reasons.Clear();
-                svr.FlushAllHostCachesOfTargetMemory((long)EnumReasonForRefresh.eCpuRunningChangedEvent);
-                Pump(() => reasons.Contains(EnumReasonForRefresh.eCpuRunningChangedEvent));
-            }
-        }
-        finally { svr.OnMemoryRefreshRequiredEvent -= h; }
     }
 
     [Fact]
