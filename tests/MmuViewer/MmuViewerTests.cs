@@ -109,21 +109,21 @@ public class MmuViewerTests : IDisposable
     }
 
     [Fact]
-    public void GoesToALogicalAddressTypedAsACExpressionAndRefusesABadOne()
+    public void GoesToALogicalAddressInsideAPageTypedAsACExpressionAndRefusesABadOne()
     {
         Open();
         ComboBox box = Get<ComboBox>(w, "cmboBoxStartAdrs");
-        box.Text = "gTable * 0x400 + 0x1000";
+        box.Text = "gTable * 0x400 + 0x1400";
         Call(w, "cmboBoxStartAdrs_KeyUp_1", box, new KeyEventArgs(Keys.Enter));
         Until(() => View.TopRowIndex == RowOf(0x00101000));
-        Assert.Equal(0x00101000UL, Props.LogicalStartAdrs);
+        Assert.Equal(0x00101400UL, Props.LogicalStartAdrs);
 
         string error = null;
         box.Text = "nosuch + 1";
         Modal(() => { Call(w, "cmboBoxStartAdrs_KeyUp_1", box, new KeyEventArgs(Keys.Enter)); Pump(); },
             m => { error = Get<string>(m, "msgbox_text"); m.Controls.OfType<Button>().First().PerformClick(); });
         Assert.Contains("nosuch", error);
-        Assert.Equal(0x00101000UL, Props.LogicalStartAdrs);
+        Assert.Equal(0x00101400UL, Props.LogicalStartAdrs);
         Assert.Equal(RowOf(0x00101000), View.TopRowIndex);
     }
 

@@ -85,7 +85,7 @@ namespace MMUPageTableViewer.MMUHandlers
 			for (index = 0; index < list.Count; index++)
 			{
 				MptvPteDisplayHdlr hdlr = list[index];
-				if ((isSearchAllEntries || hdlr.IsDisplayable) && hdlr.LogicalStartAdrs <= adrs && adrs - hdlr.LogicalStartAdrs < hdlr.LengthOfSubPage)
+				if ((isSearchAllEntries || hdlr.IsDisplayable) && hdlr.LogicalStartAdrs <= adrs && adrs - hdlr.LogicalStartAdrs < (hdlr.IsSubPageDisplay ? hdlr.LengthOfSubPage : hdlr.PageTableEntryHdlr.NumMausInFrame))
 					return hdlr;
 			}
 			index = -1;
