@@ -256,8 +256,7 @@ public class MmuViewerTests : IDisposable
         Click(RowOf(0x00100000), 0);
         Assert.True(w.AreCellsSelected());
         w.CopySelectionToClipboard();
-        Assert.Contains("0x00100000", Clipboard.GetText());
-        Assert.Contains("0x0000A000", Clipboard.GetText());
+        Assert.Contains("Logical = 0x00100000, Physical = 0x0000A000", Clipboard.GetText());
     }
 
     [Fact]

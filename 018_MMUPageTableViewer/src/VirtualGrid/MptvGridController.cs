@@ -339,7 +339,7 @@ namespace MMUPageTableViewer.VirtualGrid
 			{
 				if (prependWithColumnTitle == true)
 				{
-					cellText = grid[0, colIndex].Text + " = ";
+					cellText = ((MptvGridColumnFormatInfo)grid[0, colIndex].Tag).ColumnHeadingText + " = ";
 				}
 
 				if (colIndex == COL_ProcessID) 
