@@ -267,7 +267,7 @@ namespace CacheTagRamViewer.Properties
 
                     // Update the drop down list - the mouse over text gets the index of the item in the list 
                     // to display
-                    SortByStringList.SelectedIndex = ui16SortOptionIdx;
+                    ((CcsPropertyCombobox)spec).SelectedIndex = SortByStringList.SelectedIndex = ui16SortOptionIdx;
 
                     if (OnPropertyGridRefreshRequired != null)
                     {

@@ -264,7 +264,7 @@ namespace MMUPageTableViewer.Properties
             if ((this.spec != null) && (this.spec.Value != null) && (this.spec.Value.Equals(newlySelectedString) == false))
             {
                 this.spec.Value = newlySelectedString;
-                this.SortByStringList.SelectedIndex = newlySelectedIndex;
+                ((CcsPropertyCombobox)this.spec).SelectedIndex = this.SortByStringList.SelectedIndex = newlySelectedIndex;
 
                 if (this.propertyGridListeners != null)
                 {

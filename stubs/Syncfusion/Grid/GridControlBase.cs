@@ -258,7 +258,13 @@ namespace Syncfusion.Windows.Forms.Grid
         }
         protected override void OnResize(EventArgs e) { base.OnResize(e); LayoutChanged(); }
         protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); LayoutChanged(); }
-        protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); UpdateScrollBars(); }
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e); UpdateScrollBars();
+            for (var p = Parent; p != null; p = p.Parent) { p.Invalidated -= AncestorInvalidated; p.Invalidated += AncestorInvalidated; }
+        }
+        // An ancestor's Refresh repaints every descendant under Windows; Mono invalidates only its direct children.
+        void AncestorInvalidated(object sender, InvalidateEventArgs e) => Invalidate();
 
         internal Rectangle CellRect(int r, int c)
         {
