@@ -2683,6 +2683,8 @@ namespace CcsMemoryServer
                                             , null, target.Info.StrTargetProcessorId);
             }
 
+            // The memory window keeps its address in the default page's descriptor; it outlives the rebuild (a reconnect)
+            string defaultDisplayAddressString = GetMemoryTypeDescriptorForDefaultPage().DefaultDisplayAddressString;
             foreach (CcsMemoryPageHandler pageHdlr2 in memoryPageHandlerList)
             {
                 target.Info.GetTargetInfoFromXmlFile();
@@ -2693,6 +2695,7 @@ namespace CcsMemoryServer
                 memPageHandler.Init();
             }
             InitMemoryHierarchyHandlerList(); 
+            GetMemoryTypeDescriptorForDefaultPage().DefaultDisplayAddressString = defaultDisplayAddressString;
             
             if (target.Info.XmlDeviceInfoHandler.IsSendTraceEventsToOutputWindowEnabledInXmlFile)
             {

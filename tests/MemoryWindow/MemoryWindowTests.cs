@@ -126,6 +126,30 @@ public class MemoryWindowTests : IDisposable
     }
 
     [Fact]
+    public void ReconnectShowsTheTargetsDataAtTheAddressAgain()
+    {
+        MemWindow w = Open();
+        GoTo(w, "gData", 0x2000);
+        Target.Connect(false);
+        Pump(() => Controller(w).CurrentState == MemWinController.STATE_MACHINE.DISCONNECTED);
+        Target.Connect(true);
+        Pump(() => Controller(w).CurrentState == MemWinController.STATE_MACHINE.ACTIVE && w.Table.Rows > 0 && w.Table.StartAddress == 0x2000 && At(w, 0x2004) == Hex(Target.Dsp.ReadWord(0x2004)));
+        Assert.Equal("gData", w.TopControl.Expression);
+    }
+
+    [Fact]
+    public void ChangingTheFormatShowsTheValuesInTheNewFormat()
+    {
+        MemWindow w = Open();
+        GoTo(w, "gData", 0x2000);
+        ComboBox format = (ComboBox)Field(w.BottomControl, "m_cbFormat");
+        format.SelectedIndex = (int)MemWinProperties.MemoryDisplayFormat.Hex_16Bit_C_Style;
+        Pump(() => At(w, 0x2002) == "0xCAFE");
+        format.SelectedIndex = (int)MemWinProperties.MemoryDisplayFormat.Hex_8Bit_C_Style;
+        Pump(() => At(w, 0x2003) == "0xCA");
+    }
+
+    [Fact]
     public void CopiesTheSelection()
     {
         MemWindow w = Open();
@@ -228,12 +252,13 @@ public class MemoryWindowTests : IDisposable
     {
         MemWindow w = Open();
         GoTo(w, "gData", 0x2000);
-        ((ComboBox)Field(w.BottomControl, "m_cbFormat")).SelectedIndex = (int)MemWinProperties.MemoryDisplayFormat.UnsignedInt_32Bit;
         string xml = w.GetMemoryWindowProperties();
-        w = Open();
+        GoTo(w, "main", 0x1000);
+        ((ComboBox)Field(w.BottomControl, "m_cbFormat")).SelectedIndex = (int)MemWinProperties.MemoryDisplayFormat.UnsignedInt_16Bit;
+        Pump(() => At(w, 0x1002) == "256");
         w.SetMemoryWindowProperties(xml);
-        Pump(() => w.Table.StartAddress == 0x2000 && At(w, 0x2004) == Target.Dsp.ReadWord(0x2004).ToString());
-        Assert.Equal(MemWinProperties.MemoryDisplayFormat.UnsignedInt_32Bit, Controller(w).Properties.DisplayFormatEnum);
+        Pump(() => w.Table.StartAddress == 0x2000 && At(w, 0x2004) == Hex(Target.Dsp.ReadWord(0x2004)));
+        Assert.Equal(MemWinProperties.MemoryDisplayFormat.Hex_32Bit_C_Style, Controller(w).Properties.DisplayFormatEnum);
     }
 
     [Fact]
