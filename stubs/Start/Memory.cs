@@ -45,13 +45,21 @@ static partial class Start
         Menu("Memory", "Open gBuffer from a script", () => w.StartReadSequence(0x80000000, "gBuffer", "gBuffer", 0, 32, 0, 0, false, false, false));
     }
 
-    // A memory window the host opens at an address a window asked for.
+    // A memory window the host opens at an address a window asked for; the host sends the read once the window has
+    // read at its own default address, which would otherwise move it.
     static void OpenMemoryAt(Cpu cpu, uint address)
     {
         Form f = new Form { Width = 700, Height = 450 };
         MemoryWindow.MemWindow w = OpenMemory(f, Array.Find(SimTask.Tasks, t => t.Cpu == cpu));
         string at = "0x" + address.ToString("X8");
-        f.Shown += (s, e) => f.BeginInvoke((Action)(() => w.StartReadSequence(address, at, at, 0, 32, 0, 0, false, false, false)));
+        EventHandler read = null;
+        read = (s, e) =>
+        {
+            if (w.Table == null || w.Table.Rows == 0) return;
+            System.Windows.Forms.Application.Idle -= read;
+            w.StartReadSequence(address, at, at, 0, 32, 0, 0, false, false, false);
+        };
+        f.Shown += (s, e) => System.Windows.Forms.Application.Idle += read;
         f.Show();
     }
 }
