@@ -2692,6 +2692,8 @@ namespace CcsMemoryServer
                                             , null, target.Info.StrTargetProcessorId);
             }
 
+            // The memory window keeps its address in the default page's descriptor; it outlives the rebuild (a reconnect)
+            string defaultDisplayAddressString = GetMemoryTypeDescriptorForDefaultPage().DefaultDisplayAddressString;
             foreach (CcsMemoryPageHandler pageHdlr2 in memoryPageHandlerList)
             {
                 target.Info.GetTargetInfoFromXmlFile();
@@ -2702,6 +2704,7 @@ namespace CcsMemoryServer
                 memPageHandler.Init();
             }
             InitMemoryHierarchyHandlerList(); 
+            GetMemoryTypeDescriptorForDefaultPage().DefaultDisplayAddressString = defaultDisplayAddressString;
             
             if (target.Info.XmlDeviceInfoHandler.IsSendTraceEventsToOutputWindowEnabledInXmlFile)
             {
