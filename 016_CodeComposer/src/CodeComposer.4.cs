@@ -265,6 +265,11 @@ namespace CodeComposer {
         CCS_E_SYMBOL_PACKAGE_NO_SYMBOLS_HIDDEN = -2147213309,
     }
 
+    // The host's kinds of code value: the memory window creates an INTEGER value to learn the size of the target's char.
+    public enum CODEDSPVALUETYPE : int {
+        CODEDSPVALUETYPE_INTEGER = 0,
+    }
+
     public enum enumDspValueType : int {
         enumDSP_CHAR = 0,
         enumDSP_UCHAR = 1,

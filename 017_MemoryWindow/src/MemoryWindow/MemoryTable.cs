@@ -400,7 +400,7 @@ namespace MemoryWindow
 		public void Initialize(CcsMemoryServerItem memServerObj, short pageNum)
 		{
 			// Create a DspValue to determine data type.
-			DspValue dspValue = (DspValue)memServerObj.Target.Info.GetDspUser().CreateDspValue(enumDspValueType.enumDSP_CHAR, 0);
+			DspValue dspValue = (DspValue)memServerObj.Target.Info.GetDspUser().CreateDspValue((enumDspValueType)CODEDSPVALUETYPE.CODEDSPVALUETYPE_INTEGER, 0);
 
 			// Set the memory bit size for the dataspace 
 			short wordSize = memServerObj.Target.Info.GetDspUser().get_WordSizeInBits(pageNum);
