@@ -2317,7 +2317,7 @@ namespace BreakpointUserCtrl
 			try
 			{
 				CodeComposer.BreakpointProperties props		= bkpt.Properties;
-				BreakpointHelpers.SetProgramExecutionCondition(ref props, Expression, lValue);
+				BreakpointHelpers.SetProgramExecutionCondition(ref props, Expression, UseLValue ? lValue : null);
 				bkpt.Properties				= props;
 				if (Marshal.IsComObject(props)) Marshal.ReleaseComObject(props);
 				string ErrorMsg				= "";

@@ -188,23 +188,24 @@ namespace Host
             this.mgr = mgr;
             Type = type;
             SimProperty location = new SimLocationProperty(mgr.Cpu, "Location", "Where the breakpoint is set: an address, a symbol or a source line");
-            SimProperty action = new SimStringProperty("Action", "What the breakpoint does when it triggers", "Halt Target", "Halt Target", "Refresh All Windows", "Write Value to File");
-            action.Add(new SimFileProperty("File", "The file values are written to", () => ((SimStringProperty)action).value != "Write Value to File"));
+            SimStringProperty action = new SimStringProperty("Action", "What the breakpoint does when it triggers", "Halt Target", "Halt Target", "Refresh All Windows", "Write Value to File");
             List<SimProperty> list = new List<SimProperty> { location,
                 new SimStringProperty("Group", "The group the breakpoint belongs to", mgr.Groups[0]) { AllowedFrom = () => mgr.Groups.ToArray() },
                 new SimStringProperty("Condition", "Triggers only where this C expression is true", ""),
-                new SimIntegerProperty("Skip Count", "Hits to skip before the breakpoint triggers", 0, 0, uint.MaxValue), action };
-            if (type == 1)
+                new SimIntegerProperty("Skip Count", "Hits to skip before the breakpoint triggers", 0, 0, uint.MaxValue), action,
+                new SimFileProperty("File", "The file values are written to", () => action.value != "Write Value to File") };
+            // A hardware unit's kind is Physical Properties.Type; a watchpoint's is fixed.
+            if (type != 0)
             {
                 SimProperty physical = new SimProperty("Physical Properties", "How the hardware implements the breakpoint");
-                SimProperty kind = physical.Add(new SimStringProperty("Type", "The hardware unit used", "Breakpoint", "Breakpoint", "Watchpoint", "Counter"));
-                kind.Add(new SimStringProperty("Access Type", "The bus access that triggers a watchpoint", "Read", "Read", "Write", "Read or Write"));
-                kind.Add(new SimIntegerProperty("Current Count", "The counter's value", 0, 0, uint.MaxValue) { Editable = false });
+                SimProperty kind = physical.Add(type == 1 ? new SimStringProperty("Type", "The hardware unit used", "Breakpoint", "Breakpoint", "Watchpoint", "Counter")
+                    : new SimStringProperty("Type", "The hardware unit used", "Watchpoint", "Watchpoint"));
+                kind.Add(new SimStringProperty("Access Type", "The bus access that triggers a watchpoint", type == 1 ? "Read" : "Write", "Read", "Write", "Read or Write"));
+                if (type == 1) kind.Add(new SimIntegerProperty("Current Count", "The counter's value", 0, 0, uint.MaxValue) { Editable = false });
                 list.Add(physical);
             }
             if (type == 2)
             {
-                list.Add(new SimStringProperty("Access Type", "The bus access that triggers the watchpoint", "Write", "Read", "Write", "Read or Write"));
                 list.Add(new SimBooleanProperty("Use Data Value", "Triggers only when the data value matches", false));
                 list.Add(new SimIntegerProperty("Data Value", "The data value to match", 0, 0, uint.MaxValue, 0, 1, 0xFF, 0xFFFF, 0xFFFFFFFF));
             }
@@ -220,7 +221,7 @@ namespace Host
 
         public Breakpoint Clone()
         {
-            SimBreakpoint c = new SimBreakpoint(mgr, Type) { enabled = enabled, Identifier = Identifier, Hits = Hits, System = System };
+            SimBreakpoint c = new SimBreakpoint(mgr, Type) { Identifier = Identifier, Hits = Hits, System = System };
             List<SimProperty> mine = All(), theirs = c.All();
             for (int i = 0; i < mine.Count; i++) theirs[i].Text = mine[i].Text;
             return c;
@@ -382,7 +383,7 @@ namespace Host
         public void SetSymbolicLocation(string sSymbol, LValue lValue)
         {
             symbol = sSymbol; file = null;
-            Address = (uint)((SimValue)lValue.GetValue().GetDspValue()).Integer;
+            Address = lValue.HasValue() ? (uint?)(uint)((SimValue)lValue.GetValue().GetDspValue()).Integer : null;
         }
         public string GetSourceLocation(out uint pnLineNo) { pnLineNo = line; return file ?? ""; }
         public void SetSourceLocation(uint nLineNo, string sFile) { file = sFile; line = nLineNo; symbol = null; Address = null; }

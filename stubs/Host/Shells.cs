@@ -50,7 +50,7 @@ namespace Host
             SimValue v = new SimValue(real ? enumDspValueType.enumDSP_DOUBLE : enumDspValueType.enumDSP_UINT);
             v.SetReal(d);
             Sym sym = Cpu.FindSymbol(expression.Trim());
-            object lValue = new SimLValue(v, error == null ? (uint?)(uint)(long)d : null, sym != null ? sym.Size : 0);
+            object lValue = new SimLValue(error == null ? v : null, error == null ? (uint?)(uint)(long)d : null, sym != null ? sym.Size : 0);
             if (ExpressionEvaluated != null) Target.Post(() => ExpressionEvaluated(error != null, expression, lValue, error ?? ""));
         }
         public void EvaluateCExpr(string expr) { EvaluateLocation(expr); }

@@ -88,7 +88,7 @@ namespace Host
         readonly uint? adrs;
         readonly uint size;
         public SimLValue(SimValue val, uint? adrs, uint size) { this.val = val; this.adrs = adrs; this.size = size; }
-        public bool HasValue() { return true; }
+        public bool HasValue() { return val != null; }
         public value GetValue() { return new SimValueBox(val); }
         public bool HasLocation() { return adrs != null; }
         public Location GetLocation() { return new SimLocation(adrs.Value, size); }

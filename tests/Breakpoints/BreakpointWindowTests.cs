@@ -18,7 +18,7 @@ public class BreakpointWindowTests : IDisposable
     const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Instance;
     const int Loc = 4, Cond = 5, Count = 6, Skip = 7, Act = 8, Grp = 9;
     static readonly SimBreakpointManager M = Target.Breakpoints;
-    static readonly List<SimBreakpoint> Initial = M.List.ConvertAll(b => (SimBreakpoint)b.Clone());
+    static readonly List<SimBreakpoint> Initial = M.List.ConvertAll(Snapshot);
     readonly string dir = Path.Combine(Path.GetTempPath(), "bpwin" + Guid.NewGuid().ToString("N"));
     readonly List<Form> forms = new List<Form>();
     readonly List<Action> unhook = new List<Action>();
@@ -41,7 +41,7 @@ public class BreakpointWindowTests : IDisposable
         Pump();
         foreach (Action a in unhook) a();
         M.List.Clear();
-        M.List.AddRange(Initial.ConvertAll(b => (SimBreakpoint)b.Clone()));
+        M.List.AddRange(Initial.ConvertAll(Snapshot));
         M.Groups.RemoveRange(1, M.Groups.Count - 1);
         SimPropMgr.Instance.Window.Hide();
         Directory.Delete(dir, true);
@@ -86,6 +86,8 @@ public class BreakpointWindowTests : IDisposable
         unhook.Add(() => e.RemoveEventHandler(target, (Delegate)(object)handler));
     }
 
+    // A clone is a new breakpoint, not enabled: the copy keeps the state.
+    static SimBreakpoint Snapshot(SimBreakpoint b) { SimBreakpoint c = (SimBreakpoint)b.Clone(); c.enabled = b.enabled; return c; }
     static void Pump() { for (int i = 0; i < 10; i++) Application.DoEvents(); }
     static T Get<T>(object o, string field) { return (T)o.GetType().GetField(field, Any).GetValue(o); }
     static object Call(object o, string method, params object[] args) { return o.GetType().GetMethod(method, Any).Invoke(o, args); }
@@ -451,6 +453,39 @@ public class BreakpointWindowTests : IDisposable
         Assert.Equal("Invalid value, please enter a value from 0 to 4294967295.", error);
         bool editable, disabled;
         Assert.Equal("0xFF", BreakpointHelpers.GetBreakpointPropertyValue(props, "Data Value", out editable, out disabled, new SimBreakpointShell()));
-        Assert.Equal(BreakpointHelpers.kUnknownProperty, BreakpointHelpers.GetBreakpointPropertyValue(props, "Physical Properties.Type", out editable, out disabled, null));
+        Assert.Equal(BreakpointHelpers.kUnknownProperty, BreakpointHelpers.GetBreakpointPropertyValue(props, "Physical Properties.Type.Current Count", out editable, out disabled, null));
+    }
+
+    [Fact]
+    public void RemoveAllAndEnableAllAreOfferedWhenEveryUserBreakpointIsDisabled()
+    {
+        Open();
+        Execute(ContextMenuEnum.eDisableAll);
+        Assert.Equal(0u, w.GetContextMenuFlag((uint)ContextMenuEnum.eRemoveAll));
+        Assert.Equal(0u, w.GetContextMenuFlag((uint)ContextMenuEnum.eEnableAll));
+    }
+
+    [Fact]
+    public void SubmitKeepsTheStateOfABreakpointDisabledWithOthers()
+    {
+        Open();
+        Select(1);
+        Execute(ContextMenuEnum.ePropertyWindow);
+        Grid.Selections.SelectRange(GridRangeInfo.Row(2), true);
+        Assert.True(w.ProcessKeys(32));
+        Select(1);
+        Assert.Equal(false, Item(1).Properties.FindPropertyByName("Enable").Value);
+        Press(Get<ToolBarButton>(w, "PropReplaceButton"));
+        Assert.False(Bp(1).enabled);
+    }
+
+    [Fact]
+    public void AnUnknownSymbolAsLocationResolvesToNoAddress()
+    {
+        Open();
+        Edit(1, Loc, "nosuch");
+        Assert.Equal("nosuch", Prop(1, "Location"));
+        Assert.Null(Bp(1).Address);
+        Assert.False(Bp(1).enabled);
     }
 }

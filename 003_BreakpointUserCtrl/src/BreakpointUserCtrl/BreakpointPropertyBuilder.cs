@@ -175,6 +175,7 @@ namespace BreakpointUserCtrl
 			else
 			{
 				if(m_ClonedBreakpoint == null) m_ClonedBreakpoint = ((IBreakpoint)m_Breakpoint).Clone();
+				if(!PropertyModified) m_Enabled = ((IBreakpoint)m_Breakpoint).enabled;
 			}
 			BuildPropertiesUsingCachedValues(true);
 		}

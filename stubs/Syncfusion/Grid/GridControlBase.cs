@@ -468,7 +468,8 @@ namespace Syncfusion.Windows.Forms.Grid
             {
                 if (hover.X >= 0) OnCellMouseHoverLeave(new GridCellMouseEventArgs(hover.Y, hover.X, e));
                 hover = p;
-                if (hit) { OnCellMouseHoverEnter(new GridCellMouseEventArgs(r, c, e)); CellToolTip.Show(Model.GetStyle(r, c, false).CellTipText); }
+                if (hit) OnCellMouseHoverEnter(new GridCellMouseEventArgs(r, c, e));
+                CellToolTip.Show(hit ? Model.GetStyle(r, c, false).CellTipText : null);
             }
             var m = new Message(); OnSetCursor(ref m);
         }
@@ -479,6 +480,7 @@ namespace Syncfusion.Windows.Forms.Grid
             base.OnMouseLeave(e);
             if (hover.X >= 0) OnCellMouseHoverLeave(new GridCellMouseEventArgs(hover.Y, hover.X, null));
             hover = new Point(-1, -1);
+            CellToolTip.Show(null);
         }
 
         protected virtual void OnSetCursor(ref Message m)

@@ -31,7 +31,6 @@ namespace Syncfusion.Windows.Forms.Grid
             h.HorizontalAlignment = GridHorizontalAlignment.Center; h.WrapText = false; h.Enabled = false;
             BaseStylesMap["Column Header"].StyleInfo.BaseStyle = "Header";
             BaseStylesMap["Row Header"].StyleInfo.BaseStyle = "Header";
-            BaseStylesMap["Standard"].StyleInfo.Interior = new Syncfusion.Drawing.BrushInfo(SystemColors.Window);
         }
 
         public int RowCount
@@ -69,10 +68,11 @@ namespace Syncfusion.Windows.Forms.Grid
             return cell;
         }
 
-        // Standard < base style chain < table style < column style < range styles < cell store < QueryCellInfo.
+        // The grid's BackColor < Standard < base style chain < table style < column style < range styles < cell store < QueryCellInfo.
         internal GridStyleInfo GetStyle(int r, int c, bool bind)
         {
             var s = new GridStyleInfo { defFont = grid?.Font };
+            s.v["Interior"] = new Syncfusion.Drawing.BrushInfo(grid?.BackColor ?? SystemColors.Window);
             var store = Store(r, c, false);
             object bs = null; store?.TryGetValue("BaseStyle", out bs);
             string name = bs as string ?? (r == 0 ? (c == 0 ? "Header" : "Column Header") : c == 0 ? "Row Header" : "Standard");

@@ -174,7 +174,13 @@ namespace Syncfusion.Windows.Forms.Grid
     {
         readonly ToolTip tip; readonly Control owner;
         internal GridCellToolTip(Control owner) { this.owner = owner; tip = new ToolTip(); }
-        internal void Show(string text) { if (tip.GetToolTip(owner) != (text ?? "")) tip.SetToolTip(owner, text ?? ""); }
+        // A cell's own tip, shown below the pointer as it enters the cell; a cell without one hides it.
+        internal void Show(string text)
+        {
+            if (string.IsNullOrEmpty(text)) { tip.Hide(owner); return; }
+            Point p = owner.PointToClient(Cursor.Position);
+            tip.Show(text, owner, p.X, p.Y + SystemInformation.CursorSize.Height, tip.AutoPopDelay);
+        }
         public void RemoveAll() => tip.RemoveAll();
     }
 }
