@@ -363,6 +363,17 @@ public class BreakpointWindowTests : IDisposable
     }
 
     [Fact]
+    public void CopiesTheSelectedRows()
+    {
+        Open();
+        Select(2);
+        Assert.True(w.CanCopy());
+        w.CopyToClipboard();
+        Assert.Contains(Grid[2, Loc].Text, Clipboard.GetText());
+        Assert.DoesNotContain(Grid[1, Loc].Text, Clipboard.GetText());
+    }
+
+    [Fact]
     public void SavesAndLoadsTheConfiguration()
     {
         Open();
