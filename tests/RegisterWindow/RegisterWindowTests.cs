@@ -22,6 +22,7 @@ public class RegisterWindowTests : IDisposable
     readonly string dir = Path.Combine(Path.GetTempPath(), "regwin" + Guid.NewGuid().ToString("N"));
     readonly List<Form> forms = new List<Form>();
     RegisterWindowUserCtrl w;
+    SimRegisterShell shell;
 
     RegisterWindowUserCtrl Open()
     {
@@ -29,7 +30,7 @@ public class RegisterWindowTests : IDisposable
         forms.Add(f);
         w = new RegisterWindowUserCtrl { Dock = DockStyle.Fill };
         f.Controls.Add(w);
-        w.InitParentObject(new SimRegisterShell { Window = w }, dir);
+        w.InitParentObject(shell = new SimRegisterShell { Window = w }, dir);
         w.SetFont("Courier New", 10, 0);
         w.SetBackgroundColor(255, 255, 255);
         w.SetForegroundColor(0, 0, 0);
@@ -180,6 +181,7 @@ public class RegisterWindowTests : IDisposable
             Click(d, "AddRegBtn");
             Click(d, "OKBtn");
         }, f => NameOK(f, null));
+        Assert.Equal("Core Registers", shell.Title);
         Assert.True(w.ShowRegisterGroup("UserDefinedGroup_1"));
         Pump();
         Assert.Equal("B6", Grid[2, 1].Text);
@@ -201,6 +203,45 @@ public class RegisterWindowTests : IDisposable
         Pump();
         Assert.Equal(1, Grid.RowCount);
         Assert.Equal(Target.Dsp.Regs["B5"].ToString("X8"), ValueOf(Grid, "B5"));
+
+        Tree.Focus();
+        Assert.True(w.CanRemoveSelectedUserDefinedRegisterGroup());
+        w.RemoveSelectedUserDefinedRegisterGroup();
+        Pump();
+        Assert.Equal("Memory Mapped Registers", shell.Title);
+        Assert.Equal("00006416", ValueOf(Grid, "DEVICE_ID"));
+        Close();
+        Open();
+        Assert.Null(Node(Tree.Root, "Mine"));
+    }
+
+    [Fact]
+    public void AGroupClickAfterConnectShowsThatGroup()
+    {
+        Open();
+        w.OnTargetConnected();
+        Tree.Focus();
+        Pump();
+        Rectangle control = Node(Tree.Root, "Control Registers").Bounds;
+        Mouse(Tree, "OnMouseDown", new Point(control.X + 5, control.Y + 4), MouseButtons.Left);
+        Pump();
+        Assert.Equal("Control Registers", shell.Title);
+        Assert.Equal("Control Registers", Tree.SelectedNode.Text);
+    }
+
+    [Fact]
+    public void GroupViewHiddenAtCloseStaysHiddenWithTheDefaultGroupShown()
+    {
+        Open();
+        w.ShowRegisterGroupView(false);
+        Assert.False(Tree.Visible || w.IsRegisterGroupViewVisible());
+        Close();
+        Open();
+        Assert.False(w.IsRegisterGroupViewVisible());
+        Assert.Equal("Core Registers", shell.Title);
+        Assert.Equal(Target.Dsp.PC.ToString("X8"), ValueOf(Grid, "PC"));
+        w.ShowRegisterGroupView(true);
+        Assert.True(Tree.Visible);
     }
 
     [Fact]

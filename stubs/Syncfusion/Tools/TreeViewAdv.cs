@@ -63,6 +63,13 @@ namespace Syncfusion.Windows.Forms.Tools
         public TreeNodeAdvStyleInfo ChildStyle { get; } = new TreeNodeAdvStyleInfo();
         public bool EnsureDefaultOptionedChild { get; set; }
         public bool Optioned { get; set; }
+
+        // The selected node hands the selection, with its events, to the next node, else the one before, else its parent.
+        public new void Remove()
+        {
+            if (TreeView is TreeViewAdv tree && tree.SelectedNode == this) tree.SelectedNode = (TreeNodeAdv)(NextNode ?? PrevNode ?? base.Parent);
+            base.Remove();
+        }
     }
 
     public class TreeNodeAdvCollection : IEnumerable
@@ -73,7 +80,15 @@ namespace Syncfusion.Windows.Forms.Tools
         public TreeNodeAdv this[int index] => (TreeNodeAdv)inner[index];
         public int Add(TreeNodeAdv node) => inner.Add(node);
         public void AddRange(TreeNodeAdv[] nodes) => inner.AddRange(nodes);
-        public void Clear() => inner.Clear();
+        // Removes the nodes without selecting each next one on the way; a selection among them is dropped.
+        public void Clear()
+        {
+            var tree = inner.Count > 0 ? inner[0].TreeView as TreeViewAdv : null;
+            if (tree == null) { inner.Clear(); return; }
+            tree.suppress++;
+            try { inner.Clear(); if (tree.SelectedNode?.TreeView != tree) tree.SetBaseSelection(null); }
+            finally { tree.suppress--; }
+        }
         public void RemoveAt(int index) => inner.RemoveAt(index);
         public IEnumerator GetEnumerator() => inner.GetEnumerator();
         public void Sort() => Sort(SortOrder.Ascending);
@@ -153,7 +168,7 @@ namespace Syncfusion.Windows.Forms.Tools
         public new TreeNodeAdv SelectedNode
         {
             get => (TreeNodeAdv)base.SelectedNode;
-            set { base.SelectedNode = value; if (value == null) SelectedNodes.Clear(); }
+            set { SetHandle(); base.SelectedNode = value; if (value == null) SelectedNodes.Clear(); }
         }
 
         public TreeNodeAdv PointToNode(Point pt) => GetNodeAt(pt) as TreeNodeAdv;
@@ -166,8 +181,14 @@ namespace Syncfusion.Windows.Forms.Tools
             return node;
         }
 
+        // The base tree only records a selection made before its handle exists, and selects it again later;
+        // handles are made from the top down, so that each window is made in its parent's.
+        void SetHandle() => MakeHandle(this);
+        static void MakeHandle(Control c) { if (c != null && !c.IsHandleCreated) { MakeHandle(c.Parent); _ = c.Handle; } }
+
         internal void SetBaseSelection(TreeNodeAdv node)
         {
+            SetHandle();
             suppress++;
             try { base.SelectedNode = node; } finally { suppress--; }
         }
