@@ -176,7 +176,14 @@ namespace Syncfusion.Windows.Forms.Grid
             }
             return l;
         }
-        int ClampFirst(bool rows, int v) { int n = rows ? RowCount : ColCount, fz = Frozen(rows, n); return Math.Max(fz + 1, Math.Min(v, Math.Max(fz + 1, n))); }
+        // The first scrollable row (column) goes no further than the one from which the last ones fill the view.
+        int ClampFirst(bool rows, int v)
+        {
+            int n = rows ? RowCount : ColCount, fz = Frozen(rows, n), last = n, avail = (rows ? GridBounds.Height : GridBounds.Width) - Extent(rows, n);
+            for (int i = 0; i <= fz; i++) avail -= Extent(rows, i);
+            while (last - 1 > fz && Extent(rows, last - 1) <= avail) avail -= Extent(rows, --last);
+            return Math.Max(fz + 1, Math.Min(v, Math.Max(fz + 1, last)));
+        }
 
         public int TopRowIndex { get => ClampFirst(true, topRow); set => SetFirst(true, value); }
         public int LeftColIndex { get => ClampFirst(false, leftCol); set => SetFirst(false, value); }
@@ -499,8 +506,8 @@ namespace Syncfusion.Windows.Forms.Grid
             if (resizeCol >= 0)
             {
                 int c = resizeCol; resizeCol = -1; Capture = false;
-                var rect = CellRect(0, c);
-                var a = new GridRowColSizeEventArgs(c, Math.Max(MinResizeColSize, resizeX - rect.Left));
+                var left = Spans(false, GridBounds).Find(s => s.Index == c).Pos;
+                var a = new GridRowColSizeEventArgs(c, Math.Max(MinResizeColSize, resizeX - left));
                 OnSaveColWidth(a);
                 if (!a.Handled) Model.SetSize(false, c, c, a.Size);
                 else { OnColWidthsChanged(new GridRowColSizeChangedEventArgs(c, c)); LayoutChanged(); }
