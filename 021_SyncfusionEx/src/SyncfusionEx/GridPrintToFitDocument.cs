@@ -53,7 +53,7 @@ namespace SyncfusionEx
         r.Height = (int)(r.Width / aspectSrc);
       else
         r.Width = (int)(r.Height * aspectSrc);
-      graph.DrawImage(b, r, rSrc, unit);
+      graph.DrawImage(b, r);
     }
   }
 }
