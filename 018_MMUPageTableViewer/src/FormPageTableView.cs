@@ -38,7 +38,7 @@ namespace MMUPageTableViewer
                
          bool connectedToCcs = false;
          MMUPageTableViewer.Properties.MptvProperties properties = null;
-        MMUPageTableViewer.VirtualGrid.MptvGridController gridController = null;
+        internal MMUPageTableViewer.VirtualGrid.MptvGridController gridController = null;
         MptvPluginAdaptor pluginAdaptor = null;
         MMUPageTableViewer.Properties.MptvPropertyMgr propertyMgr = null;
         MptvMemoryWindowMgr memoryWindowMgr = null;

@@ -239,10 +239,12 @@ public class MmuViewerTests : IDisposable
         Open();
         int pages = 0;
         Form config = null;
+        GridControl printed = null;
         Modal(w.Print_Select,
             d => { config = d; Get<RadioButton>(d, "m_RBVisibleCells").Checked = true; Get<Button>(d, "m_buttonPrintPrev").PerformClick(); },
-            p => { pages = Get<PrintPreviewControl>(p, "print_preview").Rows; p.Close(); config.BeginInvoke((Action)config.Close); });
+            p => { pages = Get<PrintPreviewControl>(p, "print_preview").Rows; printed = Get<GridControl>(((PrintPreviewDialog)p).Document, "m_grid"); p.Close(); config.BeginInvoke((Action)config.Close); });
         Assert.True(pages > 0);
+        Assert.Equal("0x0000A000", printed[RowOf(0x00100000) + 1, Controller.COL_PhysicalAdrs].Text);
 
         Modal(w.Print_Select,
             d => { config = d; Get<RadioButton>(d, "m_RBVisibleCells").Checked = true; Get<Button>(d, "m_buttonPrint").PerformClick(); },

@@ -366,6 +366,7 @@ namespace  MMUPageTableViewer.Printing
 					{
 						ReturnValue.ColWidths[c] = gridControl.ColWidths[c];
 						ReturnValue[r, c] = gridControl[r, c];
+						ReturnValue[r, c].Text = formParent.gridController.GetCellText(formParent.gridController.GetVirtualRowNumber(r - 1), c, false);
 					}
 				}
 			}
