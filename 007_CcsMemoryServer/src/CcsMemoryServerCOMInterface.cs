@@ -158,7 +158,7 @@ namespace CcsMemoryServerCOMInterface
 
 	public enum EnumReasonForRefresh
 	{
-		eNotSpecified = 0, csmrftReason_Address = 0, EnumReasonForRefresh_InternalRefreshRequest = 0,
+		eNotSpecified = 0, csmrftReason_Address = 0,
 		eHaltEvent = 1, EnumReasonForRefresh_CCSStop = 1, CcsMemoryRefreshHaltProcessor = 1,
 		eRunningEvent = 2, EnumReasonForRefresh_CCSRun = 2,
 		eMemoryUpdateEvent = 3, CcsServerClient = 3, EnumReasonForRefresh_MemoryModified = 3,
@@ -169,7 +169,7 @@ namespace CcsMemoryServerCOMInterface
 		eCpuSuspendChangedEvent = 8, EnumReasonForRefresh_CCSHalt = 8,
 		eCpuRunningChangedEvent = 9,
 		eNewSymbolEvent = 10,
-		eMemoryMapChangedEvent = 11,
+		eMemoryMapChangedEvent = 11, EnumReasonForRefresh_InternalRefreshRequest = 11,
 		eExtendedMemoryMapChangedEvent = 12,
 		eTargetResetEvent = 13, CcsMemoryRefreshReset = 13,
 		eTargetRestartedEvent = 14, CcsMemoryRefreshResetted = 14,

@@ -200,6 +200,17 @@ public class MemoryWindowTests : IDisposable
     }
 
     [Fact]
+    public void CacheLineBoundaryMarkersChosenInThePropertiesOutlineEachLinesFirstCell()
+    {
+        MemWindow w = Open();
+        GoTo(w, "gData", 0x2000);
+        GridStyleInfo choice = new GridStyleInfo { CellValue = "L1D boundary markers" };
+        ((SeltaRia.CcsPropertyCombobox)Controller(w).Properties.ClientOwnedProperties.FindPropertyByName("Cache Line Boundary Markers")).SaveCellInfo(ref choice);
+        Pump(() => w.Table.GetCellContainingAddress(0x2040).TopEdgeHasBorder);
+        Assert.False(w.Table.GetCellContainingAddress(0x2044).TopEdgeHasBorder);
+    }
+
+    [Fact]
     public void OverviewBarShowsTheMemoryMapAndPagesTheView()
     {
         MemWindow w = Open();
