@@ -11,11 +11,11 @@ using Host;
 using Syncfusion.Windows.Forms.Grid;
 using UIBuilder.Internal;
 using Xunit;
+using static Ui;
 using Ctrl = BreakpointUserCtrl.BreakpointUserCtrl;
 
 public class BreakpointWindowTests : IDisposable
 {
-    const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Instance;
     const int Loc = 4, Cond = 5, Count = 6, Skip = 7, Act = 8, Grp = 9;
     static readonly SimBreakpointManager M = Target.Breakpoints;
     static readonly List<SimBreakpoint> Initial = M.List.ConvertAll(Snapshot);
@@ -88,8 +88,6 @@ public class BreakpointWindowTests : IDisposable
 
     // A clone is a new breakpoint, not enabled: the copy keeps the state.
     static SimBreakpoint Snapshot(SimBreakpoint b) { SimBreakpoint c = (SimBreakpoint)b.Clone(); c.enabled = b.enabled; return c; }
-    static void Pump() { for (int i = 0; i < 10; i++) Application.DoEvents(); }
-    static T Get<T>(object o, string field) { return (T)o.GetType().GetField(field, Any).GetValue(o); }
     static object Call(object o, string method, params object[] args) { return o.GetType().GetMethod(method, Any).Invoke(o, args); }
     GridControl Grid { get { return Get<GridControl>(w, "BreakpointList"); } }
     int Rows { get { return Enumerable.Range(1, Grid.RowCount).Count(r => !Grid.Rows.Hidden[r]); } }
@@ -234,23 +232,6 @@ public class BreakpointWindowTests : IDisposable
         Assert.Equal(2, Grid.RowCount);
     }
 
-    // Runs open(); each modal dialog it shows gets the next step.
-    static void Modal(Action open, params Action<Form>[] steps)
-    {
-        Queue<Action<Form>> queue = new Queue<Action<Form>>(steps);
-        HashSet<Form> seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
-        EventHandler idle = (s, e) =>
-        {
-            Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Modal && !seen.Contains(x));
-            if (f == null || queue.Count == 0) return;
-            seen.Add(f);
-            queue.Dequeue()(f);
-        };
-        Application.Idle += idle;
-        try { open(); }
-        finally { Application.Idle -= idle; }
-        Assert.Empty(queue);
-    }
 
     static void Press(ToolBarButton b) { typeof(ToolBar).GetMethod("OnButtonClick", Any).Invoke(b.Parent, new object[] { new ToolBarButtonClickEventArgs(b) }); Pump(); }
     BreakpointPropertyItem Item(int row) { return (BreakpointPropertyItem)Grid[row, 0].Tag; }

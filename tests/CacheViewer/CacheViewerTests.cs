@@ -17,10 +17,10 @@ using Host;
 using SeltaRia;
 using Syncfusion.Windows.Forms.Grid;
 using Xunit;
+using static Ui;
 
 public class CacheViewerTests : IDisposable
 {
-    const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Instance;
     readonly List<Form> forms = new List<Form>();
     FormCacheView w;
     ICtrvTargetAdaptor adaptor;
@@ -41,8 +41,6 @@ public class CacheViewerTests : IDisposable
     }
     public void Dispose() { if (adaptor != null) adaptor.Shutdown(); foreach (Form f in forms) f.Dispose(); Pump(); }
 
-    static void Pump() { for (int i = 0; i < 30; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(2); } }
-    static T Get<T>(object o, string field) { return (T)o.GetType().GetField(field, Any).GetValue(o); }
     CtrvGridController Controller { get { return Get<CtrvGridController>(w, "gridController"); } }
     CtrvProperties Props { get { return Get<CtrvProperties>(w, "properties"); } }
     CtrvCoreHdlr Core { get { return (CtrvCoreHdlr)Get<ArrayList>(w, "listOfCores")[0]; } }
@@ -66,20 +64,6 @@ public class CacheViewerTests : IDisposable
         Mouse(Grid, "OnMouseUp", p);
     }
 
-    // Runs open(); each modal dialog it shows (also nested ones) gets the next step.
-    static void Modal(Action open, params Action<Form>[] steps)
-    {
-        Queue<Action<Form>> queue = new Queue<Action<Form>>(steps);
-        HashSet<Form> seen = new HashSet<Form>();
-        EventHandler idle = (s, e) =>
-        {
-            Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Modal && !seen.Contains(x));
-            if (f != null && queue.Count > 0) { seen.Add(f); queue.Dequeue()(f); }
-        };
-        Application.Idle += idle;
-        try { open(); } finally { Application.Idle -= idle; }
-        Assert.Empty(queue);
-    }
 
     [Fact]
     public void DashboardAndTheLinesOfTheSimulatedCache()

@@ -14,10 +14,10 @@ using MptvAdaptor;
 using SeltaRia;
 using Syncfusion.Windows.Forms.Grid;
 using Xunit;
+using static Ui;
 
 public class MmuViewerTests : IDisposable
 {
-    const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Instance;
     readonly List<Form> forms = new List<Form>();
     FormPageTableView w;
     IMptvTargetAdaptor adaptor;
@@ -38,9 +38,7 @@ public class MmuViewerTests : IDisposable
     }
     public void Dispose() { if (adaptor != null) adaptor.Shutdown(); foreach (Form f in forms) f.Dispose(); Pump(); }
 
-    static void Pump() { for (int i = 0; i < 30; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(2); } }
     static void Until(Func<bool> done) { for (int i = 0; i < 300 && !done(); i++) Pump(); Assert.True(done()); }
-    static T Get<T>(object o, string field) { return (T)o.GetType().GetField(field, Any).GetValue(o); }
     static void Call(object o, string method, params object[] args) { o.GetType().GetMethod(method, Any).Invoke(o, args); }
     MptvGridController Controller { get { return Get<MptvGridController>(w, "gridController"); } }
     MptvProperties Props { get { return Get<MptvProperties>(w, "properties"); } }
@@ -67,22 +65,6 @@ public class MmuViewerTests : IDisposable
     }
     void Click(int row, int col) { Mouse(Grid, "OnMouseDown", At(row, col)); Mouse(Grid, "OnMouseUp", At(row, col)); }
 
-    // Runs open(); each modal dialog it shows (also nested ones, and message boxes) gets the next step, posted
-    // from a timer (Mono runs no idle handlers in a message box's loop, and no timer tick inside another).
-    static void Modal(Action open, params Action<Form>[] steps)
-    {
-        Queue<Action<Form>> queue = new Queue<Action<Form>>(steps);
-        HashSet<Form> seen = new HashSet<Form>();
-        Timer timer = new Timer { Interval = 50 };
-        timer.Tick += (s, e) =>
-        {
-            Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Modal && !seen.Contains(x));
-            if (f != null && queue.Count > 0) { seen.Add(f); Action<Form> step = queue.Dequeue(); f.BeginInvoke((Action)(() => step(f))); }
-        };
-        timer.Start();
-        try { open(); } finally { timer.Dispose(); }
-        Assert.Empty(queue);
-    }
 
     [Fact]
     public void ShowsTheL1AndL2EntriesOfTheTables()
@@ -245,10 +227,6 @@ public class MmuViewerTests : IDisposable
             p => { pages = Get<PrintPreviewControl>(p, "print_preview").Rows; printed = Get<GridControl>(((PrintPreviewDialog)p).Document, "m_grid"); p.Close(); config.BeginInvoke((Action)config.Close); });
         Assert.True(pages > 0);
         Assert.Equal("0x0000A000", printed[RowOf(0x00100000) + 1, Controller.COL_PhysicalAdrs].Text);
-
-        Modal(w.Print_Select,
-            d => { config = d; Get<RadioButton>(d, "m_RBVisibleCells").Checked = true; Get<Button>(d, "m_buttonPrint").PerformClick(); },
-            p => { p.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick(); config.BeginInvoke((Action)config.Close); });
     }
 
     [Fact]

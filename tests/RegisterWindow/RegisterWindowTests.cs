@@ -13,12 +13,12 @@ using RegisterWindow;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Tools;
 using Xunit;
+using static Ui;
 using Radix = CCSAdaptor.RegisterWindowEnum.DisplayRadix;
 using Mode = CCSAdaptor.RegisterWindowEnum.DisplayViewMode;
 
 public class RegisterWindowTests : IDisposable
 {
-    const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Instance;
     readonly string dir = Path.Combine(Path.GetTempPath(), "regwin" + Guid.NewGuid().ToString("N"));
     readonly List<Form> forms = new List<Form>();
     RegisterWindowUserCtrl w;
@@ -42,8 +42,6 @@ public class RegisterWindowTests : IDisposable
     void Close() { forms.Last().Dispose(); Pump(); }
     public void Dispose() { foreach (Form f in forms) f.Dispose(); Directory.Delete(dir, true); }
 
-    static void Pump() { for (int i = 0; i < 10; i++) Application.DoEvents(); }
-    static T Get<T>(object o, string field) { return (T)o.GetType().GetField(field, Any).GetValue(o); }
     GridControl Grid { get { return Get<GridControl>(w, "RegWndGridCtrl"); } }
     GridControl Bits { get { return Get<GridControl>(w, "BitFieldGridCtrl"); } }
     TreeViewAdv Tree { get { return Get<TreeViewAdv>(w, "myCfgTreeView"); } }
@@ -71,20 +69,6 @@ public class RegisterWindowTests : IDisposable
         cc.MoveTo(1, 1);
     }
 
-    // Runs open(); each modal dialog it shows (also nested ones) gets the next step.
-    static void Modal(Action open, params Action<Form>[] steps)
-    {
-        Queue<Action<Form>> queue = new Queue<Action<Form>>(steps);
-        HashSet<Form> seen = new HashSet<Form>();
-        EventHandler idle = (s, e) =>
-        {
-            Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && (x is GroupNameDialog || x is RegisterCustomizeDialog) && !seen.Contains(x));
-            if (f != null && queue.Count > 0) { seen.Add(f); queue.Dequeue()(f); }
-        };
-        Application.Idle += idle;
-        try { open(); } finally { Application.Idle -= idle; }
-        Assert.Empty(queue);
-    }
     static void Click(Form f, string button) { Get<Button>(f, button).PerformClick(); }
     static void NameOK(Form f, string name) { if (name != null) Get<TextBox>(f, "NameBox").Text = name; ((Button)f.AcceptButton).PerformClick(); }
     static TreeNodeAdv Node(TreeNodeAdv parent, string text) { for (int i = 0; i < parent.Nodes.Count; i++) if (parent.Nodes[i].Text == text) return parent.Nodes[i]; return null; }
