@@ -137,6 +137,11 @@ public class RegisterWindowTests : IDisposable
         w.SetDisplayMode(Mode.DisplayBitField);
         Assert.Equal(Mode.eTree, w.GetDisplayMode());
         Assert.True(Bits.Visible && !Grid.Visible);
+        Bits.CurrentCell.MoveTo(Find(Bits, "CSR").Y, 1);
+        Tree.SelectedNode = Node(Tree.Root, "Control Registers");
+        Pump();
+        typeof(Control).GetMethod("OnSizeChanged", Any).Invoke(Bits, new object[] { EventArgs.Empty });
+        Assert.Equal(4, Bits.RowCount);
     }
 
     [Fact]

@@ -51,6 +51,9 @@ namespace RegisterWindow
 			// intialize OctValue to unknown value
 			_OctValue="??";
 
+			// intialize BinValue to unknown value
+			_BinValue="?";
+
 			// intialize FloatValue to unknown value
 			_FloatValue="???";
 

@@ -22,7 +22,7 @@ namespace Syncfusion.Windows.Forms.Grid
         internal bool IsModified;
         public GridRangeInfo RangeInfo => row >= 0 ? GridRangeInfo.Cell(row, col) : GridRangeInfo.Empty;
         public bool IsVisible => row >= 0 && grid.IsCellVisible(row, col);
-        public GridCellRendererBase Renderer => editRenderer ?? (row >= 0 ? grid.GetRenderer(grid.Model.GetStyle(row, col, false)) : null);
+        public GridCellRendererBase Renderer => editRenderer ?? (row >= 0 && row <= grid.RowCount && col <= grid.ColCount ? grid.GetRenderer(grid.Model.GetStyle(row, col, false)) : null);
         public bool IsDroppedDown => Renderer?.IsDroppedDown ?? false;
 
         public bool MoveTo(int r, int c) => MoveTo(r, c, GridSetCurrentCellOptions.ScrollInView, false);
