@@ -393,8 +393,9 @@ namespace Host
             set
             {
                 int comma = value.IndexOf(", line ");
+                uint address;
                 if (comma > 0) SetSourceLocation(uint.Parse(value.Substring(comma + 7)), value.Substring(0, comma));
-                else if (value.StartsWith("0x")) AddressLocation = Convert.ToUInt32(value, 16);
+                else if (value.StartsWith("0x") && uint.TryParse(value.Substring(2), System.Globalization.NumberStyles.AllowHexSpecifier, null, out address)) AddressLocation = address;
                 else if (value.Length > 0) SymbolicLocation = value;
             }
         }

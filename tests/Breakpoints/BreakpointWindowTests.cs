@@ -136,7 +136,7 @@ public class BreakpointWindowTests : IDisposable
 
     [Theory]
     [InlineData("Breakpoint", "gBuffer", 0u, 0x80000000u, null)]
-    [InlineData("Hardware Breakpoint", "0x80000010", 1u, 0x80000010u, "Breakpoint")]
+    [InlineData("Hardware Breakpoint", "0x80000008+8", 1u, 0x80000010u, "Breakpoint")]
     [InlineData("Counter", "gData+4", 1u, 0x2004u, "Counter")]
     [InlineData("Watchpoint", "gBuffer+8", 2u, 0x80000008u, null)]
     public void NewBreakpointOfEachTypeThroughTheLayoutDialog(string template, string location, uint type, uint address, string unit)
@@ -226,8 +226,17 @@ public class BreakpointWindowTests : IDisposable
         Assert.Equal(BreakpointIcon.kSWBreakpoint_ENABLED_HALT_CONDITION, Grid[1, 3].ImageIndex);
         Edit(1, Loc, "gBuffer");
         Assert.Equal(0x80000000u, Bp(1).Address);
-        Modal(() => Edit(1, Act, "Write Value to File"), d => ((Form)d).AcceptButton.PerformClick());
+        Modal(() => Edit(1, Act, "Write Value to File"), d =>
+        {
+            GridCurrentCell cc = Get<SeltaRia.SeltaRialer>(d, "m_PropertyGrid").PropertyGrid.CurrentCell;
+            cc.MoveTo(1, 3);
+            cc.BeginEdit();
+            cc.Renderer.Control.Text = "values.txt";
+            ((Button)d.AcceptButton).Focus();
+            d.AcceptButton.PerformClick();
+        });
         Assert.Equal("Write Value to File", Prop(1, "Action"));
+        Assert.Equal("values.txt", Prop(1, "File"));
         Assert.Equal(BreakpointIcon.kSWBreakpoint_ENABLED_HALT_CONDITION_ACTION, Grid[1, 3].ImageIndex);
         Assert.Equal(2, Grid.RowCount);
     }

@@ -571,6 +571,8 @@ namespace Syncfusion.Windows.Forms.Grid
         }
         protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); Invalidate(); }
         protected override void OnLostFocus(EventArgs e) { base.OnLostFocus(e); Invalidate(); }
+        // Focus moving to another control (a dialog's OK button) ends the edit and saves it.
+        protected override void OnLeave(EventArgs e) { base.OnLeave(e); CurrentCell.EndEdit(); }
         #endregion
 
         #region keyboard
