@@ -345,7 +345,6 @@ namespace SeltaRia
             // m_toolbarSeparatorButton
             // 
             this.m_toolbarSeparatorButton.Style = System.Windows.Forms.ToolBarButtonStyle.Separator;
-            this.m_toolbarSeparatorButton.Text = "Test";
             // 
             // SeltaRiaToolbar
             // 

@@ -252,6 +252,8 @@ public class BreakpointWindowTests : IDisposable
         Select(1);
         Execute(ContextMenuEnum.ePropertyWindow);
         Assert.Same(Item(1).Properties, SimPropMgr.Instance.Editor.GetSelectedObject());
+        ToolBarButton add = Get<ToolBarButton>(w, "PropAddButton");
+        Assert.True(Get<Control>(add.Parent.Parent, "m_title").Left >= add.Rectangle.Right);
         Item(1).Properties.SetPropertyValue("Condition", "gData == 2");
         Pump();
         Assert.True(Item(1).Builder.IsModified);
