@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.Drawing.Printing;
 using System.Reflection;
 using System.Threading;
@@ -273,7 +275,7 @@ public class MemoryWindowTests : IDisposable
     }
 
     [Fact]
-    public void PrintsAndPreviewsTheVisibleCells()
+    public void PrintsAndPreviewsTheVisibleCellsAndTheSelection()
     {
         MemWindow w = Open();
         GoTo(w, "0x4000", 0x4000);
@@ -286,6 +288,17 @@ public class MemoryWindowTests : IDisposable
         doc.PrintController = preview;
         doc.Print();
         Assert.NotEmpty(preview.GetPreviewPageInfo());
+        // Current Selection prints the window's grid with PrintRange.Selection: the selected cells only.
+        w.m_memGrid.Selections.SelectRange(GridRangeInfo.Cells(2, 3, 3, 4), true);
+        doc = new MemGridPrintDocument("C6416", w.m_memGrid, true) { PrintController = new PreviewPrintController() };
+        doc.PrinterSettings.PrintRange = PrintRange.Selection;
+        var drawn = new List<Point>();
+        GridQueryCellInfoEventHandler seen = (s, e) => drawn.Add(new Point(e.ColIndex, e.RowIndex));
+        w.m_memGrid.QueryCellInfo += seen;
+        doc.Print();
+        w.m_memGrid.QueryCellInfo -= seen;
+        Assert.Contains(new Point(4, 3), drawn);
+        Assert.DoesNotContain(drawn, p => p.X < 3 || p.X > 4 || p.Y < 2 || p.Y > 3);
     }
 
     [Fact]

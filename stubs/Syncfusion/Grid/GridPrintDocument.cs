@@ -14,19 +14,30 @@ namespace Syncfusion.Windows.Forms.Grid
         List<List<int>> Bands(bool rows, int avail)
         {
             var bands = new List<List<int>>();
-            var p = grid.Model.Properties;
-            if (rows ? p.PrintColHeader : p.PrintRowHeader) avail -= grid.Model.Size(rows, 0);
+            if (Header(rows)) avail -= grid.Model.Size(rows, 0);
             int n = rows ? grid.RowCount : grid.ColCount, used = 0;
             var cur = new List<int>();
             for (int i = 1; i <= n; i++)
             {
-                if ((rows ? grid.Model.Rows : grid.Model.Cols).Hidden[i]) continue;
+                if ((rows ? grid.Model.Rows : grid.Model.Cols).Hidden[i] || !Selected(rows, i)) continue;
                 int s = grid.Model.Size(rows, i);
                 if (cur.Count > 0 && used + s > avail) { bands.Add(cur); cur = new List<int>(); used = 0; }
                 cur.Add(i); used += s;
             }
             if (cur.Count > 0 || bands.Count == 0) bands.Add(cur);
             return bands;
+        }
+
+        // A hidden header row or column prints no more than it shows.
+        bool Header(bool rows) => (rows ? grid.Model.Properties.PrintColHeader : grid.Model.Properties.PrintRowHeader) && !(rows ? grid.Model.Rows : grid.Model.Cols).Hidden[0];
+
+        // PrintRange.Selection prints the rows and columns of the selected ranges only.
+        bool Selected(bool rows, int i)
+        {
+            if (PrinterSettings.PrintRange != PrintRange.Selection) return true;
+            grid.Model.Selections.GetSelectedRanges(out var ranges, true);
+            foreach (var r in ranges) if (rows ? r.CoversRow(i) : r.CoversCol(i)) return true;
+            return false;
         }
 
         protected override void OnBeginPrint(PrintEventArgs e)
@@ -55,8 +66,7 @@ namespace Syncfusion.Windows.Forms.Grid
         List<Span> Spans(bool rows, List<int> band, int pos)
         {
             var l = new List<Span>();
-            var p = grid.Model.Properties;
-            if (rows ? p.PrintColHeader : p.PrintRowHeader) band.Insert(0, 0);
+            if (Header(rows)) band.Insert(0, 0);
             foreach (int i in band) { int s = grid.Model.Size(rows, i); l.Add(new Span(i, pos, s)); pos += s; }
             return l;
         }
