@@ -255,6 +255,10 @@ public class MemoryWindowTests : IDisposable
         object bag = null;
         SimPropMgr.Instance.GetSelectedObject(ref bag);
         Assert.Same(Controller(w).Properties.GetPropertyBag(), bag);
+        // A smaller font fits more rows and columns: the window reads what now fits.
+        int rows = w.Table.Rows;
+        Assert.True(((SeltaRia.CcsPropertyBag)bag).SetPropertyValue("Font Size", "6"));
+        Pump(() => w.Table.Rows > rows);
         Assert.True(((SeltaRia.CcsPropertyBag)bag).SetPropertyValue("Top Control Bar Visibility", false));
         Assert.False(w.TopControl.Visible);
         SimPropMgr.Instance.Window.Hide();

@@ -175,6 +175,7 @@ namespace MemoryWindow
     private void HandleFontChange()
     {
       m_itargetObserver.AdjustColsAndRefresh();
+      m_itargetObserver.RefreshWindow(false);
     }
     
     private void HandleColorChange()
