@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.Drawing.Printing;
 using System.Reflection;
 using System.Threading;
@@ -253,6 +255,10 @@ public class MemoryWindowTests : IDisposable
         object bag = null;
         SimPropMgr.Instance.GetSelectedObject(ref bag);
         Assert.Same(Controller(w).Properties.GetPropertyBag(), bag);
+        // A smaller font fits more rows and columns: the window reads what now fits.
+        int rows = w.Table.Rows;
+        Assert.True(((SeltaRia.CcsPropertyBag)bag).SetPropertyValue("Font Size", "6"));
+        Pump(() => w.Table.Rows > rows);
         Assert.True(((SeltaRia.CcsPropertyBag)bag).SetPropertyValue("Top Control Bar Visibility", false));
         Assert.False(w.TopControl.Visible);
         SimPropMgr.Instance.Window.Hide();
@@ -273,7 +279,7 @@ public class MemoryWindowTests : IDisposable
     }
 
     [Fact]
-    public void PrintsAndPreviewsTheVisibleCells()
+    public void PrintsAndPreviewsTheVisibleCellsAndTheSelection()
     {
         MemWindow w = Open();
         GoTo(w, "0x4000", 0x4000);
@@ -286,6 +292,17 @@ public class MemoryWindowTests : IDisposable
         doc.PrintController = preview;
         doc.Print();
         Assert.NotEmpty(preview.GetPreviewPageInfo());
+        // Current Selection prints the window's grid with PrintRange.Selection: the selected cells only.
+        w.m_memGrid.Selections.SelectRange(GridRangeInfo.Cells(2, 3, 3, 4), true);
+        doc = new MemGridPrintDocument("C6416", w.m_memGrid, true) { PrintController = new PreviewPrintController() };
+        doc.PrinterSettings.PrintRange = PrintRange.Selection;
+        var drawn = new List<Point>();
+        GridQueryCellInfoEventHandler seen = (s, e) => drawn.Add(new Point(e.ColIndex, e.RowIndex));
+        w.m_memGrid.QueryCellInfo += seen;
+        doc.Print();
+        w.m_memGrid.QueryCellInfo -= seen;
+        Assert.Contains(new Point(4, 3), drawn);
+        Assert.DoesNotContain(drawn, p => p.X < 3 || p.X > 4 || p.Y < 2 || p.Y > 3);
     }
 
     [Fact]
