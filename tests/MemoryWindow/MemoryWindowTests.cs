@@ -131,12 +131,22 @@ public class MemoryWindowTests : IDisposable
     public void ReconnectShowsTheTargetsDataAtTheAddressAgain()
     {
         MemWindow w = Open();
+        Action reconnect = () =>
+        {
+            Target.Connect(false);
+            Pump(() => Controller(w).CurrentState == MemWinController.STATE_MACHINE.DISCONNECTED);
+            Target.Connect(true);
+        };
         GoTo(w, "gData", 0x2000);
-        Target.Connect(false);
-        Pump(() => Controller(w).CurrentState == MemWinController.STATE_MACHINE.DISCONNECTED);
-        Target.Connect(true);
+        reconnect();
         Pump(() => Controller(w).CurrentState == MemWinController.STATE_MACHINE.ACTIVE && w.Table.Rows > 0 && w.Table.StartAddress == 0x2000 && At(w, 0x2004) == Hex(Target.Dsp.ReadWord(0x2004)));
         Assert.Equal("gData", w.TopControl.Expression);
+        // Once sent an address by the host (or a script), at the address typed after it
+        w.StartReadSequence(0x3000, "0x00003000", "0x00003000", 0, 32, 0, 0, false, false, false);
+        Pump(() => w.Table.StartAddress == 0x3000);
+        GoTo(w, "main", 0x1000);
+        reconnect();
+        Pump(() => Controller(w).CurrentState == MemWinController.STATE_MACHINE.ACTIVE && w.Table.Rows > 0 && w.Table.StartAddress == 0x1000 && At(w, 0x1004) == Hex(Target.Dsp.ReadWord(0x1004)));
     }
 
     [Fact]

@@ -126,7 +126,7 @@ namespace MemoryWindow
 			return masks;
 		}
 
-		// Tries the default page's display address; the handler below opens the window there or at 0x00000000
+		// Tries the default page's display address; the handler below opens the window there or at 0x00000000 (a window opened from a script at its own address)
 		private void InitialMemoryFill()
         {
 			CcsMemoryServer.MemoryAttributeHandlers.CcsMemoryTypeDescriptor desc = m_targetMemory.CCSMemoryServer.GetMemoryTypeDescriptorForDefaultPage();
@@ -160,6 +160,12 @@ namespace MemoryWindow
 				// previous start address for the page being connected to
 				// will be invalid.
 				m_controller.EvaluateCExpression( valueString );
+			}
+			else
+			{
+				// A window opened from a script or by the host reads again at the address it was opened at or last went to
+				m_controller.ValidateAddress();
+				(m_itargetObserver as MemWindow).StartReadSequence( m_controller.StartAddressForGELCommand, true );
 			}
 		}
 	}

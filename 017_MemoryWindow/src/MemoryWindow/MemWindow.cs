@@ -1073,7 +1073,8 @@ namespace MemoryWindow
             m_memWindowBottomControl.DisplayMessage(msg, icon);
         }
         /// <summary>
-        /// Handles an evaluated address. It records the text as the default page's display address,
+        /// Handles an evaluated address. It records the text as the default page's display address
+        /// (and the value as the start address a window opened from a script reconnects at),
         /// reads from it with the current cell reset to the top row, and adds it to the address
         /// history. The uint casts keep only the low 32 bits, so 0x100000010 would read from 0x10.
         /// </summary>
@@ -1081,6 +1082,7 @@ namespace MemoryWindow
         {
             CcsMemoryTypeDescriptor desc = m_controller.TargetMemory.CCSMemoryServer.GetMemoryTypeDescriptorForDefaultPage();
             desc.DefaultDisplayAddressString = valStr;
+            m_controller.StartAddressForGELCommand = val;
             StartReadSequence((uint)val, true);
             AddToRollDown(valStr, (uint)val);
         }
