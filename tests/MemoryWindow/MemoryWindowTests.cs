@@ -97,8 +97,10 @@ public class MemoryWindowTests : IDisposable
         ((ComboBox)Field(w.BottomControl, "m_cbFormat")).SelectedIndex = (int)MemWinProperties.MemoryDisplayFormat.Hex_8Bit_C_Style;
         Pump(() => At(w, 0x1003) == "0x01");
         Assert.Equal("0x00", At(w, 0x1000));
+        w.StartReadSequence(0x3000, "0x3000", "0x3000", 0, 32, 0, 0, false, false, false);   // the host's address is left behind with its CPU
+        Pump(() => w.Table.StartAddress == 0x3000);
         ((ComboBox)Field(w.TopControl, "m_comboBoxTasks")).SelectedItem = "Board0/ARM";
-        Pump(() => Controller(w).CurrentState == MemWinController.STATE_MACHINE.ACTIVE && Controller(w).IsAddressValid());
+        Pump(() => Controller(w).CurrentState == MemWinController.STATE_MACHINE.ACTIVE && Controller(w).IsAddressValid() && w.Table.StartAddress == 0x400);
         GoTo(w, "0x4000", 0x4000);
         Assert.Equal(Hex(0xC12), At(w, 0x4000));
         ComboBox view = null;

@@ -277,6 +277,7 @@ namespace MemoryWindow
 				 (CurrentState == STATE_MACHINE.READING_MEMORY) )
 				return bRes;
 			m_currentState = STATE_MACHINE.TARGET_CHANGING;
+			m_bOpenedFromGEL = false;	// on another CPU a script's address means nothing; it opens as any window does
 			bRes = m_targetMemory.ChangeTarget(newTarget, true);
 
 			return bRes;
