@@ -360,9 +360,15 @@ namespace Syncfusion.Windows.Forms.Grid
             var cc = CurrentCell;
             using (var sel = new SolidBrush(AlphaBlendSelectionColor))
                 foreach (var rs in rows)
-                    foreach (var cs in cols)
+                    for (int i = 0; i < cols.Count; i++)
                     {
+                        var cs = cols[i];
                         var rect = new Rectangle(cs.Pos, rs.Pos, cs.Size, rs.Size);
+                        // A float cell's text that does not fit runs on over the empty cells after it that it may flood.
+                        var fs = FloatCellsMode != GridFloatCellsMode.None ? Model.GetStyle(rs.Index, cs.Index, false) : null;
+                        if (fs != null && fs.FloatCell && !string.IsNullOrEmpty(fs.Text))
+                            while (g.MeasureString(fs.Text, fs.Font.GdipFont).Width > GetRenderer(fs).TextRect(rs.Index, cs.Index, fs, rect).Width && i + 1 < cols.Count
+                                && Model.GetStyle(rs.Index, cols[i + 1].Index, false) is var n && n.FloodCell && string.IsNullOrEmpty(n.Text)) rect.Width += cols[++i].Size;
                         g.SetClip(Rectangle.Intersect(rect, b));
                         DrawCellAt(g, rs.Index, cs.Index, rect);
                         if (overlays && !(rs.Index == cc.RowIndex && cs.Index == cc.ColIndex) && Model.Selections.Ranges.Covers(rs.Index, cs.Index))
