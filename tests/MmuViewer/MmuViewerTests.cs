@@ -227,6 +227,18 @@ public class MmuViewerTests : IDisposable
             p => { pages = Get<PrintPreviewControl>(p, "print_preview").Rows; printed = Get<GridControl>(((PrintPreviewDialog)p).Document, "m_grid"); p.Close(); config.BeginInvoke((Action)config.Close); });
         Assert.True(pages > 0);
         Assert.Equal("0x0000A000", printed[RowOf(0x00100000) + 1, Controller.COL_PhysicalAdrs].Text);
+
+        // The current selection prints only the selected row (with the headings).
+        Click(RowOf(0x00100000), 0);
+        System.Drawing.Printing.PrintDocument doc = null;
+        Modal(w.Print_Select,
+            d => { config = d; Get<RadioButton>(d, "m_RBCurrSelect").Checked = true; Get<Button>(d, "m_buttonPrintPrev").PerformClick(); },
+            p => { doc = ((PrintPreviewDialog)p).Document; p.Close(); config.BeginInvoke((Action)config.Close); });
+        List<int> rows = new List<int>();
+        Grid.DrawCell += (s, e) => rows.Add(e.RowIndex);
+        doc.PrintController = new System.Drawing.Printing.PreviewPrintController();
+        doc.Print();
+        Assert.Equal(new[] { 0, RowOf(0x00100000) + 1 }, rows.Distinct());
     }
 
     [Fact]

@@ -21,6 +21,7 @@ namespace Syncfusion.Windows.Forms.Grid
             for (int i = 1; i <= n; i++)
             {
                 if ((rows ? grid.Model.Rows : grid.Model.Cols).Hidden[i]) continue;
+                if (PrinterSettings.PrintRange == PrintRange.Selection && !grid.Model.Selections.Ranges.Exists(x => rows ? x.CoversRow(i) : x.CoversCol(i))) continue;
                 int s = grid.Model.Size(rows, i);
                 if (cur.Count > 0 && used + s > avail) { bands.Add(cur); cur = new List<int>(); used = 0; }
                 cur.Add(i); used += s;

@@ -38,6 +38,7 @@ namespace Syncfusion.Windows.Forms.Grid
             return false;
         }
         internal bool CoversRow(int r) => IsTable || (IsRows || IsCells) && r >= Top && r <= Bottom || IsCols && r > 0;
+        internal bool CoversCol(int c) => IsTable || (IsCols || IsCells) && c >= Left && c <= Right || IsRows && c > 0;
 
         public bool Contains(GridRangeInfo o)
         {
