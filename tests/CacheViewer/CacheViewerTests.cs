@@ -299,6 +299,24 @@ public class CacheViewerTests : IDisposable
     }
 
     [Fact]
+    public void PrintsTheCurrentSelection()
+    {
+        Open();
+        Click(RowOf(0x2000) - w.VirtualGrid.TopRowIndex, CtrvGridController.COL_Symbols);
+        int pages = 0;
+        Modal(w.Print_Select,
+            d => { Get<RadioButton>(d, "m_RBCurrSelect").Checked = true; Get<Button>(d, "m_buttonPrintPrev").PerformClick(); d.Close(); },
+            p =>
+            {
+                PrintDocument doc = ((PrintPreviewDialog)p).Document;
+                for (int i = 0; i < 500 && Get<int>(doc, "pageNo") == 1; i++) Pump();
+                pages = Get<int>(doc, "pageNo") - 1;
+                p.Close();
+            });
+        Assert.Equal(1, pages);   // the one cell's row and column; the whole grid takes two pages across
+    }
+
+    [Fact]
     public void PropertiesWindowEditsAndTheirSaveAndRestore()
     {
         Open();

@@ -17,16 +17,24 @@ namespace Syncfusion.Windows.Forms.Grid
             var p = grid.Model.Properties;
             if (rows ? p.PrintColHeader : p.PrintRowHeader) avail -= grid.Model.Size(rows, 0);
             int n = rows ? grid.RowCount : grid.ColCount, used = 0;
+            GridRangeInfoList sel = null;
+            if (PrinterSettings.PrintRange == PrintRange.Selection) grid.Selections.GetSelectedRanges(out sel, true);
             var cur = new List<int>();
             for (int i = 1; i <= n; i++)
             {
-                if ((rows ? grid.Model.Rows : grid.Model.Cols).Hidden[i]) continue;
+                if ((rows ? grid.Model.Rows : grid.Model.Cols).Hidden[i] || sel != null && !Selected(sel, rows, i)) continue;
                 int s = grid.Model.Size(rows, i);
                 if (cur.Count > 0 && used + s > avail) { bands.Add(cur); cur = new List<int>(); used = 0; }
                 cur.Add(i); used += s;
             }
             if (cur.Count > 0 || bands.Count == 0) bands.Add(cur);
             return bands;
+        }
+        // PrintRange.Selection: the rows and columns that hold a selected cell.
+        bool Selected(GridRangeInfoList sel, bool rows, int i)
+        {
+            for (int j = 1; j <= (rows ? grid.ColCount : grid.RowCount); j++) if (rows ? sel.Covers(i, j) : sel.Covers(j, i)) return true;
+            return false;
         }
 
         protected override void OnBeginPrint(PrintEventArgs e)
