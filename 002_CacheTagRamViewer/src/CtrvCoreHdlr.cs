@@ -604,7 +604,7 @@ namespace CacheTagRamViewer
                 {
                     // With the changed-only filter, unchanged lines are dropped, and so are
                     // invalid lines whose only change is their address.
-                    if ((line.Changes == EnumCacheLineDescriptorChanges.CacheLineDescriptorChanged_None) ||
+                    if ((line.Changes == EnumCacheLineDescriptorChanges.None) ||
                         ((line.Changes == EnumCacheLineDescriptorChanges.CacheLineDescriptorChanged_LineAdrs) &&
                         (isLineValid == false)))
                     {

@@ -163,7 +163,7 @@ namespace CcsMemoryServer
 		LruWay = 0x10,
 		WayNumber = 0x20,
 		// spellings of 002
-		CacheLineDescriptorChanged_None = None, CacheLineDescriptorChanged_LineAdrs = LineAdrs, CacheLineDescriptorChanged_ValidBit = ValidBit,
+		CacheLineDescriptorChanged_LineAdrs = LineAdrs, CacheLineDescriptorChanged_ValidBit = ValidBit,
 		LineAdrsChanged = LineAdrs, ValidBitChanged = ValidBit, DirtyBitChanged = DirtyBit, LruWayChanged = LruWay
 	}
 

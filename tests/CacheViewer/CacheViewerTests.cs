@@ -254,6 +254,9 @@ public class CacheViewerTests : IDisposable
     public void SavesTheDisplayedLinesToXml()
     {
         Open();
+        Target.Dsp.Touch(0x80006A00);   // set 40: a line that changes at the halt
+        Target.Halt();
+        Pump();
         string file = Path.GetTempFileName();
         SaveFileDialog dlg = new SaveFileDialog { FileName = file };
         typeof(FormCacheView).GetMethod("dlg_FileOk", Any).Invoke(w, new object[] { dlg, new System.ComponentModel.CancelEventArgs() });
@@ -263,6 +266,9 @@ public class CacheViewerTests : IDisposable
         System.Xml.XmlElement line = (System.Xml.XmlElement)xml.SelectSingleNode("//Core/CacheLine[@LineAdrs='0x00002000']");
         Assert.Equal("D", line.GetAttribute("Dirty"));
         Assert.Equal(Controller.DisplayList.Count, xml.SelectNodes("//CacheLine").Count);
+        string changes = ((System.Xml.XmlElement)xml.SelectSingleNode("//Core/CacheLine[@LineAdrs='0x80006A00']")).GetAttribute("Changes");
+        Assert.Contains("LineAdrs", changes);
+        Assert.DoesNotContain("None", changes);
     }
 
     [Fact]
