@@ -126,6 +126,8 @@ namespace CacheTagRamViewer
 			wasCacheTagRamDecodingSupportedPriorToEvent = isCacheTagRamDecodingSupported;
 			isCacheTagRamDecodingSupported = GetIsCacheTagRamDecodingSupported();
 			EnableMemoryAnalysis();
+			// Rebuilt descriptors (a reconnect) hold no tag RAM data until the next flush reads it.
+			if (isCacheTagRamDecodingSupported) memoryServer.FlushAllHostCachesOfTargetMemory((long)EnumReasonForRefresh.eCpuSuspendChangedEvent);
 			Raise(OnMemoryTypeDescriptorsUpdated);
 		}
 

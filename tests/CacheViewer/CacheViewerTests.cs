@@ -221,6 +221,17 @@ public class CacheViewerTests : IDisposable
     }
 
     [Fact]
+    public void ShowsTheLinesAgainAfterAReconnect()
+    {
+        Open();
+        Target.Connect(false);
+        Pump();
+        Target.Connect(true);
+        Pump();
+        Assert.True(RowOf(0x2000) > 0);
+    }
+
+    [Fact]
     public void ClickingALineShowsItsDataInTheStatusBar()
     {
         Open();
