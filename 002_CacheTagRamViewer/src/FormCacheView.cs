@@ -508,7 +508,7 @@ namespace CacheTagRamViewer
 		private void UpdateLayout()
 		{
 			virtualGrid.Top = listOfCacheControlPanels.Top + listOfCacheControlPanels.Height;
-			if (listOfCacheControlPanels.Height == 0)
+			if (listOfCacheControlPanels.Count == 0)
 			{
 				pnlNotConnected.Visible = true;
 				virtualGrid.Top += pnlNotConnected.Height;

@@ -81,6 +81,10 @@ public class CacheViewerTests : IDisposable
         Assert.Equal("-", Cell(RowOf(0x2040), CtrvGridController.COL_Dirty));
         Assert.Contains(Controller.DisplayList.Count + " displayed", Status.StrActionStatus);
 
+        Props.ShowDashboardObj.Value = false;   // hidden, not gone: no notice that no device is connected
+        Pump();
+        Assert.False(Get<Control>(w, "pnlNotConnected").Visible);
+
         Core.ControlPanel.Controls.OfType<CheckBox>().Single(c => c.Text.StartsWith("L1D")).Checked = false;
         Pump();
         Assert.Empty(Controller.DisplayList);
