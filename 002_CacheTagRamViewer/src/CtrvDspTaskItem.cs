@@ -100,11 +100,13 @@ namespace CacheTagRamViewer
 		}
 
 		// The memory server reads the register context and the cache tag RAM on a flush (not on its own halt flush);
-		// the halted event goes out once that is done and the memory server asks its clients to refresh.
+		// the halted event goes out once that is done and the memory server asks its clients to refresh. It is a client's
+		// flush, not a CCSHalt one: a memory window answers CCSHalt with a flush of its own, which would read the tag RAM
+		// again and clear the changes of the halt.
 		private void Target_OnHalt(object sender, EventArgs e)
 		{
 			ReadPC();
-			memoryServer.FlushAllHostCachesOfTargetMemory((long)EnumReasonForRefresh.eCpuSuspendChangedEvent);
+			memoryServer.FlushAllHostCachesOfTargetMemory((long)EnumReasonForRefresh.eClientInitiatedFlush);
 		}
 
 		private void MemoryServer_OnMemoryRefreshRequired(object sender, EventArgs e)
@@ -127,7 +129,7 @@ namespace CacheTagRamViewer
 			isCacheTagRamDecodingSupported = GetIsCacheTagRamDecodingSupported();
 			EnableMemoryAnalysis();
 			// Rebuilt descriptors (a reconnect) hold no tag RAM data until the next flush reads it.
-			if (isCacheTagRamDecodingSupported) memoryServer.FlushAllHostCachesOfTargetMemory((long)EnumReasonForRefresh.eCpuSuspendChangedEvent);
+			if (isCacheTagRamDecodingSupported) memoryServer.FlushAllHostCachesOfTargetMemory((long)EnumReasonForRefresh.eClientInitiatedFlush);
 			Raise(OnMemoryTypeDescriptorsUpdated);
 		}
 

@@ -225,6 +225,29 @@ public class CacheViewerTests : IDisposable
     }
 
     [Fact]
+    public void AHaltsChangesOutlastAMemoryWindowOnTheSameCore()
+    {
+        Open();
+        Form f = new Form();
+        forms.Add(f);
+        MemoryWindow.MemWindow m = new MemoryWindow.MemWindow { Dock = DockStyle.Fill };
+        f.Controls.Add(m);
+        f.Show();
+        m.SetParentActiveXControl(new SimMemoryWindowShell());
+        CCSAdaptor.ITargetAdapter memory;
+        m.GetTargetAdapter(out memory);
+        memory.ConnectToCcs(SimTask.Dsp);
+        for (int i = 0; i < 100 && (m.Table == null || m.Table.Rows == 0); i++) Pump();
+        Target.Dsp.Touch(0x80007A40);   // set 105: a line that changes at the halt
+        Target.Halt();
+        Pump();
+        memory.Shutdown();
+        bool modified;
+        Controller.GetCellText(RowOf(0x80007A40), CtrvGridController.COL_LineAdrs, false, out modified);
+        Assert.True(modified);
+    }
+
+    [Fact]
     public void ShowsTheLinesAgainAfterAReconnect()
     {
         Open();
