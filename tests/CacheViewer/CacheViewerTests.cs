@@ -358,7 +358,14 @@ public class CacheViewerTests : IDisposable
                 p.Close();
             });
         Assert.Equal(1, pages);   // the one cell's row and column; the whole grid takes two pages across
+
+        bool selection = false;   // the print dialog keeps it
+        Modal(w.Print_Select,
+            d => { Get<RadioButton>(d, "m_RBCurrSelect").Checked = true; Get<Button>(d, "m_buttonPrint").PerformClick(); d.Close(); },
+            p => { selection = Radios(p).Single(r => r.Text == "&Selection").Checked; p.Close(); });
+        Assert.True(selection);
     }
+    static IEnumerable<RadioButton> Radios(Control c) { return c.Controls.OfType<RadioButton>().Concat(c.Controls.Cast<Control>().SelectMany(Radios)); }
 
     [Fact]
     public void PropertiesWindowEditsAndTheirSaveAndRestore()

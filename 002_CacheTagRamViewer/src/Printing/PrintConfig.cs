@@ -251,6 +251,7 @@ namespace CacheTagRamViewer.Printing
 						
 					System.Windows.Forms.PrintDialog FormPrntDlg = new System.Windows.Forms.PrintDialog();
 					FormPrntDlg.Document = tocPrintDocument;
+					FormPrntDlg.AllowSelection = true;	// Mono's dialog sets All pages unless it may offer the selection
 					if (FormPrntDlg.ShowDialog() == DialogResult.OK && tocPrintDocument != null)
 						tocPrintDocument.Print();
 				}
