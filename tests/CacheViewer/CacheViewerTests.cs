@@ -81,6 +81,10 @@ public class CacheViewerTests : IDisposable
         Assert.Equal("-", Cell(RowOf(0x2040), CtrvGridController.COL_Dirty));
         Assert.Contains(Controller.DisplayList.Count + " displayed", Status.StrActionStatus);
 
+        Props.ShowDashboardObj.Value = false;   // hidden, not gone: no notice that no device is connected
+        Pump();
+        Assert.False(Get<Control>(w, "pnlNotConnected").Visible);
+
         Core.ControlPanel.Controls.OfType<CheckBox>().Single(c => c.Text.StartsWith("L1D")).Checked = false;
         Pump();
         Assert.Empty(Controller.DisplayList);
@@ -221,6 +225,40 @@ public class CacheViewerTests : IDisposable
     }
 
     [Fact]
+    public void AHaltsChangesOutlastAMemoryWindowOnTheSameCore()
+    {
+        Open();
+        Form f = new Form();
+        forms.Add(f);
+        MemoryWindow.MemWindow m = new MemoryWindow.MemWindow { Dock = DockStyle.Fill };
+        f.Controls.Add(m);
+        f.Show();
+        m.SetParentActiveXControl(new SimMemoryWindowShell());
+        CCSAdaptor.ITargetAdapter memory;
+        m.GetTargetAdapter(out memory);
+        memory.ConnectToCcs(SimTask.Dsp);
+        for (int i = 0; i < 100 && (m.Table == null || m.Table.Rows == 0); i++) Pump();
+        Target.Dsp.Touch(0x80007A40);   // set 105: a line that changes at the halt
+        Target.Halt();
+        Pump();
+        memory.Shutdown();
+        bool modified;
+        Controller.GetCellText(RowOf(0x80007A40), CtrvGridController.COL_LineAdrs, false, out modified);
+        Assert.True(modified);
+    }
+
+    [Fact]
+    public void ShowsTheLinesAgainAfterAReconnect()
+    {
+        Open();
+        Target.Connect(false);
+        Pump();
+        Target.Connect(true);
+        Pump();
+        Assert.True(RowOf(0x2000) > 0);
+    }
+
+    [Fact]
     public void ClickingALineShowsItsDataInTheStatusBar()
     {
         Open();
@@ -254,6 +292,9 @@ public class CacheViewerTests : IDisposable
     public void SavesTheDisplayedLinesToXml()
     {
         Open();
+        Target.Dsp.Touch(0x80006A00);   // set 40: a line that changes at the halt
+        Target.Halt();
+        Pump();
         string file = Path.GetTempFileName();
         SaveFileDialog dlg = new SaveFileDialog { FileName = file };
         typeof(FormCacheView).GetMethod("dlg_FileOk", Any).Invoke(w, new object[] { dlg, new System.ComponentModel.CancelEventArgs() });
@@ -263,6 +304,9 @@ public class CacheViewerTests : IDisposable
         System.Xml.XmlElement line = (System.Xml.XmlElement)xml.SelectSingleNode("//Core/CacheLine[@LineAdrs='0x00002000']");
         Assert.Equal("D", line.GetAttribute("Dirty"));
         Assert.Equal(Controller.DisplayList.Count, xml.SelectNodes("//CacheLine").Count);
+        string changes = ((System.Xml.XmlElement)xml.SelectSingleNode("//Core/CacheLine[@LineAdrs='0x80006A00']")).GetAttribute("Changes");
+        Assert.Contains("LineAdrs", changes);
+        Assert.DoesNotContain("None", changes);
     }
 
     [Fact]
@@ -297,6 +341,31 @@ public class CacheViewerTests : IDisposable
         print.Print();
         Assert.Equal(print.PrinterSettings.MaximumPage + 1, Get<int>(print, "pageNo"));
     }
+
+    [Fact]
+    public void PrintsTheCurrentSelection()
+    {
+        Open();
+        Click(RowOf(0x2000) - w.VirtualGrid.TopRowIndex, CtrvGridController.COL_Symbols);
+        int pages = 0;
+        Modal(w.Print_Select,
+            d => { Get<RadioButton>(d, "m_RBCurrSelect").Checked = true; Get<Button>(d, "m_buttonPrintPrev").PerformClick(); d.Close(); },
+            p =>
+            {
+                PrintDocument doc = ((PrintPreviewDialog)p).Document;
+                for (int i = 0; i < 500 && Get<int>(doc, "pageNo") == 1; i++) Pump();
+                pages = Get<int>(doc, "pageNo") - 1;
+                p.Close();
+            });
+        Assert.Equal(1, pages);   // the one cell's row and column; the whole grid takes two pages across
+
+        bool selection = false;   // the print dialog keeps it
+        Modal(w.Print_Select,
+            d => { Get<RadioButton>(d, "m_RBCurrSelect").Checked = true; Get<Button>(d, "m_buttonPrint").PerformClick(); d.Close(); },
+            p => { selection = Radios(p).Single(r => r.Text == "&Selection").Checked; p.Close(); });
+        Assert.True(selection);
+    }
+    static IEnumerable<RadioButton> Radios(Control c) { return c.Controls.OfType<RadioButton>().Concat(c.Controls.Cast<Control>().SelectMany(Radios)); }
 
     [Fact]
     public void PropertiesWindowEditsAndTheirSaveAndRestore()
