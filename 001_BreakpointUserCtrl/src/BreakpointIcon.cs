@@ -1098,7 +1098,11 @@ namespace BreakpointUserCtrl
                 BreakpointActionListener al = Breakpoint.GetLogicalAction(out p);
 
                 if (p == null)
+                {
+                    if (al != null)
+                        if (System.Runtime.InteropServices.Marshal.IsComObject(al)) System.Runtime.InteropServices.Marshal.ReleaseComObject(al);
                     return false;
+                }
                 
                 if (p != null)
                     if (System.Runtime.InteropServices.Marshal.IsComObject(p)) System.Runtime.InteropServices.Marshal.ReleaseComObject(p);
