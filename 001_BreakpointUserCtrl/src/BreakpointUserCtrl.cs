@@ -679,8 +679,14 @@ namespace BreakpointUserCtrl
 					return false;
 				}
 				case 37:	// Left
-				case 38:	// Up
 				case 39:	// Right
+				{
+					if (!this.BreakpointList.CurrentCell.IsEditing || this.BreakpointList.CurrentCell.IsDroppedDown)
+						return true;
+
+					return false;
+				}
+				case 38:	// Up
 				{
 					if (!this.BreakpointList.CurrentCell.IsEditing)
 					{
@@ -2479,13 +2485,15 @@ namespace BreakpointUserCtrl
 					try
 					{
 						BreakpointPropertyItem item	= (BreakpointPropertyItem) this.BreakpointList[nRow, 0].Tag;
-                        this.bFakeReplaceButtonClick = (item.Builder.IsEvaluatingGEL == true);
-
-                        if (bFakeReplaceButtonClick)
-                            break;
+                        this.bFakeReplaceButtonClick = false;
 
 						if (item.Properties == PropertyGrid.SelectedCcsPropertyBag)
 						{
+                            this.bFakeReplaceButtonClick = (item.Builder.IsEvaluatingGEL == true);
+
+                            if (bFakeReplaceButtonClick)
+                                break;
+
 							bool enabled			= item.Enabled;
 							Modify_BP_Index			= nRow;
 							CodeComposer.Breakpoint	bkpt= item.ClonedBreakpoint.Clone();
@@ -3426,7 +3434,7 @@ namespace BreakpointUserCtrl
 				BreakpointPropertyItem properties	= (BreakpointPropertyItem) this.BreakpointList[e.RowIndex, 0].Tag;
 				if (properties != null && properties.Builder.IsModified == true)
 				{
-					System.Drawing.SolidBrush RBrush = new SolidBrush(Color.Red);
+					using (System.Drawing.SolidBrush RBrush = new SolidBrush(Color.Red))
 					e.Graphics.FillPolygon(RBrush, new Point[]{
 						new Point(e.Bounds.X + kFrozenColCount - 2, e.Bounds.Y + kFrozenColCount - 2),
 						new Point(e.Bounds.X + kFrozenColCount - 2 + 5, e.Bounds.Y + kFrozenColCount - 2),
@@ -3641,6 +3649,7 @@ namespace BreakpointUserCtrl
 						}
 					}
 				}
+				dlg.Dispose();
 				RefreshUI();
 			}
 			else if(e.Button == this.TB_LoadConfiguration)	
