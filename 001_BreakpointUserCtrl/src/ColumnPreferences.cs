@@ -37,12 +37,16 @@ namespace BreakpointUserCtrl
 			catch(Exception ex)
 			{
 				Trace.WriteLine(ex.Message);
+				m_ConfigurationDoc = new XmlDocument();
+				m_RootNode = m_ConfigurationDoc.AppendChild(m_ConfigurationDoc.CreateNode(XmlNodeType.Element,"root",""));
 			}
 		}
 
 		public void PresistPreferences()
 		{
-			m_ConfigurationDoc.Save(m_ConfigurationFile);
+			// A file that failed to load is left as it is.
+			if(m_ConfigurationFile != null)
+				m_ConfigurationDoc.Save(m_ConfigurationFile);
 		}
 
 		public int GetColumnCount()
@@ -393,6 +397,10 @@ namespace BreakpointUserCtrl
 				string isaStr = (string)supportedFamilyList[i];
 				if((supportedTargetType == "*") || ((supportedTargetType == "emu") && (m_TargetType == kTargetType_emu)))
 				{
+					if(isaStr == "*")
+					{
+						return true;
+					}
 					try
 					{
 						//for TMS320C6xxx family here
