@@ -46,6 +46,9 @@ namespace BreakpointUserCtrl
 		private Syncfusion.Windows.Forms.Grid.GridControl m_GroupList;
 		private System.ComponentModel.IContainer components;
 
+		// Set when a Delete key press has already removed rows, so the matching key release does not.
+		private bool m_DeletedOnKeyDown = false;
+
 		public GroupDialog(StringCollection GroupNames)
 		{
 			InitializeComponent();
@@ -330,6 +333,7 @@ namespace BreakpointUserCtrl
 				if (e.KeyCode == Keys.Delete)
 				{
 					DeleteSelectedEntries();
+					m_DeletedOnKeyDown = true;
 					e.Handled = true;
 				}
 			}
@@ -436,10 +440,14 @@ namespace BreakpointUserCtrl
 
 		private void m_GroupList_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			// Releasing Delete also calls DeleteSelectedEntries, the same call CurrentCellKeyDown
-			// makes when the key is pressed.
+			// Releasing Delete calls DeleteSelectedEntries only when CurrentCellKeyDown did not
+			// already make that call when the key was pressed.
 			if (e.KeyCode == Keys.Delete)
-				DeleteSelectedEntries();
+			{
+				if (!m_DeletedOnKeyDown)
+					DeleteSelectedEntries();
+				m_DeletedOnKeyDown = false;
+			}
 		}
 	}
 }
