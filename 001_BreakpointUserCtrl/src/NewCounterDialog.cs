@@ -230,13 +230,15 @@ namespace BreakpointUserCtrl
         {
             // Any failure while creating, configuring or adding the counter lands in the outer
             // catch, which keeps the dialog open.
+            Breakpoint newBreakpoint = null;
+            BreakpointProperties breakpointProperties = null;
             try
             {
                 // Create New Counter Breakpoint
-                Breakpoint newBreakpoint = m_BreakpointManager.CreateBreakpoint(m_BreakpointType);
+                newBreakpoint = m_BreakpointManager.CreateBreakpoint(m_BreakpointType);
 
                 // Set counter type to Counter
-                BreakpointProperties breakpointProperties = newBreakpoint.Properties;
+                breakpointProperties = newBreakpoint.Properties;
                     string invalidValueMsg;
                     // Counter is written into Type before the nested Condition to Count and Event
                     // paths under Physical Properties.Type are set.
@@ -246,6 +248,7 @@ namespace BreakpointUserCtrl
                 // The collection is released after each write-back and read fresh, so the next
                 // path is looked up in the properties as they stand after the previous assignment.
                 Marshal.ReleaseComObject(breakpointProperties);
+                breakpointProperties = null;
                 breakpointProperties = newBreakpoint.Properties;
 
                 // Set Condition to Count
@@ -253,6 +256,7 @@ namespace BreakpointUserCtrl
                         out invalidValueMsg);
                 newBreakpoint.Properties = breakpointProperties;
                 Marshal.ReleaseComObject(breakpointProperties);
+                breakpointProperties = null;
                 breakpointProperties = newBreakpoint.Properties;
 
                 // Set Event if condtion is event
@@ -267,6 +271,7 @@ namespace BreakpointUserCtrl
                                        out invalidValueMsg);
                                 newBreakpoint.Properties = breakpointProperties;
                                 Marshal.ReleaseComObject(breakpointProperties);
+                                breakpointProperties = null;
                                 breakpointProperties = newBreakpoint.Properties;
                             }
                         }
@@ -276,6 +281,7 @@ namespace BreakpointUserCtrl
                 if (breakpointProperties != null)
                 {
                     Marshal.ReleaseComObject(breakpointProperties);
+                    breakpointProperties = null;
                 }
 
                 // Add breakpoint to breakpoint manager
@@ -297,10 +303,19 @@ namespace BreakpointUserCtrl
                 }
                 // Releases the local COM reference once the manager holds the breakpoint.
                 Marshal.ReleaseComObject(newBreakpoint);
+                newBreakpoint = null;
 
             }
             catch
             {
+                if (breakpointProperties != null)
+                {
+                    Marshal.ReleaseComObject(breakpointProperties);
+                }
+                if (newBreakpoint != null)
+                {
+                    Marshal.ReleaseComObject(newBreakpoint);
+                }
                 // DialogResult None cancels the close that the OK button's own DialogResult would
                 // otherwise cause, so the user can change the selection and retry.
                 DuplicateWarning.Visible = true;
