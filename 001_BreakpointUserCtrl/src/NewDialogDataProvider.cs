@@ -134,7 +134,8 @@ namespace BreakpointUserCtrl
 					XmlNode targetFamilyNode = node.SelectSingleNode("familyid");
 					XmlNode targetSubFamilyNode = node.SelectSingleNode("subfamilyid");
 					XmlNode targetRevNode    = node.SelectSingleNode("revision");
-					if(null != targetTypeNode &&
+					if(null != targetTypeNode && null != targetFamilyNode &&
+						null != targetSubFamilyNode && null != targetRevNode &&
 						VerifyTargetTypeHelper(targetTypeNode.InnerText, targetType) &&
 						VerifyTargetFamilyIDHelper(targetFamilyNode.InnerText, targetFamilyID) &&
 						VerifyTargetSubFamilyIDHelper(targetSubFamilyNode.InnerText, targetSubFamilyID) &&
@@ -180,6 +181,7 @@ namespace BreakpointUserCtrl
 				targetTypeStr = targetTypeStr.Substring(i + 1);
 			}
 
+			targetTypeStr = targetTypeStr.ToLower().Trim();
 			if(targetTypeStr == "emu")
 			{
 				if(targetType == (short)(0))
