@@ -233,6 +233,12 @@ namespace BreakpointUserCtrl
         /// <param name="RequestAborted">Flag indicating whether evaluate operation was aborted</param>
         public override void OnGELEvaluated(LValue lValue, string Expression, bool RequestAborted)
         {
+            // An aborted evaluation leaves the dialog open without attempting anything.
+            if (RequestAborted)
+            {
+                return;
+            }
+
             // Declared outside the try so that finally can release the COM object whether or not
             // creation or AddBreakpoint threw.
             Breakpoint newBreakpoint = null;
@@ -245,8 +251,9 @@ namespace BreakpointUserCtrl
             catch (Exception ex)
             {
                 // Because AddBreakpoint catches its own exceptions, failures here come from
-                // CreateBreakpoint; they are only traced and leave m_CanExit as it was.
+                // CreateBreakpoint; they are traced and clear m_CanExit.
                 Trace.WriteLine("UBM Exception: " + ex.Message);
+                this.m_CanExit = false;
             }
             finally
             {
@@ -291,6 +298,7 @@ namespace BreakpointUserCtrl
                 catch (Exception ex)
                 {
                     Trace.WriteLine("UBM Exception: " + ex.Message);
+                    m_CanExit = false;
                 }
                 finally
                 {
