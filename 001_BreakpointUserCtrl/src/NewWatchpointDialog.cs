@@ -138,6 +138,7 @@ namespace BreakpointUserCtrl
             this.ProgramLocationTextBox.Size = new System.Drawing.Size(272, 20);
             this.ProgramLocationTextBox.TabIndex = 1;
             this.ProgramLocationTextBox.Text = "";
+            this.ProgramLocationTextBox.TextChanged += new System.EventHandler(this.ProgramLocationTextBox_TextChanged);
             // 
             // label1
             // 
@@ -281,6 +282,11 @@ namespace BreakpointUserCtrl
         /// <param name="RequestAborted">Flag indicating whether evaluate operation was aborted</param>
         public override void OnGELEvaluated(LValue lValue, string Expression, bool RequestAborted)
         {
+            if (RequestAborted)
+            {
+                return;
+            }
+
             // Declared before the try so that finally releases the COM object on every path.
             Breakpoint newBreakpoint = null;
             try
