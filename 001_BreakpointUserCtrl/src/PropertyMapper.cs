@@ -22,6 +22,7 @@ namespace BreakpointUserCtrl
 					configurationDoc.Load(configurationFile);
 					if(null == configurationDoc["root"])
 					{
+						configurationDoc.RemoveAll();
 						m_RootNode = configurationDoc.AppendChild(configurationDoc.CreateNode(XmlNodeType.Element,"root","")); 
 					}
 					else
@@ -37,6 +38,7 @@ namespace BreakpointUserCtrl
 
 		public static string GetGroupProperty()
 		{
+			if(m_RootNode == null)	return null;
 			XmlNode groupNode = m_RootNode.SelectSingleNode("group");
 			if(groupNode != null)
 			{
@@ -51,6 +53,7 @@ namespace BreakpointUserCtrl
 
 		public static string GetLogicalSkipCountProperty()
 		{
+			if(m_RootNode == null)	return null;
 			XmlNode groupNode = m_RootNode.SelectSingleNode("logicalskipcount");
 			if(groupNode != null)
 			{
@@ -65,6 +68,7 @@ namespace BreakpointUserCtrl
 
 		public static string GetCounterCurrentCountProperty()
 		{
+			if(m_RootNode == null)	return null;
 			XmlNode groupNode = m_RootNode.SelectSingleNode("countercurrentcount");
 			if(groupNode != null)
 			{
