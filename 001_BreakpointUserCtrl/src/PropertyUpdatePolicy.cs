@@ -30,7 +30,7 @@ namespace BreakpointUserCtrl
 				{
 					m_PolicyDoc.Load(m_PolicyFile);
 					if (m_PolicyDoc["policy"] == null)
-						m_PolicyNode = m_PolicyDoc.AppendChild(m_PolicyDoc.CreateNode(XmlNodeType.Element, "policy", ""));
+						m_PolicyNode = m_PolicyDoc.CreateNode(XmlNodeType.Element, "policy", "");
 					else
 						m_PolicyNode = m_PolicyDoc["policy"];
 				}
@@ -44,7 +44,7 @@ namespace BreakpointUserCtrl
 		#region read xmlDoc file
 		public string[] GetOnHaltProperties()
 		{
-			if (m_OnHaltProperties == null)
+			if (m_OnHaltProperties == null && m_PolicyNode != null)
 			{
 				XmlNode onHaltNode = m_PolicyNode.SelectSingleNode("onhalt");
 				if (onHaltNode != null)
