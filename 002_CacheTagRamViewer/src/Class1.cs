@@ -336,7 +336,15 @@ namespace CacheTagRamViewer
         public System.Collections.IEnumerator GetEnumerator()
         {
             Reset();
-            return this;
+            return EnumerateRegions();
+        }
+
+        private System.Collections.IEnumerator EnumerateRegions()
+        {
+            for (int i = 0; i < list.Count; i++)
+            {
+                yield return list[i];
+            }
         }
         #endregion IEnumerable Impl
     }
