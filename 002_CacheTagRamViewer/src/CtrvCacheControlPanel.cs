@@ -106,6 +106,7 @@ namespace CacheTagRamViewer
                 string strWidestCoreLabel = "Core ID [16] :  TMS32C64XX Emu";
                 Font font = Parent.Font;
                 SizeF sizef = g.MeasureString(strWidestCoreLabel, font);
+                g.Dispose();
                 WIDTH_CHKBOXCOREENABLE = WIDTH_CHKBOX + WIDTH_SPACING + (int)sizef.Width;
             }
         }
@@ -315,6 +316,7 @@ namespace CacheTagRamViewer
 
             this.labelAdrsRange.Text = this.StrAdrsRange;
             this.labelAdrsRange.Width = (int)(Size.Round(g.MeasureString(this.labelAdrsRange.Text, Parent.Font)).Width) + 1;
+            g.Dispose();
 
             this.Invalidate();
         }
@@ -417,10 +419,15 @@ namespace CacheTagRamViewer
                     control.Left = left;
                     control.BackColor = cmtd.BackgroundColor;
 
-                    lookupValue = cmtd.Decoder_CacheSize.GetMaxLookupValue();
+                    if (cmtd.Decoder_CacheSize != null)
+                    {
+                        lookupValue = cmtd.Decoder_CacheSize.GetMaxLookupValue();
 
-                    sizeInKBs = (lookupValue / 1024).ToString("N01");
-                    control.Text = cmtd.Name + " (" + sizeInKBs + "K)";
+                        sizeInKBs = (lookupValue / 1024).ToString("N01");
+                        control.Text = cmtd.Name + " (" + sizeInKBs + "K)";
+                    }
+                    else
+                        control.Text = cmtd.Name;
 
                     sizef = g.MeasureString(control.Text, font);
 
@@ -436,6 +443,7 @@ namespace CacheTagRamViewer
 
                 //move the AdrsRange control to the right to make room for newly added cache panels.
                 this.labelAdrsRange.Left = left + WIDTH_SPACING;
+                g.Dispose();
 
                 return;
             }
