@@ -15,7 +15,7 @@ namespace CacheTagRamViewer
         public CtrvCacheControlPanelList(Panel parent)
         {
             pnlParent = parent;
-            top = parent.Top;
+            top = 0;
             list = new ArrayList();
         }
 
@@ -65,8 +65,10 @@ namespace CacheTagRamViewer
                 foreach (CtrvCacheControlPanel panel in list)
                 {
                     panel.Height = value;
+                    panel.Top = top + h;
                     h += value + spaceBetweenPanels;
                 }
+                height = h;
             }
         }
 
@@ -150,7 +152,15 @@ namespace CacheTagRamViewer
 
         public void Remove(CtrvCacheControlPanel pnlObj)
         {
-            list.Remove(pnlObj);
+            if (list.Contains(pnlObj))
+            {
+                list.Remove(pnlObj);
+                pnlParent.Controls.Remove(pnlObj);
+                pnlObj.Parent = null;
+                pnlObj.Dispose();
+                height -= HeightPerPanel + SpaceBetweenPanels;
+                Top = top;
+            }
         }
 
         public CtrvCacheControlPanel GetPanel(ushort listIndex)
@@ -174,6 +184,7 @@ namespace CacheTagRamViewer
             }
 
             list.Clear();
+            height = 0;
         }
 
         #region IEnumerator Members
