@@ -215,6 +215,10 @@ namespace CacheTagRamViewer
         symbolHdlr.Release();
       }
       ListOfSymbols.Clear();
+      foreach (CtrvSymbolDisplayHdlr symbolHdlr in ListOfPreviousSymbols)
+      {
+        symbolHdlr.Release();
+      }
       ListOfPreviousSymbols.Clear();
 
       if (cacheLine.ValidBit != 0)
@@ -283,6 +287,7 @@ namespace CacheTagRamViewer
       ListOfPreviousSymbols.Clear();
 
       CtrvSymbolDisplayHdlr symbolHdlr;
+      memType = lineToCopyFrom.MemType;
       if (isSymbolCopyingRequired)
       {
         foreach (CtrvSymbolDisplayHdlr symbolI in lineToCopyFrom.ListOfSymbols)
@@ -472,7 +477,7 @@ namespace CacheTagRamViewer
     public string GetDisplayText_IsDirty()
     {
       string strDirty = " ";
-      if (memType.CacheTagRamHandler.IsCacheDirtyBitAccessible)
+      if (memType.CacheTagRamHandler != null && memType.CacheTagRamHandler.IsCacheDirtyBitAccessible)
       {
         strDirty = "-";
         if (isValid && isDirty)
@@ -701,7 +706,7 @@ namespace CacheTagRamViewer
         }
 
         iCoreId = this.StrCoreId.CompareTo(lineHdlr.StrCoreId);
-        iAdrs = this.adrs.CompareTo(lineHdlr.Adrs);
+        iAdrs = this.Adrs.CompareTo(lineHdlr.Adrs);
         iSetId = this.setId.CompareTo(lineHdlr.SetId);
         iWayNumber = this.WayNumber.CompareTo(lineHdlr.WayNumber);
         if (this.MemType != null && lineHdlr.MemType != null)
