@@ -205,6 +205,7 @@ namespace CacheTagRamViewer
 					if (!this.IsProgressBarShared)
 					{
 						this.ProgressBarCurrentValue = 0;
+						partialProgressStartValue = 0;
 						this.ProgressBarMaxValue = numGlobals + numFunctions;
 						this.IsProgressBarVisible = true;
 					}
@@ -258,6 +259,7 @@ namespace CacheTagRamViewer
 				CcsMemoryServerMgr.TraceLog(
 					true, TraceLevel.Error, false,
 					"Exception while loading symbols", "CtrvCacheSymbolMgr.GetSymbols", args, dspTaskItem.TaskName);
+				listOfSymbols.Clear();
 			}
 			finally
 			{
@@ -410,11 +412,11 @@ namespace CacheTagRamViewer
 				// For all possible address values in the symbol's range....
 				cacheLineSymbolNdx = 0;
 				while (BreakFromRangeLoop == false 
-					   &&  symbolAdrs < symbol.EndAdrs)
+					   &&  symbolAdrs <= symbol.EndAdrs)
 				{
 					// When one of the symbol's adresses falls into the cache lines range
 					// add an element to the symbol string
-					if (symbolAdrs >= cacheLineStartAddress && symbolAdrs < cacheLineEndAddress)
+					if (symbolAdrs >= cacheLineStartAddress && symbolAdrs <= cacheLineEndAddress)
 					{
 						symbolHdlr.Config( (long)cacheLineStartAddress, (long)cacheLineEndAddress, symbol,
 				            		cacheLineSymbolNdx);
@@ -426,7 +428,7 @@ namespace CacheTagRamViewer
 						retval += symbolHdlr.StrDisplay;
 						BreakFromRangeLoop = true;
 					}//end:if symbol's adress is in the cache line
-					symbolAdrs += cacheLineSize;
+					symbolAdrs = symbolAdrs - (symbolAdrs % cacheLineSize) + cacheLineSize;
 					cacheLineSymbolNdx++;
 				}// end: for every address in the cache line range
 
