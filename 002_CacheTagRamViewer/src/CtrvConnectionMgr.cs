@@ -141,6 +141,7 @@ namespace CacheTagRamViewer
 			{
 				GetListOfCtrvDspTaskItems();
 				hostDspTaskItem = GetHostDspTaskItem(dspTask);
+				isConnected = true;
 				ConnectionStatus = EnumConnectionStates.Connected;
 			}
 
@@ -160,6 +161,12 @@ namespace CacheTagRamViewer
 					CcsMemoryServerMgr.ReleaseMemoryServer(dspTaskItem.MemoryServer);
 				}// end: for every loaded CCS file
 
+				if (hostDspTaskItem != null && !ListOfDspTaskItems.Contains(hostDspTaskItem))
+				{
+					hostDspTaskItem.Dispose();
+					CcsMemoryServerMgr.ReleaseMemoryServer(hostDspTaskItem.MemoryServer);
+				}
+
 				ListOfDspTaskItems.Clear();
 
 				// Clean up CCS Object Model
@@ -167,6 +174,7 @@ namespace CacheTagRamViewer
 				{
 					ccsMemoryServerMgr.Dispose();
 				}
+				isConnected = false;
 				ConnectionStatus = EnumConnectionStates.Disconnected;
 			}// end: if currently connected
 			
