@@ -730,7 +730,7 @@ namespace CacheTagRamViewer
 
                                             adrsCurrentLineEnd = adrsCurrentLine +
                                                 cacheLineSize - 1;
-                                            if ((adrsCurrentLineEnd >= (long)PerCoreProperties.MinAdrsToDisplay) ||
+                                            if ((adrsCurrentLineEnd >= (long)PerCoreProperties.MinAdrsToDisplay) &&
                                                 (adrsCurrentLine < (long)PerCoreProperties.MaxAdrsToDisplay))
                                             {
                                                 CcsCacheLineDescriptor ccsl = line;
@@ -799,7 +799,7 @@ namespace CacheTagRamViewer
 
                     if (performProgressIncrement == progressIncrementFreq)
                     {
-                        ProgressBarCurrentValue = prevProgress + progressIncrementFreq;
+                        ProgressBarCurrentValue += progressIncrementFreq;
                         performProgressIncrement = 0;
                     }
                 }
