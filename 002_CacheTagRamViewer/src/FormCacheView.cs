@@ -321,6 +321,10 @@ namespace CacheTagRamViewer
 			int numValidCacheLines = 0;
 			int numDirtyCacheLines = 0;
 			
+			if (properties == null)
+			{
+				return;
+			}
 			bool isMemoryAnalysisInProgress = false;
 			bool isMemoryAnalysisOneCoreInProgress = false;
 			string scratchString;			
@@ -580,7 +584,7 @@ namespace CacheTagRamViewer
 					}
 					else
 					{
-						pnlStatus.ProgressBar1.Value = progressBarUpdater.ProgressBarMaxValue;
+						pnlStatus.ProgressBar1.Value = pnlStatus.ProgressBar1.Maximum;
 					}
 					break;
 				}
@@ -1238,6 +1242,7 @@ namespace CacheTagRamViewer
 			dlg.Filter = "xml files (*.xml)|*.xml|txt files (*.txt)|*.txt|All files (*.*)|*.*";
             dlg.FileOk += new System.ComponentModel.CancelEventHandler(this.dlg_FileOk);
             dlg.ShowDialog();
+            dlg.Dispose();
 		}
 
         
