@@ -46,6 +46,15 @@ namespace CacheTagRamViewer.Printing
 		}
 
 		//======================================================
+		// override - restart page count for each rendering
+		//======================================================
+		protected override void OnBeginPrint(System.Drawing.Printing.PrintEventArgs e)
+		{
+			base.OnBeginPrint(e);
+			pageNo = 1;
+		}
+
+		//======================================================
 		// override
 		//======================================================
 		protected override void OnPrintPage(System.Drawing.Printing.PrintPageEventArgs ev)
@@ -75,9 +84,12 @@ namespace CacheTagRamViewer.Printing
 			text = " -- Page " + pageNo + " of " + this.PrinterSettings.MaximumPage + " ";
 			text = m_disclaimer + text;
 
+			font.Dispose();
 			font = new System.Drawing.Font(m_grid.Font.Name, 8);
 			ev.Graphics.DrawString(text, font, System.Drawing.Brushes.Black, new System.Drawing.RectangleF(margLeft, margTop, margWidth, margHeight), strFormat);
 			
+			font.Dispose();
+			strFormat.Dispose();
 			pageNo++;
 		}
 
