@@ -205,12 +205,17 @@ namespace CacheTagRamViewer.Printing
 							break;
 					} 
 						
-					System.Windows.Forms.PrintPreviewDialog FormPrevDlg = new System.Windows.Forms.PrintPreviewDialog();
-					FormPrevDlg.Document = tocPrintDocument;
-					FormPrevDlg.ShowDialog();
+					using (System.Windows.Forms.PrintPreviewDialog FormPrevDlg = new System.Windows.Forms.PrintPreviewDialog())
+					{
+						FormPrevDlg.Document = tocPrintDocument;
+						FormPrevDlg.ShowDialog();
+					}
+					if (tempGrid != null)
+						tempGrid.Dispose();
 				}
-				catch(Exception)
+				catch(Exception ex)
 				{
+					MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 			}
 		}
@@ -255,8 +260,9 @@ namespace CacheTagRamViewer.Printing
 					if (FormPrntDlg.ShowDialog() == DialogResult.OK && tocPrintDocument != null)
 						tocPrintDocument.Print();
 				}
-				catch(Exception)
+				catch(Exception ex)
 				{
+					MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 			}
 		}
