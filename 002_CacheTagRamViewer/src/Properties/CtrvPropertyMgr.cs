@@ -55,8 +55,8 @@ namespace CacheTagRamViewer.Properties
         private SeltaRialer propertyGrid = null;
 
         /// <summary>
-        /// Heading for the viewer-wide entries; InitPropertyBag replaces it with each core's
-        /// heading while adding per-core entries.
+        /// Heading for the viewer-wide entries; InitPropertyBag gives per-core entries each
+        /// core's own heading.
         /// </summary>
         private string categoryName = "Cache Tag RAM View Configuration";
         
@@ -207,8 +207,8 @@ namespace CacheTagRamViewer.Properties
                         if (memType.IsCache && memType.IsCacheTagRamDecodingSupported && (memType.CacheTagRamHandler != null))
                         {
                             memColorProperties.AddProperty(prop);
+                            serverOwnedProperties.OnColorChangedEvent += new EventHandler(serverOwnedProperties_OnColorChangedEvent);
                         }
-                        serverOwnedProperties.OnColorChangedEvent += new EventHandler(serverOwnedProperties_OnColorChangedEvent);
                     }
                 }
             }
@@ -226,8 +226,8 @@ namespace CacheTagRamViewer.Properties
                 {
                     // Gives each core its own grid category, for example "Core " + core id + " : "
                     // + processor name.
-                    categoryName = "Core " + cp.StrCoreId +" : "+ cp.StrProcessorName;
-                    property.AddToPropertyBag(propertyBag, propertyIdx++,categoryName, false);
+                    string coreCategoryName = "Core " + cp.StrCoreId +" : "+ cp.StrProcessorName;
+                    property.AddToPropertyBag(propertyBag, propertyIdx++,coreCategoryName, false);
                 }
             }
         }
