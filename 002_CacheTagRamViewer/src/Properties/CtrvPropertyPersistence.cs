@@ -124,6 +124,9 @@ namespace CacheTagRamViewer.Properties
 			catch (Exception ex)
 			{
 				string strmsg = ex.Message;
+				CcsMemoryServer.CcsMemoryServerMgr.TraceLog(false, System.Diagnostics.TraceLevel.Error, false,
+					"Exception restoring properties from xml: " + strmsg,
+					"CtrvPropertyPersistence.RestoreContextFromXml", ex, "");
 			}
 		}
 
