@@ -19,8 +19,8 @@ namespace CacheTagRamViewer.Properties
     public class CtrvProperty_DisplayMode : IUserConfigurableProperty, IDisposable
     {
         /// <summary>
-        /// Must stay in step with the initial index 0 passed to AddStringList, which selects the
-        /// first entry, "Row Per Cache Line".
+        /// Passed to AddStringList as the initial index, so the grid entry starts on the stored
+        /// mode; the default selects the first entry, "Row Per Cache Line".
         /// </summary>
         private EnumDisplayModes displayMode = EnumDisplayModes.RowPerCacheLine;
         /// <summary>
@@ -205,7 +205,7 @@ namespace CacheTagRamViewer.Properties
             // The returned spec is kept for UpdatePropertyGrid, and the string list supplies the
             // choices the grid offers.
             this.spec = propertyBag.AddStringList(rank, this, Name, Tooltip, categoryName, Description, 
-                                                  DisplayModeStringList, (UInt16) 0, false, this.propertyGridEventHandler);
+                                                  DisplayModeStringList, (UInt16) this.displayMode, false, this.propertyGridEventHandler);
         }
 
         #endregion
@@ -251,7 +251,7 @@ namespace CacheTagRamViewer.Properties
             // The enum's numeric value is used directly as the list position. For example,
             // RowPerSymbol at position 1 yields "Row Per Symbol", and that label is what gets
             // compared with the grid's current value.
-            string localString = DisplayModeStringList[localInt];
+            string localString = (this.spec != null) ? DisplayModeStringList[localInt] : null;
 
             // Should always check to see if the grid points to this object
             // but we haven't implemented a way to de-reference it when it is
