@@ -165,7 +165,7 @@ namespace CacheTagRamViewer.Properties
 
         public void AddToPropertyBag(PropertyControls.CcsPropertyBag propertyBag,byte rank, string categoryName, bool readOnly)
         {
-            spec = propertyBag.Add(rank, null, Name, Tooltip, typeof(string), categoryName, Description, "0x" + Value.ToString("X8"), false, this.propertyGridEventHandler);
+            spec = propertyBag.Add(rank, null, Name, Tooltip, typeof(string), categoryName, Description, "0x" + Value.ToString("X8"), readOnly, this.propertyGridEventHandler);
         }
 
         private void SetValueAndNotifyClients(ulong newValue)
@@ -322,7 +322,7 @@ namespace CacheTagRamViewer.Properties
                     newAdrs = (ulong)(temp & 0x00000000ffffffff);
                 }
 
-                if (minAdrsObj != null && newAdrs >= minAdrsObj.Value)
+                if (minAdrsObj == null || newAdrs >= minAdrsObj.Value)
                 {
                     SetValueAndNotifyClients(newAdrs);
                 }
