@@ -308,7 +308,7 @@ namespace CacheTagRamViewer.Properties
 			// The grid holds this value as a string in unpadded hex, such as "0x1F". The stored
 			// spec is what UpdatePropertyGrid compares against and what range error messages are
 			// attached to.
-			this.spec = propertyBag.Add(rank, null, this.Name, this.Tooltip, typeof(string), categoryName, this.Description, "0x" + this.Value.ToString("X"), false, this.propertyGridEventHandler);
+			this.spec = propertyBag.Add(rank, null, this.Name, this.Tooltip, typeof(string), categoryName, this.Description, "0x" + this.Value.ToString("X"), readOnly, this.propertyGridEventHandler);
 		}
 
 
@@ -541,7 +541,7 @@ namespace CacheTagRamViewer.Properties
 					// The request is asynchronous: this method returns at once, and the result is
 					// applied later in OnCcsCExpressionEvaluationCompleteHandler, with this object
 					// passed as the requesting client.
-					this.dspTaskItem.MemoryServer.RequestCExpressionEvaluation(this, this.userEnteredText, this.memRequestParams, this, null);
+					this.dspTaskItem.MemoryServer.RequestCExpressionEvaluation(this, this.userEnteredText, this.memRequestParams, this, propertyDescriptorOrNull);
 				}
 			}
 		}
