@@ -161,7 +161,7 @@ namespace CacheTagRamViewer.Properties
         {
             // The current Value becomes the check box's starting state, so a value loaded before
             // this call appears in the grid straight away.
-            spec = propertyBag.AddCheckBox(rank, null, Name, Tooltip, categoryName, Description, Value, "True", "False", false,
+            spec = propertyBag.AddCheckBox(rank, null, Name, Tooltip, categoryName, Description, Value, "True", "False", readOnly,
                 propertyGridEventHandler);
 
         }
