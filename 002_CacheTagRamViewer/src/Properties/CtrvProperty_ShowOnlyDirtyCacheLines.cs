@@ -155,7 +155,7 @@ namespace CacheTagRamViewer.Properties
         {
             // Uses the current Value as the check box's starting state, so load saved values
             // before this call if the grid should show them at once.
-            spec = propertyBag.AddCheckBox(rank, null, Name, Tooltip, categoryName, Description, Value, "True", "False", false,
+            spec = propertyBag.AddCheckBox(rank, null, Name, Tooltip, categoryName, Description, Value, "True", "False", readOnly,
                 propertyGridEventHandler);
 
         }
