@@ -159,7 +159,7 @@ namespace CacheTagRamViewer.Properties
         {
             // The check box starts at the current Value, so a value loaded before this call is
             // shown at once.
-            spec = propertyBag.AddCheckBox(rank, null, Name, Tooltip, categoryName, Description, Value, "True", "False", false,
+            spec = propertyBag.AddCheckBox(rank, null, Name, Tooltip, categoryName, Description, Value, "True", "False", readOnly,
                 propertyGridEventHandler);
 
         }
