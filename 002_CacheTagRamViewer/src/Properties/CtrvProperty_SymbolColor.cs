@@ -201,7 +201,7 @@ namespace CacheTagRamViewer.Properties
             // The current Value is the spec's starting colour, so load the saved value first if
             // the grid should show it.
             spec = propertyBag.Add(rank, null, Name, Tooltip, typeof(System.Drawing.Color), categoryName,
-                Description, Value, false, propertyGridEventHandler);
+                Description, Value, readOnly, propertyGridEventHandler);
 
         }
 
