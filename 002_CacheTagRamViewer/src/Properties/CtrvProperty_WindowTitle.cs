@@ -150,7 +150,7 @@ namespace CacheTagRamViewer.Properties
         {
             // Declares the spec as a string and starts it at the current title, so load the saved
             // value first if the grid should show it.
-            spec = propertyBag.Add(rank, null, Name, Tooltip, typeof(string), categoryName, Description, Value, false, propertyGridEventHandler);
+            spec = propertyBag.Add(rank, null, Name, Tooltip, typeof(string), categoryName, Description, Value, readOnly, propertyGridEventHandler);
         }
 
         /// <summary>
