@@ -15,39 +15,45 @@ namespace CacheTagRamViewer.VirtualGrid
 		public void CreateXMLFile(ArrayList displayList, string fileName)
 		{
 			streamWriter = File.CreateText(fileName);
-			Open();
-
-			CtrvCoreHdlr lastCore = null;
-
-			WriteStartLogElement();
-			foreach (CtrvCacheLineHdlr cacheLine in displayList)
+			try
 			{
-				// skip the blank cache lines
-				if (cacheLine.IsDisplayable)
+				Open();
+
+				CtrvCoreHdlr lastCore = null;
+
+				WriteStartLogElement();
+				foreach (CtrvCacheLineHdlr cacheLine in displayList)
 				{
-					if (lastCore != cacheLine.CoreHdlr)
+					// skip the blank cache lines
+					if (cacheLine.IsDisplayable)
 					{
-						// End previous core if needed
-						if (lastCore != null)
+						if (lastCore != cacheLine.CoreHdlr)
 						{
-							WriteEndCoreElement();
+							// End previous core if needed
+							if (lastCore != null)
+							{
+								WriteEndCoreElement();
+							}
+							lastCore = cacheLine.CoreHdlr;
+							WriteStartCoreElement(lastCore);
 						}
-						lastCore = cacheLine.CoreHdlr;
-						WriteStartCoreElement(lastCore);
+						Write("    " + cacheLine.GetXmlAttributeString());		
 					}
-					Write("    " + cacheLine.GetXmlAttributeString());		
 				}
+				if (lastCore != null)
+				{
+					WriteEndCoreElement();
+				}
+
+				WriteEndLogElement();
+
+				Close();
 			}
-			if (lastCore != null)
+			finally
 			{
-				WriteEndCoreElement();
+				streamWriter.Close();
+				streamWriter = null;
 			}
-
-			WriteEndLogElement();
-
-			Close();
-			streamWriter.Close();
-			streamWriter = null;
 		}
 
 		private void Write(String text)
