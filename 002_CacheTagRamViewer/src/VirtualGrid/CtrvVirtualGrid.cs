@@ -40,6 +40,7 @@ namespace CacheTagRamViewer.VirtualGrid
 		private System.Windows.Forms.VScrollBar vScrollBar1;
 		public string StrTopRowIndex = "1";
 		double scrollBarScaleFactor = 1.0;
+		private bool settingScrollBarValue = false;   // true while TopRowIndex moves the scroll bar
 		#endregion Control Globals
 
 
@@ -317,6 +318,7 @@ namespace CacheTagRamViewer.VirtualGrid
 					if (topRowIndex != oldTopRowIndex)
 					{
 						// special case for when the virtual grid rowCount is int and very large
+						settingScrollBarValue = true;
 						if (topRowIndex < oldTopRowIndex)
 						{
 							int vScrollBarVal = (int)(-0.5 + topRowIndex / ScrollBarScaleFactor);
@@ -341,6 +343,7 @@ namespace CacheTagRamViewer.VirtualGrid
 								vScrollBar1.Value = vScrollBarVal;
 							}
 						}
+						settingScrollBarValue = false;
 
 						if (OnTopRowIndexChanged != null)
 						{
@@ -519,7 +522,7 @@ namespace CacheTagRamViewer.VirtualGrid
 		public bool SelectRow(int virtualRowNumber)
 		{
 			bool result = false;
-			if ((virtualRowNumber >= topRowIndex) && (virtualRowNumber <= topRowIndex + RowCount))
+			if ((virtualRowNumber >= topRowIndex) && (virtualRowNumber < topRowIndex + grid.RowCount))
 			{
 				result = true;
 				int realRowNum = virtualRowNumber - topRowIndex;
@@ -659,6 +662,12 @@ namespace CacheTagRamViewer.VirtualGrid
 		/// ****************************************************************************
 		private void vScrollBar1_ValueChanged(object sender, System.EventArgs e)
 		{
+			if (settingScrollBarValue)
+			{
+				return;
+			}
+
+			int oldTopRowIndex = topRowIndex;
 			double scaledTopRowIndex = vScrollBar1.Value*scrollBarScaleFactor;
 
 			// get the total number rows that can fit in the grids height
@@ -702,6 +711,11 @@ namespace CacheTagRamViewer.VirtualGrid
 				}
 			}
 			RefreshGrid();
+
+			if ((topRowIndex != oldTopRowIndex) && (OnTopRowIndexChanged != null))
+			{
+				this.OnTopRowIndexChanged(this, EventArgs.Empty);
+			}
 		}
 
 		private void gridControl_CellDoubleClick(object sender, GridCellClickEventArgs e)
