@@ -41,10 +41,10 @@ namespace BreakpointUserCtrl
             LineNo = 0;
             if (IsSourceLocation(Expression))
             {
-                int Index = Expression.IndexOf(",");
+                int Index = Expression.ToLower().IndexOf(", line ");
                 Source = Expression.Substring(0, Index);
                 Source = Source.Trim();
-                String strLineNo = Expression.Substring(Index + 1);
+                String strLineNo = Expression.Substring(Index + 7);
                 strLineNo = strLineNo.Replace("line", "");
                 strLineNo = strLineNo.Trim();
                 try
@@ -390,7 +390,9 @@ namespace BreakpointUserCtrl
 
                         if (PropertyPath != "")
                         {
-                            Property = GetBreakpointPropertyFromPath(PropertyPath, Prop.SubProperties);
+                            BreakpointProperties SubProps = Prop.SubProperties;
+                            Property = GetBreakpointPropertyFromPath(PropertyPath, SubProps);
+                            if (Marshal.IsComObject(SubProps)) Marshal.ReleaseComObject(SubProps);
                         }
                         else
                         {
@@ -482,7 +484,7 @@ namespace BreakpointUserCtrl
                                             }
                                             else
                                             {
-                                                value = System.UInt32.Parse(PropertyValue);
+                                                value = System.UInt64.Parse(PropertyValue);
                                             }
 
                                             uint lowerBits = 0;
@@ -491,8 +493,11 @@ namespace BreakpointUserCtrl
                                             //Really is only doing a cast here.
                                             GetUpperLowerBits(value, out upperBits, out lowerBits);
 
-                                            //Could do the check here, but the value is boxed by the time it gets to this interface.
-                                            IntegerProprerty.SetValue(upperBits, lowerBits);
+                                            //Only write the value when it lies within the allowed range.
+                                            if (!isConstrained || ((value >= Make64Bit(allowedMinUpper, allowedMin)) && (value <= Make64Bit(allowedMaxUpper, allowedMax))))
+                                            {
+                                                IntegerProprerty.SetValue(upperBits, lowerBits);
+                                            }
                                         }
                                         catch (Exception ex)
                                         {
