@@ -169,6 +169,7 @@ namespace BreakpointUserCtrl
 			{
 				if(m_ClonedBreakpoint != null) if (Marshal.IsComObject(m_ClonedBreakpoint)) Marshal.ReleaseComObject(m_ClonedBreakpoint);
 				m_ClonedBreakpoint = ((IBreakpoint)m_Breakpoint).Clone();
+				m_GELRequestQ.Clear();
 				PropertyModified = false;
 				m_Enabled = ((IBreakpoint)m_Breakpoint).enabled;
 			}
@@ -187,7 +188,6 @@ namespace BreakpointUserCtrl
 
 		private void BuildPropertiesUsingCachedValues(bool UseCachedEnableFlag)
 		{
-			m_GELRequestQ.Clear();
 			m_CategoryCount = 0; // reset
 			m_CategoryOrder.Clear();
 			m_Properties.Clear();
@@ -256,7 +256,7 @@ namespace BreakpointUserCtrl
 											LowerSafeArray = ((IBreakpointIntegerProperty)IntegerProperty).get_AllowedValues(out UpperSafeArray);
 											Array UpperArray = UpperSafeArray as Array, LowerArray = LowerSafeArray as Array;
 											if(LowerArray != null)
-												AllowedValues = Array.CreateInstance(typeof(uint), LowerArray.Length);
+												AllowedValues = Array.CreateInstance(typeof(ulong), LowerArray.Length);
 											for(int j = 0; LowerArray != null && j < LowerArray.Length; j ++)
 											{
 												AllowedValues.SetValue(BreakpointHelpers.Make64Bit((uint)UpperArray.GetValue(j), (uint)LowerArray.GetValue(j)), j);
@@ -277,7 +277,7 @@ namespace BreakpointUserCtrl
 									CcsStringList comboList = new CcsStringList(false);
 									for(int j = 0; j < AllowedValues.Length; j ++)
 									{
-										comboList.Add(AllowedValues.GetValue(j).ToString());
+										comboList.Add("0x" + ((ulong)AllowedValues.GetValue(j)).ToString("X"));
 									}
 									nIndex = (ushort)comboList.IndexOf(strValue1.ToString());
 									NestedPropertyBag = Parent.AddStringListedPropertyBag(i, propertytag, ((IBreakpointProperty)Property).Name, ((IBreakpointProperty)Property).Name, strCategory, nRank, ((IBreakpointProperty)Property).Description, ""
@@ -343,6 +343,7 @@ namespace BreakpointUserCtrl
 					{
 						case BreakpointHelpers.PropertyType.eLocation:
 							MakeLocationProperty(Property, ref Parent, (byte)i);
+							if(Property is BreakpointLocationProperty) Property = null; // released in MakeLocationProperty
 							break;
 						
 						case BreakpointHelpers.PropertyType.eInteger:
@@ -385,7 +386,7 @@ namespace BreakpointUserCtrl
 								CcsStringList comboList = new CcsStringList(false);
 								for(ushort j = 0; j < AllowedValues.Length; j ++)
 								{
-									string val = "0x" + AllowedValues.GetValue(j).ToString();
+									string val = "0x" + ((ulong)AllowedValues.GetValue(j)).ToString("X");
 									comboList.Add(val);
 									if(strValue1 == val) nIndex = j;
 								}
@@ -526,7 +527,7 @@ namespace BreakpointUserCtrl
 					objPage = m_memoryPages[nValue];
 					string strPage = (string)objPage;
 					comboList.Add(strPage);
-					if((uint)((IBreakpointLocation)((IBreakpointLocationProperty)LocationProperty).value).page == nValue) nIndex = (ushort)j;
+					if((uint)((IBreakpointLocation)RecordedLocation).page == nValue) nIndex = (ushort)j;
 				}
 				ChildBag.AddStringList(3, propertytag, "Page", "Page", strCategory, "The breakpoint page.", comboList, nIndex
 					, !m_TargetConnected || !((IBreakpointProperty)Property).Editable || ((IBreakpointProperty)Property).Disabled, m_OnValueChangingHandler);
@@ -575,7 +576,8 @@ namespace BreakpointUserCtrl
 					uint u64Upper = 0;
 					uint u64Lower = 0;
 					BreakpointHelpers.GetUpperLowerBits(u64Value, out u64Upper, out u64Lower);
-					((IBreakpointIntegerProperty)IntegerProperty).SetValue(u64Upper, u64Lower);
+					if(!bHasRange || (u64Value >= BreakpointHelpers.Make64Bit(u1, u2) && u64Value <= BreakpointHelpers.Make64Bit(u3, u4)))
+						((IBreakpointIntegerProperty)IntegerProperty).SetValue(u64Upper, u64Lower);
 				}
 				catch(Exception ex1)
 				{
@@ -586,7 +588,7 @@ namespace BreakpointUserCtrl
 				{
 					ulong r0 = BreakpointHelpers.Make64Bit(u1, u2); // lower limit
 					ulong r1 = BreakpointHelpers.Make64Bit(u3, u4); // upper limit
-					if(bHasRange) bInvalidValue = ( u64Value < r0 || u64Value > r1 );
+					if(bHasRange) bInvalidValue = bInvalidValue || ( u64Value < r0 || u64Value > r1 );
 					if(bInvalidValue)
 					{
 						string strMsg = BreakpointHelpers.GetInvalidIntProperty(r0, r1);
@@ -613,7 +615,12 @@ namespace BreakpointUserCtrl
 				{
 					((IBreakpointLocation)RecordedLocation).SetSourceLocation(line, file);
 				}
-				catch{}
+				catch(Exception ex1)
+				{
+					FireErrorEvent(ex1.Message);
+					if(RecordedLocation != null) if (Marshal.IsComObject(RecordedLocation)) Marshal.ReleaseComObject(RecordedLocation);
+					return;
+				}
 			}
 			else if(lValue != null)
 			{
@@ -787,7 +794,7 @@ namespace BreakpointUserCtrl
 		{
 			if(GELEvent != null)
 			{
-				if( m_GELRequestQ.Count > 0 )
+				if( m_IsEvaluatingGEL )
 				{ // handling a request and evaluating it with CCS, parent thread invoked,
 					// pair the request with the id and queue it up
 					m_GELRequestQ.Enqueue(new GELRequest(new GELEventArgs(strExpression, this), RequestID));
@@ -795,8 +802,8 @@ namespace BreakpointUserCtrl
 				else // queue is empty, proceed with the request
 				{
 					m_CurrentGELRequestID = RequestID;// pair id
-					GELEvent(new GELEventArgs(strExpression, this));
 					m_IsEvaluatingGEL = true;
+					GELEvent(new GELEventArgs(strExpression, this));
 				}
 			}
 		}
@@ -826,13 +833,14 @@ namespace BreakpointUserCtrl
 			catch(Exception ex1)
 			{
 				Trace.WriteLine("UBM: " + ex1.Message);
+				m_IsEvaluatingGEL = false;
 			}
 			if( m_GELRequestQ.Count > 0 )
 			{// queue still has request, sending it out
 				GELRequest GELReq = (GELRequest)m_GELRequestQ.Dequeue();
 				m_CurrentGELRequestID = GELReq.GELRequestID; // parent thread invoked, change the pairing ID to the current one.
-				GELEvent(GELReq.EventArg);
 				m_IsEvaluatingGEL = true;
+				GELEvent(GELReq.EventArg);
 			}
 		}
 
