@@ -227,7 +227,7 @@ namespace CCSBreakpointProperty
 
                 m_PropertyManager.GetSelectedObject(ref propertyObj);
 
-                if ((propertyObj != null) && (propertyObj.Equals(m_PropertyItem.Properties)))
+                if ((propertyObj != null) && (m_PropertyItem != null) && (propertyObj.Equals(m_PropertyItem.Properties)))
                 {
                     EditBreakpoint(null, m_PropertyGridConfig.Title, m_TargetConnected, false);
                 }
@@ -248,7 +248,7 @@ namespace CCSBreakpointProperty
 
                 m_PropertyManager.GetSelectedObject(ref propertyObj);
 
-                if ((propertyObj != null) && (propertyObj.Equals(m_PropertyItem.Properties)) &&
+                if ((propertyObj != null) && (m_PropertyItem != null) && (propertyObj.Equals(m_PropertyItem.Properties)) &&
                     (((CodeComposer.IBreakpoint)m_Breakpoint).IsEqual(removedBreakpoint)))
                 {
                     EditBreakpoint(null, m_PropertyGridConfig.Title, m_TargetConnected, false);
@@ -290,7 +290,7 @@ namespace CCSBreakpointProperty
                 object oPropertyObj = null;
                 m_PropertyManager.GetSelectedObject(ref oPropertyObj);
                 if (oPropertyObj != null && oPropertyObj.GetType().FullName != typeof(System.Object).FullName
-                    && oPropertyObj.Equals(m_PropertyItem.Properties))
+                    && m_PropertyItem != null && oPropertyObj.Equals(m_PropertyItem.Properties))
                 {
                     m_PropertyItem.ResetBreakpointProperty(m_TargetConnected, true);
                     m_PropReplaceButton.Enabled = m_TargetConnected;
