@@ -420,10 +420,18 @@ namespace SeltaRia
       // load the image list, and expanded and contracted images to use for expanding nodes
       m_imgLst = new ImageList();
       m_imgLst.ImageSize = new Size(12,9);
-      Bitmap bmp = new Bitmap(this.GetType().Module.Assembly.GetManifestResourceStream("SeltaRia.Images.Expanded.bmp"));
-      m_imgLst.Images.Add(bmp, Color.White);
-      bmp = new Bitmap(this.GetType().Module.Assembly.GetManifestResourceStream("SeltaRia.Images.Unexpanded.bmp"));
-      m_imgLst.Images.Add(bmp, Color.White);
+      // create the handle now so that added images are copied into the list
+      IntPtr imgLstHandle = m_imgLst.Handle;
+      using (System.IO.Stream stream = this.GetType().Module.Assembly.GetManifestResourceStream("SeltaRia.Images.Expanded.bmp"))
+      using (Bitmap bmp = new Bitmap(stream))
+      {
+        m_imgLst.Images.Add(bmp, Color.White);
+      }
+      using (System.IO.Stream stream = this.GetType().Module.Assembly.GetManifestResourceStream("SeltaRia.Images.Unexpanded.bmp"))
+      using (Bitmap bmp = new Bitmap(stream))
+      {
+        m_imgLst.Images.Add(bmp, Color.White);
+      }
       GridStyleInfo myStyle = m_propGrid.BaseStylesMap[ "Standard" ].StyleInfo;
       myStyle.ImageList = m_imgLst;
       myStyle.ImageSizeMode = GridImageSizeMode.Center;
