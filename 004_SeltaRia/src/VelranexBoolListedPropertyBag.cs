@@ -71,7 +71,7 @@ namespace SeltaRia
 			if( this.AlertListeners( CcsPropertyValueEventType.SetValue, cell.CellValue ) == true )
 				return false;
 
-			bool isChecked = (bool)cell.CellValue;
+			bool isChecked = cell.CellValue is bool && (bool)cell.CellValue;
 			m_currentValue = isChecked;
 			cell.Description = isChecked ? m_strChecked : m_strUnchecked;
 
