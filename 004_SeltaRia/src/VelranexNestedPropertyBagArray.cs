@@ -28,6 +28,8 @@ namespace SeltaRia
 			set
 			{
 				m_propertyBagList = value;
+				if( m_propertyBagList == null || m_indexOfSelectedBag >= m_propertyBagList.Count )
+					m_indexOfSelectedBag = 0;
 				m_propertyBagStringList.Clear();
 				if( m_propertyBagList != null )
 				{
@@ -145,7 +147,9 @@ namespace SeltaRia
 			}
 			else
 			{
-				m_indexOfSelectedBag = (ushort)m_propertyBagStringList.IndexOf( (cell.CellValue as string) );
+				int index = m_propertyBagStringList.IndexOf( (cell.CellValue as string) );
+				if( index >= 0 )
+					m_indexOfSelectedBag = (ushort)index;
 				cell.Text = this.m_propertyBagStringList[m_indexOfSelectedBag];
 			}
 
@@ -165,7 +169,9 @@ namespace SeltaRia
 			CcsNestedPropertyBagArray rhs = spec as CcsNestedPropertyBagArray;
 			this.m_propertyBagList		= rhs.PropertyBagList;
 			this.m_indexOfSelectedBag	= rhs.IndexOfSelectedBag;
-			this.m_propertyBagStringList= rhs.m_propertyBagStringList;
+			this.m_propertyBagStringList= new System.Collections.Specialized.StringCollection();
+			foreach( string name in rhs.m_propertyBagStringList )
+				this.m_propertyBagStringList.Add( name );
 		}
 	}
 }
