@@ -111,6 +111,7 @@ namespace SeltaRia
 						e.Graphics.DrawString(value, grid.Font, fb, boundsTrimmedByLegend, f);
 					}
 				}
+				f.Dispose();
 
 				//
 				// Draw the button to press to bring up the Color Selector
