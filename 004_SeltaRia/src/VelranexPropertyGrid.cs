@@ -218,9 +218,9 @@ namespace SeltaRia
 
         public override void ChildClosing(IPopupChild childUI, PopupCloseType popupCloseType)
         {
-            // Kept when the close is not Done or the cell is read-only, so such a close writes
-            // white into the cell.
-            string text = "white";
+            // Kept when the close is not Done or the cell is read-only, so such a close leaves
+            // the cell's existing text in place.
+            string text = CurrentCell.Renderer.ControlText;
 
             if (popupCloseType == PopupCloseType.Done && !IsReadOnly())
             {
