@@ -238,7 +238,7 @@ namespace SeltaRia
 		{
 			this.AlertListeners( CcsPropertyValueEventType.GetValue, m_currentValue );
 
-			cell.Text = m_currentValue.ToString();
+			cell.Text = Convert.ToString( m_currentValue );
 			cell.CellType = "TextBox";
 			SetEnabled(cell);
 			
@@ -358,9 +358,7 @@ namespace SeltaRia
 		/// <returns>Boolean if the default and current value are the same</returns>
 		protected virtual bool IsCurrentValueEqualToDefault()
 		{
-			string curVal = m_currentValue as string;
-			string defVal = m_defaultValue as string;
-			if( curVal == defVal )
+			if( object.Equals( m_currentValue, m_defaultValue ) )
 				return true;
 			return false;
 		}
