@@ -338,6 +338,10 @@ namespace CcsMemoryServer
                                 break;
                         }
                     }
+                    else
+                    {
+                        Status = EnumMemoryRegionStatus.MemoryRequestFailed;
+                    }
                 }
                 else
                 {
@@ -687,6 +691,9 @@ namespace CcsMemoryServer
 						CcsMemoryServerMgr.TraceLog(true, TraceLevel.Warning, true, ex.Message, 
 							"CcsAdrsRegion.RequestInfoFromTarget", ex, targetInfo.StrTargetProcessorId);
 						targetAccessRequestDescriptor.ReleaseAndDequeue();
+						targetAccessRequestDescriptor = null;
+						Status = EnumMemoryRegionStatus.MemoryRequestFailed;
+						OnMemoryReadCompleted(EventArgs.Empty);
 					}
 				}
 			}
@@ -706,7 +713,7 @@ namespace CcsMemoryServer
         {
             bool retVal = true;
             followingAdrs = endAdrs;
-            if (startAdrs < maxAdrs)
+            if (endAdrs < maxAdrs)
                 followingAdrs = targetInfo.GetNextAdrs(followingAdrs, 1, memoryPageNum);
             else
                 retVal = false;
