@@ -50,6 +50,9 @@ namespace CcsMemoryServer
         /// </summary>
         public CcsAdrsRegionClassFactory()
         {
+            freeQueue = new ArrayList();
+            inUseQueue = new ArrayList();
+
             CcsMemoryServerMgr.TraceLog(true, System.Diagnostics.TraceLevel.Error, false,
                 "CcsMemoryServer.CcsAdrsRegionClassFactory parameterless constructor called: This is only provided for unit testing",
 
