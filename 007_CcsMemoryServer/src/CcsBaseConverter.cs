@@ -209,7 +209,7 @@ namespace CcsMemoryServer
 			{
 				string sss = "";
 				sss = sss + Value[i];
-                retVal += (UInt64)(char.Parse(sss) << (8 * i));
+                retVal += ((UInt64)char.Parse(sss) << (8 * i));
 			}
             result = retVal;
 			return result;
@@ -227,7 +227,7 @@ namespace CcsMemoryServer
 
 			if (IsBin(Value))
 			{
-				Value = Value.Substring(0, Value.Length); 
+				Value = Value.Trim(); 
                 UInt64 retVal = 0;
 				for (int i = (Value.Length-1); i >= 0; i--)
 				{
