@@ -141,7 +141,7 @@ namespace CcsMemoryServer
         public IEnumerator GetEnumerator()
         {
             Reset();
-            return (IEnumerator)this;
+            return ((ArrayList)cacheList.Clone()).GetEnumerator();
         } 
         #endregion
     }
