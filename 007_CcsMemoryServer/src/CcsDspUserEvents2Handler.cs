@@ -43,7 +43,7 @@ namespace CcsMemoryServer
 	///
 	[ClassInterface(ClassInterfaceType.None)]
 	[IDispatchImpl(IDispatchImplType.CompatibleImpl)]
-	public class CcsDspUserEvents2Handler:IDspUserEvents2
+	public class CcsDspUserEvents2Handler:IDspUserEvents2, IDisposable
 	{
 		///
 		/// < summary >
@@ -72,6 +72,11 @@ namespace CcsMemoryServer
 		}
 		~CcsDspUserEvents2Handler()
 		{
+			Dispose();
+		}
+		public void Dispose()
+		{
+			GC.SuppressFinalize(this);
 			try {
 				if (icp != null) {
 					if (dspUserEventCookie != -1) {
