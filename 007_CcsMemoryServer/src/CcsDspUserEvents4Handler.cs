@@ -40,7 +40,7 @@ namespace CcsMemoryServer
 	///
 	[ClassInterface(ClassInterfaceType.None)]
 	[IDispatchImpl(IDispatchImplType.CompatibleImpl)]
-	public class CcsDspUserEvents4Handler:IDspUserEvents4
+	public class CcsDspUserEvents4Handler:IDspUserEvents4, IDisposable
 	{
 		///
 		/// < summary >
@@ -72,6 +72,11 @@ namespace CcsMemoryServer
 		}
 		~CcsDspUserEvents4Handler()
 		{
+			Dispose();
+		}
+
+		public void Dispose()
+		{
 			try {
 				if (icp != null) {
 					if (dspUserEventCookie != -1) {
@@ -86,6 +91,7 @@ namespace CcsMemoryServer
 			}
 			catch {
 			}
+			GC.SuppressFinalize(this);
 		}
 
 		#region IDspUserEvents4 Members
