@@ -37,7 +37,7 @@ namespace CcsMemoryServer
 	///
 	[ClassInterface(ClassInterfaceType.None)]
 	[IDispatchImpl(IDispatchImplType.CompatibleImpl)]
-	public class CcsDspUserEvents5Handler:IDspUserEvents5
+	public class CcsDspUserEvents5Handler:IDspUserEvents5, IDisposable
 	{
 		///
 		/// < summary >
@@ -71,6 +71,11 @@ namespace CcsMemoryServer
 		}
 		~CcsDspUserEvents5Handler()
 		{
+			Dispose();
+		}
+
+		public void Dispose()
+		{
 			try {
 				if (icp != null) {
 					if (dspUserEventCookie != -1) {
@@ -85,6 +90,7 @@ namespace CcsMemoryServer
 			}
 			catch {
 			}
+			GC.SuppressFinalize(this);
 		}
 
 		#region IDspUserEvents5 Members
