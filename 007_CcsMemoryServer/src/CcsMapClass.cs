@@ -336,7 +336,7 @@ namespace CcsMemoryServer
                            ", length=0x" + currRegion.LengthInMAUs.ToString("X") +
                            ", status=" + currRegion.Status +
                            "] with region " + (i-1).ToString("X") + 
-                           "[start adrs=0x" + prevRegion.StartAdrs +
+                           "[start adrs=0x" + prevRegion.StartAdrs.ToString("X") +
                         ", length=0x" + prevRegion.LengthInMAUs.ToString("X") +
                         ", status=" + prevRegion.Status + "]",
                         "CcsMapClass.DefragmentMap", null, "");
@@ -434,11 +434,9 @@ namespace CcsMemoryServer
             if( adrsRegion.EndAdrs < adrs ||
                adrsRegion.StartAdrs < adrs ) 
             {
+               retVal = adrsRegion;
                foundLargerInList = true;
-               break;
             }
-
-            retVal = adrsRegion;
          }
          if( true != foundLargerInList )
          {
@@ -651,7 +649,7 @@ namespace CcsMemoryServer
       public IEnumerator GetEnumerator()
       {
          Reset();
-         return (IEnumerator)this;
+         return ((ArrayList)adrsRegionList.Clone()).GetEnumerator();
       } 
       #endregion
    }
