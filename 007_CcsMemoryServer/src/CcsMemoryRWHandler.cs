@@ -281,6 +281,7 @@ namespace CcsMemoryServer
                     this.dspAdrs = dspUser.CreateDspValue(enumDspValueType.HWADDR, 0);
                     if (dspAdrs.SizeOf() == 0)
                     {
+                        if (System.Runtime.InteropServices.Marshal.IsComObject(this.dspAdrs)) System.Runtime.InteropServices.Marshal.ReleaseComObject(this.dspAdrs);
                         dspAdrs = dspUser.CreateDspValue(enumDspValueType.FLOAT, 0);
                     }
                     this.dspValue = dspUser.CreateDspValue(enumDspValueType.UINT8, 0);
@@ -878,6 +879,12 @@ namespace CcsMemoryServer
 
             CodeComposer.DspMemory dspMemoryObj = ((CcsAdrsRegion)memoryRegion).DspMemoryObj;
 
+            if (dspMemoryObj == null)
+            {
+                memAccessErrorCode = EnumGtiMemResult.MemRegionDspMemoryObjectNull;
+                return data;
+            }
+
             memAccessErrorCode = (EnumGtiMemResult)dspMemoryObj.get_errorCode((int)modAdrs);
             if (memAccessErrorCode == EnumGtiMemResult.MemAccessOK)
             {
@@ -1171,6 +1178,12 @@ namespace CcsMemoryServer
                 else
                 {
                     driverErrorCode = (int)EnumGtiMemResult.MemAccessFailed;
+
+                    if (mapOnWasActive)
+                    {
+                        //re-enable the memory map.
+                        dspUser.EnableMemoryMap(true);
+                    }
                 }
             }
 
