@@ -15,7 +15,10 @@ namespace CcsMemoryServer
 
         ~CcsMemoryRequestDescriptor()
         {
-            Release();
+            if (this.requestStatus != EnumCcsMemoryRequestStates.RequestObjectReleased)
+            {
+                Release();
+            }
         }
 
 		/* ---------------------------------------------------------------------
@@ -515,9 +518,9 @@ namespace CcsMemoryServer
             this.formatDataType = clientRequest.FormatDataType;
             this.FloatingPointQ = clientRequest.FloatingPointQ;
             this.StartAdrs = clientRequest.StartAdrs;
+            this.TargetMemoryPageNumber = clientRequest.TargetMemoryPageNumber;
             this.LengthInMAUs = clientRequest.LengthInMAUs;
             this.MemoryView = clientRequest.MemoryView;
-            this.TargetMemoryPageNumber = clientRequest.TargetMemoryPageNumber;
             this.TargetMemoryLevelEnableFlags = clientRequest.TargetMemoryLevelEnableFlags;
             this.ClientOwnedGuiProperties = clientRequest.ClientOwnedGuiProperties;
 			this.SelectedAdrsGuiProperties = clientRequest.SelectedAdrsGuiProperties;
@@ -532,9 +535,9 @@ namespace CcsMemoryServer
 			this.formatStyle = stringFormat;
 			this.formatDataType = dataType;
             this.StartAdrs = startAdrs;
+			this.TargetMemoryPageNumber = memoryPageNumber;
 			this.LengthInMAUs = (ulong) (numMAUsToRead);
             this.MemoryView = memoryView;
-			this.TargetMemoryPageNumber = memoryPageNumber;
 			this.TargetMemoryLevelEnableFlags = memoryLevelEnableFlags;
 			this.FloatingPointQ = floatingPointQFactor;
             this.RequestStatus = EnumCcsMemoryRequestStates.RequestPending;
