@@ -407,7 +407,7 @@ namespace CcsMemoryServer
 						dspTasks = board.DspTasks;
 						numDebugTasks = dspTasks.Count;
 						int cntDspTasks = 0;
-						if(createMemoryServerItems)
+						if(getDspTaskObjects || createMemoryServerItems)
 						{
 							while(cntDspTasks < numDebugTasks)
 							{
@@ -418,10 +418,11 @@ namespace CcsMemoryServer
 								}
 								if(createMemoryServerItems)
 								{
-									memoryServerItem = new CcsMemoryServerItem(boardName, dspTasks.Item(cntDspTasks++) as DspTask, TargetDatabaseDirectoryPath);
+									memoryServerItem = new CcsMemoryServerItem(boardName, dspTasks.Item(cntDspTasks) as DspTask, TargetDatabaseDirectoryPath);
 									memoryServerItem.MemoryServerInstance.CcsApp = ccsApp;
 									listOfMemoryServers.Add(memoryServerItem);
 								}
+								cntDspTasks++;
 							}
 						}
 						debugTasks = board.NonDebugTasks;
@@ -501,6 +502,10 @@ namespace CcsMemoryServer
 							dspTask = GetTldTask(osMgr, taskName, (Array) o, numTldTasks);
 						    if (Marshal.IsComObject(osMgr)) Marshal.ReleaseComObject(osMgr);
 							break;
+						}
+						else
+						{
+							if (Marshal.IsComObject(osMgr)) Marshal.ReleaseComObject(osMgr);
 						}
 					}
 				}
