@@ -321,7 +321,13 @@ namespace CcsMemoryServer
     public IEnumerator GetEnumerator()
     {
       Reset();
-      return this;
+      return EnumerateQueue();
+    }
+
+    private IEnumerator EnumerateQueue()
+    {
+      for (int index = 0; index < queue.Count; index++)
+        yield return queue[index];
     }
     #endregion
   }
