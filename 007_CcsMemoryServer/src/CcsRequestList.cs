@@ -110,7 +110,13 @@ namespace CcsMemoryServer
     public IEnumerator GetEnumerator()
     {
       Reset();
-      return this;
+      return EnumerateRequests();
+    }
+
+    private IEnumerator EnumerateRequests()
+    {
+      for (int index = 0; index < requestList.Count; index++)
+        yield return requestList[index];
     }
     #endregion
   }
