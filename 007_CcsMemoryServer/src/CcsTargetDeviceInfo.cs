@@ -338,7 +338,7 @@ namespace CcsMemoryServer {
                      CcsMemoryServerMgr.TraceLog(false, TraceLevel.Error, true, "DspUser.get_AddrSizeInBits threw exception", "CcsTargetDeviceInfo.GetAddressHexFormatString", ex, StrTargetProcessorId);
                 }
             }
-            int addrNumChars = adrSizeInBits >> 4;
+            int addrNumChars = adrSizeInBits >> 2;
             string strAdrFormat = "X" + addrNumChars.ToString();
             return strAdrFormat;
         }
