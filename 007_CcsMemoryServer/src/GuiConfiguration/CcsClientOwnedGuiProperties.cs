@@ -248,6 +248,10 @@ namespace CcsMemoryServer.GuiConfiguration
 
 			this.memoryServer = memoryServer;
 			strTargetProcessorId = memoryServer.Target.Info.StrTargetProcessorId;
+			if (serverOwnedGuiProps != null)
+			{
+				serverOwnedGuiProps.OnMemoryAnalysisEnableChangingEvent -= new SeltaRia.CcsPropertySpec.OnValueChangingHandler(serverOwnedGuiProps_OnMemoryAnalysisEnableChangingEvent);
+			}
 			serverOwnedGuiProps = memoryServer.GetServerOwnedGuiPropertiesForPage(memoryPageNumber);
 			serverOwnedGuiProps.OnMemoryAnalysisEnableChangingEvent += new SeltaRia.CcsPropertySpec.OnValueChangingHandler(serverOwnedGuiProps_OnMemoryAnalysisEnableChangingEvent);
 
@@ -318,8 +322,11 @@ namespace CcsMemoryServer.GuiConfiguration
 				listOfAddressTypes.Clear();
 
 				CcsMemoryTypeDescriptor view;
-				view = memoryHierarchyDescriptor.ListOfMemoryViews[0] as CcsMemoryTypeDescriptor;
-				view.InitListOfVirtualMemoryViewStrings(listOfAddressTypes);
+				if (memoryHierarchyDescriptor != null)
+				{
+					view = memoryHierarchyDescriptor.ListOfMemoryViews[0] as CcsMemoryTypeDescriptor;
+					view.InitListOfVirtualMemoryViewStrings(listOfAddressTypes);
+				}
 
 				UpdateVisibilityOfMemoryAnalyzerProperties();
 				if (memoryHierarchyDescriptor != null && deviceSupportsMemoryAnalysis)
@@ -378,6 +385,7 @@ namespace CcsMemoryServer.GuiConfiguration
 
 				}
 				MemoryPageContext = memoryPageNumber;
+				retVal = true;
 			}
 			return (retVal);
 		}
