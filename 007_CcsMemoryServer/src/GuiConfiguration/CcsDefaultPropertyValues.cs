@@ -85,7 +85,7 @@ namespace CcsMemoryServer.GuiConfiguration
 			}
             catch (Exception ex)
 			{
-				CcsMemoryServerMgr.TraceLog (true, System.Diagnostics.TraceLevel.Error, true, "exception setting default properties", "CcsDefaultPropertyValues.SetProperties", ex, memoryServer.Target.Info.StrTargetProcessorId);
+				CcsMemoryServerMgr.TraceLog (true, System.Diagnostics.TraceLevel.Error, true, "exception setting default properties", "CcsDefaultPropertyValues.SetProperties", ex, (memoryServer != null && memoryServer.Target != null) ? memoryServer.Target.Info.StrTargetProcessorId : String.Empty);
 			}
 		}
 		public void GetProperties(CcsClientOwnedGuiProperties objToCopyTo)
