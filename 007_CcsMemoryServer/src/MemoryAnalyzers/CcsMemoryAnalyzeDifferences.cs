@@ -174,7 +174,7 @@ namespace CcsMemoryServer.MemoryAnalyzers
               for (ushort i=1; i<hierViews.Count; i++)
               {
                 map = hierViews[i] as CcsMapClass;
-                memType = map.MemoryTypeDescriptor;
+                memType = (map != null) ? map.MemoryTypeDescriptor : null;
                 if (map != null && map.IsAdrsInMap((ulong)targetAdrs))
                 {
                   if (analyzeDataMemory && memType.IsDataMemory ||
