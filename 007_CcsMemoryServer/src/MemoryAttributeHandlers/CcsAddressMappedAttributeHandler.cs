@@ -57,7 +57,7 @@ namespace CcsMemoryServer.MemoryAttributeHandlers
         if (regNameGlobalAdrsSpaceId.Length > 0 && decoderNameGlobalAdrsSpaceId.Length > 0)
         {
           regHdlrGlobalAdrsSpaceId = listOfRegHandlers.GetRegisterHandler(regNameGlobalAdrsSpaceId);
-          regDecoderGlobalAdrsSpaceId = regHdlrGlobalAdrsSpaceId.GetDecoder(decoderNameGlobalAdrsSpaceId);
+          regDecoderGlobalAdrsSpaceId = (regHdlrGlobalAdrsSpaceId != null) ? regHdlrGlobalAdrsSpaceId.GetDecoder(decoderNameGlobalAdrsSpaceId) : null;
         }
 
         // get the number of sub-units (Flags in the xml file)
@@ -195,7 +195,7 @@ namespace CcsMemoryServer.MemoryAttributeHandlers
       int index = 0;
       bool retVal = false;
       regValue = 0;
-      if (IsAdrsInScope(adrs))
+      if (registerHdlr != null && IsAdrsInScope(adrs))
       {
         // offset is the address within the configReg's range of pages
         long offsetAdrs = adrs & (~globalAddressMask);
