@@ -177,7 +177,7 @@ namespace CcsMemoryServer.MemoryAttributeHandlers
                             if (mtype.MemoryLevelEnableFlags == tempMembTypeDescriptor.MemoryLevelEnableFlags)
                             {
                                 tempMembTypeDescriptor.GtiMemHierarchyReadEnableFlags |= mtype.GtiMemHierarchyReadEnableFlags;
-                                tempMembTypeDescriptor.ListOfAssociatedMemTypes.Add(mType);
+                                if (!ReferenceEquals(mtype, mType)) { tempMembTypeDescriptor.ListOfAssociatedMemTypes.Add(mtype); }
                             }
                         }
                     }
