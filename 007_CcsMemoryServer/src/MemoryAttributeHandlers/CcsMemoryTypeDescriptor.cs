@@ -169,6 +169,14 @@ namespace CcsMemoryServer.MemoryAttributeHandlers
 			isCache = memTypeObj.IsCache;
 			capabilityFlags = memTypeObj.CapabilityFlags;
 
+			isStartAddressFixed = memTypeObj.isStartAddressFixed;
+			fixedStartAddress = memTypeObj.fixedStartAddress;
+			decoder_StartAddress = memTypeObj.decoder_StartAddress;
+			isLengthFixed = memTypeObj.isLengthFixed;
+			fixedLength = memTypeObj.fixedLength;
+			decoder_Length = memTypeObj.decoder_Length;
+			isMemoryTypeDeterminedByAddress = memTypeObj.IsMemoryTypeDeterminedByAddress;
+
 			checkBoxToolTipText = memTypeObj.CheckBoxToolTipText;
 			checkBoxToolTipText_NoColor = memTypeObj.CheckBoxToolTipText_NoColor;
 			memoryLevelToolTipText = memTypeObj.MemoryLevelToolTipText;
@@ -301,6 +309,14 @@ namespace CcsMemoryServer.MemoryAttributeHandlers
 				decoder_NumCacheLines = varXmlHelper.GetRegDecoder("Cache/NumCacheLines/", listOfRegHandlers);
 				decoder_CacheSize = varXmlHelper.GetRegDecoder("Cache/CacheSize/", listOfRegHandlers);
 				decoder_IsCacheEnabled = varXmlHelper.GetRegDecoder("Cache/IsCacheEnabled/", listOfRegHandlers);
+
+				isStartAddressFixed = varXmlHelper.GetBool("MappedMemory/PhysicalAddresses/StartAddress/IsFixed", false);
+				fixedStartAddress = varXmlHelper.GetLong("MappedMemory/PhysicalAddresses/StartAddress/FixedValue", 0);
+				decoder_StartAddress = varXmlHelper.GetRegDecoder("MappedMemory/PhysicalAddresses/StartAddress/", listOfRegHandlers);
+
+				isLengthFixed = varXmlHelper.GetBool("MappedMemory/PhysicalAddresses/Length/IsFixed", false);
+				fixedLength = varXmlHelper.GetLong("MappedMemory/PhysicalAddresses/Length/FixedValue", 0);
+				decoder_Length = varXmlHelper.GetRegDecoder("MappedMemory/PhysicalAddresses/Length/", listOfRegHandlers);
 			}
 			else
 			{
@@ -907,6 +923,10 @@ namespace CcsMemoryServer.MemoryAttributeHandlers
 			else if(this.isCache == true && other.isCache == false)
 			{
 				returnCode = -1;
+			}
+			else if(this.isCache == false && other.isCache == true)
+			{
+				returnCode = 1;
 			}
 			else if(this.id > other.Id)
 			{
