@@ -310,7 +310,7 @@ namespace CcsMemoryServer.MemoryRegionClassesAndInterfaces
             {
                 bool ret = true;
                 followingAdrs = endAdrs;
-                if (startAdrs < maxAdrs)
+                if (endAdrs < maxAdrs)
                     followingAdrs =  targetInfo.GetNextAdrs(followingAdrs, 1, memoryPageNum);
                 else
                     ret = false;
