@@ -29,8 +29,8 @@ namespace CcsMemoryServer.MemoryRegionClassesAndInterfaces
         #region Private Member Variables
         //-------------------------------------------------
         private CcsTargetDeviceInfo targetDeviceInfo;
-        private ArrayList freeQueue = null;
-        private ArrayList inUseQueue = null;
+        private ArrayList freeQueue = new ArrayList();
+        private ArrayList inUseQueue = new ArrayList();
         private CcsMemoryServer.TargetAbstractionClasses.CcsMemoryMapHandler memoryMapHandler;
         #endregion
 
@@ -68,6 +68,7 @@ namespace CcsMemoryServer.MemoryRegionClassesAndInterfaces
             {
                 nextAvail = (CcsMemoryMapRegion)freeQueue[0];
                 freeQueue.Remove(nextAvail);
+                inUseQueue.Add(nextAvail);
             }
             else
             {
