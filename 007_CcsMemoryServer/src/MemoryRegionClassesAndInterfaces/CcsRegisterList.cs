@@ -198,6 +198,7 @@ namespace CcsMemoryServer.MemoryRegionClassesAndInterfaces
                         try
                         {
                             regHdlr.RequestRegisterRead();
+                            ++numRegistersToReadOnContextSave;
                             if (CcsMemoryServerMgr.TraceSwitchForMemoryServer.TraceVerbose)
                                 CcsMemoryServerMgr.TraceLog(false, 
                                     System.Diagnostics.TraceLevel.Verbose, 
@@ -211,8 +212,9 @@ namespace CcsMemoryServer.MemoryRegionClassesAndInterfaces
                                 "CcsRegisterList.GetRegisterContextValues",
                                 exception,
                                 this.target.Info.StrTargetProcessorId);
+                            if (regHdlr == this.lastRegHdlrInListOfRegsReadOnHalt)
+                                lastRegHdlrInListOfRegsReadOnHalt_OnRegisterReadRequestCompleteEvent(regHdlr, EventArgs.Empty);
                         }
-                        ++numRegistersToReadOnContextSave;
                     }
                 }
             }
@@ -350,7 +352,7 @@ namespace CcsMemoryServer.MemoryRegionClassesAndInterfaces
         public System.Collections.IEnumerator GetEnumerator()
         {
             this.Reset();
-            return this;
+            return this.listOfRegisters.GetEnumerator();
             
         }
 
@@ -360,12 +362,12 @@ namespace CcsMemoryServer.MemoryRegionClassesAndInterfaces
         {
             CcsMemoryRequestDescriptor newRequest = targetAccessRequestQueue.RequestDescriptorFactory.CreateInstance() as CcsMemoryRequestDescriptor;  // this is how we handle memory requests for now
             CcsMemoryServer.TargetAbstractionClasses.CcsRegisterHandler regHdlr = sender as CcsMemoryServer.TargetAbstractionClasses.CcsRegisterHandler;
-            targetAccessRequestQueue.AddRequest(newRequest, isBlocking);
             newRequest.Config(regHdlr, EnumCcsMemoryRequestTypes.Read, 
                 CodeComposer.DSP_VALUE_FMT.DSP_VALUE_FORMAT_HEX, 
                 CodeComposer.enumDspValueType.DSP_VALUE_TYPE_UNSIGNED_INT, regHdlr.MemoryPageNumber,
                 0, 0, null, null, (Int64)regHdlr.Adrs, (Int64)regHdlr.LengthInMAUs, 
                 CcsMemoryServerCOMInterface.EnumMemoryViews.eAbsoluteView, regHdlr, clientTagObject );
+            targetAccessRequestQueue.AddRequest(newRequest, isBlocking);
         }
 
         private void regHdlr_OnWriteRequestEvent(object sender, 
@@ -373,12 +375,12 @@ namespace CcsMemoryServer.MemoryRegionClassesAndInterfaces
         {
             CcsMemoryRequestDescriptor newRequest = targetAccessRequestQueue.RequestDescriptorFactory.CreateInstance() as CcsMemoryRequestDescriptor;  // this is how we handle memory requests for now
             CcsMemoryServer.TargetAbstractionClasses.CcsRegisterHandler regHdlr = sender as CcsMemoryServer.TargetAbstractionClasses.CcsRegisterHandler;
-            targetAccessRequestQueue.AddRequest(newRequest, isBlocking);
             newRequest.Config(regHdlr, EnumCcsMemoryRequestTypes.Write, 
                 CodeComposer.DSP_VALUE_FMT.DSP_VALUE_FORMAT_HEX, 
                 CodeComposer.enumDspValueType.DSP_VALUE_TYPE_UNSIGNED_INT, regHdlr.MemoryPageNumber,
                 0, 0, null, null, (Int64)regHdlr.Adrs, (Int64)regHdlr.LengthInMAUs, 
                 CcsMemoryServerCOMInterface.EnumMemoryViews.eAbsoluteView, regHdlr, clientTagObject );
+            targetAccessRequestQueue.AddRequest(newRequest, isBlocking);
         }
 
         private void lastRegHdlrInListOfRegsReadOnHalt_OnRegisterReadRequestCompleteEvent(object sender, EventArgs e)
