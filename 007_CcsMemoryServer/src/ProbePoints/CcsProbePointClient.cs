@@ -72,7 +72,7 @@ namespace CcsMemoryServer.ProbePoints
 		{
 			if (ccsMemoryServer.Target.Running)
 			{
-				this.isHaltedDueToProbePoint = true;
+				this.IsHaltedDueToProbePoint = true;
 				if (OnProbePointHitEvent != null)
 				{
 					OnProbePointHitEvent(this, args);
@@ -80,7 +80,7 @@ namespace CcsMemoryServer.ProbePoints
 			}
 			else
 			{
-				this.isHaltedDueToProbePoint = false;
+				this.IsHaltedDueToProbePoint = false;
 			}
 		}
 
