@@ -146,6 +146,7 @@ namespace CcsMemoryServer.TargetAbstractionClasses
             numWaysInCache = objToCopyFrom.NumWaysInCache;
             enumCacheLevel = objToCopyFrom.enumCacheLevel;
             lruBitToWayDecoder = objToCopyFrom.LruBitToWayDecoder;
+            numCacheLinesRead = objToCopyFrom.NumCacheLinesRead;
 
             listCacheLineDescriptors = new ArrayList();
             for (int ii = 0; ii < objToCopyFrom.ListCacheLineDescriptors.Count; ii++)
@@ -157,6 +158,14 @@ namespace CcsMemoryServer.TargetAbstractionClasses
 
             listOfSets = new ArrayList();
             InitListOfSets();
+            for (int ii = 0; ii < numCacheLinesRead; ii++)
+            {
+                CcsCacheLineDescriptor copiedItem = listCacheLineDescriptors[ii] as CcsCacheLineDescriptor;
+                if (copiedItem.CacheSetId < listOfSets.Count)
+                {
+                    (listOfSets[(int)copiedItem.CacheSetId] as ArrayList).Add(copiedItem);
+                }
+            }
         }
 
 
