@@ -205,6 +205,7 @@ namespace CcsMemoryServer.TargetAbstractionClasses
                         catch(Exception e)
                         {
                             this.LastError = e.Message;
+                            isMapToBeRead = false;
                         }
                     }
                 }
