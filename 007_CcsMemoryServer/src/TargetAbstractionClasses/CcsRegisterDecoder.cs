@@ -193,6 +193,7 @@ namespace CcsMemoryServer.TargetAbstractionClasses
             this.mask = copyFromObj.Mask;
             this.shift = copyFromObj.Shift;
             this.xorWithRegValue = copyFromObj.XorWithRegValue;
+            this.isTrueIfResultIsZero = copyFromObj.IsTrueIfResultIsZero;
             this.isAValueField = copyFromObj.IsAValueField;
             this.isALookupTable = copyFromObj.IsALookupTable;
             this.isAStringTable = copyFromObj.IsAStringTable;
