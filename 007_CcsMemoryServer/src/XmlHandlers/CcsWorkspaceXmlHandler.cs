@@ -66,14 +66,17 @@ namespace CcsMemoryServer.XmlHandlers {
             // 'root' of memory server xml elements
             string memServerSearchPrefix = xPathSearchPrefix + "CcsMemoryServer/";
 
-            try {
-                // For each memory page
-                for (short page = 0; page < owner.Target.Info.NumMemoryPages; page++) {
+            // For each memory page
+            for (short page = 0; page < owner.Target.Info.NumMemoryPages; page++) {
+                try {
                     CcsServerOwnedGuiProperties serverOwnedGuiProperties = owner.GetServerOwnedGuiPropertiesForPage(page);
-                    serverOwnedGuiProperties.RestoreContextFromXmlString(memServerSearchPrefix + "Page" + page.ToString() + "/", strXmlContext);
+                    if (serverOwnedGuiProperties != null) {
+                        serverOwnedGuiProperties.RestoreContextFromXmlString(memServerSearchPrefix + "Page" + page.ToString() + "/", strXmlContext);
+                    }
                 }
-            }
-            catch (Exception) {
+                catch (Exception e) {
+                    CcsMemoryServerMgr.TraceLog(true, TraceLevel.Error, false, "Failed to restore context for page " + page.ToString() + ": " + e.Message, "CcsMemoryServer.CcsWorkspaceXmlHandler", null, owner.Target.Info.StrTargetProcessorId);
+                }
             }
         }
     }
