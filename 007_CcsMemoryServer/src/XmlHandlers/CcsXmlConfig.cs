@@ -192,8 +192,8 @@ namespace CcsMemoryServer.XmlHandlers
                     if (index >= 0)
                     {
                         // get the hex digits and parse as hex...
-                        strValue = strValue.Substring(index + 2, strValue.Length - 2);
-                        retVal = double.Parse(strValue,
+                        strValue = strValue.Substring(index + 2);
+                        retVal = long.Parse(strValue,
                                 System.Globalization.NumberStyles.HexNumber | System.Globalization.NumberStyles.AllowHexSpecifier);
                     }
                     else
@@ -413,6 +413,7 @@ namespace CcsMemoryServer.XmlHandlers
                                                 ArrayList listOfDecodersForThisRegister)
         {
             bool result = false;
+            bool anyMissing = false;
             string strName = "";
             string strValue = "";
             
@@ -448,6 +449,7 @@ namespace CcsMemoryServer.XmlHandlers
                 }
                 if (!result)
                 {
+                    anyMissing = true;
                     CcsMemoryServerMgr.TraceLog(true,
                         System.Diagnostics.TraceLevel.Error,
                         false,
@@ -456,7 +458,7 @@ namespace CcsMemoryServer.XmlHandlers
                         "CcsXmlHelper.ReadListOfDecodersForThisRegister", null, "");
                 }
             }
-            return result;
+            return result && !anyMissing;
         }
 
         /// <summary>
@@ -492,12 +494,12 @@ namespace CcsMemoryServer.XmlHandlers
                 {
                     // get the hex digits and parse as hex...
                     value = value.Substring(index + 2);
-                    result = int.Parse(value,
+                    result = long.Parse(value,
                             System.Globalization.NumberStyles.HexNumber | System.Globalization.NumberStyles.AllowHexSpecifier);
                 }
                 else
                 {
-                    result = int.Parse(value);
+                    result = long.Parse(value);
                 }
             }
             return result;
