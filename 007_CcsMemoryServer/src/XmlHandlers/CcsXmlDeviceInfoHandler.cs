@@ -87,6 +87,9 @@ namespace CcsMemoryServer.XmlHandlers
                 finally
                 {
                     sr.Close();
+                    if (xmlReader != null) { xmlReader.Close(); }
+                    if (xmlTextReader != null) { xmlTextReader.Close(); }
+                    if (fileStream != null) { fileStream.Close(); }
                 }
             }
         }
@@ -571,7 +574,7 @@ namespace CcsMemoryServer.XmlHandlers
             try
             {
                 CcsXmlHelper xmlHelper = new CcsXmlHelper("", xPathNav);
-                Success = xmlHelper.NavTo("AddressSpace", "index", memPageNum, out newNav);
+                Success = xmlHelper.NavTo("AddressSpace", "page", memPageNum, out newNav);
             }
             catch (Exception ex)
             {
