@@ -109,7 +109,7 @@ namespace CcsMemoryServer.XmlHandlers
                     System.IO.Directory.GetFiles(targetDatabaseDirectoryPath, "*.xml");
             foreach (string strXmlFile in xmlFiles)
             {
-                strXmlFileLower = strXmlFile.ToLower();
+                strXmlFileLower = Path.GetFileName(strXmlFile).ToLower();
                 if (strXmlFileLower.IndexOf(trimSet) >= 0) // match?
                 {
                     fileContainsSimString = strXmlFileLower.IndexOf("sim") >= 0;
