@@ -47,7 +47,7 @@ namespace CcsEventLog
 				logMessageText += "\nProcessor:" + processorId;
 			}
 			// Post-increment gives the first entry ID 0, the next 1.
-			EventLog.WriteEntry(eventLogName, logMessageText, eventType, eventId++);
+			EventLog.WriteEntry(eventLogName, logMessageText, eventType, eventId++ & 0xFFFF);
 		}
 
 		public void LogException(Exception ex, string processorId)
@@ -55,7 +55,7 @@ namespace CcsEventLog
 			// Get most of the exception information and add the processor.
 			string exceptionInfo = this.GetExceptionInfo(ex) + "\nProcessor:" + processorId;
 			// Write the complete exception information to the event log.
-			EventLog.WriteEntry(eventLogName, exceptionInfo, EventLogEntryType.Error, eventId++);
+			EventLog.WriteEntry(eventLogName, exceptionInfo, EventLogEntryType.Error, eventId++ & 0xFFFF);
 		}
 
 		public string GetExceptionInfo(Exception ex)
