@@ -303,7 +303,7 @@ namespace CcsMemoryServerProxy
       CcsMemoryServerMgr.TraceLog(false,
                                   TraceLevel.Info,
                                   true,
-                                  "Proxy: clientInstance = " + clientInstance.ToString(),
+                                  "Proxy: clientInstance = " + clientInstance?.ToString(),
                                   "CcsMemServerProxyClass.UnRegisterForRefreshRequiredCallback",
                                   null,
                                   (memoryServerInstance as CcsMemoryServerClass).Target.Info.StrTargetProcessorId);
