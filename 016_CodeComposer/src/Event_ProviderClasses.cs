@@ -80,7 +80,7 @@ namespace CodeComposer
 				lock (this) {
 					// The count is read before RemoveAt, so a value of 1 means the helper being
 					// removed is the only one left across all events of this provider.
-					int aEventSinkHelpersCount = m_aEventSinkHelpers.Count;
+					int aEventSinkHelpersCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					for (int i = 0; i < aEventSinkHelpersCount; i++) {
 						IPrimitiveLocationEvents_SinkHelper eventSinkHelper = (IPrimitiveLocationEvents_SinkHelper)m_aEventSinkHelpers[i];
 						// The null check skips helpers made for other events; Equals compares the
@@ -134,7 +134,7 @@ namespace CodeComposer
 			remove
 			{
 				lock (this) {
-					int aEventSinkHelpersCount = m_aEventSinkHelpers.Count;
+					int aEventSinkHelpersCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					for (int i = 0; i < aEventSinkHelpersCount; i++) {
 						IPrimitiveLocationEvents_SinkHelper eventSinkHelper = (IPrimitiveLocationEvents_SinkHelper)m_aEventSinkHelpers[i];
 						if (eventSinkHelper.m_onSetCompletedDelegate != null && eventSinkHelper.m_onSetCompletedDelegate.Equals (value))
@@ -212,7 +212,7 @@ namespace CodeComposer
 			remove
 			{
 				lock (this) {
-					int aEventSinkHelpersCount = m_aEventSinkHelpers.Count;
+					int aEventSinkHelpersCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					for (int i = 0; i < aEventSinkHelpersCount; i++) {
 						IPrimitiveLocationEvents_SinkHelper eventSinkHelper = (IPrimitiveLocationEvents_SinkHelper)m_aEventSinkHelpers[i];
 						if (eventSinkHelper.m_onGetCompletedDelegate != null && eventSinkHelper.m_onGetCompletedDelegate.Equals (value))
@@ -233,9 +233,20 @@ namespace CodeComposer
 		}
 		public void Dispose()
 		{
-			// Finalize is called directly here, and SuppressFinalize then keeps the garbage
-			// collector from calling it a second time for this object.
-			Finalize();
+			// Every remaining connection is unadvised and the connection point released here, and
+			// SuppressFinalize then keeps the garbage collector from finalizing this object.
+			lock (this) {
+				if (m_ConnectionPoint != null) {
+					int aEventSinkHelpersCount = m_aEventSinkHelpers.Count;
+					for (int i = 0; i < aEventSinkHelpersCount; i++) {
+						IPrimitiveLocationEvents_SinkHelper eventSinkHelper = (IPrimitiveLocationEvents_SinkHelper)m_aEventSinkHelpers[i];
+						m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
+					}
+					Marshal.ReleaseComObject(m_ConnectionPoint);
+					m_ConnectionPoint = null;
+					m_aEventSinkHelpers = null;
+				}
+			}
 			GC.SuppressFinalize(this);
 		}
 	}
@@ -293,7 +304,7 @@ namespace CodeComposer
 				lock (this) {
 					// The count covers helpers for all six events, so teardown happens only when
 					// the very last subscriber of any of them leaves.
-					int aEventSinkHelpersCount = m_aEventSinkHelpers.Count;
+					int aEventSinkHelpersCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					for (int i = 0; i < aEventSinkHelpersCount; i++) {
 						IDspUserEvents8_SinkHelper eventSinkHelper = (IDspUserEvents8_SinkHelper)m_aEventSinkHelpers[i];
 						// Helpers created for the other five events leave this field null and are
@@ -500,9 +511,20 @@ namespace CodeComposer
 		}
 		public void Dispose()
 		{
-			// Same disposal sequence as the location provider: run Finalize directly, then
-			// suppress the garbage collector's own call.
-			Finalize();
+			// Same disposal sequence as the location provider: unadvise every connection and
+			// release the connection point, then suppress the garbage collector's own call.
+			lock (this) {
+				if (m_ConnectionPoint != null) {
+					int aEventSinkHelpersCount = m_aEventSinkHelpers.Count;
+					for (int i = 0; i < aEventSinkHelpersCount; i++) {
+						IDspUserEvents8_SinkHelper eventSinkHelper = (IDspUserEvents8_SinkHelper)m_aEventSinkHelpers[i];
+						m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
+					}
+					Marshal.ReleaseComObject(m_ConnectionPoint);
+					m_ConnectionPoint = null;
+					m_aEventSinkHelpers = null;
+				}
+			}
 			GC.SuppressFinalize(this);
 		}
 	}
@@ -559,7 +581,7 @@ namespace CodeComposer
 				lock (this) {
 					// Because this provider has one event, the count equals the number of
 					// OnNewSymbolsOffline handlers still subscribed.
-					int aEventSinkHelpersCount = m_aEventSinkHelpers.Count;
+					int aEventSinkHelpersCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					for (int i = 0; i < aEventSinkHelpersCount; i++) {
 						IDspUserEvents9_SinkHelper eventSinkHelper = (IDspUserEvents9_SinkHelper)m_aEventSinkHelpers[i];
 						if (eventSinkHelper.m_OnNewSymbolsOfflineDelegate != null && eventSinkHelper.m_OnNewSymbolsOfflineDelegate.Equals (value))
@@ -582,9 +604,20 @@ namespace CodeComposer
 		}
 		public void Dispose()
 		{
-			// Finalize runs directly and SuppressFinalize keeps it from running again during
-			// garbage collection.
-			Finalize();
+			// Remaining connections are unadvised and the connection point released, and
+			// SuppressFinalize keeps finalization from running during garbage collection.
+			lock (this) {
+				if (m_ConnectionPoint != null) {
+					int aEventSinkHelpersCount = m_aEventSinkHelpers.Count;
+					for (int i = 0; i < aEventSinkHelpersCount; i++) {
+						IDspUserEvents9_SinkHelper eventSinkHelper = (IDspUserEvents9_SinkHelper)m_aEventSinkHelpers[i];
+						m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
+					}
+					Marshal.ReleaseComObject(m_ConnectionPoint);
+					m_ConnectionPoint = null;
+					m_aEventSinkHelpers = null;
+				}
+			}
 			GC.SuppressFinalize(this);
 		}
 	}
