@@ -62,6 +62,10 @@ namespace CodeComposer
 			Monitor.Enter(this);
 			try
 			{
+				if (m_aEventSinkHelpers == null)
+				{
+					return;
+				}
 				int count = m_aEventSinkHelpers.Count;
 				int index = 0;
 				if (0 < count)
