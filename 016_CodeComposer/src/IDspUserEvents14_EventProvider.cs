@@ -54,9 +54,32 @@ namespace CodeComposer
 
         public void Dispose()
         {
-            // Runs Finalize on this object and then suppresses the finalizer.
-            this.Finalize();
+            // Unadvises every subscription, releases the connection point and then suppresses the finalizer.
+            this.Teardown();
             GC.SuppressFinalize(this);
+        }
+
+        private void Teardown()
+        {
+            Monitor.Enter(this);
+            try
+            {
+                if (this.m_ConnectionPoint != null)
+                {
+                    for (int i = 0; i < this.m_aEventSinkHelpers.Count; i++)
+                    {
+                        IDspUserEvents14_SinkHelper helper = (IDspUserEvents14_SinkHelper) this.m_aEventSinkHelpers[i];
+                        this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                    }
+                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
+            finally
+            {
+                Monitor.Exit(this);
+            }
         }
 
         private void Init()
@@ -76,6 +99,10 @@ namespace CodeComposer
             Monitor.Enter(this);
             try
             {
+                if (this.m_aEventSinkHelpers == null)
+                {
+                    return;
+                }
                 // Count is read before removal. A value of 1 means the only subscription is being
                 // removed.
                 int count = this.m_aEventSinkHelpers.Count;
