@@ -187,12 +187,31 @@ namespace CodeComposer
         }
 
         /// <summary>
-        /// Runs Finalize on this object and then tells the garbage collector not to call the
-        /// finalizer again.
+        /// Unadvises every remaining helper, releases the connection point and then tells the
+        /// garbage collector not to call the finalizer again.
         /// </summary>
         public void Dispose()
         {
-            this.Finalize();
+            Monitor.Enter(this);
+            try
+            {
+                if (this.m_ConnectionPoint != null)
+                {
+                    int count = this.m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < count; i++)
+                    {
+                        IDspUserEvents15_SinkHelper helper = (IDspUserEvents15_SinkHelper) this.m_aEventSinkHelpers[i];
+                        this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                    }
+                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
+            finally
+            {
+                Monitor.Exit(this);
+            }
             GC.SuppressFinalize(this);
         }
 
@@ -228,7 +247,7 @@ namespace CodeComposer
             {
                 // The count is read before any removal. It therefore equals the number of
                 // subscriptions, across all five events, that existed when the call began.
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 for (int i = 0; i < count; i++)
                 {
                     IDspUserEvents15_SinkHelper helper = (IDspUserEvents15_SinkHelper) this.m_aEventSinkHelpers[i];
@@ -273,7 +292,7 @@ namespace CodeComposer
             Monitor.Enter(this);
             try
             {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 for (int i = 0; i < count; i++)
                 {
                     IDspUserEvents15_SinkHelper helper = (IDspUserEvents15_SinkHelper) this.m_aEventSinkHelpers[i];
@@ -308,7 +327,7 @@ namespace CodeComposer
             Monitor.Enter(this);
             try
             {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 for (int i = 0; i < count; i++)
                 {
                     IDspUserEvents15_SinkHelper helper = (IDspUserEvents15_SinkHelper) this.m_aEventSinkHelpers[i];
@@ -340,7 +359,7 @@ namespace CodeComposer
             Monitor.Enter(this);
             try
             {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 for (int i = 0; i < count; i++)
                 {
                     IDspUserEvents15_SinkHelper helper = (IDspUserEvents15_SinkHelper) this.m_aEventSinkHelpers[i];
@@ -375,7 +394,7 @@ namespace CodeComposer
             Monitor.Enter(this);
             try
             {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 for (int i = 0; i < count; i++)
                 {
                     IDspUserEvents15_SinkHelper helper = (IDspUserEvents15_SinkHelper) this.m_aEventSinkHelpers[i];
