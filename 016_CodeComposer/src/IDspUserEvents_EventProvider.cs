@@ -132,7 +132,7 @@ namespace CodeComposer
 			{
 				// iCount is the list size before any removal. The loop stops at its first match,
 				// so the removal inside it never shifts an element the loop still reads.
-				int iCount = m_aEventSinkHelpers.Count;
+				int iCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < iCount; i++)
 				{
 					IDspUserEvents_SinkHelper SinkHelper = (IDspUserEvents_SinkHelper) m_aEventSinkHelpers[i];
@@ -200,7 +200,7 @@ namespace CodeComposer
 		{
 			lock (this)
 			{
-				int iCount = m_aEventSinkHelpers.Count;
+				int iCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < iCount; i++)
 				{
 					IDspUserEvents_SinkHelper SinkHelper = (IDspUserEvents_SinkHelper) m_aEventSinkHelpers[i];
@@ -259,7 +259,7 @@ namespace CodeComposer
 		{
 			lock (this)
 			{
-				int iCount = m_aEventSinkHelpers.Count;
+				int iCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < iCount; i++)
 				{
 					IDspUserEvents_SinkHelper SinkHelper = (IDspUserEvents_SinkHelper) m_aEventSinkHelpers[i];
@@ -317,7 +317,7 @@ namespace CodeComposer
 		{
 			lock (this)
 			{
-				int iCount = m_aEventSinkHelpers.Count;
+				int iCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < iCount; i++)
 				{
 					IDspUserEvents_SinkHelper SinkHelper = (IDspUserEvents_SinkHelper) m_aEventSinkHelpers[i];
@@ -375,7 +375,7 @@ namespace CodeComposer
 		{
 			lock (this)
 			{
-				int iCount = m_aEventSinkHelpers.Count;
+				int iCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < iCount; i++)
 				{
 					IDspUserEvents_SinkHelper SinkHelper = (IDspUserEvents_SinkHelper) m_aEventSinkHelpers[i];
@@ -433,7 +433,7 @@ namespace CodeComposer
 		{
 			lock (this)
 			{
-				int iCount = m_aEventSinkHelpers.Count;
+				int iCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < iCount; i++)
 				{
 					IDspUserEvents_SinkHelper SinkHelper = (IDspUserEvents_SinkHelper) m_aEventSinkHelpers[i];
@@ -491,7 +491,7 @@ namespace CodeComposer
 		{
 			lock (this)
 			{
-				int iCount = m_aEventSinkHelpers.Count;
+				int iCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < iCount; i++)
 				{
 					IDspUserEvents_SinkHelper SinkHelper = (IDspUserEvents_SinkHelper) m_aEventSinkHelpers[i];
@@ -549,7 +549,7 @@ namespace CodeComposer
 		{
 			lock (this)
 			{
-				int iCount = m_aEventSinkHelpers.Count;
+				int iCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < iCount; i++)
 				{
 					IDspUserEvents_SinkHelper SinkHelper = (IDspUserEvents_SinkHelper) m_aEventSinkHelpers[i];
@@ -606,7 +606,7 @@ namespace CodeComposer
 		{
 			lock (this)
 			{
-				int iCount = m_aEventSinkHelpers.Count;
+				int iCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < iCount; i++)
 				{
 					IDspUserEvents_SinkHelper SinkHelper = (IDspUserEvents_SinkHelper) m_aEventSinkHelpers[i];
@@ -664,7 +664,7 @@ namespace CodeComposer
 		{
 			lock (this)
 			{
-				int iCount = m_aEventSinkHelpers.Count;
+				int iCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < iCount; i++)
 				{
 					IDspUserEvents_SinkHelper SinkHelper = (IDspUserEvents_SinkHelper) m_aEventSinkHelpers[i];
@@ -721,7 +721,7 @@ namespace CodeComposer
 		{
 			lock (this)
 			{
-				int iCount = m_aEventSinkHelpers.Count;
+				int iCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < iCount; i++)
 				{
 					IDspUserEvents_SinkHelper SinkHelper = (IDspUserEvents_SinkHelper) m_aEventSinkHelpers[i];
@@ -778,7 +778,7 @@ namespace CodeComposer
 		{
 			lock (this)
 			{
-				int iCount = m_aEventSinkHelpers.Count;
+				int iCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < iCount; i++)
 				{
 					IDspUserEvents_SinkHelper SinkHelper = (IDspUserEvents_SinkHelper) m_aEventSinkHelpers[i];
@@ -836,7 +836,7 @@ namespace CodeComposer
 		{
 			lock (this)
 			{
-				int iCount = m_aEventSinkHelpers.Count;
+				int iCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < iCount; i++)
 				{
 					IDspUserEvents_SinkHelper SinkHelper = (IDspUserEvents_SinkHelper) m_aEventSinkHelpers[i];
@@ -894,7 +894,7 @@ namespace CodeComposer
 		{
 			lock (this)
 			{
-				int iCount = m_aEventSinkHelpers.Count;
+				int iCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < iCount; i++)
 				{
 					IDspUserEvents_SinkHelper SinkHelper = (IDspUserEvents_SinkHelper) m_aEventSinkHelpers[i];
@@ -951,7 +951,7 @@ namespace CodeComposer
 		{
 			lock (this)
 			{
-				int iCount = m_aEventSinkHelpers.Count;
+				int iCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < iCount; i++)
 				{
 					IDspUserEvents_SinkHelper SinkHelper = (IDspUserEvents_SinkHelper) m_aEventSinkHelpers[i];
@@ -1009,7 +1009,7 @@ namespace CodeComposer
 		{
 			lock (this)
 			{
-				int iCount = m_aEventSinkHelpers.Count;
+				int iCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < iCount; i++)
 				{
 					IDspUserEvents_SinkHelper SinkHelper = (IDspUserEvents_SinkHelper) m_aEventSinkHelpers[i];
@@ -1066,7 +1066,7 @@ namespace CodeComposer
 		{
 			lock (this)
 			{
-				int iCount = m_aEventSinkHelpers.Count;
+				int iCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < iCount; i++)
 				{
 					IDspUserEvents_SinkHelper SinkHelper = (IDspUserEvents_SinkHelper) m_aEventSinkHelpers[i];
@@ -1126,7 +1126,7 @@ namespace CodeComposer
 		{
 			lock (this)
 			{
-				int iCount = m_aEventSinkHelpers.Count;
+				int iCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < iCount; i++)
 				{
 					IDspUserEvents_SinkHelper SinkHelper = (IDspUserEvents_SinkHelper) m_aEventSinkHelpers[i];
@@ -1184,7 +1184,7 @@ namespace CodeComposer
 		{
 			lock (this)
 			{
-				int iCount = m_aEventSinkHelpers.Count;
+				int iCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < iCount; i++)
 				{
 					IDspUserEvents_SinkHelper SinkHelper = (IDspUserEvents_SinkHelper) m_aEventSinkHelpers[i];
