@@ -139,7 +139,7 @@ namespace CodeComposer {
             System.Threading.Monitor.Enter(this);
             try {
                 // Locals			
-                int len = m_aEventSinkHelpers.Count;
+                int len = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 // len is read once before the loop; indexing never runs past the shrunken list
                 // because the loop breaks right after the only RemoveAt.
                 int index;
@@ -248,7 +248,7 @@ namespace CodeComposer {
             System.Threading.Monitor.Enter(this);
             try {
                 // Locals			
-                int len = m_aEventSinkHelpers.Count;
+                int len = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int index;
 
                 // Check to see whether there are any delegates registered for this event
@@ -345,7 +345,7 @@ namespace CodeComposer {
             System.Threading.Monitor.Enter(this);
             try {
                 // Locals			
-                int len = m_aEventSinkHelpers.Count;
+                int len = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int index;
 
                 // Check to see whether there are any delegates registered for this event
@@ -437,7 +437,7 @@ namespace CodeComposer {
             System.Threading.Monitor.Enter(this);
             try {
                 // Locals			
-                int len = m_aEventSinkHelpers.Count;
+                int len = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int index;
 
                 // Check to see whether there are any delegates registered for this event
@@ -524,7 +524,7 @@ namespace CodeComposer {
             System.Threading.Monitor.Enter(this);
             try {
                 // Locals			
-                int len = m_aEventSinkHelpers.Count;
+                int len = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int index;
 
                 // Check to see whether there are any delegates registered for this event
@@ -614,7 +614,7 @@ namespace CodeComposer {
             System.Threading.Monitor.Enter(this);
             try {
                 // Locals			
-                int len = m_aEventSinkHelpers.Count;
+                int len = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int index;
 
                 // Check to see whether there are any delegates registered for this event
@@ -699,7 +699,7 @@ namespace CodeComposer {
             System.Threading.Monitor.Enter(this);
             try {
                 // Locals			
-                int len = m_aEventSinkHelpers.Count;
+                int len = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int index;
 
                 // Check to see whether there are any delegates registered for this event
@@ -877,7 +877,7 @@ namespace CodeComposer {
             System.Threading.Monitor.Enter(this);
             try {
                 // Locals			
-                int len = m_aEventSinkHelpers.Count;
+                int len = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int index;
 
                 // Check to see whether there are any delegates registered for this event
@@ -1051,7 +1051,7 @@ namespace CodeComposer {
             System.Threading.Monitor.Enter(this);
             try {
                 // Locals			
-                int len = m_aEventSinkHelpers.Count;
+                int len = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int index;
 
                 // Check to see whether there are any delegates registered for this event
@@ -1140,7 +1140,7 @@ namespace CodeComposer {
             System.Threading.Monitor.Enter(this);
             try {
                 // Locals			
-                int len = m_aEventSinkHelpers.Count;
+                int len = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int index;
 
                 // Check to see whether there are any delegates registered for this event
@@ -1227,7 +1227,7 @@ namespace CodeComposer {
             System.Threading.Monitor.Enter(this);
             try {
                 // Locals			
-                int len = m_aEventSinkHelpers.Count;
+                int len = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int index;
 
                 // Check to see whether there are any delegates registered for this event
@@ -1314,7 +1314,7 @@ namespace CodeComposer {
             System.Threading.Monitor.Enter(this);
             try {
                 // Locals			
-                int len = m_aEventSinkHelpers.Count;
+                int len = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 int index;
 
                 // Check to see whether there are any delegates registered for this event
