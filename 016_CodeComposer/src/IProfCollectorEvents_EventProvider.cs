@@ -212,6 +212,10 @@ namespace CodeComposer
             Monitor.Enter(this);
             try
             {
+                if (this.m_aEventSinkHelpers == null)
+                {
+                    return;
+                }
                 // Taken before RemoveAt, this is the total number of subscriptions across all five
                 // events when the call began.
                 int count = this.m_aEventSinkHelpers.Count;
@@ -255,6 +259,10 @@ namespace CodeComposer
             Monitor.Enter(this);
             try
             {
+                if (this.m_aEventSinkHelpers == null)
+                {
+                    return;
+                }
                 int count = this.m_aEventSinkHelpers.Count;
                 for (int i = 0; i < count; i++)
                 {
@@ -288,6 +296,10 @@ namespace CodeComposer
                 Monitor.Enter(this);
                 try
                 {
+                    if (this.m_aEventSinkHelpers == null)
+                    {
+                        return;
+                    }
                     int count = this.m_aEventSinkHelpers.Count;
                     for (int i = 0; i < count; i++)
                     {
@@ -321,6 +333,10 @@ namespace CodeComposer
                 Monitor.Enter(this);
                 try
                 {
+                    if (this.m_aEventSinkHelpers == null)
+                    {
+                        return;
+                    }
                     int count = this.m_aEventSinkHelpers.Count;
                     for (int i = 0; i < count; i++)
                     {
@@ -354,6 +370,10 @@ namespace CodeComposer
                 Monitor.Enter(this);
                 try
                 {
+                    if (this.m_aEventSinkHelpers == null)
+                    {
+                        return;
+                    }
                     int count = this.m_aEventSinkHelpers.Count;
                     for (int i = 0; i < count; i++)
                     {
