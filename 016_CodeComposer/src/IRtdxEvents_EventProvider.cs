@@ -72,8 +72,8 @@ internal sealed partial class IRtdxEvents_EventProvider : IRtdxEvents_Event, IDi
 	}
 
 	/// <summary>
-	/// Calling this before any add finds a null list. Handlers that never matched leave everything
-	/// unchanged, and only the first matching sink is removed per call.
+	/// Calling this before any add, or handlers that never matched, leave everything unchanged,
+	/// and only the first matching sink is removed per call.
 	/// </summary>
 	public void remove_OnRtdxConfigured(IRtdxEvents_OnRtdxConfiguredEventHandler OldDelegate)
 	{
@@ -83,7 +83,7 @@ internal sealed partial class IRtdxEvents_EventProvider : IRtdxEvents_Event, IDi
 			// Read before removal, so a value of 1 means the removed sink was the last one; with
 			// three subscriptions across different events, only the third remove reaches the
 			// release branch.
-			int count = m_aEventSinkHelpers.Count;
+			int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 			for (int i = 0;i<count;i++)
 			{
 				IRtdxEvents_SinkHelper pSink = (IRtdxEvents_SinkHelper)(m_aEventSinkHelpers[i]);
@@ -144,7 +144,7 @@ internal sealed partial class IRtdxEvents_EventProvider : IRtdxEvents_Event, IDi
 		Monitor.Enter(this);
 		try
 		{
-			int count = m_aEventSinkHelpers.Count;
+			int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 			for (int i = 0;i<count;i++)
 			{
 				IRtdxEvents_SinkHelper pSink = (IRtdxEvents_SinkHelper)(m_aEventSinkHelpers[i]);
@@ -198,7 +198,7 @@ internal sealed partial class IRtdxEvents_EventProvider : IRtdxEvents_Event, IDi
 		Monitor.Enter(this);
 		try
 		{
-			int count = m_aEventSinkHelpers.Count;
+			int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 			for (int i = 0;i<count;i++)
 			{
 				IRtdxEvents_SinkHelper pSink = (IRtdxEvents_SinkHelper)(m_aEventSinkHelpers[i]);
@@ -253,7 +253,7 @@ internal sealed partial class IRtdxEvents_EventProvider : IRtdxEvents_Event, IDi
 		Monitor.Enter(this);
 		try
 		{
-			int count = m_aEventSinkHelpers.Count;
+			int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 			for (int i = 0;i<count;i++)
 			{
 				IRtdxEvents_SinkHelper pSink = (IRtdxEvents_SinkHelper)(m_aEventSinkHelpers[i]);
@@ -307,7 +307,7 @@ internal sealed partial class IRtdxEvents_EventProvider : IRtdxEvents_Event, IDi
 		Monitor.Enter(this);
 		try
 		{
-			int count = m_aEventSinkHelpers.Count;
+			int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 			for (int i = 0;i<count;i++)
 			{
 				IRtdxEvents_SinkHelper pSink = (IRtdxEvents_SinkHelper)(m_aEventSinkHelpers[i]);
@@ -361,7 +361,7 @@ internal sealed partial class IRtdxEvents_EventProvider : IRtdxEvents_Event, IDi
 		Monitor.Enter(this);
 		try
 		{
-			int count = m_aEventSinkHelpers.Count;
+			int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 			for (int i = 0;i<count;i++)
 			{
 				IRtdxEvents_SinkHelper pSink = (IRtdxEvents_SinkHelper)(m_aEventSinkHelpers[i]);
@@ -415,7 +415,7 @@ internal sealed partial class IRtdxEvents_EventProvider : IRtdxEvents_Event, IDi
 		Monitor.Enter(this);
 		try
 		{
-			int count = m_aEventSinkHelpers.Count;
+			int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 			for (int i = 0;i<count;i++)
 			{
 				IRtdxEvents_SinkHelper pSink = (IRtdxEvents_SinkHelper)(m_aEventSinkHelpers[i]);
