@@ -30,7 +30,7 @@ IDspUserEvents4_SinkHelper helper__ = (new IDspUserEvents4_SinkHelper()); int co
 /// helper has only one delegate field set. If nothing matches, the loop ends with no change.
 /// </summary>
 public void remove_OnEmulatorReset(IDspUserEvents4_OnEmulatorResetEventHandler 
-value) { System.Threading.Monitor.Enter(this); try { int len__ = m_aEventSinkHelpers.Count; if ((0 < len__)) { for (int i__ = 0; (i__ < len__); i__ = (i__ + 1)) { IDspUserEvents4_SinkHelper helper__ = ((IDspUserEvents4_SinkHelper) (m_aEventSinkHelpers[i__])); if (((null != helper__.m_OnEmulatorResetDelegate) && helper__.m_OnEmulatorResetDelegate.Equals(value))) { m_aEventSinkHelpers.RemoveAt(i__); m_ConnectionPoint.Unadvise(helper__.m_dwCookie); if ((1 < len__)) { return ; }
+value) { System.Threading.Monitor.Enter(this); try { if ((m_aEventSinkHelpers == null)) { return ; } int len__ = m_aEventSinkHelpers.Count; if ((0 < len__)) { for (int i__ = 0; (i__ < len__); i__ = (i__ + 1)) { IDspUserEvents4_SinkHelper helper__ = ((IDspUserEvents4_SinkHelper) (m_aEventSinkHelpers[i__])); if (((null != helper__.m_OnEmulatorResetDelegate) && helper__.m_OnEmulatorResetDelegate.Equals(value))) { m_aEventSinkHelpers.RemoveAt(i__); m_ConnectionPoint.Unadvise(helper__.m_dwCookie); if ((1 < len__)) { return ; }
 // This is reached only when len__ was 1, meaning the helper just removed was the last one. For
 // example, with two handlers the first removal sees len__ = 2 and returns early; the second sees
 // len__ = 1 and releases the connection point here. The fields are set to null so the next add
@@ -274,7 +274,7 @@ ICallStackEvents_SinkHelper helper__ = (new ICallStackEvents_SinkHelper()); int 
 /// returns if others remain.
 /// </summary>
 public void remove_OnCallStackChanged(ICallStackEvents_OnCallStackChangedEventHandler 
-value) { System.Threading.Monitor.Enter(this); try { int len__ = m_aEventSinkHelpers.Count; if ((0 < len__)) { for (int i__ = 0; (i__ < len__); i__ = (i__ + 1)) { ICallStackEvents_SinkHelper helper__ = ((ICallStackEvents_SinkHelper) (m_aEventSinkHelpers[i__])); if (((null != helper__.m_OnCallStackChangedDelegate) && helper__.m_OnCallStackChangedDelegate.Equals(value))) { m_aEventSinkHelpers.RemoveAt(i__); m_ConnectionPoint.Unadvise(helper__.m_dwCookie); if ((1 < len__)) { return ; }
+value) { System.Threading.Monitor.Enter(this); try { if ((m_aEventSinkHelpers == null)) { return ; } int len__ = m_aEventSinkHelpers.Count; if ((0 < len__)) { for (int i__ = 0; (i__ < len__); i__ = (i__ + 1)) { ICallStackEvents_SinkHelper helper__ = ((ICallStackEvents_SinkHelper) (m_aEventSinkHelpers[i__])); if (((null != helper__.m_OnCallStackChangedDelegate) && helper__.m_OnCallStackChangedDelegate.Equals(value))) { m_aEventSinkHelpers.RemoveAt(i__); m_ConnectionPoint.Unadvise(helper__.m_dwCookie); if ((1 < len__)) { return ; }
 // Releases the call-stack connection point once the last handler is gone. Adding again repeats the
 // lookup.
 System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; break; }
