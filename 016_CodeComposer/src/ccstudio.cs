@@ -71,6 +71,9 @@ namespace CodeComposer {
 			System.Threading.Monitor.Enter(this);
 			try {
 
+				if (null == this.m_aEventSinkHelpers) {
+					return;
+				}
 				// Only the first helper whose delegate equals the handler is removed, so a handler
 				// added twice needs two removes.
 				int count = this.m_aEventSinkHelpers.Count;
@@ -169,6 +172,9 @@ namespace CodeComposer {
 			System.Threading.Monitor.Enter(this);
 			try {
 
+				if (null == this.m_aEventSinkHelpers) {
+					return;
+				}
 				// The loop breaks right after RemoveAt, so the shifted indexes and the stale count
 				// are never used.
 				int count = this.m_aEventSinkHelpers.Count;
