@@ -106,17 +106,17 @@ namespace CcsMemoryServer
         {
             get
             {
-                return (m_CellFont == FontStyle.Bold);
+                return ((m_CellFont & FontStyle.Bold) == FontStyle.Bold);
             }
             set
             {
                 if (value == true)
                 {
-                    m_CellFont = FontStyle.Bold;
+                    m_CellFont |= FontStyle.Bold;
                 }
                 else
                 {
-                    m_CellFont = FontStyle.Regular;
+                    m_CellFont &= ~FontStyle.Bold;
                 }
             }
         }
@@ -125,17 +125,17 @@ namespace CcsMemoryServer
         {
             get
             {
-                return (m_CellFont == FontStyle.Italic);
+                return ((m_CellFont & FontStyle.Italic) == FontStyle.Italic);
             }
             set
             {
                 if (value == true)
                 {
-                    m_CellFont = FontStyle.Italic;
+                    m_CellFont |= FontStyle.Italic;
                 }
                 else
                 {
-                    m_CellFont = FontStyle.Regular;
+                    m_CellFont &= ~FontStyle.Italic;
                 }
             }
         }
