@@ -58,6 +58,7 @@ namespace MemoryWindow
 			stringFormat.Alignment = StringAlignment.Center;
 			headString = " -- Page " + pageNo.ToString() + " of " + PrinterSettings.MaximumPage + " ";
 			headString = m_disclaimer + headString;
+			headFont.Dispose();
 			headFont = new Font(m_grid.Font.Name, 8);
 
 
@@ -65,6 +66,8 @@ namespace MemoryWindow
 				headFont, Brushes.Black, 
 				new RectangleF(x, y, width, height), 
 				stringFormat);
+			headFont.Dispose();
+			stringFormat.Dispose();
 			pageNo++;
 		}
 	}
