@@ -244,7 +244,10 @@ namespace MemoryWindow
 				}
 
 			}
-			catch {}
+			catch (Exception e)
+			{
+				m_targetObserver.DisplayMessage(e.Message, CCSAdaptor.MemoryWindowDisplayIcon.Error);
+			}
 		}
 		#endregion
 
