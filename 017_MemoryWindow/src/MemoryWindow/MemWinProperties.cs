@@ -1005,7 +1005,7 @@ namespace MemoryWindow
 						m_dataCellWidth = "0xXXXXXXXXXXXXXXX-"; break;
 
 					case MemoryDisplayFormat.Hex_64Bit_TI_Style:
-						m_dataCellWidth = "XXXXXXXXXXXXX-"; break;
+						m_dataCellWidth = "XXXXXXXXXXXXXXXX-"; break;
 
 					case MemoryDisplayFormat.FloatingPoint_64Bit:
 						m_dataCellWidth = "X.XXXXXXXXXXXXXXXXXXX-"; break;
