@@ -515,6 +515,7 @@ namespace MemoryWindow
             this.m_dataColWidth    = (int)(dataColSize.Width + CELLWIDTH_PADDING);
             this.m_rowHeight       = (int)(dataColSize.Height + CELLHEIGHT_PADDING);
             gfx.Dispose();
+            font2.Dispose();
         }
         /// <summary>
         /// Works out how many columns fit and spreads the slack. Example: grid width 400, address
@@ -1168,7 +1169,7 @@ namespace MemoryWindow
                                 m_memGrid.Selections.Clear();
                             }
                             m_memGrid.CurrentCell.MoveRight(1, (Control.ModifierKeys & Keys.Shift) == Keys.Shift);
-                            UpdateSelectedAddressProperties(m_memGrid.CurrentCell.RowIndex, m_memGrid.CurrentCell.ColIndex);
+                            UpdateSelectedAddressProperties(m_memGrid.CurrentCell.RowIndex - 1, m_memGrid.CurrentCell.ColIndex - 1);
                             return true;
                         }
                         return false;
@@ -1181,7 +1182,7 @@ namespace MemoryWindow
                                 m_memGrid.Selections.Clear();
                             }
                             m_memGrid.CurrentCell.MoveLeft(1, (Control.ModifierKeys & Keys.Shift) == Keys.Shift);
-                            UpdateSelectedAddressProperties(m_memGrid.CurrentCell.RowIndex, m_memGrid.CurrentCell.ColIndex);
+                            UpdateSelectedAddressProperties(m_memGrid.CurrentCell.RowIndex - 1, m_memGrid.CurrentCell.ColIndex - 1);
                             return true;
                         }
                         return false;
@@ -1211,7 +1212,7 @@ namespace MemoryWindow
                                 else
                                 {
                                     m_memGrid.CurrentCell.MoveUp(1, false);
-                                    UpdateSelectedAddressProperties(m_memGrid.CurrentCell.RowIndex, m_memGrid.CurrentCell.ColIndex);
+                                    UpdateSelectedAddressProperties(m_memGrid.CurrentCell.RowIndex - 1, m_memGrid.CurrentCell.ColIndex - 1);
                                 }
                             }
                             else
@@ -1242,7 +1243,7 @@ namespace MemoryWindow
                                 else
                                 {
                                     m_memGrid.CurrentCell.MoveDown(1, false);
-                                    UpdateSelectedAddressProperties(m_memGrid.CurrentCell.RowIndex, m_memGrid.CurrentCell.ColIndex);
+                                    UpdateSelectedAddressProperties(m_memGrid.CurrentCell.RowIndex - 1, m_memGrid.CurrentCell.ColIndex - 1);
                                 }
                             }
                             else 
@@ -1542,6 +1543,7 @@ namespace MemoryWindow
             printDlg.MemWindowParent = this;
             printDlg.TargetName      = m_topControl.TargetTask;
             printDlg.ShowDialog(this);
+            printDlg.Dispose();
         }
         public void RefreshMemoryLegend(bool bMemColoringEnabled)
         {
@@ -2083,7 +2085,7 @@ namespace MemoryWindow
 
                 GridCurrentCell currCell   = m_memGrid.CurrentCell;
                 GridTextBoxControl textbox = currCell.Renderer.Control as GridTextBoxControl;
-                if (textbox != null)
+                if (textbox != null && cell != null)
                 {
                     textbox.Text = cell.Value;
                     textbox.Focus();
