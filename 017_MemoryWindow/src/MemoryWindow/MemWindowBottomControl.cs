@@ -325,6 +325,7 @@ namespace MemoryWindow
                     ml.Active = cb.Checked;
 
                     this.AddMemLayer(cb);
+                    this.m_checkBoxes.Add(cb);
                 }
                 else if (ml.MemTypeDescriptor.IsVirtualMemorySupported)
                 {
@@ -511,7 +512,7 @@ namespace MemoryWindow
         public void AddPagesToDropDown(ArrayList pages, bool clearPrevious)
         {
             m_tooltip.SetToolTip(m_OpenPropertyEditor, "Open Property Window");
-            if (clearPrevious && pages.Count > 1)
+            if (clearPrevious)
                 m_comboBoxPages.Items.Clear();
 
             m_comboBoxPages.BeginUpdate();
@@ -581,6 +582,7 @@ namespace MemoryWindow
                     maxWidth = (int) size.Width;
                 }
             }
+            g.Dispose();
             m_comboBoxPages.DropDownWidth = maxWidth;
             if(m_comboBoxPages.Items.Count > m_comboBoxPages.MaxDropDownItems)
             {
@@ -602,6 +604,7 @@ namespace MemoryWindow
                     maxWidth = (int) size.Width;
                 }
             }
+            g.Dispose();
             m_cbFormat.DropDownWidth = maxWidth;
             if(m_cbFormat.Items.Count > m_cbFormat.MaxDropDownItems)
             {
@@ -623,6 +626,7 @@ namespace MemoryWindow
                     maxWidth = (int) size.Width;
                 }
             }
+            g.Dispose();
             memViewComboBox.DropDownWidth = maxWidth;
             if(memViewComboBox.Items.Count > memViewComboBox.MaxDropDownItems)
             {
@@ -713,7 +717,14 @@ namespace MemoryWindow
         private void EraseOldCheckboxes()
         {
             this.m_memoryHierarchy.SuspendLayout();
+            Control[] oldControls = new Control[this.m_memoryHierarchy.Controls.Count];
+            this.m_memoryHierarchy.Controls.CopyTo(oldControls, 0);
             this.m_memoryHierarchy.Controls.Clear();
+            foreach (Control oldControl in oldControls)
+            {
+                m_tooltip.SetToolTip(oldControl, null);
+                oldControl.Dispose();
+            }
             this.m_checkBoxes.Clear();
             this.m_memoryHierarchy.ResumeLayout();
             this.m_memoryHierarchy.Refresh();
