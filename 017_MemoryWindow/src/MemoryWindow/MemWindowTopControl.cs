@@ -181,6 +181,10 @@ namespace MemoryWindow
 		/// </summary>
 		protected override void Dispose( bool disposing )
 		{
+			if( disposing && (components != null) )
+			{
+				components.Dispose();
+			}
 			base.Dispose( disposing );
 		}
 
@@ -374,7 +378,10 @@ namespace MemoryWindow
             }
             m_comboBoxTasks.EndUpdate();
 
-            m_comboBoxTasks.SelectedIndex = currentTaskInd;
+            if(m_comboBoxTasks.Items.Count > 0)
+            {
+                m_comboBoxTasks.SelectedIndex = currentTaskInd;
+            }
 
             if(m_comboBoxTasks.Items.Count == 1)
             {
@@ -511,6 +518,8 @@ namespace MemoryWindow
                     maxLength = (int)currentLength.Width;
                 }
             }
+
+            g.Dispose();
 
             m_comboBoxTasks.DropDownWidth = maxLength;
         }	// SetTaskDropDownWidth
