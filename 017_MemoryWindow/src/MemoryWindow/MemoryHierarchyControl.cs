@@ -72,7 +72,7 @@ namespace MemoryWindow {
 			}
 
 			foreach (Control cntrl in this.Controls) {
-				cntrl.Width = width;
+				cntrl.Width = (ShowLabelPanels || !(cntrl is Label)) ? width : 0;
 			}
 
 			if (controlCount == 0) {
