@@ -57,7 +57,7 @@ namespace MemoryWindow
 		private bool m_bPerformDiffCheck = true;
 
 		// Cell containing nothing.
-		static private MemoryCell m_blankCell = null;
+		private MemoryCell m_blankCell = null;
 
 		//
 		// mutually exclusive types of insertions.
@@ -162,7 +162,9 @@ namespace MemoryWindow
 		{
 			get
 			{
-				return (int)((m_endAddr - m_startAddr) / (AddressesPerCell));
+				if(AddressesPerCell == 0 || m_memoryVals.Count == 0)
+					return 0;
+				return (int)((m_endAddr - m_startAddr) / (AddressesPerCell)) + 1;
 
 			}
 		}
@@ -476,7 +478,7 @@ namespace MemoryWindow
 
 			// Start at the beginning.
 			this.SetMemory(ccsMemoryServer, user, requestDescriptor, 
-				MemoryInsertionType.REPLACE, true);
+				MemoryInsertionType.REPLACE, updateColorToChanged);
 
 			return true;
 		}
@@ -546,7 +548,7 @@ namespace MemoryWindow
 			if(cols < 2) return;
 			
 			double n = ((double)m_memoryVals.Count)/((double)cols-1);
-			m_rows = (int)Math.Floor(n);
+			m_rows = (int)Math.Ceiling(n);
 			
 			// Check to see if we are going to display symbols.
 			if(m_controller.Properties.SymbolDisplay)
@@ -662,6 +664,11 @@ namespace MemoryWindow
 					}
 
 				} // No matter what skip to next row.
+
+			for(int row = 0; row<m_rows; row++)
+				for(int col = 0; col<m_cols; col++)
+					if(m_memArray[row, col] == null)
+						m_memArray[row, col] = m_blankCell;
 		}
 
 		//
@@ -711,7 +718,7 @@ namespace MemoryWindow
 				{
 					MemoryCell tempCell = (MemoryCell)m_memoryVals.GetByIndex(i);
 					if(tempCell.Address <= (long)address 
-						&& (long)address <= tempCell.Address + AddressesPerCell)
+						&& (long)address < tempCell.Address + AddressesPerCell)
 						{
 						cell = tempCell;
 						break;
@@ -826,7 +833,7 @@ namespace MemoryWindow
 				string labelString = ccsMemoryServer.SymbolMgr.GetSymbolString(
 					rmii.Address,
 					page);
-				if(labelString != "")
+				if(labelString != "" && !m_memoryLabels.ContainsKey(rmii.Address))
 				{
 					MemoryCell labelCell = new MemoryCell(m_controller.Properties);
 					labelCell.SetMemoryLabel(rmii.Address, labelString);
