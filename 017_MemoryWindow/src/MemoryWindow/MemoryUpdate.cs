@@ -59,6 +59,7 @@ namespace MemoryWindow
                         cell = m_memTable.GetCellContainingAddress( (uint)mauUpdateAddress );
                         if (cell != null)
                         {
+                            m_targetMemory.RequestMemoryEvent -= m_memRequestDelegate;
                             m_targetMemory.RequestMemoryEvent += m_memRequestDelegate;
                             if( !m_targetMemory.RequestRead( cell.Address, m_memTable.AddressesPerCell, out m_requestId, out m_errorString ) )
                            {
@@ -74,10 +75,11 @@ namespace MemoryWindow
                             MemoryCell tempCell = new MemoryCell( m_controller.Properties );
                             long addressToUpdate = this.GetUpdateAddress( args );
                             
+                            m_targetMemory.RequestMemoryEvent -= m_memRequestDelegate;
                             m_targetMemory.RequestMemoryEvent += m_memRequestDelegate;
                             if( !m_targetMemory.RequestRead( (uint)addressToUpdate, (int)args.NumMAUs, out m_requestId, out m_errorString ) )
                             {
-                                this.UnableToReadUpdatedCell( tempCell );
+                                this.UnableToReadUpdatedCell( updatedCell );
                             }
                         }
                         else
@@ -88,8 +90,13 @@ namespace MemoryWindow
                             long startAddress = m_memTable.StartAddress;
                             int blockSize = m_itargetObserver.GetBlockSize() * m_memTable.AddressesPerCell;
                         
+                            m_targetMemory.RequestMemoryEvent -= m_memRequestDelegate;
                             m_targetMemory.RequestMemoryEvent += m_memRequestDelegate;
-                            m_targetMemory.RequestRead( startAddress, blockSize, out m_requestId, out m_errorString );
+                            if( !m_targetMemory.RequestRead( startAddress, blockSize, out m_requestId, out m_errorString ) )
+                            {
+                                m_targetMemory.RequestMemoryEvent -= m_memRequestDelegate;
+                                m_itargetObserver.DisplayMessage( m_errorString, MemoryWindowDisplayIcon.Error );
+                            }
                         }
                     }
                     else
@@ -99,8 +106,13 @@ namespace MemoryWindow
                         long addressToUpdate = this.GetUpdateAddress( args );
 
                         int blockSize = m_itargetObserver.GetBlockSize() * m_memTable.AddressesPerCell;
+                        m_targetMemory.RequestMemoryEvent -= m_memRequestDelegate;
                         m_targetMemory.RequestMemoryEvent += m_memRequestDelegate;
-                        m_targetMemory.RequestRead( addressToUpdate, blockSize, out m_requestId, out m_errorString );
+                        if( !m_targetMemory.RequestRead( addressToUpdate, blockSize, out m_requestId, out m_errorString ) )
+                        {
+                            m_targetMemory.RequestMemoryEvent -= m_memRequestDelegate;
+                            m_itargetObserver.DisplayMessage( m_errorString, MemoryWindowDisplayIcon.Error );
+                        }
                     }
                 }
             }
@@ -174,6 +186,8 @@ namespace MemoryWindow
             // Violation.
             m_targetMemory.TargetChangeEvent -= m_targetChangeDelegate;
             m_targetMemory.MemoryUpdateEvent -= m_updateDelegate;
+            m_targetMemory.ShudownEvent -= new ShutdownDelegate(this.m_targetMemory_ShudownEvent);
+            m_targetMemory.RequestMemoryEvent -= m_memRequestDelegate;
             m_updateDelegate = null;
             m_memRequestDelegate = null;
             if( m_memTable != null )
