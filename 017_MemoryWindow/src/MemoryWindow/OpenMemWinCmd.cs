@@ -102,7 +102,7 @@ namespace MemoryWindow
 			m_props.TrackExpression = m_bTrackExpression;
 			DSP_VALUE_FMT theFormat = (DSP_VALUE_FMT)m_displayFormat;
 			m_props.DisplayFormatEnum = MemWinProperties.GetDispFormatEnum( theFormat, m_bitSize );
-			m_props.ClientOwnedProperties.SetPropertyValue( "Memory Level Coloring", m_bBypassCache );
+			m_props.ClientOwnedProperties.SetPropertyValue( "Memory Level Coloring", m_bHighlightCacheDiffs );
 			m_controller.CurrentState = oldState;
 
 			// fill memory in memory table
