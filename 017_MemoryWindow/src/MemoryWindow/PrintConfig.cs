@@ -273,11 +273,14 @@ namespace MemoryWindow {
                     }
                    
                     //Show Preview
-                    PrintPreviewDialog ppd = new PrintPreviewDialog();
-                    ppd.Document = pd;
-                    ppd.ShowDialog();
+                    using(PrintPreviewDialog ppd = new PrintPreviewDialog()) {
+                        ppd.Document = pd;
+                        ppd.ShowDialog();
+                    }
                 }
-                catch(Exception) {}
+                catch(Exception ex) {
+                    MessageBox.Show(ex.Message, "Print Preview Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }
             }
         }
 
@@ -321,7 +324,9 @@ namespace MemoryWindow {
                         pd.Print();
                     }
                 }
-                catch(Exception) {}
+                catch(Exception ex) {
+                    MessageBox.Show(ex.Message, "Print Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }
             }
         }
 
@@ -367,8 +372,8 @@ namespace MemoryWindow {
                 for(int i = m_memGrid.TopRowIndex; i <= m_memGrid.ViewLayout.LastVisibleRow; i++ ) {                    
                     grid.RowHeights[nextRow] = m_memGrid.RowHeights[i];
                     for(int k = m_memGrid.LeftColIndex; k <= m_memGrid.ViewLayout.LastVisibleCol; k++) {
-                        grid.ColWidths[k] = m_memGrid.ColWidths[k];
-                        grid[nextRow, k] = m_memGrid[i,k];
+                        grid.ColWidths[k - m_memGrid.LeftColIndex + 1] = m_memGrid.ColWidths[k];
+                        grid[nextRow, k - m_memGrid.LeftColIndex + 1] = m_memGrid[i,k];
                     }
                     nextRow++;
                 }
@@ -421,9 +426,9 @@ namespace MemoryWindow {
 
                     for (int i = row_start; i <= row_end; i++ ) {                        
                         grid.RowHeights[nextRow] = m_memGrid.RowHeights[i] + (m_memGrid.RowHeights[i]/3);                        
-                        for(int k = col_start; k <= grid.ColCount; k++) {
-                            grid.ColWidths[k] = m_memGrid.ColWidths[k];
-                            grid[nextRow, k] = m_memGrid[i,k];
+                        for(int k = col_start; k < col_start + grid.ColCount; k++) {
+                            grid.ColWidths[k - col_start + 1] = m_memGrid.ColWidths[k];
+                            grid[nextRow, k - col_start + 1] = m_memGrid[i,k];
                         }
                         nextRow++;
                     }                 
