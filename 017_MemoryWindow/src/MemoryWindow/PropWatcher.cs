@@ -133,7 +133,7 @@ namespace MemoryWindow
           m_itargetObserver.MoveViewToLine(row);
         
         
-        m_table.PerformDifferenceChecking = false;
+        m_table.PerformDifferenceChecking = true;
       }
 
       win.BottomControl.UpdateFormatSelector();
@@ -232,6 +232,8 @@ namespace MemoryWindow
       
         m_targetMemory.TargetChangeEvent -= m_targetChangedDelegate;
         m_targetChangedDelegate = null;
+
+        m_targetMemory.ShudownEvent -= new CCSAdaptor.ShutdownDelegate(m_targetMemory_ShudownEvent);
 
         m_controller.Properties.PropertyFactory.CCSClientOwnedProps.RefreshRequired -= m_clientPropsChangedHandler;
         m_clientPropsChangedHandler = null;
