@@ -238,7 +238,7 @@ namespace MemoryWindow
 			//Setting font family
 			CcsStringList vss = new CcsStringList(/*editable*/false, /*hasFixedItems*/true, m_props.FontFamilies as System.Collections.IList);
 			// we need to do this so that we can show the initial value
-			int fontIndex = vss.IndexOf(m_props.FontFamily);
+			int fontIndex = Math.Max(0, vss.IndexOf(m_props.FontFamily));
 			vss.SelectedIndex = fontIndex;
 			
 			m_FontFamHandler = new CcsPropertySpec.OnValueChangingHandler(this.FontFamilyChanging);
