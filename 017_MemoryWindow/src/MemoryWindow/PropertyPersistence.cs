@@ -253,6 +253,7 @@ namespace MemoryWindow
 			catch(Exception e)
 			{
 				e.Message.ToString();
+				throw;
 			}
 		}//end ProcessXMLFile
 	}
