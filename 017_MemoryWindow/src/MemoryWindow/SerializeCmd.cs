@@ -62,7 +62,10 @@ namespace MemoryWindow
        MemWindow memWin = m_itargetObserver as MemWindow;
        
        if (m_serializeXML.Length == 0)
+       {
+         m_controller.CurrentState = m_origControllerState;
          return;
+       }
        try
        {
          XmlDocument xmlDoc = new XmlDocument();
@@ -106,6 +109,7 @@ namespace MemoryWindow
       }
       catch (System.Exception ex)
       {
+          m_controller.CurrentState = m_origControllerState;
           memWin.DisplayMessage(ex.Message, CCSAdaptor.MemoryWindowDisplayIcon.Error);
       }
 
