@@ -433,6 +433,7 @@ namespace MemoryWindow
                     TargetChangeEvent(this, newTask);
 
                 m_adapterReady = true;
+                returnVal = true;
 
                 InitializationEventArgs args = new InitializationEventArgs(
                     this.DSPUser, this.m_MASServer, item, incrementIndex);
@@ -451,8 +452,11 @@ namespace MemoryWindow
 				m_probePointClient.Release();
 			}
 
-			this.m_MASServer.OnMemoryRefreshRequiredEvent     -= this.m_memrefreshDelegate;
-			this.m_MASServer.OnMemoryHierarchyUpdatedEvent    -= this.m_memHierarchyDelegate;
+			if (this.m_MASServer != null)
+			{
+				this.m_MASServer.OnMemoryRefreshRequiredEvent     -= this.m_memrefreshDelegate;
+				this.m_MASServer.OnMemoryHierarchyUpdatedEvent    -= this.m_memHierarchyDelegate;
+			}
 
 			m_adapterReady = false;
 
@@ -465,10 +469,13 @@ namespace MemoryWindow
 
 			m_controller		= null;
 			
-			CcsMemoryServerMgr.ReleaseMemoryServer(m_MASServer);
-			m_MASMgr.Dispose();
+			if (m_MASServer != null)
+				CcsMemoryServerMgr.ReleaseMemoryServer(m_MASServer);
+			if (m_MASMgr != null)
+				m_MASMgr.Dispose();
 			
-			ShudownEvent(this);
+			if (ShudownEvent != null)
+				ShudownEvent(this);
 		}
         
 		public void ViewProperties(bool bCreateWindow)
