@@ -64,6 +64,8 @@ namespace MemoryWindow
       }
       catch(System.Exception e)
       {
+        if (m_exprDelegate != null)
+          m_targetMemory.CExprEvaluatedEvent -= m_exprDelegate;
         m_itargetObserver.DisplayMessage("Unable to track expressions at this time", CCSAdaptor.MemoryWindowDisplayIcon.Error);
         throw(e);
       }
