@@ -59,6 +59,8 @@ namespace MemoryWindow
       }
       catch (System.Exception ex)
       {
+        m_controller.CommandSequenceComplete(this);
+        m_targetMemory.RequestMemoryEvent -= m_requestDelegate;
         m_itargetObserver.DisplayMessage(ex.Message, CCSAdaptor.MemoryWindowDisplayIcon.Error);
       }
     }
