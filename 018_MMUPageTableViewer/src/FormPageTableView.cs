@@ -162,6 +162,7 @@ namespace MMUPageTableViewer
          System.Drawing.Graphics g = this.CreateGraphics();
          lblAdrsRange.Text = StrAdrsRange;
          lblAdrsRange.Width = System.Drawing.Size.Round(g.MeasureString(lblAdrsRange.Text, this.Font)).Width + 1;
+         g.Dispose();
          lblAdrsRange.Invalidate();      
       }
       #endregion
@@ -174,6 +175,10 @@ namespace MMUPageTableViewer
       #region Update Display
       public void ReadAndDisplayPageTables(bool newDisplayFilter)
       {
+         if (coreHdlr == null)
+         {
+            return;
+         }
          IsProgressBarShared = true;
          pnlStatus.ProgressBar1.Value = 0;
          bool isPageTableReadingInProgress = false;
@@ -387,7 +392,7 @@ namespace MMUPageTableViewer
          RefreshDashboard();
          isPageTableReadingInProgress = core.UpdatePageTableView(coreHdlr.MmuHdlr.DisplayLogicalStartAdrs, virtualGrid.TopRowIndex);
 
-         return isPageTableReadingInProgress;
+         return true;
       }
       #endregion
 
@@ -911,6 +916,7 @@ namespace MMUPageTableViewer
             dlg.Filter = "xml files (*.xml)|*.xml|txt files (*.txt)|*.txt|All files (*.*)|*.*";
             dlg.FileOk += new System.ComponentModel.CancelEventHandler(dlg_FileOk);
             dlg.ShowDialog();
+            dlg.Dispose();
         }
 
       private void dlg_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
