@@ -370,7 +370,7 @@ namespace MMUPageTableViewer.MMUHandlers
                     }
 
                     isReadOnlyAccessSupported = false;
-                    isReadOnlyAccessSupported = xmlHelper.GetBool("ReadOnlyAccess/IsSupported", isSystemReadAccessSupported);
+                    isReadOnlyAccessSupported = xmlHelper.GetBool("ReadOnlyAccess/IsSupported", isReadOnlyAccessSupported);
 
                     if (isReadOnlyAccessSupported)
                     {
@@ -422,7 +422,7 @@ namespace MMUPageTableViewer.MMUHandlers
                     // It's ok to read this even if Domain Access Permissions Don't exist
                     listOfDecodersForDomainAP = new ArrayList();
 
-                    isDomainAccessPermissionSupported = xmlHelper.GetBool("DomainAccessPermissions/IsSupported", isSystemReadAccessSupported);
+                    isDomainAccessPermissionSupported = xmlHelper.GetBool("DomainAccessPermissions/IsSupported", isDomainAccessPermissionSupported);
 
                     if (isDomainAccessPermissionSupported)
                     {
@@ -1438,7 +1438,7 @@ namespace MMUPageTableViewer.MMUHandlers
                     out indexOfPteHdlrToUpdate);
                 if (pte_DisplayHdlr == null)
                 {
-                    indexOfPteHdlrToUpdate = rowNum - 1;
+                    indexOfPteHdlrToUpdate = Math.Max(rowNum - 1, 0);
                 }
             }
 
@@ -2128,7 +2128,7 @@ namespace MMUPageTableViewer.MMUHandlers
             {
                 startOfPageLogAdrs = (long) (0xFFFFFFFF & (long) hdlr.LogicalStartAdrs);
 
-                endOfPageLogAdrs = (long) (0xFFFFFFFF & (long) (hdlr.LogicalStartAdrs + hdlr.LengthOfSubPage));
+                endOfPageLogAdrs = startOfPageLogAdrs + (long) hdlr.LengthOfSubPage;
 
                 if ((logicalAdrs >= startOfPageLogAdrs) && (logicalAdrs < endOfPageLogAdrs))
                 {
