@@ -876,15 +876,15 @@ namespace MMUPageTableViewer.MMUHandlers
 						}
 						case EnumSortOptions.PhysicalAdrs :
 						{
-							if (this.IsPageFault == false && this.pteDisplayHdlr.IsPageFault == false)
+							if (this.IsPageFault == false && handlerToCompareWith.IsPageFault == false)
 							{
 								result = this.GetPhysicalStartAdrs().CompareTo(handlerToCompareWith.GetPhysicalStartAdrs());
 							}
-							else if (this.IsPageFault == false && this.pteDisplayHdlr.IsPageFault == true)
+							else if (this.IsPageFault == false && handlerToCompareWith.IsPageFault == true)
 							{
-								result = handlerToCompareWith.GetLogicalStartAdrs().CompareTo(this.GetPhysicalStartAdrs());
+								result = this.GetPhysicalStartAdrs().CompareTo(handlerToCompareWith.GetLogicalStartAdrs());
 							}
-							else if (this.IsPageFault == true && this.pteDisplayHdlr.IsPageFault == false)
+							else if (this.IsPageFault == true && handlerToCompareWith.IsPageFault == false)
 							{
 								result = this.GetLogicalStartAdrs().CompareTo(handlerToCompareWith.GetPhysicalStartAdrs());
 							}
