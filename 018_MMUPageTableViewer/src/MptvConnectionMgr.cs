@@ -112,6 +112,10 @@ namespace MMUPageTableViewer
 
 				this.ConnectionStatus = EnumConnectionStates.Connected;
 			}
+			else
+			{
+				this.ConnectionStatus = EnumConnectionStates.Disconnected;
+			}
 			return hostDspTaskItem;
 		}
 
@@ -124,6 +128,11 @@ namespace MMUPageTableViewer
 				{
 					mptvDspTaskItem.Dispose();
 					CcsMemoryServerMgr.ReleaseMemoryServer(mptvDspTaskItem.MemoryServer);
+				}
+				if (this.hostDspTaskItem != null && !this.ListOfDspTaskItems.Contains(this.hostDspTaskItem))
+				{
+					this.hostDspTaskItem.Dispose();
+					CcsMemoryServerMgr.ReleaseMemoryServer(this.hostDspTaskItem.MemoryServer);
 				}
 				this.ListOfDspTaskItems.Clear();
 				
