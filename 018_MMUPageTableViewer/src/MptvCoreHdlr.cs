@@ -520,7 +520,7 @@ namespace MMUPageTableViewer
 
         void DspTaskItem_OnMemoryUpdateEvent(object sender, long startAdrs, long lengthInMAUs, bool fullRefreshRequired)
         {
-            bool isPtRegionImpacted = fullRefreshRequired;
+            bool isPtRegionImpacted = fullRefreshRequired || MmuHdlr.IsMmuEnabled;
 
             // If MMU is disabled, updates to Physical Memory will not cause an update to the page 
             // table viewer if the update does not affect started the master page table
@@ -567,13 +567,14 @@ namespace MMUPageTableViewer
                         }
                     }
 
-                    if (isPtRegionImpacted)
-                    {
-                        if (OnPhysicalMemoryUpdateEvent != null)
-                        {
-                            OnPhysicalMemoryUpdateEvent(this, fullRefreshRequired);
-                        }
-                    }
+                }
+            }
+
+            if (isPtRegionImpacted)
+            {
+                if (OnPhysicalMemoryUpdateEvent != null)
+                {
+                    OnPhysicalMemoryUpdateEvent(this, fullRefreshRequired);
                 }
             }
         }
@@ -607,6 +608,11 @@ namespace MMUPageTableViewer
                 if (MmuHdlr.RegHdlrDomainAccessPermissions != null)
                 {
                     MmuHdlr.RegHdlrDomainAccessPermissions.OnRegisterValueChangedEvent -= new EventHandler(RegHdlrDomainAccessPermissions_OnRegisterValueChangedEvent);
+                }
+
+                if (MmuHdlr.RegHdlrMmuVersionConfig != null)
+                {
+                    MmuHdlr.RegHdlrMmuVersionConfig.OnRegisterValueChangedEvent -= new EventHandler(RegHdlrMmuVersionConfig_OnRegisterValueChangedEvent);
                 }
             }
 
