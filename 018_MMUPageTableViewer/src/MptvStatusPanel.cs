@@ -236,6 +236,7 @@ namespace MMUPageTableViewer
 
                 lblActionInfo.Text = value;
                 int                         actionInfoWidth = Size.Round(drawingOptions.MeasureString(lblActionInfo.Text, lblActionInfo.Font)).Width + 1;
+                drawingOptions.Dispose();
 
                 if ((scrollRightLeft - actionInfoWidth) > statusRegInfoRight)
                 {
@@ -332,6 +333,7 @@ namespace MMUPageTableViewer
                     = Size.Round(drawingOptions.MeasureString(lblStatusRegInfo.Text, lblStatusRegInfo.Font)).Width + 1;
                 lblStatusRegInfo.Height 
                     = Size.Round(drawingOptions.MeasureString(lblStatusRegInfo.Text, lblStatusRegInfo.Font)).Height + 1;
+                drawingOptions.Dispose();
 
                 if (btnCancel.Visible && ((lblStatusRegInfo.Width + lblStatusRegInfo.Left) > btnCancel.Left))
                     lblStatusRegInfo.Width = btnCancel.Left - lblStatusRegInfo.Left;
@@ -417,7 +419,7 @@ namespace MMUPageTableViewer
 
             if (toolTip1 == null)
             {
-                toolTip1 = new ToolTip();
+                toolTip1 = new ToolTip(this.components);
                 toolTip1.ShowAlways = true;
                 toolTip1.SetToolTip(this.progressBarMmuDisplay, "% complete uploading page table data");
                 toolTip1.SetToolTip(this.btnScrollRight, "Scroll right");
