@@ -33,6 +33,12 @@ namespace MMUPageTableViewer.Printing
 			pageNo = 1;
 		}
 
+		protected override void OnBeginPrint(PrintEventArgs e)
+		{
+			base.OnBeginPrint(e);
+			pageNo = 1;
+		}
+
 		protected override void OnPrintPage(PrintPageEventArgs ev) 
 		{
 			base.OnPrintPage(ev);
@@ -60,8 +66,12 @@ namespace MMUPageTableViewer.Printing
 			headerFormat.Alignment = StringAlignment.Center;
 			header = string.Format(" -- Page {0} of {1} ", pageNo, PrinterSettings.MaximumPage);
 			header = m_disclaimer + header; 	
+			headerFont.Dispose();
 			headerFont = new Font(m_grid.Font.Name, 8);
 			ev.Graphics.DrawString(header,  headerFont, Brushes.Black, new RectangleF(x, y, width, height), headerFormat);
+
+			headerFont.Dispose();
+			headerFormat.Dispose();
 
 			pageNo++;
 
