@@ -246,15 +246,18 @@ namespace  MMUPageTableViewer.Printing
 					} //end switch
 
 					
-					PrintPreviewDialog printPreviewDialog = new PrintPreviewDialog( );
-					printPreviewDialog.Document = PrintDocument;
-					printPreviewDialog.ShowDialog( );
+					using (PrintPreviewDialog printPreviewDialog = new PrintPreviewDialog( ))
+					{
+						printPreviewDialog.Document = PrintDocument;
+						printPreviewDialog.ShowDialog( );
+					}
 					
 				} //end try
 			
 			
-				catch (Exception ) 
+				catch (Exception ex) 
 				{ 
+					MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			
 				} // end catch
 			
@@ -315,8 +318,9 @@ namespace  MMUPageTableViewer.Printing
 					
 				} //end try
 			
-				catch (Exception) 
+				catch (Exception ex) 
 				{ 
+					MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			
 				} // end catch
 			
@@ -360,13 +364,15 @@ namespace  MMUPageTableViewer.Printing
 
 				for (int r = gridControl.TopRowIndex; r <= gridControl.ViewLayout.LastVisibleRow; r++)
 				{
-					ReturnValue.RowHeights[r] = gridControl.RowHeights[r] + (gridControl.RowHeights[r]/3);
+					int newRow = r - gridControl.TopRowIndex + 1;
+					ReturnValue.RowHeights[newRow] = gridControl.RowHeights[r] + (gridControl.RowHeights[r]/3);
 					
 					for (int c = gridControl.LeftColIndex; c <= gridControl.ViewLayout.LastVisibleCol; c++)
 					{
-						ReturnValue.ColWidths[c] = gridControl.ColWidths[c];
-						ReturnValue[r, c] = gridControl[r, c];
-						ReturnValue[r, c].Text = formParent.gridController.GetCellText(formParent.gridController.GetVirtualRowNumber(r - 1), c, false);
+						int newCol = c - gridControl.LeftColIndex + 1;
+						ReturnValue.ColWidths[newCol] = gridControl.ColWidths[c];
+						ReturnValue[newRow, newCol] = gridControl[r, c];
+						ReturnValue[newRow, newCol].Text = formParent.gridController.GetCellText(formParent.gridController.GetVirtualRowNumber(r - 1), c, false);
 					}
 				}
 			}
