@@ -189,7 +189,7 @@ namespace MMUPageTableViewer.Properties
 			if (propertyBag == null || serverOwnedProperties == null)
 				return;
 			propertyBag.UpdateProperties(serverOwnedProperties.PropertyBag);
-			propertyBag.UpdateProperties(propertyBag);
+			combinedSetOfProperties.UpdateProperties(propertyBag);
 		}
 
 		/// <summary>
