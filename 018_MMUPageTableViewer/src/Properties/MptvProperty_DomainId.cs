@@ -184,7 +184,7 @@ namespace MMUPageTableViewer.Properties
 									categoryName,							//Category name
 									Description,		//Property description
 									Value.ToString(),						//Property value
-									false,									//Not read only
+									readOnly,									//Read only flag
 									propertyGridEventHandler);			//Property grid event handler
 		}
 
