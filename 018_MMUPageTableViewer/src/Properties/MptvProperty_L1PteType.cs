@@ -167,7 +167,7 @@ namespace MMUPageTableViewer.Properties
 									Description,		//Property description
 									L1PteTypeStringList,			//StringList to add
 									0,								//Initial index
-									false,							//Not read only
+									readOnly,						//Read only flag
 									propertyGridEventHandler);	//Property grid event handler
 		}
 
