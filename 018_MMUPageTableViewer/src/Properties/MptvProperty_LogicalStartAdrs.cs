@@ -182,7 +182,7 @@ namespace MMUPageTableViewer.Properties
 									categoryName,							//Category name
 									Description,		//Property description
 									"0x" + Value.ToString("X8"),			//Property value
-									false,									//Not read only
+									readOnly,								//Read only setting
 									propertyGridEventHandler);			//Property grid event handler
 		}
 
