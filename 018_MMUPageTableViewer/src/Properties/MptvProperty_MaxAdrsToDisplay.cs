@@ -177,7 +177,7 @@ namespace MMUPageTableViewer.Properties
 									categoryName,							//Category name
 									Description,		//Property description
 									"0x" + Value.ToString("X8"),			//Property value
-									false,									//Not read only
+									readOnly,								//Read only flag
 									propertyGridEventHandler);			//Property grid event handler
 		}
 
@@ -287,17 +287,16 @@ namespace MMUPageTableViewer.Properties
 					{
 						valToUse = UInt64.Parse(inputString);
 					}
-					SetValueAndNotifyClients(valToUse);
-
 					//See if the maximum adrs entered is less than the minimum adrs
 					//to display.  If so, display an error message.
-					if(minAdrsObj != null)
+					if(minAdrsObj != null && valToUse < minAdrsObj.Value)
 					{
-						if(valToUse < minAdrsObj.Value)
-						{
-							propertyMgr.DisplayErrorMessage(Spec, "Max. Address Less Than Min. Address", "Maximum Address (0x" + valToUse.ToString("X") +
-								") < Minimum Address (0x" + MinAdrsObj.Value.ToString("X") + ")", skipRangeChecking);
-						}
+						propertyMgr.DisplayErrorMessage(Spec, "Max. Address Less Than Min. Address", "Maximum Address (0x" + valToUse.ToString("X") +
+							") < Minimum Address (0x" + MinAdrsObj.Value.ToString("X") + ")", skipRangeChecking);
+					}
+					else
+					{
+						SetValueAndNotifyClients(valToUse);
 					}
 				}
 				catch(Exception)
