@@ -172,7 +172,7 @@ namespace MMUPageTableViewer.Properties
                                     categoryName,           // Category
                                     this.Description,       // Description
                                     "0x" + this.Value.ToString("X"),
-                                    false,                  // Read Only
+                                    readOnly,               // Read Only
                                     propertyGridEventHandler);     // OnValueChanged handler
         }
 
@@ -318,7 +318,7 @@ namespace MMUPageTableViewer.Properties
                 }
                 if (exceptionOccurred)
                 {
-                    dspTaskItem.MemoryServer.RequestCExpressionEvaluation(this, userEnteredText, memRequestParams, this, null);
+                    dspTaskItem.MemoryServer.RequestCExpressionEvaluation(this, userEnteredText, memRequestParams, this, propertyDescriptorOrNull);
                 }
             }
         }
