@@ -126,7 +126,7 @@ namespace MMUPageTableViewer.Properties
                                              categoryName,                      // Category
                                              Description,                       // Description
                                              PageTableToEditStringList,        // string list to display
-                                             (UInt16)0,                         // Initial index to select
+                                             (UInt16)pteType,                   // Initial index to select
                                              false,                             // Read Only
                                              propertyGridEventHandler);         // OnValueChanged handler
         }
