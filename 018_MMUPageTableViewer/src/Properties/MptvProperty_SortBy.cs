@@ -259,7 +259,7 @@ namespace MMUPageTableViewer.Properties
         void UpdatePropertyGrid(EnumSortOptions newValue)
         {
             int newlySelectedIndex = (int)newValue - 1;
-            string newlySelectedString = this.SortByStringList[(ushort)newlySelectedIndex];
+            string newlySelectedString = (this.spec != null) ? this.SortByStringList[(ushort)newlySelectedIndex] : null;
 
             if ((this.spec != null) && (this.spec.Value != null) && (this.spec.Value.Equals(newlySelectedString) == false))
             {
