@@ -183,7 +183,7 @@ namespace MMUPageTableViewer.Properties
         public void AddToPropertyBag(CcsPropertyBag propertyBag, byte rank, string categoryName, bool readOnly)
         {
             spec = propertyBag.Add(rank, null, Name, Tooltip, typeof(string), categoryName,
-                                   Description, this.Value.ToString(), false,
+                                   Description, this.Value.ToString(), readOnly,
                                    this.propertyGridEventHandler);
         }
         
