@@ -62,6 +62,7 @@ namespace MMUPageTableViewer.StatusRegHandlers
 			listOfRegHandlers = displayHdlr.ListOfRegHandlers;
 			listOfDecoders = listOfRegHandlers.ListOfDecoders;
 
+			this.strXPathQueryRoot = strXPathQueryRoot;
 			string tmpXpath = strXPathQueryRoot;
 			if (tmpXpath.Length > 0)
 				tmpXpath += "/";
@@ -89,6 +90,7 @@ namespace MMUPageTableViewer.StatusRegHandlers
 			listOfRegHandlers = displayHdlr.ListOfRegHandlers;
 			listOfDecoders = listOfRegHandlers.ListOfDecoders;
 
+			strXPathQueryRoot = instanceToCopyFrom.StrXPathQueryRoot;
 			string tmpXpath = instanceToCopyFrom.StrXPathQueryRoot;
 			if (tmpXpath.Length > 0)
 				tmpXpath += "/";
