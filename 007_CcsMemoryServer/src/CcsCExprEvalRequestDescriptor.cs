@@ -43,7 +43,10 @@ namespace CcsMemoryServer
 
         ~CcsCExprEvalRequestDescriptor()
 		{
-			Release();
+			if (requestStatus != EnumCcsMemoryRequestStates.RequestObjectReleased)
+			{
+				Release();
+			}
             dataValueFormatter.Release();
 			dataValueFormatter = null;
 		}
