@@ -204,7 +204,7 @@ using System.Diagnostics;
             get { return lastError; }
             set {
                 lastError = value; 
-                CcsMemoryServerMgr.TraceLog( lastError.Length > 0, TraceLevel.Error, false, lastError, (ToString()), null, dspUser.ProcessorName);
+                CcsMemoryServerMgr.TraceLog( lastError != null && lastError.Length > 0, TraceLevel.Error, false, lastError, (ToString()), null, dspUser != null ? dspUser.ProcessorName : null);
             }
         }
 
