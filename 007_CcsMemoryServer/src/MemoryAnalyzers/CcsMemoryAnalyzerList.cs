@@ -112,7 +112,7 @@ namespace CcsMemoryServer.MemoryAnalyzers
     public IEnumerator GetEnumerator()
     {
       Reset();
-      return (this);
+      return ((ArrayList)analyzerList.Clone()).GetEnumerator();
     }
     #region private member variables
     ArrayList analyzerList;
