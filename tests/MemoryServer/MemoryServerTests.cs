@@ -333,4 +333,29 @@ public class MemoryServerTests
         Assert.Equal(EnumMemoryRequestErrorCodes.OK, Dsp.RequestTargetMemoryRead(null, 0x80000400, 256, Params(), b, null, out id, out err));
         Pump(() => a.Count == 1 && b.Count == 1);
     }
+
+    // A 64-bit cell written in packed-char format: its fifth character must not land on its first.
+    [Fact]
+    public void APackedCharWriteOfFiveCharactersLandsAsWritten()
+    {
+        Client c = new Client();
+        long next; string err;
+        var packed = new CcsMemoryRequestParameters(0, enumDspValueType.enumDSP_UDATA64, EnumMemoryViews.Source, 0, DSP_VALUE_FMT.FMT_PACKEDCHAR, 0);
+        Assert.Equal(EnumMemoryRequestErrorCodes.OK, Dsp.RequestTargetMemoryWrite_String(null, 0x3040, "ABCDE", packed, c, null, out next, out err));
+        Pump(() => c.Count == 1);
+        Assert.Equal(0x44434241u, Target.Dsp.ReadWord(0x3040));   // the stand-in evaluates the written value to 32 bits
+    }
+
+    [Fact]
+    public void AStartAddressCellShowsEveryHexDigitOfThePagesAddresses()
+    {
+        string adrs = null;
+        Read(Dsp, 0x1000, 16, req =>
+        {
+            var cells = new System.Collections.ArrayList { new CcsRichMemoryItemInfoImpl(CellType.STARTADDRESS) };
+            Dsp.ReadRichMemoryItems(0x1000, cells, req, true, out EnumMemoryServerErrorCodes ec);
+            adrs = ((CcsRichMemoryItemInfoImpl)cells[0]).Value;
+        });
+        Assert.Equal("00001000", adrs);
+    }
 }
