@@ -358,4 +358,12 @@ public class MemoryServerTests
         });
         Assert.Equal("00001000", adrs);
     }
+
+    [Fact]
+    public void RefreshingTheTaskListAloneListsTheDebugTasks()
+    {
+        var tasks = new System.Collections.ArrayList();
+        CcsMemoryServerMgr.GetDspTasksOrMemoryServerItems(tasks, true, null, false);
+        Assert.Equal(Array.ConvertAll(SimTask.Tasks, t => t.Name), Array.ConvertAll(tasks.ToArray(), t => ((DspTask)t).Name));
+    }
 }
