@@ -134,7 +134,7 @@ namespace CcsMemoryServer.GuiConfiguration
 			catch (Exception ex)
 			{
 				CcsMemoryServerMgr.TraceLog (true, System.Diagnostics.TraceLevel.Error, true, "Exception raised when getting default properties", 
-					"CcsDefaultPropertyValues.GetProperties",ex, memoryServer.Target.Info.StrTargetProcessorId);
+					"CcsDefaultPropertyValues.GetProperties",ex, (memoryServer != null && memoryServer.Target != null) ? memoryServer.Target.Info.StrTargetProcessorId : String.Empty);
 			}
 		}
 
