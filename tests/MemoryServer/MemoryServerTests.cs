@@ -366,4 +366,44 @@ public class MemoryServerTests
         CcsMemoryServerMgr.GetDspTasksOrMemoryServerItems(tasks, true, null, false);
         Assert.Equal(Array.ConvertAll(SimTask.Tasks, t => t.Name), Array.ConvertAll(tasks.ToArray(), t => ((DspTask)t).Name));
     }
+
+    // A hardware target finds its device XML also when the database directory's own path contains "sim".
+    [Fact]
+    public void ADatabaseDirectoryWhosePathSaysSimStillListsTheDeviceXml()
+    {
+        string root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "simulators" + Guid.NewGuid().ToString("N"));
+        string dir = System.IO.Path.Combine(root, "MemoryServerXml");
+        System.IO.Directory.CreateDirectory(dir);
+        try
+        {
+            foreach (string f in System.IO.Directory.GetFiles(CcsMemoryServerMgr.TargetDatabaseDirectoryPath, "*.xml"))
+                System.IO.File.Copy(f, System.IO.Path.Combine(dir, System.IO.Path.GetFileName(f)));
+            var discovery = new CcsMemoryServer.XmlHandlers.CcsXmlFileDiscoveryHandler(dir, Dsp.Target, null, null);
+            Assert.Equal(1, discovery.GetListOfXmlFiles(false, true));
+        }
+        finally { System.IO.Directory.Delete(root, true); }
+    }
+
+    // A loop over the register list inside another loop over it (as an event handler can run) leaves the outer loop whole.
+    [Fact]
+    public void NestedLoopsOverTheRegisterListEachSeeEveryRegister()
+    {
+        var regs = Dsp.ListOfRegisterHandlers;
+        int pairs = 0;
+        foreach (object outer in regs)
+            foreach (object inner in regs)
+                pairs++;
+        Assert.Equal(regs.Count * regs.Count, pairs);
+    }
+
+    // Device XML values in hex: a multiplier, and a number beyond 32 bits or with bit 31 set.
+    [Fact]
+    public void TheXmlHelperReadsHexDoublesAndLongs()
+    {
+        var doc = new System.Xml.XPath.XPathDocument(new System.IO.StringReader("<D><Multiplier>0x10</Multiplier></D>"));
+        var xml = new CcsMemoryServer.XmlHandlers.CcsXmlHelper("D/", doc.CreateNavigator());
+        Assert.Equal(16.0, xml.GetDouble("Multiplier", 1.0));
+        Assert.Equal(0x80000000L, xml.GetLongFromString("0x80000000", 0));
+        Assert.Equal(0x100000000L, xml.GetLongFromString("4294967296", 0));
+    }
 }
