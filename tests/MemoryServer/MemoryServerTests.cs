@@ -323,6 +323,16 @@ public class MemoryServerTests
         Assert.Equal(1u, Target.Arm.ReadWord(0x00FFF000));
     }
 
+    // The event log's IDs stop at 65535: a long-running host keeps logging past that many entries.
+    [Fact]
+    public void TheEventLogTakesEntriesPastTheLargestEventId()
+    {
+        var log = CcsEventLog.CcsEventLogClass.GetInstance();
+        for (int i = 0; i <= 0x10000; i++)
+            log.LogEvent(System.Diagnostics.EventLogEntryType.Information, "", "entry " + i);
+        log.LogException(new Exception("after"), "");
+    }
+
     [Fact]
     public void TwoOutstandingReadsOfOneRangeBothComplete()
     {
