@@ -173,7 +173,7 @@ namespace CodeComposer
 			remove
 			{
 				lock (this) {
-					int aEventSinkHelpersCount = m_aEventSinkHelpers.Count;
+					int aEventSinkHelpersCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					for (int i = 0; i < aEventSinkHelpersCount; i++) {
 						IPrimitiveLocationEvents_SinkHelper eventSinkHelper = (IPrimitiveLocationEvents_SinkHelper)m_aEventSinkHelpers[i];
 						if (eventSinkHelper.m_onGetFailedDelegate != null && eventSinkHelper.m_onGetFailedDelegate.Equals (value))
@@ -346,7 +346,7 @@ namespace CodeComposer
 			remove
 			{
 				lock (this) {
-					int aEventSinkHelpersCount = m_aEventSinkHelpers.Count;
+					int aEventSinkHelpersCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					for (int i = 0; i < aEventSinkHelpersCount; i++) {
 						IDspUserEvents8_SinkHelper eventSinkHelper = (IDspUserEvents8_SinkHelper)m_aEventSinkHelpers[i];
 						if (eventSinkHelper.m_OnProbePointDisabledDelegate != null && eventSinkHelper.m_OnProbePointDisabledDelegate.Equals (value))
@@ -382,7 +382,7 @@ namespace CodeComposer
 			remove
 			{
 				lock (this) {
-					int aEventSinkHelpersCount = m_aEventSinkHelpers.Count;
+					int aEventSinkHelpersCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					for (int i = 0; i < aEventSinkHelpersCount; i++) {
 						IDspUserEvents8_SinkHelper eventSinkHelper = (IDspUserEvents8_SinkHelper)m_aEventSinkHelpers[i];
 						if (eventSinkHelper.m_OnProbePointEnabledDelegate != null && eventSinkHelper.m_OnProbePointEnabledDelegate.Equals (value))
@@ -418,7 +418,7 @@ namespace CodeComposer
 			remove
 			{
 				lock (this) {
-					int aEventSinkHelpersCount = m_aEventSinkHelpers.Count;
+					int aEventSinkHelpersCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					for (int i = 0; i < aEventSinkHelpersCount; i++) {
 						IDspUserEvents8_SinkHelper eventSinkHelper = (IDspUserEvents8_SinkHelper)m_aEventSinkHelpers[i];
 						if (eventSinkHelper.m_OnBreakPointRemovedDelegate != null && eventSinkHelper.m_OnBreakPointRemovedDelegate.Equals (value))
@@ -454,7 +454,7 @@ namespace CodeComposer
 			remove
 			{
 				lock (this) {
-					int aEventSinkHelpersCount = m_aEventSinkHelpers.Count;
+					int aEventSinkHelpersCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					for (int i = 0; i < aEventSinkHelpersCount; i++) {
 						IDspUserEvents8_SinkHelper eventSinkHelper = (IDspUserEvents8_SinkHelper)m_aEventSinkHelpers[i];
 						if (eventSinkHelper.m_OnBreakPointDisabledDelegate != null && eventSinkHelper.m_OnBreakPointDisabledDelegate.Equals (value))
@@ -490,7 +490,7 @@ namespace CodeComposer
 			remove
 			{
 				lock (this) {
-					int aEventSinkHelpersCount = m_aEventSinkHelpers.Count;
+					int aEventSinkHelpersCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					for (int i = 0; i < aEventSinkHelpersCount; i++) {
 						IDspUserEvents8_SinkHelper eventSinkHelper = (IDspUserEvents8_SinkHelper)m_aEventSinkHelpers[i];
 						if (eventSinkHelper.m_OnBreakPointEnabledDelegate != null && eventSinkHelper.m_OnBreakPointEnabledDelegate.Equals (value))
