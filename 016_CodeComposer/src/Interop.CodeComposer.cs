@@ -55,7 +55,7 @@ IDspUserEvents4_SinkHelper helper__ = (new IDspUserEvents4_SinkHelper()); int co
 /// len__ counts helpers for every event of this interface, not just target-disconnecting ones. A
 /// remove here therefore releases the connection point only when no helper of any event remains.
 /// </summary>
-public void remove_OnTargetDisconnecting(IDspUserEvents4_OnTargetDisconnectingEventHandler value) { System.Threading.Monitor.Enter(this); try { int len__ = m_aEventSinkHelpers.Count; if ((0 < len__)) { for (int i__ = 0; (i__ < len__); i__ = (i__ + 1)) { IDspUserEvents4_SinkHelper helper__ = ((IDspUserEvents4_SinkHelper) (m_aEventSinkHelpers[i__])); if (((null != helper__.m_OnTargetDisconnectingDelegate) && helper__.m_OnTargetDisconnectingDelegate.Equals(value))) { m_aEventSinkHelpers.RemoveAt(i__); m_ConnectionPoint.Unadvise(helper__.m_dwCookie); if ((1 < len__)) { return ; }
+public void remove_OnTargetDisconnecting(IDspUserEvents4_OnTargetDisconnectingEventHandler value) { System.Threading.Monitor.Enter(this); try { if ((m_aEventSinkHelpers == null)) { return ; } int len__ = m_aEventSinkHelpers.Count; if ((0 < len__)) { for (int i__ = 0; (i__ < len__); i__ = (i__ + 1)) { IDspUserEvents4_SinkHelper helper__ = ((IDspUserEvents4_SinkHelper) (m_aEventSinkHelpers[i__])); if (((null != helper__.m_OnTargetDisconnectingDelegate) && helper__.m_OnTargetDisconnectingDelegate.Equals(value))) { m_aEventSinkHelpers.RemoveAt(i__); m_ConnectionPoint.Unadvise(helper__.m_dwCookie); if ((1 < len__)) { return ; }
 // This runs only after the last helper on this connection point has been unadvised. The RCW is
 // released and both fields are cleared together, so Init rebuilds them in step.
 System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; break; }
@@ -77,7 +77,7 @@ IDspUserEvents4_SinkHelper helper__ = (new IDspUserEvents4_SinkHelper()); int co
 /// The helper is removed from the list before Unadvise is called. If Unadvise throws, the helper is
 /// still gone from the list and cannot be matched again.
 /// </summary>
-public void remove_OnTargetDisconnected(IDspUserEvents4_OnTargetDisconnectedEventHandler value) { System.Threading.Monitor.Enter(this); try { int len__ = m_aEventSinkHelpers.Count; if ((0 < len__)) { for (int i__ = 0; (i__ < len__); i__ = (i__ + 1)) { IDspUserEvents4_SinkHelper helper__ = ((IDspUserEvents4_SinkHelper) (m_aEventSinkHelpers[i__])); if (((null != helper__.m_OnTargetDisconnectedDelegate) && helper__.m_OnTargetDisconnectedDelegate.Equals(value))) { m_aEventSinkHelpers.RemoveAt(i__); m_ConnectionPoint.Unadvise(helper__.m_dwCookie); if ((1 < len__)) { return ; }
+public void remove_OnTargetDisconnected(IDspUserEvents4_OnTargetDisconnectedEventHandler value) { System.Threading.Monitor.Enter(this); try { if ((m_aEventSinkHelpers == null)) { return ; } int len__ = m_aEventSinkHelpers.Count; if ((0 < len__)) { for (int i__ = 0; (i__ < len__); i__ = (i__ + 1)) { IDspUserEvents4_SinkHelper helper__ = ((IDspUserEvents4_SinkHelper) (m_aEventSinkHelpers[i__])); if (((null != helper__.m_OnTargetDisconnectedDelegate) && helper__.m_OnTargetDisconnectedDelegate.Equals(value))) { m_aEventSinkHelpers.RemoveAt(i__); m_ConnectionPoint.Unadvise(helper__.m_dwCookie); if ((1 < len__)) { return ; }
 // The helper count was taken before RemoveAt, so reaching this point means the list is now empty.
 System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; break; }
  }
@@ -98,7 +98,7 @@ IDspUserEvents4_SinkHelper helper__ = (new IDspUserEvents4_SinkHelper()); int co
 /// <summary>
 /// Identical matching logic to the other removes, keyed on m_OnTargetConnectingDelegate.
 /// </summary>
-public void remove_OnTargetConnecting(IDspUserEvents4_OnTargetConnectingEventHandler value) { System.Threading.Monitor.Enter(this); try { int len__ = m_aEventSinkHelpers.Count; if ((0 < len__)) { for (int i__ = 0; (i__ < len__); i__ = (i__ + 1)) { IDspUserEvents4_SinkHelper helper__ = ((IDspUserEvents4_SinkHelper) (m_aEventSinkHelpers[i__])); if (((null != helper__.m_OnTargetConnectingDelegate) && helper__.m_OnTargetConnectingDelegate.Equals(value))) { m_aEventSinkHelpers.RemoveAt(i__); m_ConnectionPoint.Unadvise(helper__.m_dwCookie); if ((1 < len__)) { return ; }
+public void remove_OnTargetConnecting(IDspUserEvents4_OnTargetConnectingEventHandler value) { System.Threading.Monitor.Enter(this); try { if ((m_aEventSinkHelpers == null)) { return ; } int len__ = m_aEventSinkHelpers.Count; if ((0 < len__)) { for (int i__ = 0; (i__ < len__); i__ = (i__ + 1)) { IDspUserEvents4_SinkHelper helper__ = ((IDspUserEvents4_SinkHelper) (m_aEventSinkHelpers[i__])); if (((null != helper__.m_OnTargetConnectingDelegate) && helper__.m_OnTargetConnectingDelegate.Equals(value))) { m_aEventSinkHelpers.RemoveAt(i__); m_ConnectionPoint.Unadvise(helper__.m_dwCookie); if ((1 < len__)) { return ; }
 // Releasing the COM reference here gives the connection point back, because no sink remains
 // advised on it.
 System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; break; }
@@ -121,7 +121,7 @@ IDspUserEvents4_SinkHelper helper__ = (new IDspUserEvents4_SinkHelper()); int co
 /// Only the first matching helper is removed, so a delegate added twice must be removed twice.
 /// </summary>
 public void remove_OnTargetConnected(IDspUserEvents4_OnTargetConnectedEventHandler 
-value) { System.Threading.Monitor.Enter(this); try { int len__ = m_aEventSinkHelpers.Count; if ((0 < len__)) { for (int i__ = 0; (i__ < len__); i__ = (i__ + 1)) { IDspUserEvents4_SinkHelper helper__ = ((IDspUserEvents4_SinkHelper) (m_aEventSinkHelpers[i__])); if (((null != helper__.m_OnTargetConnectedDelegate) && helper__.m_OnTargetConnectedDelegate.Equals(value))) { m_aEventSinkHelpers.RemoveAt(i__); m_ConnectionPoint.Unadvise(helper__.m_dwCookie); if ((1 < len__)) { return ; }
+value) { System.Threading.Monitor.Enter(this); try { if ((m_aEventSinkHelpers == null)) { return ; } int len__ = m_aEventSinkHelpers.Count; if ((0 < len__)) { for (int i__ = 0; (i__ < len__); i__ = (i__ + 1)) { IDspUserEvents4_SinkHelper helper__ = ((IDspUserEvents4_SinkHelper) (m_aEventSinkHelpers[i__])); if (((null != helper__.m_OnTargetConnectedDelegate) && helper__.m_OnTargetConnectedDelegate.Equals(value))) { m_aEventSinkHelpers.RemoveAt(i__); m_ConnectionPoint.Unadvise(helper__.m_dwCookie); if ((1 < len__)) { return ; }
 // Clears state only after the final helper of this interface is removed.
 System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; break; }
  }
@@ -153,7 +153,7 @@ IDspUserEvents5_SinkHelper helper__ = (new IDspUserEvents5_SinkHelper()); int co
 /// The scan stops at the first helper whose m_OnExtMemoryChangedDelegate equals value. Helpers for
 /// memory-map updates are skipped by the null check.
 /// </summary>
-public void remove_OnExtMemoryChanged(IDspUserEvents5_OnExtMemoryChangedEventHandler value) { System.Threading.Monitor.Enter(this); try { int len__ = m_aEventSinkHelpers.Count; if ((0 < len__)) { for (int 
+public void remove_OnExtMemoryChanged(IDspUserEvents5_OnExtMemoryChangedEventHandler value) { System.Threading.Monitor.Enter(this); try { if ((m_aEventSinkHelpers == null)) { return ; } int len__ = m_aEventSinkHelpers.Count; if ((0 < len__)) { for (int 
 i__ = 0; (i__ < len__); i__ = (i__ + 1)) { IDspUserEvents5_SinkHelper helper__ = ((IDspUserEvents5_SinkHelper) (m_aEventSinkHelpers[i__])); if (((null != helper__.m_OnExtMemoryChangedDelegate) && helper__.m_OnExtMemoryChangedDelegate.Equals(value))) { m_aEventSinkHelpers.RemoveAt(i__); m_ConnectionPoint.Unadvise(helper__.m_dwCookie); if ((1 < len__)) { return ; }
 // Reached only when this was the provider's sole remaining helper across both of its events.
 System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; break; }
@@ -173,7 +173,7 @@ IDspUserEvents5_SinkHelper helper__ = (new IDspUserEvents5_SinkHelper()); int co
 /// Matches on m_OnMemoryMapUpdateDelegate. Returns early while other helpers still remain on the
 /// connection point.
 /// </summary>
-public void remove_OnMemoryMapUpdate(IDspUserEvents5_OnMemoryMapUpdateEventHandler value) { System.Threading.Monitor.Enter(this); try { int len__ = m_aEventSinkHelpers.Count; if ((0 < len__)) { for (int i__ = 0; (i__ < len__); i__ = (i__ + 1)) { IDspUserEvents5_SinkHelper helper__ = ((IDspUserEvents5_SinkHelper) (m_aEventSinkHelpers[i__])); if (((null != helper__.m_OnMemoryMapUpdateDelegate) && helper__.m_OnMemoryMapUpdateDelegate.Equals(value))) { m_aEventSinkHelpers.RemoveAt(i__); m_ConnectionPoint.Unadvise(helper__.m_dwCookie); if ((1 < len__)) { return ; }
+public void remove_OnMemoryMapUpdate(IDspUserEvents5_OnMemoryMapUpdateEventHandler value) { System.Threading.Monitor.Enter(this); try { if ((m_aEventSinkHelpers == null)) { return ; } int len__ = m_aEventSinkHelpers.Count; if ((0 < len__)) { for (int i__ = 0; (i__ < len__); i__ = (i__ + 1)) { IDspUserEvents5_SinkHelper helper__ = ((IDspUserEvents5_SinkHelper) (m_aEventSinkHelpers[i__])); if (((null != helper__.m_OnMemoryMapUpdateDelegate) && helper__.m_OnMemoryMapUpdateDelegate.Equals(value))) { m_aEventSinkHelpers.RemoveAt(i__); m_ConnectionPoint.Unadvise(helper__.m_dwCookie); if ((1 < len__)) { return ; }
 // Same teardown as the external-memory remove. The next add on either event calls Init again.
 System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; break; }
  }
@@ -208,7 +208,7 @@ m_aEventSinkHelpers.Add(helper__); }
 /// Because this interface has only this one event, len__ is exactly the number of
 /// restore-debug-state subscriptions.
 /// </summary>
-public void remove_OnRestoreDebugState(IDspUserEvents6_OnRestoreDebugStateEventHandler value) { System.Threading.Monitor.Enter(this); try { int len__ = m_aEventSinkHelpers.Count; if ((0 < len__)) { for (int i__ = 0; (i__ < len__); i__ = (i__ + 1)) { IDspUserEvents6_SinkHelper helper__ = ((IDspUserEvents6_SinkHelper) (m_aEventSinkHelpers[i__])); if (((null != helper__.m_OnRestoreDebugStateDelegate) && helper__.m_OnRestoreDebugStateDelegate.Equals(value))) { m_aEventSinkHelpers.RemoveAt(i__); m_ConnectionPoint.Unadvise(helper__.m_dwCookie); if ((1 < len__)) { 
+public void remove_OnRestoreDebugState(IDspUserEvents6_OnRestoreDebugStateEventHandler value) { System.Threading.Monitor.Enter(this); try { if ((m_aEventSinkHelpers == null)) { return ; } int len__ = m_aEventSinkHelpers.Count; if ((0 < len__)) { for (int i__ = 0; (i__ < len__); i__ = (i__ + 1)) { IDspUserEvents6_SinkHelper helper__ = ((IDspUserEvents6_SinkHelper) (m_aEventSinkHelpers[i__])); if (((null != helper__.m_OnRestoreDebugStateDelegate) && helper__.m_OnRestoreDebugStateDelegate.Equals(value))) { m_aEventSinkHelpers.RemoveAt(i__); m_ConnectionPoint.Unadvise(helper__.m_dwCookie); if ((1 < len__)) { 
 // Other subscriptions remain, so the connection point stays advised and usable.
 return ; }
 // The last subscription is gone, so the connection point is released and the list discarded.
@@ -240,7 +240,7 @@ IDspUserEvents7_SinkHelper helper__ = (new IDspUserEvents7_SinkHelper()); int co
 /// Finds the first helper whose delegate equals value, removes it from the list and unadvises its
 /// cookie.
 /// </summary>
-public void remove_OnSimModeChanged(IDspUserEvents7_OnSimModeChangedEventHandler value) { System.Threading.Monitor.Enter(this); try { int len__ = m_aEventSinkHelpers.Count; if ((0 < len__)) { for (int i__ = 0; (i__ < len__); i__ = (i__ + 1)) { IDspUserEvents7_SinkHelper helper__ = ((IDspUserEvents7_SinkHelper) (m_aEventSinkHelpers[i__])); if (((null != helper__.m_OnSimModeChangedDelegate) && helper__.m_OnSimModeChangedDelegate.Equals(value))) { m_aEventSinkHelpers.RemoveAt(i__); m_ConnectionPoint.Unadvise(helper__.m_dwCookie); if ((1 < len__)) { 
+public void remove_OnSimModeChanged(IDspUserEvents7_OnSimModeChangedEventHandler value) { System.Threading.Monitor.Enter(this); try { if ((m_aEventSinkHelpers == null)) { return ; } int len__ = m_aEventSinkHelpers.Count; if ((0 < len__)) { for (int i__ = 0; (i__ < len__); i__ = (i__ + 1)) { IDspUserEvents7_SinkHelper helper__ = ((IDspUserEvents7_SinkHelper) (m_aEventSinkHelpers[i__])); if (((null != helper__.m_OnSimModeChangedDelegate) && helper__.m_OnSimModeChangedDelegate.Equals(value))) { m_aEventSinkHelpers.RemoveAt(i__); m_ConnectionPoint.Unadvise(helper__.m_dwCookie); if ((1 < len__)) { 
 return ; }
 // Only reached when len__ was 1 before removal, so no sim-mode subscription is left.
 System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_ConnectionPoint = null; m_aEventSinkHelpers = null; break; }
