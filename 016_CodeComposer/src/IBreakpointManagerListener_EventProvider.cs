@@ -93,8 +93,8 @@ namespace CodeComposer
 
 		/// <summary>
 		/// Removes only the first sink whose handler equals the given one, by delegate equality
-		/// (same method and target); a handler never added, or null, changes nothing. It expects an
-		/// earlier add, because the list is null before the first add and after the last removal.
+		/// (same method and target); a handler never added, or null, changes nothing, also while the
+		/// list is null before the first add and after the last removal.
 		/// </summary>
 		public void remove_BatchUpdateFinished(IBreakpointManagerListener_BatchUpdateFinishedEventHandler handler)
 		{
@@ -103,7 +103,7 @@ namespace CodeComposer
 			{
 				// count is taken before any removal and later tells whether the sink being removed
 				// was the last one.
-				int count = m_aEventSinkHelpers.Count;
+				int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				int index = 0;
 				if (0 < count)
 				{
@@ -179,7 +179,7 @@ namespace CodeComposer
 			Monitor.Enter(this);
 			try
 			{
-				int count = m_aEventSinkHelpers.Count;
+				int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				int index = 0;
 				if (0 < count)
 				{
@@ -245,7 +245,7 @@ namespace CodeComposer
 			Monitor.Enter(this);
 			try
 			{
-				int count = m_aEventSinkHelpers.Count;
+				int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				int index = 0;
 				if (0 < count)
 				{
@@ -311,7 +311,7 @@ namespace CodeComposer
 			Monitor.Enter(this);
 			try
 			{
-				int count = m_aEventSinkHelpers.Count;
+				int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				int index = 0;
 				if (0 < count)
 				{
@@ -377,7 +377,7 @@ namespace CodeComposer
 			Monitor.Enter(this);
 			try
 			{
-				int count = m_aEventSinkHelpers.Count;
+				int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				int index = 0;
 				if (0 < count)
 				{
@@ -442,7 +442,7 @@ namespace CodeComposer
 			Monitor.Enter(this);
 			try
 			{
-				int count = m_aEventSinkHelpers.Count;
+				int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				int index = 0;
 				if (0 < count)
 				{
@@ -508,7 +508,7 @@ namespace CodeComposer
 			Monitor.Enter(this);
 			try
 			{
-				int count = m_aEventSinkHelpers.Count;
+				int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				int index = 0;
 				if (0 < count)
 				{
@@ -574,7 +574,7 @@ namespace CodeComposer
 			Monitor.Enter(this);
 			try
 			{
-				int count = m_aEventSinkHelpers.Count;
+				int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				int index = 0;
 				if (0 < count)
 				{
@@ -640,7 +640,7 @@ namespace CodeComposer
 			Monitor.Enter(this);
 			try
 			{
-				int count = m_aEventSinkHelpers.Count;
+				int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				int index = 0;
 				if (0 < count)
 				{
@@ -705,7 +705,7 @@ namespace CodeComposer
 			Monitor.Enter(this);
 			try
 			{
-				int count = m_aEventSinkHelpers.Count;
+				int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				int index = 0;
 				if (0 < count)
 				{
@@ -771,7 +771,7 @@ namespace CodeComposer
 			Monitor.Enter(this);
 			try
 			{
-				int count = m_aEventSinkHelpers.Count;
+				int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				int index = 0;
 				if (0 < count)
 				{
