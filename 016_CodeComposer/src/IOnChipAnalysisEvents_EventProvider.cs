@@ -61,15 +61,15 @@ namespace CodeComposer
 		}
 
 		/// <summary>
-		/// Removes one registration per call, the oldest equal handler; the list is null before any
-		/// add, so an earlier add is expected.
+		/// Removes one registration per call, the oldest equal handler; with no add before it, it
+		/// changes nothing.
 		/// </summary>
 		public void remove_OnCountersReset(IOnChipAnalysisEvents_OnCountersResetEventHandler handler)
 		{
 			Monitor.Enter(this);
 			try
 			{
-				int count = m_aEventSinkHelpers.Count;
+				int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				int index = 0;
 				if (0 < count)
 				{
@@ -133,7 +133,7 @@ namespace CodeComposer
 			Monitor.Enter(this);
 			try
 			{
-				int count = m_aEventSinkHelpers.Count;
+				int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				int index = 0;
 				if (0 < count)
 				{
