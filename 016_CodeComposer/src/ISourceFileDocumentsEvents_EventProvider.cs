@@ -66,8 +66,8 @@ internal sealed partial class ISourceFileDocumentsEvents_EventProvider : ISource
 	}
 
 	/// <summary>
-	/// The list must exist, so this expects at least one earlier add; only the first sink whose
-	/// saved-file delegate is equal is removed, and a delegate added twice needs two removes.
+	/// Before any add this changes nothing; only the first sink whose saved-file delegate is
+	/// equal is removed, and a delegate added twice needs two removes.
 	/// </summary>
 	public void remove_OnFileSaved(ISourceFileDocumentsEvents_OnFileSavedEventHandler OldDelegate)
 	{
@@ -77,7 +77,7 @@ internal sealed partial class ISourceFileDocumentsEvents_EventProvider : ISource
 			// Taken before RemoveAt, so a value of 1 means the list has just become empty; for
 			// example, with two subscriptions the first remove sees 2 and keeps the connection
 			// point, and the second sees 1 and releases it.
-			int count = m_aEventSinkHelpers.Count;
+			int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 			for (int i = 0;i<count;i++)
 			{
 				ISourceFileDocumentsEvents_SinkHelper pSink = (ISourceFileDocumentsEvents_SinkHelper)(m_aEventSinkHelpers[i]);
@@ -131,7 +131,7 @@ internal sealed partial class ISourceFileDocumentsEvents_EventProvider : ISource
 		Monitor.Enter(this);
 		try
 		{
-			int count = m_aEventSinkHelpers.Count;
+			int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 			for (int i = 0;i<count;i++)
 			{
 				ISourceFileDocumentsEvents_SinkHelper pSink = (ISourceFileDocumentsEvents_SinkHelper)(m_aEventSinkHelpers[i]);
@@ -182,7 +182,7 @@ internal sealed partial class ISourceFileDocumentsEvents_EventProvider : ISource
 		Monitor.Enter(this);
 		try
 		{
-			int count = m_aEventSinkHelpers.Count;
+			int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 			for (int i = 0;i<count;i++)
 			{
 				ISourceFileDocumentsEvents_SinkHelper pSink = (ISourceFileDocumentsEvents_SinkHelper)(m_aEventSinkHelpers[i]);
@@ -233,7 +233,7 @@ internal sealed partial class ISourceFileDocumentsEvents_EventProvider : ISource
 		Monitor.Enter(this);
 		try
 		{
-			int count = m_aEventSinkHelpers.Count;
+			int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 			for (int i = 0;i<count;i++)
 			{
 				ISourceFileDocumentsEvents_SinkHelper pSink = (ISourceFileDocumentsEvents_SinkHelper)(m_aEventSinkHelpers[i]);
