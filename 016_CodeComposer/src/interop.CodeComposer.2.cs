@@ -97,7 +97,7 @@ namespace CodeComposer {
 			try {
 				// count is read before RemoveAt, so count == 1 below means the list held only this
 				// sink and is now empty.
-				int count = m_aEventSinkHelpers.Count;
+				int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++) {
 					IDspUserEvents2_SinkHelper sinkHelper = (IDspUserEvents2_SinkHelper) (m_aEventSinkHelpers[i]);
 					// The null check skips sinks made for the other event. Delegate Equals
@@ -157,7 +157,7 @@ namespace CodeComposer {
 		public void remove_OnCExprEvaluatedLV(IDspUserEvents2_OnCExprEvaluatedLVEventHandler eventHandler) {
 			System.Threading.Monitor.Enter(this);
 			try {
-				int count = m_aEventSinkHelpers.Count;
+				int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++) {
 					IDspUserEvents2_SinkHelper sinkHelper = (IDspUserEvents2_SinkHelper) (m_aEventSinkHelpers[i]);
 					if (sinkHelper.m_OnCExprEvaluatedLVDelegate != null && sinkHelper.m_OnCExprEvaluatedLVDelegate.Equals(eventHandler)) {
@@ -248,7 +248,7 @@ namespace CodeComposer {
 		public void remove_OnStartFileLoad(IDspUserEvents3_OnStartFileLoadEventHandler eventHandler) {
 			System.Threading.Monitor.Enter(this);
 			try {
-				int count = m_aEventSinkHelpers.Count;
+				int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++) {
 					IDspUserEvents3_SinkHelper sinkHelper = (IDspUserEvents3_SinkHelper) (m_aEventSinkHelpers[i]);
 					if (sinkHelper.m_OnStartFileLoadDelegate != null && sinkHelper.m_OnStartFileLoadDelegate.Equals(eventHandler)) {
@@ -336,7 +336,7 @@ namespace CodeComposer {
 			try {
 				// Because count is captured here, the count == 1 test below means "this was the
 				// only subscription", not "one remains".
-				int count = m_aEventSinkHelpers.Count;
+				int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++) {
 					IStatusBarEvents_SinkHelper sinkHelper = (IStatusBarEvents_SinkHelper) (m_aEventSinkHelpers[i]);
 					if (sinkHelper.m_OnCancelButtonClickedDelegate != null && sinkHelper.m_OnCancelButtonClickedDelegate.Equals(eventHandler)) {
@@ -420,7 +420,7 @@ namespace CodeComposer {
 		public void remove_OnConfigChange(IPinConnectEvents_OnConfigChangeEventHandler eventHandler) {
 			System.Threading.Monitor.Enter(this);
 			try {
-				int count = m_aEventSinkHelpers.Count;
+				int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++) {
 					IPinConnectEvents_SinkHelper sinkHelper = (IPinConnectEvents_SinkHelper) (m_aEventSinkHelpers[i]);
 					// Matches by delegate equality; a handler that was never added leaves the list
@@ -512,7 +512,7 @@ namespace CodeComposer {
 		public void remove_OnSelected(ISrcLineRefEvents_OnSelectedEventHandler eventHandler) {
 			System.Threading.Monitor.Enter(this);
 			try {
-				int count = m_aEventSinkHelpers.Count;
+				int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++) {
 					ISrcLineRefEvents_SinkHelper sinkHelper = (ISrcLineRefEvents_SinkHelper) (m_aEventSinkHelpers[i]);
 					// Sinks created for probe hits or changes have a null selection field and are
@@ -561,7 +561,7 @@ namespace CodeComposer {
 		public void remove_OnProbePointHit(ISrcLineRefEvents_OnProbePointHitEventHandler eventHandler) {
 			System.Threading.Monitor.Enter(this);
 			try {
-				int count = m_aEventSinkHelpers.Count;
+				int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++) {
 					ISrcLineRefEvents_SinkHelper sinkHelper = (ISrcLineRefEvents_SinkHelper) (m_aEventSinkHelpers[i]);
 					// Only a sink whose probe-hit field equals this handler is removed; sinks for
@@ -606,7 +606,7 @@ namespace CodeComposer {
 		public void remove_OnChange(ISrcLineRefEvents_OnChangeEventHandler eventHandler) {
 			System.Threading.Monitor.Enter(this);
 			try {
-				int count = m_aEventSinkHelpers.Count;
+				int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++) {
 					ISrcLineRefEvents_SinkHelper sinkHelper = (ISrcLineRefEvents_SinkHelper) (m_aEventSinkHelpers[i]);
 					if (sinkHelper.m_OnChangeDelegate != null && sinkHelper.m_OnChangeDelegate.Equals(eventHandler)) {
@@ -692,7 +692,7 @@ namespace CodeComposer {
 		public void remove_OnRegistersChanged(IRegisterServerEvents_OnRegistersChangedEventHandler eventHandler) {
 			System.Threading.Monitor.Enter(this);
 			try {
-				int count = m_aEventSinkHelpers.Count;
+				int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++) {
 					IRegisterServerEvents_SinkHelper sinkHelper = (IRegisterServerEvents_SinkHelper) (m_aEventSinkHelpers[i]);
 					// A handler added twice has two sinks; each removal drops only the first one
