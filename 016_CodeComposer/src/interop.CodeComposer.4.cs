@@ -59,7 +59,7 @@ internal sealed partial class ISourceFileDocumentsEvents2_EventProvider: ISource
   public void remove_OnFileBeforeSave(ISourceFileDocumentsEvents2_OnFileBeforeSaveEventHandler handler)
   {
     lock(this){
-      int count=m_aEventSinkHelpers.Count;
+      int count=m_aEventSinkHelpers==null ? 0 : m_aEventSinkHelpers.Count;
       int index=0;
       if(0<count){
         while(true){
@@ -136,7 +136,7 @@ internal sealed partial class IProfileSessionEvents_EventProvider: IProfileSessi
   public void remove_OnProfilePointError(IProfileSessionEvents_OnProfilePointErrorEventHandler handler)
   {
     lock(this){
-      int count=m_aEventSinkHelpers.Count;
+      int count=m_aEventSinkHelpers==null ? 0 : m_aEventSinkHelpers.Count;
       int index=0;
       if(0<count){
         while(true){
@@ -176,7 +176,7 @@ internal sealed partial class IProfileSessionEvents_EventProvider: IProfileSessi
   public void remove_OnResultUpdated(IProfileSessionEvents_OnResultUpdatedEventHandler handler)
   {
     lock(this){
-      int count=m_aEventSinkHelpers.Count;
+      int count=m_aEventSinkHelpers==null ? 0 : m_aEventSinkHelpers.Count;
       int index=0;
       if(0<count){
         while(true){
