@@ -110,8 +110,7 @@ internal sealed partial class IDspUserEvents11_EventProvider : IDspUserEvents11_
     
     /// <summary>
     /// Detaches the first helper whose delegate equals the handler; an unmatched handler leaves
-    /// everything unchanged. Expects an earlier add, since m_aEventSinkHelpers is null until Init
-    /// runs.
+    /// everything unchanged, as does a remove before the first add.
     /// </summary>
     public void remove_OnRefreshWindow(IDspUserEvents11_OnRefreshWindowEventHandler handler)
     {
@@ -119,7 +118,7 @@ internal sealed partial class IDspUserEvents11_EventProvider : IDspUserEvents11_
         try 
         {
             // The count taken before removal decides below whether any other helper remains.
-            int eventSinkCount = m_aEventSinkHelpers.Count;
+            int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
             for (int i = 0; (i < eventSinkCount); i = (i + 1))
             {
                 IDspUserEvents11_SinkHelper sinkHelper = ((IDspUserEvents11_SinkHelper) (m_aEventSinkHelpers[i]));
@@ -233,7 +232,7 @@ internal sealed partial class IDspUserEvents10_EventProvider : IDspUserEvents10_
         Monitor.Enter(this);
         try 
         {
-            int eventSinkCount = m_aEventSinkHelpers.Count;
+            int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
             for (int i = 0; (i < eventSinkCount); i = (i + 1))
             {
                 IDspUserEvents10_SinkHelper sinkHelper = ((IDspUserEvents10_SinkHelper) (m_aEventSinkHelpers[i]));
@@ -342,7 +341,7 @@ internal sealed partial class IDspUserEvents13_EventProvider : IDspUserEvents13_
         Monitor.Enter(this);
         try 
         {
-            int eventSinkCount = m_aEventSinkHelpers.Count;
+            int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
             for (int i = 0; (i < eventSinkCount); i = (i + 1))
             {
                 IDspUserEvents13_SinkHelper sinkHelper = ((IDspUserEvents13_SinkHelper) (m_aEventSinkHelpers[i]));
@@ -405,7 +404,7 @@ internal sealed partial class IDspUserEvents13_EventProvider : IDspUserEvents13_
         Monitor.Enter(this);
         try 
         {
-            int eventSinkCount = m_aEventSinkHelpers.Count;
+            int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
             for (int i = 0; (i < eventSinkCount); i = (i + 1))
             {
                 IDspUserEvents13_SinkHelper sinkHelper = ((IDspUserEvents13_SinkHelper) (m_aEventSinkHelpers[i]));
@@ -520,7 +519,7 @@ internal sealed partial class IDspUserEvents12_EventProvider : IDspUserEvents12_
         Monitor.Enter(this);
         try 
         {
-            int eventSinkCount = m_aEventSinkHelpers.Count;
+            int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
             for (int i = 0; (i < eventSinkCount); i = (i + 1))
             {
                 IDspUserEvents12_SinkHelper sinkHelper = ((IDspUserEvents12_SinkHelper) (m_aEventSinkHelpers[i]));
@@ -627,7 +626,7 @@ internal sealed partial class IDebugControlWindowEvents2_EventProvider : IDebugC
         Monitor.Enter(this);
         try 
         {
-            int eventSinkCount = m_aEventSinkHelpers.Count;
+            int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
             for (int i = 0; (i < eventSinkCount); i = (i + 1))
             {
                 // Helpers created for control-window-moved leave this field null, so only plugin
@@ -688,7 +687,7 @@ internal sealed partial class IDebugControlWindowEvents2_EventProvider : IDebugC
         Monitor.Enter(this);
         try 
         {
-            int eventSinkCount = m_aEventSinkHelpers.Count;
+            int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
             for (int i = 0; (i < eventSinkCount); i = (i + 1))
             {
                 IDebugControlWindowEvents2_SinkHelper sinkHelper = ((IDebugControlWindowEvents2_SinkHelper) (m_aEventSinkHelpers[i]));
