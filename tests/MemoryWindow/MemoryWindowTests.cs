@@ -354,6 +354,77 @@ public class MemoryWindowTests : IDisposable
         Assert.Equal(before, Target.Dsp.ReadWord(0x1FFC));
     }
 
+    [Fact]
+    public void ArrowKeysReportTheAddressOfTheCellTheyMoveTo()
+    {
+        MemWindow w = Open();
+        GoTo(w, "0x3000", 0x3000);
+        w.m_memGrid.CurrentCell.MoveTo(2, 2);
+        foreach (Keys key in new[] { Keys.Right, Keys.Down, Keys.Left, Keys.Up })
+        {
+            Assert.True(w.ProcessKeys((uint)key));
+            Assert.Equal(w.Table.GetCellAddress(w.m_memGrid.CurrentCell.RowIndex - 1, w.m_memGrid.CurrentCell.ColIndex - 1),
+                Controller(w).Properties.PropertyFactory.CCSSelectedAdrsProps.Adrs);
+        }
+    }
+
+    [Fact]
+    public void ASecondWindowLeavesTheFirstWindowsBlankCellsBlank()
+    {
+        MemWindow w = Open();
+        GoTo(w, "gData - 4", 0x1FFC);
+        using (Form other = new Form())
+        {
+            MemWindow w2 = new MemWindow();
+            other.Controls.Add(w2);
+            other.Show();
+            w2.SetParentActiveXControl(new SimMemoryWindowShell());
+            ITargetAdapter adapter;
+            w2.GetTargetAdapter(out adapter);
+            adapter.ConnectToCcs(SimTask.Dsp);
+            Pump(() => w2.Table != null && w2.Table.Rows > 0);
+            Assert.True(w.Table.IsBlankCell(0, 2));
+            adapter.Shutdown();
+        }
+    }
+
+    [Fact]
+    public void ClosesAWindowThatNeverConnected()
+    {
+        using (Form f = new Form())
+        {
+            MemWindow w = new MemWindow();
+            f.Controls.Add(w);
+            f.Show();
+            w.SetParentActiveXControl(new SimMemoryWindowShell());
+            ITargetAdapter adapter;
+            w.GetTargetAdapter(out adapter);
+            adapter.Shutdown();
+        }
+    }
+
+    [Fact]
+    public void RestoringAnEmptyWorkspaceLeavesTheWindowActive()
+    {
+        MemWindow w = Open();
+        w.SetMemoryWindowProperties("");
+        Assert.Equal(MemWinController.STATE_MACHINE.ACTIVE, Controller(w).CurrentState);
+    }
+
+    [Fact]
+    public void PrintsARangeWithinOneRow()
+    {
+        MemWindow w = Open();
+        GoTo(w, "0x3000", 0x3000);
+        PrintConfig dlg = new PrintConfig { MemGrid = w.m_memGrid, MemTable = w.Table, MemWindowParent = w, TargetName = "C6416" };
+        ((TextBox)Field(dlg, "m_TBFromAddr")).Text = "0x3004";
+        ((TextBox)Field(dlg, "m_TBToAddr")).Text = "0x3008";
+        GridControl grid = (GridControl)typeof(PrintConfig).GetMethod("CreateGridOfRange", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, null);
+        Assert.Equal(2, grid.ColCount);
+        Assert.Equal(Shown(w, 1, 3), grid[1, 1].Text);
+        Assert.Equal(Shown(w, 1, 4), grid[1, 2].Text);
+    }
+
     [Theory]
     [InlineData(CodeComposer.DSP_VALUE_FMT.FMT_SIGNEDINT, 8, MemWinProperties.MemoryDisplayFormat.SignedInt_8Bit)]
     [InlineData(CodeComposer.DSP_VALUE_FMT.FMT_SIGNEDINT, 40, MemWinProperties.MemoryDisplayFormat.SignedInt_40Bit)]
