@@ -21,8 +21,8 @@ namespace CacheTagRamViewer.Properties
     public class CtrvProperty_SortBy : IUserConfigurableProperty, IDisposable
     {
         /// <summary>
-        /// Default LineAddress. Its display text "Line Address" sits at list position 7, the number
-        /// passed to AddStringList.
+        /// Default LineAddress, whose display text "Line Address" sits at list position 7. Passed to
+        /// AddStringList as the initial index, so the grid entry starts on the stored order.
         /// </summary>
         private EnumSortOptions sortBy = EnumSortOptions.LineAddress;
         /// <summary>
@@ -43,8 +43,7 @@ namespace CacheTagRamViewer.Properties
         public CcsStringList SortByStringList = null;
 
         /// <summary>
-        /// Null until AddToPropertyBag. UpdatePropertyGrid skips writing to it before then, but it
-        /// still reads from the list.
+        /// Null until AddToPropertyBag. UpdatePropertyGrid skips it and the list before then.
         /// </summary>
         CcsPropertySpec spec = null;
         string xmlName = "SortBy";
@@ -213,10 +212,9 @@ namespace CacheTagRamViewer.Properties
             SortByStringList.Add("Symbol Name");
 
             // Unlike the check box properties, this passes the instance itself rather than null as
-            // the second argument. The 7 is the list position of "Line Address", the same entry as
-            // the default sortBy.
+            // the second argument. The stored order's value is its list position.
             spec = propertyBag.AddStringList(rank, this, Name, Tooltip, categoryName,
-                    Description, SortByStringList, (ushort)7, false, propertyGridEventHandler);
+                    Description, SortByStringList, (ushort)sortBy, readOnly, propertyGridEventHandler);
 
         }
 
@@ -252,7 +250,7 @@ namespace CacheTagRamViewer.Properties
             // Casting to ushort turns the enum's numeric value into a list position. For example,
             // a member whose value is 2 selects "Set Number", the third entry.
             ushort ui16SortOptionIdx = (ushort)newValue;
-            string strUpdatedValue = SortByStringList[ui16SortOptionIdx];
+            string strUpdatedValue = (spec != null) ? SortByStringList[ui16SortOptionIdx] : null;
 
             // only update value in the property grid if it has changed
             if (spec != null)
