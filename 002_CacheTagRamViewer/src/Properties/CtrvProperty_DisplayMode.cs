@@ -205,7 +205,7 @@ namespace CacheTagRamViewer.Properties
             // The returned spec is kept for UpdatePropertyGrid, and the string list supplies the
             // choices the grid offers.
             this.spec = propertyBag.AddStringList(rank, this, Name, Tooltip, categoryName, Description, 
-                                                  DisplayModeStringList, (UInt16) this.displayMode, false, this.propertyGridEventHandler);
+                                                  DisplayModeStringList, (UInt16) this.displayMode, readOnly, this.propertyGridEventHandler);
         }
 
         #endregion
