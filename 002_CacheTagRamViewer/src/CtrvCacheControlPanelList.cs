@@ -229,7 +229,7 @@ namespace CacheTagRamViewer
         public System.Collections.IEnumerator GetEnumerator()
         {
             Reset();
-            return (System.Collections.IEnumerator)this;
+            return list.GetEnumerator();
         }
 
         #endregion
