@@ -1067,6 +1067,7 @@ namespace CacheTagRamViewer
 		    prntConfig.FormParent = this;
 			prntConfig.TargetName = strTarget;
 			prntConfig.ShowDialog();
+			prntConfig.Dispose();
 		}
 		public void WndKillFocus(int HndWnd)
 		{
