@@ -259,6 +259,7 @@ namespace CacheTagRamViewer.Printing
 					FormPrntDlg.AllowSelection = true;	// Mono's dialog sets All pages unless it may offer the selection
 					if (FormPrntDlg.ShowDialog() == DialogResult.OK && tocPrintDocument != null)
 						tocPrintDocument.Print();
+					FormPrntDlg.Dispose();
 				}
 				catch(Exception ex)
 				{
