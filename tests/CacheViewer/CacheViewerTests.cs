@@ -112,6 +112,13 @@ public class CacheViewerTests : IDisposable
         Assert.Equal("Symbol", ((CtrvGridColumnFormatInfo)Grid[0, CtrvGridController.COL_Symbols].Tag).ColumnHeadingText);
         Assert.All(Controller.DisplayList.Cast<CtrvCacheLineHdlr>(), l => Assert.Single(l.ListOfSymbols));
         Assert.Contains(Column(CtrvGridController.COL_Symbols), s => s.StartsWith("gData"));
+
+        // With invalid lines shown, only the address range keeps gData's first line out.
+        Props.ShowInvalidCacheLinesObj.Value = true;
+        Core.PerCoreProperties.MinAdrsToDisplayObj.Value = 0x2040;
+        Core.PerCoreProperties.MaxAdrsToDisplayObj.Value = 0x7FFFFFFF;
+        Pump();
+        Assert.Equal(new[] { "0x00002040" }, Column(CtrvGridController.COL_LineAdrs));
     }
 
     [Fact]
