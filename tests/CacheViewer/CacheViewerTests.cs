@@ -258,11 +258,33 @@ public class CacheViewerTests : IDisposable
     public void ShowsTheLinesAgainAfterAReconnect()
     {
         Open();
+        int gridTop = w.VirtualGrid.Top;
         Target.Connect(false);
         Pump();
         Target.Connect(true);
         Pump();
         Assert.True(RowOf(0x2000) > 0);
+
+        // The viewer's own reconnect: the dashboard in its place, no gap above the lines.
+        adaptor.Shutdown();
+        Assert.True(adaptor.ConnectToCcs(SimTask.Dsp));
+        Pump();
+        Assert.True(RowOf(0x2000) > 0);
+        Assert.Equal(gridTop, w.VirtualGrid.Top);
+    }
+
+    [Fact]
+    public void RefreshBeforeAConnection()
+    {
+        Form f = new Form();
+        forms.Add(f);
+        w = new FormCacheView { Dock = DockStyle.Fill };
+        f.Controls.Add(w);
+        w.SetParentActiveXControl(new SimCacheViewerShell());
+        f.Show();
+        Pump();
+        Get<Button>(w, "btnRefresh").PerformClick();
+        Assert.True(Get<Control>(w, "pnlNotConnected").Visible);
     }
 
     [Fact]
