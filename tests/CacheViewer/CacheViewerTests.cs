@@ -369,6 +369,8 @@ public class CacheViewerTests : IDisposable
         CtrvPrintDocument print = new CtrvPrintDocument("Cache Tag RAM View", Grid, false) { PrintController = new StandardPrintController() };
         print.Print();
         Assert.Equal(print.PrinterSettings.MaximumPage + 1, Get<int>(print, "pageNo"));
+        print.Print();   // again, as the preview window's Print button does: numbered from one again
+        Assert.Equal(print.PrinterSettings.MaximumPage + 1, Get<int>(print, "pageNo"));
     }
 
     [Fact]
