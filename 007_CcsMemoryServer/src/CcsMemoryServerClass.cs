@@ -2772,12 +2772,12 @@ namespace CcsMemoryServer
                         Marshal.ReleaseComObject(clientInstance);
                     }
                 }
-                CcsMemoryServerMgr.TraceLog(false, TraceLevel.Info, false, "UnRegistered RefreshRequired callback client " + clientInstance.ToString() + " [count = " + listOfCallbackClientsForRefreshRequired.Count.ToString() + "]",
+                CcsMemoryServerMgr.TraceLog(false, TraceLevel.Info, false, "UnRegistered RefreshRequired callback client " + clientInstance?.ToString() + " [count = " + listOfCallbackClientsForRefreshRequired.Count.ToString() + "]",
                             "CcsMemoryServer.UnRegisterForRefreshRequiredCallback", null, target.Info.StrTargetProcessorId);
             }
             else
             {
-                CcsMemoryServerMgr.TraceLog(false, TraceLevel.Error, false, "Could not UnRegistered RefreshRequired callback client " + clientInstance.ToString() + " [not found in list, count = " + listOfCallbackClientsForRefreshRequired.Count.ToString(),
+                CcsMemoryServerMgr.TraceLog(false, TraceLevel.Error, false, "Could not UnRegistered RefreshRequired callback client " + clientInstance?.ToString() + " [not found in list, count = " + listOfCallbackClientsForRefreshRequired.Count.ToString(),
                             "CcsMemoryServer.UnRegisterForRefreshRequiredCallback", null, target.Info.StrTargetProcessorId);
             }
         }
