@@ -30,6 +30,13 @@ namespace MemoryWindow
 			pageNo = 1;
 		}
 
+		// Each print or preview numbers its pages from one.
+		protected override void OnBeginPrint(PrintEventArgs e)
+		{
+			base.OnBeginPrint(e);
+			pageNo = 1;
+		}
+
 		protected override void OnPrintPage(PrintPageEventArgs ev) 
 		{
 			base.OnPrintPage (ev);
