@@ -170,7 +170,7 @@ namespace RegisterWindow
 			res = 0;
 			if(IsBin(Value))
 			{
-				Value = Value.Substring(0,Value.Length);
+				Value = Value.Trim();
 				ulong val = 0;
 				for(int ctr = Value.Length-1;ctr >= 0;ctr--)
 				{
