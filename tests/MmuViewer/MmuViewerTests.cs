@@ -242,6 +242,19 @@ public class MmuViewerTests : IDisposable
     }
 
     [Fact]
+    public void PrintsTheVisibleCellsOfAGridScrolledRight()
+    {
+        Open();
+        Grid.LeftColIndex = 2;
+        Form config = null;
+        GridControl printed = null;
+        Modal(w.Print_Select,
+            d => { config = d; Get<RadioButton>(d, "m_RBVisibleCells").Checked = true; Get<Button>(d, "m_buttonPrintPrev").PerformClick(); },
+            p => { printed = Get<GridControl>(((PrintPreviewDialog)p).Document, "m_grid"); p.Close(); config.BeginInvoke((Action)config.Close); });
+        Assert.Equal("0x0000A000", printed[RowOf(0x00100000) + 1, Controller.COL_PhysicalAdrs - 1].Text);
+    }
+
+    [Fact]
     public void CopiesARow()
     {
         Open();
