@@ -190,6 +190,17 @@ public class MmuViewerTests : IDisposable
     }
 
     [Fact]
+    public void TakesDashboardAndRangeChangesAfterADisconnect()
+    {
+        Open();
+        adaptor.Shutdown();
+        Get<CheckBox>(w, "chkBoxSystemReadAccess").Checked = true;
+        Props.MaxAdrsToDisplayObj.Spec.Value = "0x0000AFFF";
+        Assert.Equal("Physical Address Range: 0x00000000 to 0x0000AFFF", Get<Label>(w, "lblAdrsRange").Text);
+        Assert.Equal("Disconnected.", Status.StrActionStatus);
+    }
+
+    [Fact]
     public void CancelsALongRead()
     {
         Open();
