@@ -784,6 +784,7 @@ namespace MMUPageTableViewer
             pconf.FormParent = this;
             pconf.TargetName = TargetName;
             pconf.ShowDialog();
+            pconf.Dispose();
         }
 
 
