@@ -127,7 +127,7 @@ namespace MMUPageTableViewer.Properties
                                              Description,                       // Description
                                              PageTableToEditStringList,        // string list to display
                                              (UInt16)pteType,                   // Initial index to select
-                                             false,                             // Read Only
+                                             readOnly,                          // Read Only
                                              propertyGridEventHandler);         // OnValueChanged handler
         }
 
