@@ -185,7 +185,7 @@ namespace MMUPageTableViewer.Properties
                                     categoryName,           // Category
                                     this.Description,       // Description
                                     "0x" + this.Value.ToString("X"),
-                                    false,                  // Read Only
+                                    readOnly,               // Read Only
                                     propertyGridEventHandler);     // OnValueChanged handler
         }
         #endregion
