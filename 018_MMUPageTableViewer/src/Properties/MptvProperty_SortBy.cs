@@ -227,7 +227,7 @@ namespace MMUPageTableViewer.Properties
             this.SortByStringList.Add("L1 Table Address");
             this.SortByStringList.Add("L2 Table Address");
             spec = propertyBag.AddStringList(rank, this, Name, Tooltip, categoryName, Description, this.SortByStringList,
-                                             (ushort)((int)Value - 1), false, this.propertyGridEventHandler);
+                                             (ushort)((int)Value - 1), readOnly, this.propertyGridEventHandler);
         }
         
         #endregion
