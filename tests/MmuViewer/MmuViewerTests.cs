@@ -144,6 +144,20 @@ public class MmuViewerTests : IDisposable
     }
 
     [Fact]
+    public void RefusesAMaximumAddressBelowTheMinimum()
+    {
+        Open();
+        Props.MinAdrsToDisplayObj.Spec.Value = "0x00001000";
+        string error = null;
+        Modal(() => { Props.MaxAdrsToDisplayObj.Spec.Value = "0x00000800"; Pump(); },
+            m => { error = Get<string>(m, "msgbox_text"); m.Controls.OfType<Button>().First().PerformClick(); });
+        SimPropMgr.Instance.Window.Hide();
+        Assert.Contains("Maximum Address (0x800) < Minimum Address (0x1000)", error);
+        Assert.Equal(0xFFFFFFFFUL, Props.MaxAdrsToDisplay);
+        Assert.Equal("Physical Address Range: 0x00001000 to 0xFFFFFFFF", Get<Label>(w, "lblAdrsRange").Text);
+    }
+
+    [Fact]
     public void UpdatesOnHaltAndFlagsAChangeOfTheTablesMemory()
     {
         Open();
