@@ -185,6 +185,21 @@ public class MmuViewerTests : IDisposable
     }
 
     [Fact]
+    public void FlagsAChangeOfMemoryWithTheMmuOn()
+    {
+        Open();
+        try
+        {
+            SimUser other = new SimUser(Target.Arm);
+            CodeComposer.DspMemory m = other.CreateDspMemory(new SimValue(CodeComposer.enumDspValueType.enumDSP_UINT, 0x00004000 + 0x202 * 4), 4, 0);
+            m.SetDspValue(new SimValue(CodeComposer.enumDspValueType.enumDSP_UINT, 0x20200C12));
+            other.BlockingMemoryWrite(m);
+            Until(() => Status.StrCurrentProcessorStatus == "Page Table Data modification detected.");
+        }
+        finally { Target.Arm.PokeWord(0x00004000 + 0x202 * 4, 0); }
+    }
+
+    [Fact]
     public void DashboardCheckBoxesWriteTheControlRegister()
     {
         Open();
