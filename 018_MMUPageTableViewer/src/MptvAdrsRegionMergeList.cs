@@ -159,7 +159,13 @@ namespace MMUPageTableViewer
 		public System.Collections.IEnumerator GetEnumerator()
 		{
 			this.Reset();
-			return this;
+			return EnumerateRegions();
+		}
+
+		private System.Collections.IEnumerator EnumerateRegions()
+		{
+			for (int i = 0; i < this.list.Count; i++)
+				yield return this.list[i];
 		}
 
 		#endregion
