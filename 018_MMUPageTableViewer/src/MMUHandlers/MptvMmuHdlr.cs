@@ -1069,6 +1069,7 @@ namespace MMUPageTableViewer.MMUHandlers
         )
         {
             bool        isSuccess = false;
+            bool        anyMissing = false;
             string      strDecoderName = "";
             string      strDecoderError = "";
 
@@ -1116,6 +1117,7 @@ namespace MMUPageTableViewer.MMUHandlers
                 // Need to flag error if didn't find correct decoder
                 if (!isSuccess)
                 {
+                    anyMissing = true;
                     CcsMemoryServerMgr.TraceLog
                     (
                         true,
@@ -1129,7 +1131,7 @@ namespace MMUPageTableViewer.MMUHandlers
                 }
             }
 
-            return isSuccess;
+            return isSuccess && !anyMissing;
         }
 
 
