@@ -306,7 +306,7 @@ namespace CacheTagRamViewer.Properties
             }
 
             propertyBag.UpdateProperties(serverOwnedProperties.PropertyBag);
-            propertyBag.UpdateProperties(propertyBag);
+            combinedSetOfProperties.UpdateProperties(propertyBag);
             propertyBag.UpdateProperties(selectedAdrsProperties);
         }
 
