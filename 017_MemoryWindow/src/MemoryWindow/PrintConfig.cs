@@ -323,6 +323,7 @@ namespace MemoryWindow {
                     if(pdlg.ShowDialog() == DialogResult.OK) {
                         pd.Print();
                     }
+                    pdlg.Dispose();
                 }
                 catch(Exception ex) {
                     MessageBox.Show(ex.Message, "Print Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
