@@ -315,6 +315,7 @@ namespace  MMUPageTableViewer.Printing
 					printDialog.Document = PrintDocument;
 					if(printDialog.ShowDialog() == DialogResult.OK)
 						PrintDocument.Print();
+					printDialog.Dispose();
 					
 				} //end try
 			
