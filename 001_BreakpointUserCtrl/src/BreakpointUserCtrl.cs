@@ -900,7 +900,7 @@ namespace BreakpointUserCtrl
 			bool result = false;
 			string[] OnHaltProperties = this.UpdatePolicy.GetOnHaltProperties();
 
-			for (int i = 0; i < OnHaltProperties.Length && !result; i ++)
+			for (int i = 0; OnHaltProperties != null && i < OnHaltProperties.Length && !result; i ++)
 			{
 				bool hidden1 = false;
 				bool hidden2 = false;
