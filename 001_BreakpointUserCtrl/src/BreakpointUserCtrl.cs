@@ -836,10 +836,11 @@ namespace BreakpointUserCtrl
 			}	
 			else if (CurrentPropBuilder != null)
 			{
-				CurrentPropBuilder.GELExprEvaluated(lValue as CodeComposer.LValue, Expression, Error, ErrorMsg);
-
-                // Update all buttons if cached builder is consumed.
+                // Update all buttons if cached builder is consumed; a request the builder queued
+                // sets it again when the result sends it out.
+                BreakpointPropertyBuilder builder = CurrentPropBuilder;
                 CurrentPropBuilder = null;
+				builder.GELExprEvaluated(lValue as CodeComposer.LValue, Expression, Error, ErrorMsg);
                 PropertyGrid_PropertyValueChanged(this, null);
 
                 // check for fake button clicks in the build loop. 
