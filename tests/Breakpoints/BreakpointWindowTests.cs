@@ -270,6 +270,20 @@ public class BreakpointWindowTests : IDisposable
     }
 
     [Fact]
+    public void TwoEvaluatedEditsBeforeTheFirstResultEachReachTheirProperty()
+    {
+        Open();
+        Select(1);
+        Execute(ContextMenuEnum.ePropertyWindow);
+        Item(1).Properties.SetPropertyValue("Location", "gBuffer");
+        Item(1).Properties.SetPropertyValue("Skip Count", "1+2");
+        Pump();
+        Press(Get<ToolBarButton>(w, "PropReplaceButton"));
+        Assert.Equal(0x80000000u, Bp(1).Address);
+        Assert.Equal("0x3", Prop(1, "Skip Count"));
+    }
+
+    [Fact]
     public void GroupDialogCreatesAndDeletesGroupsAndTheFilterShowsOneGroup()
     {
         Open();
@@ -335,6 +349,24 @@ public class BreakpointWindowTests : IDisposable
         Menu("ColumnMenu", "Description");
         Assert.False(Grid.Cols.Hidden[11]);
         Assert.Equal("Read", Grid[2, 11].Text);
+    }
+
+    [Fact]
+    public void AnUnreadableColumnFileIsLeftAsItIsAndAHaltNeedsNoPolicyFile()
+    {
+        string columns = Path.Combine(dir, "ColumnPreferences.xml");
+        File.WriteAllText(columns, "<root><column>");
+        File.Delete(Path.Combine(dir, "PropertyUpdatePolicy.xml"));
+        Open();
+        w.OnTargetHalt(M.Cpu.PC);
+        Exception closing = null;
+        System.Threading.ThreadExceptionEventHandler h = (s, e) => closing = e.Exception;
+        Application.ThreadException += h;
+        forms[0].Dispose();
+        Pump();
+        Application.ThreadException -= h;
+        Assert.Null(closing);
+        Assert.Equal("<root><column>", File.ReadAllText(columns));
     }
 
     [Fact]
