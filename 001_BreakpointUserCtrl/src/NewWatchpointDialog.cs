@@ -298,8 +298,9 @@ namespace BreakpointUserCtrl
             catch (Exception ex)
             {
                 // Because AddBreakpoint catches its own exceptions, failures here come from
-                // CreateBreakpoint; they are traced and do not change m_CanExit.
+                // CreateBreakpoint; they are traced and clear m_CanExit.
                 Trace.WriteLine("UBM Exception: " + ex.Message);
+                this.m_CanExit = false;
             }
             finally
             {
@@ -342,6 +343,7 @@ namespace BreakpointUserCtrl
                 catch (Exception ex)
                 {
                     Trace.WriteLine("UBM Exception: " + ex.Message);
+                    m_CanExit = false;
                 }
                 finally
                 {
