@@ -71,7 +71,7 @@ namespace SeltaRia
 			}
 			else
 			{
-				bool check = (bool)cell.CellValue;
+				bool check = cell.CellValue is bool && (bool)cell.CellValue;
 				m_currentValue = check;
 				if( check == true )
 				{
