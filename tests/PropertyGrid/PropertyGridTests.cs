@@ -68,6 +68,21 @@ public class PropertyGridTests
 		Assert.Equal(new[] { "Bold=True", "Size=Small", "Title=Watch", "Colour=" + picker.SelectedColor }, log);
 	}
 
+	[Fact]
+	public void ClosingTheColourDropDownWithoutAPickKeepsTheColour()
+	{
+		var bag = new CcsPropertyBag("b");
+		var colour = bag.Add(1, null, "Colour", "", typeof(Color), "Display", "", Color.Red, false, null);
+		var r = Shown(new SeltaRialer { AdjustDescriptionHeight = false });
+		r.SelectCcsPropertyBag(bag);
+		var g = r.PropertyGrid;
+		Click(g, 2, 3, g.RangeInfoToRectangle(GridRangeInfo.Cell(2, 3)).Width - 4);
+		g.CurrentCell.CloseDropDown(PopupCloseType.Canceled);
+		g.CurrentCell.EndEdit();
+		Assert.Equal(Color.Red, colour.Value);
+		r.ParentForm.Close();
+	}
+
 	static CcsPropertyBag NestedBag()
 	{
 		var inner = new CcsPropertyBag("inner");
