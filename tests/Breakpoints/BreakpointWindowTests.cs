@@ -471,6 +471,20 @@ public class BreakpointWindowTests : IDisposable
     }
 
     [Fact]
+    public void PropertyPageShowingAnotherObjectTakesADisconnectARemovalAndARefresh()
+    {
+        SeltaRia.CcsPropertyBag other = new SeltaRia.CcsPropertyBag("other");
+        SimPropMgr.Instance.SetSelectedObject(other, "Other");
+        CCSBreakpointProperty.CCSBreakpointPropertyImpl page = new CCSBreakpointProperty.CCSBreakpointPropertyImpl();
+        page.Initialize(new SimBreakpointShell(), SimPropMgr.Instance, M, 32);
+        page.OnTargetDisconnected();
+        page.OnBreakpointRemoved(M.List.Find(b => !b.System));
+        Call(page, "PropertyGrid_RefreshButtonClicked", (object)null);
+        Assert.Same(other, SimPropMgr.Instance.Editor.GetSelectedObject());
+        page.Uninitialize();
+    }
+
+    [Fact]
     public void HelperRulesForLocationsAndIntegerValues()
     {
         Assert.True(BreakpointHelpers.IsSourceLocation("Main.c, LINE 12"));
