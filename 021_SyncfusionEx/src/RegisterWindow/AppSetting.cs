@@ -35,12 +35,16 @@ namespace RegisterWindow
 			catch(Exception e)
 			{
 				Trace.WriteLine("AppSetting::"+e.Message);
+				m_XmlDoc = new XmlDocument();
+				m_AppSetting = m_XmlDoc.AppendChild(m_XmlDoc.CreateNode(XmlNodeType.Element,"AppSetting",""));
 			}
 		}
 
 		public void Save()
 		{
-			m_XmlDoc.Save(m_XmlFile);
+			// A file that failed to load is left as it is.
+			if(m_XmlFile != null)
+				m_XmlDoc.Save(m_XmlFile);
 		}
 
 		private XmlNode CreateSection(string Section)
