@@ -309,29 +309,21 @@ namespace CcsMemoryServer.MemoryAttributeHandlers
 				decoder_NumCacheLines = varXmlHelper.GetRegDecoder("Cache/NumCacheLines/", listOfRegHandlers);
 				decoder_CacheSize = varXmlHelper.GetRegDecoder("Cache/CacheSize/", listOfRegHandlers);
 				decoder_IsCacheEnabled = varXmlHelper.GetRegDecoder("Cache/IsCacheEnabled/", listOfRegHandlers);
-
-				isStartAddressFixed = varXmlHelper.GetBool("MappedMemory/PhysicalAddresses/StartAddress/IsFixed", false);
-				fixedStartAddress = varXmlHelper.GetLong("MappedMemory/PhysicalAddresses/StartAddress/FixedValue", 0);
-				decoder_StartAddress = varXmlHelper.GetRegDecoder("MappedMemory/PhysicalAddresses/StartAddress/", listOfRegHandlers);
-
-				isLengthFixed = varXmlHelper.GetBool("MappedMemory/PhysicalAddresses/Length/IsFixed", false);
-				fixedLength = varXmlHelper.GetLong("MappedMemory/PhysicalAddresses/Length/FixedValue", 0);
-				decoder_Length = varXmlHelper.GetRegDecoder("MappedMemory/PhysicalAddresses/Length/", listOfRegHandlers);
 			}
 			else
 			{
 				// Not a cache, or not connected to a simulator or target so Cache Tag RAM cannot be read.
 				// Ensure decoding remains OFF and make sure start address is set.
 				isCacheTagRamDecodingSupported = false;
-
-				isStartAddressFixed = varXmlHelper.GetBool("MappedMemory/PhysicalAddresses/StartAddress/IsFixed", false);
-				fixedStartAddress = varXmlHelper.GetLong("MappedMemory/PhysicalAddresses/StartAddress/FixedValue", 0);
-				decoder_StartAddress = varXmlHelper.GetRegDecoder("MappedMemory/PhysicalAddresses/StartAddress/", listOfRegHandlers);
-
-				isLengthFixed = varXmlHelper.GetBool("MappedMemory/PhysicalAddresses/Length/IsFixed", false);
-				fixedLength = varXmlHelper.GetLong("MappedMemory/PhysicalAddresses/Length/FixedValue", 0);
-				decoder_Length = varXmlHelper.GetRegDecoder("MappedMemory/PhysicalAddresses/Length/", listOfRegHandlers);
 			}
+
+			isStartAddressFixed = varXmlHelper.GetBool("MappedMemory/PhysicalAddresses/StartAddress/IsFixed", false);
+			fixedStartAddress = varXmlHelper.GetLong("MappedMemory/PhysicalAddresses/StartAddress/FixedValue", 0);
+			decoder_StartAddress = varXmlHelper.GetRegDecoder("MappedMemory/PhysicalAddresses/StartAddress/", listOfRegHandlers);
+
+			isLengthFixed = varXmlHelper.GetBool("MappedMemory/PhysicalAddresses/Length/IsFixed", false);
+			fixedLength = varXmlHelper.GetLong("MappedMemory/PhysicalAddresses/Length/FixedValue", 0);
+			decoder_Length = varXmlHelper.GetRegDecoder("MappedMemory/PhysicalAddresses/Length/", listOfRegHandlers);
 
 			XPathNavigator addressMappedAttributeNavigator = null;
 
