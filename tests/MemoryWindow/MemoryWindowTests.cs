@@ -45,6 +45,17 @@ public class MemoryWindowTests : IDisposable
         return w;
     }
 
+    // A further window in its own form, with its shell and not yet connected.
+    static ITargetAdapter Place(Form f, MemWindow w)
+    {
+        f.Controls.Add(w);
+        f.Show();
+        w.SetParentActiveXControl(new SimMemoryWindowShell());
+        ITargetAdapter adapter;
+        w.GetTargetAdapter(out adapter);
+        return adapter;
+    }
+
     static void Pump(Func<bool> done)
     {
         for (int i = 0; i < 400 && !done(); i++) { Application.DoEvents(); Thread.Sleep(5); }
@@ -376,11 +387,7 @@ public class MemoryWindowTests : IDisposable
         using (Form other = new Form())
         {
             MemWindow w2 = new MemWindow();
-            other.Controls.Add(w2);
-            other.Show();
-            w2.SetParentActiveXControl(new SimMemoryWindowShell());
-            ITargetAdapter adapter;
-            w2.GetTargetAdapter(out adapter);
+            ITargetAdapter adapter = Place(other, w2);
             adapter.ConnectToCcs(SimTask.Dsp);
             Pump(() => w2.Table != null && w2.Table.Rows > 0);
             Assert.True(w.Table.IsBlankCell(0, 2));
@@ -393,13 +400,7 @@ public class MemoryWindowTests : IDisposable
     {
         using (Form f = new Form())
         {
-            MemWindow w = new MemWindow();
-            f.Controls.Add(w);
-            f.Show();
-            w.SetParentActiveXControl(new SimMemoryWindowShell());
-            ITargetAdapter adapter;
-            w.GetTargetAdapter(out adapter);
-            adapter.Shutdown();
+            Place(f, new MemWindow()).Shutdown();
         }
     }
 
