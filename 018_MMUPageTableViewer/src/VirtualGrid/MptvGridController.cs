@@ -43,7 +43,7 @@ namespace MMUPageTableViewer.VirtualGrid
 		private EnumGridControllerInitStates initState = EnumGridControllerInitStates.NotInitialized;
 		private MptvProperties properties = null;
 		private MptvCoreHdlr coreHdlr = null;
-        private int selectedRowNumber = 0;
+        private int selectedRowNumber = -1;
         private event OnPageTableEntryClickedEventHandler onPageTableEntryClicked = null;
         #endregion
 
@@ -623,7 +623,7 @@ namespace MMUPageTableViewer.VirtualGrid
 					grid[rowNum, COL_LogicalAdrs].BackColor = SystemColors.Window;
 				}
 			}
-			this.selectedRowNumber = 0;
+			this.selectedRowNumber = -1;
 		} // End ClearRowsInGrid method.
 
 
@@ -637,7 +637,7 @@ namespace MMUPageTableViewer.VirtualGrid
 				virtualGrid.RowCount = 0;
 				grid.Clear(true);
 				LastUsedRowInGrid = 0;
-				selectedRowNumber = 0;
+				selectedRowNumber = -1;
 			}
 		} // End ClearGridDisplay method.
 
@@ -735,7 +735,7 @@ namespace MMUPageTableViewer.VirtualGrid
 		{
 			if (rowNumber <= grid.RowCount) 
 			{
-				for (int i = 1; i < grid.ColCount; i++) 
+				for (int i = 1; i <= grid.ColCount; i++) 
 				{
 					if (isGrayItalic == true) 
 					{
@@ -978,6 +978,9 @@ namespace MMUPageTableViewer.VirtualGrid
 			catch (System.Exception e1) 
 			{
 				string msg = e1.Message;
+                CcsMemoryServer.CcsMemoryServerMgr.TraceLog(false, TraceLevel.Error, true,
+                    "Row = " + e.RowIndex.ToString() + ", Col = " + e.ColIndex.ToString(),
+                    "MmuPageTableViewer.MptvGridController.Grid_DrawCell", e1, "");
 			}
 		} // End cell drawing callback method.
 
@@ -1042,7 +1045,7 @@ namespace MMUPageTableViewer.VirtualGrid
 
             MptvPteDisplayHdlr selectedPteDisplayHdlr = null;
             int selGridRowNum = selectedRowNumber - virtualGrid.TopRowIndex + 1;
-            if(selectedRowNumber > 0)
+            if(selectedRowNumber >= 0)
             {
                 // Get a handle to the selected page table entry.
                 selectedPteDisplayHdlr = GetPteDisplayHdlrForRowNumber(selectedRowNumber);
@@ -1069,12 +1072,20 @@ namespace MMUPageTableViewer.VirtualGrid
 
 
         /// <summary>
-        /// Unhooks the grid's drawing and click event handlers.
+        /// Unhooks the grid's event handlers and releases the fonts.
         /// </summary>
 		public void Dispose()
         {
             grid.DrawCell -= new GridDrawCellEventHandler(Grid_DrawCell);
             grid.CellClick -= new GridCellClickEventHandler(Grid_CellClick);
+            virtualGrid.OnTopRowIndexChanged -= new System.EventHandler(virtualGrid_OnTopRowIndexChanged);
+            grid.CellMouseHoverEnter -= new GridCellMouseEventHandler(Grid_CellMouseHoverEnter);
+            grid.CellMouseHoverLeave -= new GridCellMouseEventHandler(Grid_CellMouseHoverLeave);
+            grid.MouseMove -= new MouseEventHandler(Grid_MouseMove);
+            grid.MouseUp -= new MouseEventHandler(Grid_MouseUp);
+            if (RegularFont != null) RegularFont.Dispose();
+            if (ItalicFont != null) ItalicFont.Dispose();
+            if (BoldFont != null) BoldFont.Dispose();
         }
 
 
