@@ -283,7 +283,7 @@ namespace MMUPageTableViewer.VirtualGrid
                 rowHeight = Grid.RowHeights[1];
             }
 
-            double numRowsVisibleTemp = 1 + (Grid.Height - (columnHeaderHeight)) / rowHeight;
+            double numRowsVisibleTemp = 1 + (double)(Grid.Height - (columnHeaderHeight)) / rowHeight;
             numRowsVisible = (int)numRowsVisibleTemp;
             double remainder = numRowsVisibleTemp - numRowsVisible;
             if (roundUp && remainder > 0)
@@ -296,7 +296,7 @@ namespace MMUPageTableViewer.VirtualGrid
         public bool SelectRow(int virtualRowNumber)
         {
             bool result = false;
-            if (virtualRowNumber >= topRowIndex && virtualRowNumber <= (topRowIndex + RowCount))
+            if (virtualRowNumber >= topRowIndex && virtualRowNumber < (topRowIndex + Grid.RowCount))
             {
                 result = true;
                 int selectRow = virtualRowNumber - topRowIndex;
