@@ -282,8 +282,8 @@ namespace OverviewController
 		{
 			get{ return this.m_regionPanel.Visible;}
 			set{ this.m_regionPanel.Visible = value;
-				//need to reset the width to that of the scroll bar
-				base.Width = m_regionScroll.Width;
+				//need to reset the width to that of the scroll bar, plus the panel when visible
+				base.Width = value ? m_regionPanel.Right : m_regionScroll.Width;
 				this.Refresh();
 			}
 		}
@@ -1108,6 +1108,8 @@ namespace OverviewController
 					m_overviewStartChangedHandler( this, osArgs );
 				}
 			}
+
+			bounds.Dispose();
 		}
 
 		private void m_btnOverviewEnd_Click(object sender, System.EventArgs e)
@@ -1167,6 +1169,8 @@ namespace OverviewController
 					m_overviewEndChangedHandler( this, osArgs );
 				}
 			}
+
+			bounds.Dispose();
 		}
 
 		/// <summary>
