@@ -91,6 +91,10 @@ namespace PropertyPageEditor
 				{
 					components.Dispose();
 				}
+				if(m_refreshTimer != null)
+				{
+					m_refreshTimer.Dispose();
+				}
 			}
 			// The base call disposes the child controls in Controls, including the container and
 			// the hosted controller.
