@@ -210,7 +210,7 @@ namespace RegisterWindow
 			{
 				try
 				{
-					Value = Value.TrimStart(new char[]{'0','x'});
+					Value = Value.Trim().ToLower().TrimStart(new char[]{'0','x'});
 					res = ulong.Parse(Value,System.Globalization.NumberStyles.HexNumber);
 				}
 				catch
@@ -231,6 +231,7 @@ namespace RegisterWindow
 			}
 			else if(IsOct(Value))
 			{
+				Value = Value.Trim();
 				ulong val = 0;
 				for(int ctr = Value.Length-1;ctr >= 1;ctr--)
 				{
