@@ -525,7 +525,7 @@ namespace RegisterWindow
                 else
                 {
                     startIndex = (Col / 2 - minusFactor) * RegFullColCount;
-                    endIndex = startIndex + RegPartialColCount ; 
+                    endIndex = startIndex + RegPartialColCount - 1; 
                 }
 
                 if (Col % 2 == 1)
@@ -1073,7 +1073,7 @@ namespace RegisterWindow
 											try 
 											{
 												if (DisplayRadix == CCSAdaptor.RegisterWindowEnum.DisplayRadix.binary)
-													Value = BaseConverter.FromULongToBINString(UInt64.Parse(Value)); 
+													Value = BaseConverter.FromULongToBINString(BaseConverter.FromStringToULong(Value)); 
 											}
 											catch 
 											{}
@@ -1116,7 +1116,7 @@ namespace RegisterWindow
 					RegisterInfo regInfo1 = null; 
 					RegisterSet.GetRegisterInfo(parentRegName, ref regInfo1); 
 					tmpRegValue = tmpRegValue.PadLeft(regInfo1.BitLength, '0');
- 					while ((!BitfieldDataSource.IsParent(parentIndex)) && (BitfieldDataSource.VisibleRowCount > parentIndex))
+ 					while ((BitfieldDataSource.VisibleRowCount > parentIndex) && (!BitfieldDataSource.IsParent(parentIndex)))
  					{
  						int deltaLen = 0; 
 						for (int i = 0; i < regInfo1.Bitfield.Length; i++)
@@ -1202,7 +1202,7 @@ namespace RegisterWindow
             for (int i = 1; i <= RegNumPartialCol/2; i++)
             {
                 arColWidths = new ArrayList();
-                for (int j = RegNumFullCol/2 * RegFullColCount + RegPartialColCount; 
+                for (int j = RegNumFullCol/2 * RegFullColCount + RegPartialColCount - 1; 
                      j >= RegNumFullCol/2 * RegFullColCount; j--)
                 {
                     int px1 = xmlCoWorker.GetRegisterNameColWidth(ConfigurationName, j);
@@ -1212,7 +1212,7 @@ namespace RegisterWindow
                 RegColWidthAr.Add(px); 
 
                 arColWidths = new ArrayList();
-                for (int j = RegNumFullCol/2 * RegFullColCount + RegPartialColCount; 
+                for (int j = RegNumFullCol/2 * RegFullColCount + RegPartialColCount - 1; 
                     j >= RegNumFullCol/2 * RegFullColCount; j--)
                 {
                     int px1 = xmlCoWorker.GetRegisterValueColWidth(ConfigurationName, j);
@@ -1261,7 +1261,7 @@ namespace RegisterWindow
             for (int i = 1; i <= NumPartialCol/2; i++)
             {
                 arColWidths = new ArrayList(); 
-                for (int j = NumFullCol/2 * FullColCount + PartialColCount; j >= NumFullCol/2 * FullColCount; j--)
+                for (int j = NumFullCol/2 * FullColCount + PartialColCount - 1; j >= NumFullCol/2 * FullColCount; j--)
                 {
                     int px1 = xmlCoWorker.GetRegisterNameColWidth(ConfigurationName, j);
                     arColWidths.Add(px1);
@@ -1269,7 +1269,7 @@ namespace RegisterWindow
                 px -= MaxArraySize(arColWidths); 
                 if (px < 0) return false; 
                 arColWidths = new ArrayList(); 
-                for (int j = NumFullCol/2 * FullColCount + PartialColCount; j >= NumFullCol/2 * FullColCount; j--)
+                for (int j = NumFullCol/2 * FullColCount + PartialColCount - 1; j >= NumFullCol/2 * FullColCount; j--)
                 {
                     int px1 = xmlCoWorker.GetRegisterValueColWidth(ConfigurationName, j);
                     arColWidths.Add(px1);
