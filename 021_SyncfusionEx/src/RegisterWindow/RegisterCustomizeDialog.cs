@@ -552,6 +552,7 @@ namespace RegisterWindow
 				RemoveRegGroupBtn.Enabled = true;
 				RemoveRegBtn.Enabled = false;
 			}
+			dlg.Dispose();
 
 			UpdateButtons();
 		}
@@ -580,6 +581,8 @@ namespace RegisterWindow
 			{
 				UserDefinedGroupTree.Nodes.RemoveAt((int)DelIndexAr[j]);
 			}		
+
+			UpdateButtons();
 		}
 		
 		private void UserDefinedGroupTree_AfterSelect(object sender, System.EventArgs e)
@@ -798,6 +801,7 @@ namespace RegisterWindow
 					
 				UserDefinedGroupTree.SelectedNode.Text = dlg.NewGroupName;
 			}
+			dlg.Dispose();
 		}
 	}
 }
