@@ -248,6 +248,10 @@ namespace RegisterWindow
                 ConfigName = treeNode.FullPath;
             }
 
+            if (CfgMgr == null)
+            {
+                return;
+            }
             ArrayList ChildNodeList = CfgMgr.GetChildNodes(ConfigName);
             for (int i = 0; i < ChildNodeList.Count; i++)
             {
@@ -812,6 +816,7 @@ namespace RegisterWindow
             {
                 UpdateUserDefinedRegister(CustomizeDialog.RegisterGroupArray);
             }
+            CustomizeDialog.Dispose();
         }
 
         public void RemoveSelectedUserDefinedRegisterGroup()
@@ -891,6 +896,7 @@ namespace RegisterWindow
             {
                 Style |= FontStyle.Underline;
             }
+            Font OldFont = ForegroundFont;
             try
             {
                 ForegroundFont = new Font(fFamily, (float)fSize, Style);
@@ -903,6 +909,10 @@ namespace RegisterWindow
             }
             catch { }
             myCfgTreeView.Font = ForegroundFont;
+            if (OldFont != null && OldFont != ForegroundFont)
+            {
+                OldFont.Dispose();
+            }
             myCfgTreeView.Update();
             myCfgTreeView.Invalidate();
             this.RegWndGridCtrl.Refresh();
@@ -911,9 +921,9 @@ namespace RegisterWindow
 
         public void SetDisplayRadix(RegisterWindowEnum.DisplayRadix Radix)
         {
+            displayRadix = Radix;
             if (CfgMgr != null)
             {
-                displayRadix = Radix;
                 CfgMgr.DisplayRadix = Radix;
                 this.RegWndGridCtrl.Refresh();
                 this.BitFieldGridCtrl.Refresh();
@@ -1010,7 +1020,7 @@ namespace RegisterWindow
             InitRegisterDisplay(true);
 
             //Select the default register group, or the first group if there is none
-            if (CfgMgr.registerSets.IsValidRegisterSet(kDefaultRegGroup))
+            if (CfgMgr != null && CfgMgr.registerSets.IsValidRegisterSet(kDefaultRegGroup))
             {
                 TreeNodeAdv NewNode = myCfgTreeView.GetNodeFromPath(kDefaultRegGroup);
                 if (NewNode != null)
@@ -1398,6 +1408,7 @@ namespace RegisterWindow
 
                 if (printDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     printDocument.Print();
+                printDialog.Dispose();
             }
             catch (Exception Ex)
             {
@@ -1420,7 +1431,7 @@ namespace RegisterWindow
             myDataPersistence.serSelectedGroup = "";
             if (myCfgTreeView != null && myCfgTreeView.SelectedNode != null && myCfgTreeView.SelectedNode.Text != null)
             {
-                myDataPersistence.serSelectedGroup = myCfgTreeView.SelectedNode.Text;
+                myDataPersistence.serSelectedGroup = myCfgTreeView.SelectedNode.FullPath;
             }
 
             return myDataPersistence.GetDataString();
@@ -1983,7 +1994,7 @@ namespace RegisterWindow
                 {
                     if (this.displayRadix == RegisterWindowEnum.DisplayRadix.TIHexRadix)
                     {
-                        InputText = "0x" + InputText;
+                        InputText = "0x" + InputText.Replace("0x", "");
                     }
                     int BitLen = 0;
                     if (this.displayRadix == RegisterWindowEnum.DisplayRadix.BinRadix)
@@ -2137,8 +2148,11 @@ namespace RegisterWindow
                     e.Handled = true;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(this.BitFieldGridCtrl, ex.Message,
+                  "Error", MessageBoxButtons.OK,
+                  MessageBoxIcon.Error);
             }
         }
         private void BitFieldGridCtrl_SizeChanged(object sender, System.EventArgs e)
