@@ -124,6 +124,9 @@ public class RegisterWindowTests : IDisposable
         Edit(Bits, new Point(2, gie.Y), "1");
         Assert.Equal(0x101u, Target.Dsp.Regs["CSR"]);
         Assert.Equal("00000101", ValueOf(Bits, "CSR"));
+        w.SetDisplayRadix(Radix.HexRadix);
+        Edit(Bits, new Point(2, Find(Bits, "SAT").Y), "0X1");
+        Assert.Equal(0x301u, Target.Dsp.Regs["CSR"]);
     }
 
     [Fact]
@@ -246,6 +249,7 @@ public class RegisterWindowTests : IDisposable
         Close();
         Open();
         Assert.Equal("PC", Grid[3, 1].Text);
+
     }
 
     [Fact]
