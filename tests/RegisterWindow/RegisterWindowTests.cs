@@ -250,6 +250,15 @@ public class RegisterWindowTests : IDisposable
         Open();
         Assert.Equal("PC", Grid[3, 1].Text);
 
+        // A partly filled last column keeps the narrower width it is dragged to.
+        Grid.FindForm().Height = 250;
+        Pump();
+        Rectangle last = Rect(Grid, new Point(Grid.ColCount - 1, 1));
+        Mouse(Grid, "OnMouseDown", new Point(last.Right, 5), MouseButtons.Left);
+        Mouse(Grid, "OnMouseMove", new Point(last.Right - 40, 5), MouseButtons.Left);
+        Mouse(Grid, "OnMouseUp", new Point(last.Right - 40, 5), MouseButtons.Left);
+        Pump();
+        Assert.Equal(last.Width - 40, Grid.ColWidths[Grid.ColCount - 1]);
     }
 
     [Fact]
