@@ -1,4 +1,4 @@
-// Stand-in for the host's property page manager: a window hosting 020's property page editor with the selected bag.
+// Stand-in for the host's property page manager: a window hosting the property page editor with the selected bag.
 using System;
 using System.Windows.Forms;
 using PROPERTYPAGEMANAGERLib;

@@ -1,5 +1,5 @@
-// Start.exe disassembly: the host's part for its own disassembly window: 011's preload at the host's start, then the
-// words at gData read through 012's proxy on the DSP's memory server, each on the background colour the proxy gives.
+// Start.exe disassembly: the host's part for its own disassembly window: DummyDotNET's preload at the host's start, then the
+// words at gData read through the memory server proxy on the DSP's memory server, each on the background colour the proxy gives.
 using System.Drawing;
 using System.Windows.Forms;
 using CcsMemoryServer;
