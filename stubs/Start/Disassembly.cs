@@ -33,7 +33,7 @@ static partial class Start
 
     static void Disassembly()
     {
-        ((DummyDotNET.INETObjects)new DummyDotNET.DummyClass()).InitializeNETObjects();
+        new DummyDotNET.DummyClass().InitializeNETObjects();
         DisassemblyView v = new DisassemblyView();
         v.Server = v.Proxy.GetMemoryServer(SimTask.Dsp);
         v.Proxy.RegisterForRefreshRequiredCallback(v.Server, v);

@@ -294,7 +294,7 @@ public class BreakpointWindowTests : IDisposable
             list.CurrentCell.Renderer.Control.Text = "Group " + list.RowCount;
             list.CurrentCell.EndEdit();
         };
-        Modal(() => Click("TB_FilterGroup"), d => { add(d); add(d); ((Form)d).AcceptButton.PerformClick(); });
+        Modal(() => Click("TB_FilterGroup"), d => { add(d); add(d); d.AcceptButton.PerformClick(); });
         Assert.Equal(new[] { "Default Group", "Group 1", "Group 2" }, M.Groups);
         Edit(2, Grp, "Group 2");
         Assert.Equal("Group 2", Prop(2, "Group"));
@@ -308,7 +308,7 @@ public class BreakpointWindowTests : IDisposable
             GridControl list = Get<GridControl>(d, "m_GroupList");
             list.Selections.SelectRange(GridRangeInfo.Row(1), true);
             Call(d, "RemoveEntry_Click", d, EventArgs.Empty);
-            ((Form)d).AcceptButton.PerformClick();
+            d.AcceptButton.PerformClick();
         });
         Assert.Equal(new[] { "Default Group", "Group 2" }, M.Groups);
         Assert.DoesNotContain(Get<ContextMenu>(w, "GroupFilterMenu").MenuItems.Cast<MenuItem>(), m => m.Text == "Group 1");
