@@ -100,7 +100,7 @@ namespace Host
         // State 0: enabled, 1: disabled, 2: both.
         public Breakpoints GetBreakpoints(BreakpointState state) { return new SimBreakpoints(List.FindAll(b => Matches(b, state))); }
         public Breakpoints GetUserBreakpoints(BreakpointState state) { return new SimBreakpoints(List.FindAll(b => !b.System && Matches(b, state))); }
-        static bool Matches(SimBreakpoint b, BreakpointState state) { return (int)state == 2 || (int)state == (b.enabled ? 0 : 1); }
+        static bool Matches(SimBreakpoint b, BreakpointState state) { return state == BreakpointState.BKPT_ENABLED_OR_DISABLED || state == (b.enabled ? BreakpointState.BKPT_ENABLED : BreakpointState.BKPT_DISABLED); }
 
         // At a halt the DSP stops at the next enabled breakpoint; a hit counts against its skip count before it
         // triggers its action.

@@ -8,29 +8,38 @@ namespace Host
 {
     public partial class SimValue
     {
-        int type;
+        enumDspValueType type;
         ulong bits;
-        public SimValue(enumDspValueType t, long v = 0) { type = (int)t; Set(v); }
+        public SimValue(enumDspValueType t, long v = 0) { type = t; Set(v); }
 
-        public enumDspValueType Type { get { return (enumDspValueType)type; } set { TypeCast(value, 0); } }
+        public enumDspValueType Type { get { return type; } set { TypeCast(value, 0); } }
         public int Size
         {
             get
             {
                 switch (type)
                 {
-                    case 0: case 1: case 12: case 13: return 1;
-                    case 2: case 3: case 14: case 15: return 2;
-                    case 16: case 17: return 3;
-                    case 20: case 21: return 5;
-                    case 22: case 23: return 6;
-                    case 24: case 25: case 30: case 31: case 36: case 38: case 40: return 8;
+                    case enumDspValueType.enumDSP_CHAR: case enumDspValueType.enumDSP_UCHAR: case enumDspValueType.enumDSP_DATA8: case enumDspValueType.enumDSP_UDATA8: return 1;
+                    case enumDspValueType.enumDSP_SHORT: case enumDspValueType.enumDSP_USHORT: case enumDspValueType.enumDSP_DATA16: case enumDspValueType.enumDSP_UDATA16: return 2;
+                    case enumDspValueType.enumDSP_DATA24: case enumDspValueType.enumDSP_UDATA24: return 3;
+                    case enumDspValueType.enumDSP_DATA40: case enumDspValueType.enumDSP_UDATA40: return 5;
+                    case enumDspValueType.enumDSP_DATA48: case enumDspValueType.enumDSP_UDATA48: return 6;
+                    case enumDspValueType.enumDSP_DATA64: case enumDspValueType.enumDSP_UDATA64: case enumDspValueType.enumDSP_LONGLONG: case enumDspValueType.enumDSP_ULONGLONG:
+                    case enumDspValueType.enumDSP_DOUBLE: case enumDspValueType.enumDSP_IEEE_DOUBLE: case enumDspValueType.enumDSP_LDOUBLE: return 8;
                     default: return 4;
                 }
             }
         }
-        bool IsReal { get { return type >= 32 && type <= 40; } }
-        bool IsSigned { get { return type == 0 || type == 2 || type == 4 || type == 6 || type == 8 || type == 30 || type >= 12 && type <= 24 && type % 2 == 0; } }
+        bool IsReal { get { return type >= enumDspValueType.enumDSP_FLOAT && type <= enumDspValueType.enumDSP_LDOUBLE; } }
+        bool IsSigned
+        {
+            get
+            {
+                return type == enumDspValueType.enumDSP_CHAR || type == enumDspValueType.enumDSP_SHORT || type == enumDspValueType.enumDSP_ENUM || type == enumDspValueType.enumDSP_INT
+                    || type == enumDspValueType.enumDSP_LONG || type == enumDspValueType.enumDSP_LONGLONG
+                    || type >= enumDspValueType.enumDSP_DATA8 && type <= enumDspValueType.enumDSP_DATA64 && (int)type % 2 == 0;
+            }
+        }
         ulong Mask { get { return Size == 8 ? ulong.MaxValue : (1UL << Size * 8) - 1; } }
 
         public long Integer
@@ -69,25 +78,25 @@ namespace Host
         public int SizeOf2(short page) { return Size; }
         public DspValue TypeCast(enumDspValueType t, int q = 0)
         {
-            SimValue old = new SimValue((enumDspValueType)type) { bits = bits };
-            type = (int)t;
+            SimValue old = new SimValue(type) { bits = bits };
+            type = t;
             Assign(old);
             return this;
         }
 
         public string ToString(DSP_VALUE_FMT fmt, short q = 0)
         {
-            switch ((int)fmt)
+            switch (fmt)
             {
-                case 1: return ToStringTIStyleHex();
-                case 2: return ToStringSignedInt();
-                case 3: return ToStringUnsignedInt();
-                case 4: return ToStringChar();
-                case 5: return ToStringPackedChar();
-                case 6: return ToStringBinary();
-                case 7: return ToStringReal(q);
-                case 8: return ToStringScientific(q);
-                case 9: return ToStringOctal();
+                case DSP_VALUE_FMT.FMT_TISTYLEHEX: return ToStringTIStyleHex();
+                case DSP_VALUE_FMT.FMT_SIGNEDINT: return ToStringSignedInt();
+                case DSP_VALUE_FMT.FMT_UNSIGNEDINT: return ToStringUnsignedInt();
+                case DSP_VALUE_FMT.FMT_CHARACTER: return ToStringChar();
+                case DSP_VALUE_FMT.FMT_PACKEDCHAR: return ToStringPackedChar();
+                case DSP_VALUE_FMT.FMT_BINARY: return ToStringBinary();
+                case DSP_VALUE_FMT.FMT_REAL: return ToStringReal(q);
+                case DSP_VALUE_FMT.FMT_SCIENTIFIC: return ToStringScientific(q);
+                case DSP_VALUE_FMT.FMT_OCTAL: return ToStringOctal();
                 default: return ToStringCStyleHex();
             }
         }
