@@ -166,7 +166,7 @@ public class BreakpointWindowTests : IDisposable
     {
         Open();
         Select(1);
-        Assert.True(w.ProcessKeys(46));
+        Assert.True(w.ProcessKeys((uint)Keys.Delete));
         Pump();
         Assert.Equal(1, Grid.RowCount);
         Assert.Equal("Counter", Prop(1, "Physical Properties.Type"));
@@ -189,7 +189,7 @@ public class BreakpointWindowTests : IDisposable
         Assert.False(on(1));
         Assert.Equal(BreakpointIcon.kSWBreakpoint_DISABLED, Grid[1, 3].ImageIndex);
         Select(1);
-        Assert.True(w.ProcessKeys(32));
+        Assert.True(w.ProcessKeys((uint)Keys.Space));
         Pump();
         Assert.True(on(1));
         Select(2);
@@ -521,7 +521,7 @@ public class BreakpointWindowTests : IDisposable
         Select(1);
         Execute(ContextMenuEnum.ePropertyWindow);
         Grid.Selections.SelectRange(GridRangeInfo.Row(2), true);
-        Assert.True(w.ProcessKeys(32));
+        Assert.True(w.ProcessKeys((uint)Keys.Space));
         Select(1);
         Assert.Equal(false, Item(1).Properties.FindPropertyByName("Enable").Value);
         Press(Get<ToolBarButton>(w, "PropReplaceButton"));

@@ -77,7 +77,7 @@ public class CacheViewerTests : IDisposable
 
         int row = RowOf(0x2000);
         Assert.True(row > 0);
-        Assert.Equal(new[] { "L1D", "0", "0", "V", "D" }, new[] { 2, 3, 4, 5, 6 }.Select(c => Cell(row, c)));
+        Assert.Equal(new[] { "L1D", "0", "0", "V", "D" }, new[] { CtrvGridController.COL_Cache, CtrvGridController.COL_Set, CtrvGridController.COL_Way, CtrvGridController.COL_Valid, CtrvGridController.COL_Dirty }.Select(c => Cell(row, c)));
         Assert.Equal("-", Cell(RowOf(0x2040), CtrvGridController.COL_Dirty));
         Assert.Contains(Controller.DisplayList.Count + " displayed", Status.StrActionStatus);
 
@@ -150,7 +150,7 @@ public class CacheViewerTests : IDisposable
         Props.ShowOnlyChangedCacheLinesObj.Value = true;
         Target.Halt();
         Pump();
-        uint filled = 0x80000000 + (uint)(Target.Dsp.Steps % 32) * 64;
+        uint filled = 0x80000000 + (uint)(Target.Dsp.Steps % 32) * Cpu.LineSize;
         Assert.Contains("0x" + filled.ToString("X8"), Column(CtrvGridController.COL_LineAdrs));
         Assert.Equal(0, RowOf(0x2040));
     }
@@ -200,11 +200,11 @@ public class CacheViewerTests : IDisposable
         Func<int, int, string, string> first = (r, col, mark) => Cell(r, col) == mark ? "0" : "1";
         var keys = new Dictionary<int, Func<int, string>>
         {
-            { CtrvGridController.COL_Core, r => c(r, 1) + c(r, 8) }, { CtrvGridController.COL_Cache, r => c(r, 2) + c(r, 8) },
-            { CtrvGridController.COL_Set, r => c(r, 3) + c(r, 4) }, { CtrvGridController.COL_Way, r => c(r, 4) + c(r, 3) },
-            { CtrvGridController.COL_Valid, r => first(r, 5, "V") + c(r, 8) }, { CtrvGridController.COL_Dirty, r => first(r, 6, "D") + c(r, 8) },
-            { CtrvGridController.COL_LruWay, r => first(r, 7, "L") + c(r, 3) + c(r, 4) }, { CtrvGridController.COL_LineAdrs, r => c(r, 8) },
-            { CtrvGridController.COL_Symbols, r => Cell(r, 9).Split(' ')[0] + c(r, 8) },
+            { CtrvGridController.COL_Core, r => c(r, CtrvGridController.COL_Core) + c(r, CtrvGridController.COL_LineAdrs) }, { CtrvGridController.COL_Cache, r => c(r, CtrvGridController.COL_Cache) + c(r, CtrvGridController.COL_LineAdrs) },
+            { CtrvGridController.COL_Set, r => c(r, CtrvGridController.COL_Set) + c(r, CtrvGridController.COL_Way) }, { CtrvGridController.COL_Way, r => c(r, CtrvGridController.COL_Way) + c(r, CtrvGridController.COL_Set) },
+            { CtrvGridController.COL_Valid, r => first(r, CtrvGridController.COL_Valid, "V") + c(r, CtrvGridController.COL_LineAdrs) }, { CtrvGridController.COL_Dirty, r => first(r, CtrvGridController.COL_Dirty, "D") + c(r, CtrvGridController.COL_LineAdrs) },
+            { CtrvGridController.COL_LruWay, r => first(r, CtrvGridController.COL_LruWay, "L") + c(r, CtrvGridController.COL_Set) + c(r, CtrvGridController.COL_Way) }, { CtrvGridController.COL_LineAdrs, r => c(r, CtrvGridController.COL_LineAdrs) },
+            { CtrvGridController.COL_Symbols, r => Cell(r, CtrvGridController.COL_Symbols).Split(' ')[0] + c(r, CtrvGridController.COL_LineAdrs) },
         };
         foreach (var key in keys)
         {
@@ -222,7 +222,7 @@ public class CacheViewerTests : IDisposable
         Open();
         Target.Halt();
         Pump();
-        uint filled = 0x80000000 + (uint)(Target.Dsp.Steps % 32) * 64;
+        uint filled = 0x80000000 + (uint)(Target.Dsp.Steps % 32) * Cpu.LineSize;
         int row = RowOf(filled);
         Assert.True(row > 0);
         bool modified;

@@ -52,10 +52,10 @@ public class PropertyGridTests
 		Click(g, 2, 3, 8);
 		Click(g, 3, 3);
 		g.CurrentCell.Renderer.Control.Text = "Small";
-		r.InjectKeys(13);
+		r.InjectKeys((uint)Keys.Enter);
 		Click(g, 6, 3);
 		g.CurrentCell.Renderer.Control.Text = "Watch";
-		r.InjectKeys(13);
+		r.InjectKeys((uint)Keys.Enter);
 		Click(g, 4, 3, g.RangeInfoToRectangle(GridRangeInfo.Cell(4, 3)).Width - 4);
 		var picker = ((GridDropDownCellRenderer)g.CurrentCell.Renderer).DropDownContainer.Controls.OfType<ColorUIControl>().Single();
 		Click(picker, new Rectangle(4, 4, 1, 1));
