@@ -1032,7 +1032,7 @@ namespace MMUPageTableViewer
 
         private void virtualGrid_OnShowPageTableInMemoryWindow(object sender, Syncfusion.Windows.Forms.Grid.GridCellClickEventArgs e)
         {
-            int displayDataRow = ((Syncfusion.Windows.Forms.Grid.GridCellClickEventArgs)e).RowIndex - 1 + virtualGrid.TopRowIndex;
+            int displayDataRow = e.RowIndex - 1 + virtualGrid.TopRowIndex;
             MMUHandlers.MptvPteDisplayHdlr pteDisplay = gridController.GetPteDisplayHdlrForRowNumber(displayDataRow);
             if (pteDisplay != null)
             {

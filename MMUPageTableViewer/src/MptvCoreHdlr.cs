@@ -270,7 +270,7 @@ namespace MMUPageTableViewer
                                                                                                                               CodeComposer.enumDspValueType.enumDSP_INT,
                                                                                                                               CcsMemoryServerCOMInterface.EnumMemoryViews.MemoryRead,
                                                                                                                               0,
-                                                                                                                              (CodeComposer.DSP_VALUE_FMT)CodeComposer.DspValueFmtConstants.ValueFormatHex,
+                                                                                                                              CodeComposer.DspValueFmtConstants.ValueFormatHex,
                                                                                                                               0);
 
             if (properties != null)

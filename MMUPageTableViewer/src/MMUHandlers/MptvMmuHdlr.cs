@@ -803,7 +803,7 @@ namespace MMUPageTableViewer.MMUHandlers
         {
             get
             {
-                UInt64 xlateTableBaseAdrs  = (UInt64) translationTableBaseAdrs;
+                UInt64 xlateTableBaseAdrs  = translationTableBaseAdrs;
 
                 if (listOfPageTableHdlrTemplates.Count > 0)
                 {
@@ -1916,7 +1916,7 @@ namespace MMUPageTableViewer.MMUHandlers
             {
                 // Default case is that all of these guys are hidden
                 isPteDisplayable = false;
-                highEndPhysicalAdrs = (UInt64) (hdlr.PhysicalStartAdrs + hdlr.LengthOfSubPage - 1);
+                highEndPhysicalAdrs = hdlr.PhysicalStartAdrs + hdlr.LengthOfSubPage - 1;
                 if (hdlr.IsL1PageTableEntry || !(owner.Properties.ShowOnlyMasterPageTable))
                 {
                     if (hdlr.IsPageFault)
@@ -2128,7 +2128,7 @@ namespace MMUPageTableViewer.MMUHandlers
 
             foreach (MptvPteDisplayHdlr hdlr in ListOfPteDisplayHdlrs)
             {
-                startOfPageLogAdrs = (long) (0xFFFFFFFF & (long) hdlr.LogicalStartAdrs);
+                startOfPageLogAdrs = 0xFFFFFFFF & (long) hdlr.LogicalStartAdrs;
 
                 endOfPageLogAdrs = startOfPageLogAdrs + (long) hdlr.LengthOfSubPage;
 
@@ -2148,11 +2148,11 @@ namespace MMUPageTableViewer.MMUHandlers
                     else
                     {  //Actual Physical Address found
                         //calculate physical address corresponding to last logical address
-                        startOfPageLogAdrs = (long) (0xFFFFFFFF & (long) hdlr.LogicalStartAdrs);
-                        calcdPhysAdrs = (long) (0xFFFFFFFF & (long) hdlr.PhysicalStartAdrs);
+                        startOfPageLogAdrs = 0xFFFFFFFF & (long) hdlr.LogicalStartAdrs;
+                        calcdPhysAdrs = 0xFFFFFFFF & (long) hdlr.PhysicalStartAdrs;
 
                         //Get the diff of logical address within a subpage and add to the new phys adrs base
-                        calcdPhysAdrs = (logicalAdrs - startOfPageLogAdrs) + (long) calcdPhysAdrs;
+                        calcdPhysAdrs = (logicalAdrs - startOfPageLogAdrs) + calcdPhysAdrs;
 
                         strPhysAdrs = " maps to physical adrs 0x" + (0xFFFFFFFF & calcdPhysAdrs).ToString("X8");
                         foundEntryMap = true;
@@ -2165,7 +2165,7 @@ namespace MMUPageTableViewer.MMUHandlers
                 }
             } //END of for through all the list of PTE Display Handlers
 
-            strPhysAdrs = "Logical Adrs 0x" + ((long) logicalAdrs & (long) 0xFFFFFFFF).ToString("X8") + strPhysAdrs;
+            strPhysAdrs = "Logical Adrs 0x" + (logicalAdrs & 0xFFFFFFFF).ToString("X8") + strPhysAdrs;
             return strPhysAdrs;
         }
 

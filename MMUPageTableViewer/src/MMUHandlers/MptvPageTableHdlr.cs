@@ -121,9 +121,9 @@ namespace MMUPageTableViewer.MMUHandlers
 
       name = xmlHelper.GetString("Name", "none");
       level = xmlHelper.GetInt("Level", 0);
-			numEntries = (ulong)xmlHelper.GetULong("NumEntries", 0);
-			numMausPerEntry = (ushort)xmlHelper.GetUShort("NumMAUsPerEntry", (ushort)4);
-			numMausEachPteRepresents = (ulong)xmlHelper.GetULong("NumMAUsPerPageFrame", numMausEachPteRepresents);
+			numEntries = xmlHelper.GetULong("NumEntries", 0);
+			numMausPerEntry = xmlHelper.GetUShort("NumMAUsPerEntry", 4);
+			numMausEachPteRepresents = xmlHelper.GetULong("NumMAUsPerPageFrame", numMausEachPteRepresents);
 
       string decoderName = xmlHelper.GetString("Decoder_IsEntryFaultPage", "");
       if (decoderName.Length > 0)
@@ -173,12 +173,12 @@ namespace MMUPageTableViewer.MMUHandlers
       isTableAdrsFixed = xmlHelper.GetBool("TableAdrs/IsFixed", false);
       if (IsTableAdrsFixed)
       {
-        tableAdrs = (ulong)xmlHelper.GetLong("TableAdrs/FixedValue", (long)0);
+        tableAdrs = (ulong)xmlHelper.GetLong("TableAdrs/FixedValue", 0);
         decoder_TableAdrs = null;
       } 
       else
       {
-        tableAdrs = (ulong)0;
+        tableAdrs = 0;
         decoder_TableAdrs = xmlHelper.GetRegDecoder("TableAdrs", listOfRegHandlers);
       }
 
@@ -188,7 +188,7 @@ namespace MMUPageTableViewer.MMUHandlers
       // With regard to dynamic table switching, must assume that if this is a page table then the 
       // logical start adrs is taken from the PTE entry, and for a PT the logical start adrs is taken from the register.
       isLogicalStartAdrsFixed = xmlHelper.GetBool("LogicalStartAdrs/IsFixed", false);
-      logicalStartAdrs = (ulong) xmlHelper.GetLong("LogicalStartAdrs/FixedValue", (long)0); 
+      logicalStartAdrs = (ulong) xmlHelper.GetLong("LogicalStartAdrs/FixedValue", 0); 
       isLogicalStartAdrsFromParentPte = xmlHelper.GetBool("LogicalStartAdrs/IsAParentPageTableEntry", false);
       decoder_LogicalStartAdrsRegister = xmlHelper.GetRegDecoder("LogicalStartAdrs", listOfRegHandlers);
 

@@ -699,7 +699,7 @@ namespace MMUPageTableViewer.MMUHandlers
 						if ( null != PageTableEntryHdlr )
 							accessPriv = PageTableEntryHdlr.GetSubPageAccessPermissionStatus( SubPageIndex);
                         long access = accessPriv;
-                        if ( access > (long)3 || access < (long)0)
+                        if ( access > 3 || access < 0)
                         {
                             // Leave return alone, if the access integer is bad.
                         }
@@ -933,7 +933,7 @@ namespace MMUPageTableViewer.MMUHandlers
             if (null != PageTableEntryHdlr)
             {
 				// This masks out the upper 32 bits.
-                output = PageTableEntryHdlr.PageTableEntryData & (long)0xffffffff;
+                output = PageTableEntryHdlr.PageTableEntryData & 0xffffffff;
             }
             string ret = "0x" + output.ToString("X8");
             return ret;
@@ -958,7 +958,7 @@ namespace MMUPageTableViewer.MMUHandlers
                     }
                     else
                     {
-                        data = PageTableEntryHdlr.PageTableEntryData & (long)0xffffffff;
+                        data = PageTableEntryHdlr.PageTableEntryData & 0xffffffff;
                         ret = "Bad Table Adrs (0x" + data.ToString("X8") + ") points to Unreadable Memory)";
                     }
                 }

@@ -96,7 +96,7 @@ namespace MMUPageTableViewer.Properties
                 hostDspTaskItem = dspTaskItem;
                 if (dspTaskItem.CcsDspTask != null)
                 {
-                    IDebugControlWindow debugControl = ((IDspTask)dspTaskItem.CcsDspTask).DebugControlWindow;
+                    IDebugControlWindow debugControl = dspTaskItem.CcsDspTask.DebugControlWindow;
                     propMgr = debugControl.GetCommandObject("{F8FDAF88-7DE8-47d6-B9A2-CC9065C33B12}");
                     if (propMgr != null)
                     {

@@ -47,7 +47,7 @@ namespace MMUPageTableViewer.Properties
 										EnumMemoryViews.MEMORYVIEW_GLOBAL,
 										0,
 										CodeComposer.DSP_VALUE_FMT.DVF_DECIMAL,
-										(ushort)0);
+										0);
 		}
 
 		public int Value

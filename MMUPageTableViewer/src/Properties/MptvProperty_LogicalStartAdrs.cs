@@ -53,7 +53,7 @@ namespace MMUPageTableViewer.Properties
 										EnumMemoryViews.MEMORYVIEW_PHYSICAL,
 										0,
 										CodeComposer.DSP_VALUE_FMT.DVF_DECIMAL,
-										(ushort)0);
+										0);
 		}
 
 		public UInt64 Value

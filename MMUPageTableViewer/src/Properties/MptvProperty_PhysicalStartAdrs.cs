@@ -41,10 +41,10 @@ namespace MMUPageTableViewer.Properties
 
             // Initialize memory request parameters
             //
-            memRequestParams = new CcsMemoryRequestParameters((short)0,                             // No wait ( run free or halt?)
+            memRequestParams = new CcsMemoryRequestParameters(0,                                    // No wait ( run free or halt?)
                                                         enumDspValueType.DRT_INT4U,                 // Value is unsigned 4 bytes:  DRT is the ExpressionAnalyzer enum for DSP <-> Host data representation types
                                                         EnumMemoryViews.CCS_Memory_Physical_View,   // No local memory munging of data to make things look like they're in target memory order (e.g. as strings)
-                                                        (short)0,                                   // No Code Composer stall behavior depth
+                                                        0,                                          // No Code Composer stall behavior depth
                                                         DSP_VALUE_FMT.DSFmtDecimal,                 // Value Format is Decimal
                                                         0);                                         // Null strings allowed
         }

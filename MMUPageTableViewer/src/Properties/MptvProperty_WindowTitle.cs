@@ -157,7 +157,7 @@ namespace MMUPageTableViewer.Properties
         public void AddToPropertyBag(CcsPropertyBag propertyBag, byte rank, string categoryName, bool readOnly)
         {
             spec = propertyBag.Add(rank, null, Name, Tooltip, typeof(string), categoryName, Description,
-                                   (string)Value, readOnly, propertyGridEventHandler);
+                                   Value, readOnly, propertyGridEventHandler);
         }
         
         #endregion
