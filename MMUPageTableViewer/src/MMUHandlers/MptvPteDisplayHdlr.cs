@@ -698,14 +698,13 @@ namespace MMUPageTableViewer.MMUHandlers
 						long accessPriv = 0;
 						if ( null != PageTableEntryHdlr )
 							accessPriv = PageTableEntryHdlr.GetSubPageAccessPermissionStatus( SubPageIndex);
-                        long access = accessPriv;
-                        if ( access > 3 || access < 0)
+                        if ( accessPriv > 3 || accessPriv < 0)
                         {
                             // Leave return alone, if the access integer is bad.
                         }
                         else
                         {
-                            switch ((int)access)
+                            switch ((int)accessPriv)
                             {
                                 case 0:
                                     ret = "--";
@@ -765,8 +764,7 @@ namespace MMUPageTableViewer.MMUHandlers
 						long accessPriv = 0;
 						if ( null != PageTableEntryHdlr)
 							accessPriv =PageTableEntryHdlr.GetSubPageAccessPermissionStatus( SubPageIndex);
-                        long access = accessPriv;
-                        if (access == 0)
+                        if (accessPriv == 0)
                         {
                             ret = "--";
                             if (true == isReadOnlyEnabled || true == isSysReadEnabled)
