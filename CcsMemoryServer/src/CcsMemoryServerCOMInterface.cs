@@ -142,7 +142,7 @@ namespace CcsMemoryServerCOMInterface
 		MemoryViewMmuMap = 4,
 		SDKL2 = 5,
 		eAbsoluteView = 6,
-		MemoryView_HostUpdateOnly = Source, // a CPU-view read (002); no branch of its own
+		MemoryView_HostUpdateOnly = Source, // a CPU-view read (the cache tag RAM viewer); no branch of its own
 		NoView = 8, mmUnDefined = 8
 	}
 

@@ -162,7 +162,7 @@ namespace CcsMemoryServer
 		DirtyBit = 0x08,
 		LruWay = 0x10,
 		WayNumber = 0x20,
-		// spellings of 002
+		// spellings of the cache tag RAM viewer
 		CacheLineDescriptorChanged_LineAdrs = LineAdrs, CacheLineDescriptorChanged_ValidBit = ValidBit,
 		LineAdrsChanged = LineAdrs, ValidBitChanged = ValidBit, DirtyBitChanged = DirtyBit, LruWayChanged = LruWay
 	}
