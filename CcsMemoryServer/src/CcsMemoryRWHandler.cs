@@ -8,8 +8,6 @@ using CcsMemoryServer.TargetAbstractionClasses;
 
 using CodeComposer;
 
-using JLong = System.Int64;
-
 
 namespace CcsMemoryServer
 {
@@ -360,13 +358,13 @@ namespace CcsMemoryServer
         /// Inputs     : address, memory region
         /// Returns    : string of data
         /// </summary>
-        public override string GetString(JLong adrs, ICcsMemoryRegion memoryRegion, out JLong nextAdrs, out EnumGtiMemResult memAccessErrorCode)
+        public override string GetString(long adrs, ICcsMemoryRegion memoryRegion, out long nextAdrs, out EnumGtiMemResult memAccessErrorCode)
         {
             string data = "";
             memAccessErrorCode = EnumGtiMemResult.MemAccessNotAttempted;
 
             ulong numMAUsPerItem = GetNumMAUsPerMemoryItem();
-            nextAdrs = (JLong)(this.targetInfo.GetNextAdrs((ulong)adrs, numMAUsPerItem, this.memoryPageNumber));
+            nextAdrs = (long)(this.targetInfo.GetNextAdrs((ulong)adrs, numMAUsPerItem, this.memoryPageNumber));
 
             try
             {
@@ -436,13 +434,13 @@ namespace CcsMemoryServer
         /// Inputs     : address, memory region
         /// Returns    : data value
         /// </summary>
-        public override JLong GetData(JLong adrs, ICcsMemoryRegion memoryRegion, out JLong nextAdrs, out EnumGtiMemResult memAccessErrorCode)
+        public override long GetData(long adrs, ICcsMemoryRegion memoryRegion, out long nextAdrs, out EnumGtiMemResult memAccessErrorCode)
         {
             memAccessErrorCode = EnumGtiMemResult.MemAccessNotAttempted;
-            JLong data;
+            long data;
 
             ulong numMAUsPerItem = GetNumMAUsPerMemoryItem();
-            nextAdrs = (JLong)(this.targetInfo.GetNextAdrs((ulong)adrs, numMAUsPerItem, this.memoryPageNumber));
+            nextAdrs = (long)(this.targetInfo.GetNextAdrs((ulong)adrs, numMAUsPerItem, this.memoryPageNumber));
 
             data = DoDspUserMemoryRead_Long(adrs, memoryRegion, out memAccessErrorCode);
             
@@ -455,13 +453,13 @@ namespace CcsMemoryServer
         /// Inputs     : address, memory region
         /// Returns    : data value
         /// </summary>
-        public override double GetFloat(JLong adrs, ICcsMemoryRegion memoryRegion, out JLong nextAdrs, out EnumGtiMemResult memAccessErrorCode)
+        public override double GetFloat(long adrs, ICcsMemoryRegion memoryRegion, out long nextAdrs, out EnumGtiMemResult memAccessErrorCode)
         {
             memAccessErrorCode = EnumGtiMemResult.MemAccessNotAttempted;
             double data;
 
             ulong numMAUsPerItem = GetNumMAUsPerMemoryItem();
-            nextAdrs = (JLong)(this.targetInfo.GetNextAdrs((ulong)adrs, numMAUsPerItem, this.memoryPageNumber));
+            nextAdrs = (long)(this.targetInfo.GetNextAdrs((ulong)adrs, numMAUsPerItem, this.memoryPageNumber));
 
             data = DoDspUserMemoryRead_Float(adrs, memoryRegion, out memAccessErrorCode);
             
@@ -474,7 +472,7 @@ namespace CcsMemoryServer
         /// Inputs     : address, memory region
         /// Returns    : hit code (0 if not requested)
         /// </summary>
-        public override ushort GetGtiMemoryHierarchyHitCode(JLong adrs, ICcsMemoryRegion memoryRegion)
+        public override ushort GetGtiMemoryHierarchyHitCode(long adrs, ICcsMemoryRegion memoryRegion)
         {
             ushort hitCode = 0;
 
@@ -498,13 +496,13 @@ namespace CcsMemoryServer
         /// Inputs     : address, request, C expression
         /// Returns    : bool request queued
         /// </summary>
-        public override bool SetString(JLong adrs, CcsMemoryRequestDescriptor request, out JLong nextAdrs, string writeData, out string strErrorInfo)
+        public override bool SetString(long adrs, CcsMemoryRequestDescriptor request, out long nextAdrs, string writeData, out string strErrorInfo)
         {
             bool writeSuccessful = true;
             strErrorInfo = "";
 
             ulong numMAUsPerItem = GetNumMAUsPerMemoryItem();
-            nextAdrs = (JLong)(this.targetInfo.GetNextAdrs((ulong)adrs, numMAUsPerItem, this.memoryPageNumber));
+            nextAdrs = (long)(this.targetInfo.GetNextAdrs((ulong)adrs, numMAUsPerItem, this.memoryPageNumber));
 
             try
             {
@@ -518,7 +516,7 @@ namespace CcsMemoryServer
 
                 CcsCExprEvalRequestDescriptor cexprEvalRequest = (CcsCExprEvalRequestDescriptor)this.cExprEvalRequestQueue.RequestDescriptorFactory.CreateInstance();
                 this.CExprEvalRequestQueue.AddRequest(cexprEvalRequest);
-                cexprEvalRequest.Config(this, (JLong)adrs, writeData, request.MemoryView, FormatStyle, FormatDataType, MemoryPageNumber, MemoryHierarchyReadEnableFlags, this, request);
+                cexprEvalRequest.Config(this, (long)adrs, writeData, request.MemoryView, FormatStyle, FormatDataType, MemoryPageNumber, MemoryHierarchyReadEnableFlags, this, request);
                 cexprEvalRequest.RequestInfoFromTarget();
             }
             catch (Exception e) 
@@ -539,13 +537,13 @@ namespace CcsMemoryServer
         /// Inputs     : address, request, value
         /// Returns    : bool write succeeded
         /// </summary>
-        public override bool SetData(JLong adrs, CcsMemoryRequestDescriptor request, out JLong nextAdrs, JLong writeData, out string strErrorInfo, out EnumGtiMemResult memWriteErrorCode)
+        public override bool SetData(long adrs, CcsMemoryRequestDescriptor request, out long nextAdrs, long writeData, out string strErrorInfo, out EnumGtiMemResult memWriteErrorCode)
         {
             bool writeSuccessful = true;
             ulong numMAUsPerItem = GetNumMAUsPerMemoryItem();
             memWriteErrorCode = EnumGtiMemResult.MemAccessOK;
 
-            nextAdrs = (JLong)(this.targetInfo.GetNextAdrs((ulong)adrs, numMAUsPerItem, this.memoryPageNumber));
+            nextAdrs = (long)(this.targetInfo.GetNextAdrs((ulong)adrs, numMAUsPerItem, this.memoryPageNumber));
 
             strErrorInfo = "";
             try
@@ -591,12 +589,12 @@ namespace CcsMemoryServer
             return writeSuccessful;
         }
 
-        public override bool SetFloat(JLong adrs, CcsMemoryRequestDescriptor request, out JLong nextAdrs, double writeData, out string strErrorInfo, out EnumGtiMemResult memWriteErrorCode)
+        public override bool SetFloat(long adrs, CcsMemoryRequestDescriptor request, out long nextAdrs, double writeData, out string strErrorInfo, out EnumGtiMemResult memWriteErrorCode)
         {
             bool writeSuccessful = true;
             memWriteErrorCode = EnumGtiMemResult.MemAccessOK;
             ulong numMAUsPerItem = GetNumMAUsPerMemoryItem();
-            nextAdrs = (JLong)(this.targetInfo.GetNextAdrs((ulong)adrs, numMAUsPerItem, this.memoryPageNumber));
+            nextAdrs = (long)(this.targetInfo.GetNextAdrs((ulong)adrs, numMAUsPerItem, this.memoryPageNumber));
 
             strErrorInfo = "";
             try
@@ -642,13 +640,13 @@ namespace CcsMemoryServer
             return writeSuccessful;
         }
 
-        public override bool SetData(JLong adrs, CcsMemoryRequestDescriptor request, out JLong nextAdrs, CcsCExprEvalRequestDescriptor cExprEvalResult, out string strErrorInfo, out EnumGtiMemResult memWriteErrorCode)
+        public override bool SetData(long adrs, CcsMemoryRequestDescriptor request, out long nextAdrs, CcsCExprEvalRequestDescriptor cExprEvalResult, out string strErrorInfo, out EnumGtiMemResult memWriteErrorCode)
         {
             bool writeSuccessful = true;
             ulong numMAUsPerItem = GetNumMAUsPerMemoryItem();
             memWriteErrorCode = EnumGtiMemResult.MemAccessOK;
 
-            nextAdrs = (JLong)(this.targetInfo.GetNextAdrs((ulong)adrs, numMAUsPerItem, this.memoryPageNumber));
+            nextAdrs = (long)(this.targetInfo.GetNextAdrs((ulong)adrs, numMAUsPerItem, this.memoryPageNumber));
 
             strErrorInfo = "";
             try
@@ -694,13 +692,13 @@ namespace CcsMemoryServer
             return writeSuccessful;
         }
 
-        public override bool SetFloat(JLong adrs, CcsMemoryRequestDescriptor request, out JLong nextAdrs, CcsCExprEvalRequestDescriptor cExprEvalResult, out string strErrorInfo, out EnumGtiMemResult memWriteErrorCode)
+        public override bool SetFloat(long adrs, CcsMemoryRequestDescriptor request, out long nextAdrs, CcsCExprEvalRequestDescriptor cExprEvalResult, out string strErrorInfo, out EnumGtiMemResult memWriteErrorCode)
         {
             bool writeSuccessful = true;
 
             memWriteErrorCode = EnumGtiMemResult.MemAccessOK;
             ulong numMAUsPerItem = GetNumMAUsPerMemoryItem();
-            nextAdrs = (JLong)(this.targetInfo.GetNextAdrs((ulong)adrs, numMAUsPerItem, this.memoryPageNumber));
+            nextAdrs = (long)(this.targetInfo.GetNextAdrs((ulong)adrs, numMAUsPerItem, this.memoryPageNumber));
 
             strErrorInfo = "";
             try
@@ -776,7 +774,7 @@ namespace CcsMemoryServer
         #region DspUser_Support_Methods
         // METHODS: DspUser interface to Debug server
 
-        protected virtual string DoDspUserMemoryRead_String(JLong adrs, ICcsMemoryRegion memoryRegion, out EnumGtiMemResult memAccessErrorCode)
+        protected virtual string DoDspUserMemoryRead_String(long adrs, ICcsMemoryRegion memoryRegion, out EnumGtiMemResult memAccessErrorCode)
         {
             string data = "";
             int memAccessErrorCodeInt = 0;
@@ -871,7 +869,7 @@ namespace CcsMemoryServer
             return data;
         }
 
-        protected virtual double DoDspUserMemoryRead_Float(JLong adrs, ICcsMemoryRegion memoryRegion, out EnumGtiMemResult memAccessErrorCode)
+        protected virtual double DoDspUserMemoryRead_Float(long adrs, ICcsMemoryRegion memoryRegion, out EnumGtiMemResult memAccessErrorCode)
         {
             double data = -1;
 
@@ -945,9 +943,9 @@ namespace CcsMemoryServer
             return memAccessErrCode;
         }
 
-        protected virtual JLong DoDspUserMemoryRead_Long(long adrs, ICcsMemoryRegion memoryRegion, out EnumGtiMemResult memAccessErrorCode)
+        protected virtual long DoDspUserMemoryRead_Long(long adrs, ICcsMemoryRegion memoryRegion, out EnumGtiMemResult memAccessErrorCode)
         {
-            JLong data = 0;
+            long data = 0;
             int memAccessErrorCodeInt = 0;
             
             ulong modAdrs = (ulong)adrs - memoryRegion.StartAdrs;
@@ -984,7 +982,7 @@ namespace CcsMemoryServer
             return data;
         }
 
-        protected virtual ushort DoDspUserMemoryRead_MemHierarchyLevel(JLong adrs, ICcsMemoryRegion memoryRegion)
+        protected virtual ushort DoDspUserMemoryRead_MemHierarchyLevel(long adrs, ICcsMemoryRegion memoryRegion)
         {
             ushort memoryHierarchyLevel = 0;
 
@@ -1023,7 +1021,7 @@ namespace CcsMemoryServer
             return memoryHierarchyLevel;
         }
 
-        protected virtual void DoDspUserRequestMemoryWrite(JLong adrs, double writeData, CcsMemoryRequestDescriptor request, out EnumGtiMemResult memWriteErrorCode)
+        protected virtual void DoDspUserRequestMemoryWrite(long adrs, double writeData, CcsMemoryRequestDescriptor request, out EnumGtiMemResult memWriteErrorCode)
         {
 			int memWriteErrorCodeInt = 0;
             memWriteErrorCode = EnumGtiMemResult.MemAccessOK;
@@ -1041,12 +1039,12 @@ namespace CcsMemoryServer
 
         }
 
-        protected virtual void DoDspUserRequestMemoryWrite(JLong adrs, JLong writeData, CcsMemoryRequestDescriptor request, out EnumGtiMemResult memWriteErrorCode)
+        protected virtual void DoDspUserRequestMemoryWrite(long adrs, long writeData, CcsMemoryRequestDescriptor request, out EnumGtiMemResult memWriteErrorCode)
         {
 			int memWriteErrorCodeInt = 0;
             memWriteErrorCode = EnumGtiMemResult.MemAccessOK;
 
-            JLong dspWriteData = writeData;
+            long dspWriteData = writeData;
 
             dspAdrs.AssignLong((int)adrs);
             dspValue.TypeCast(FormatDataType,(int)FloatingPointQ);
@@ -1068,7 +1066,7 @@ namespace CcsMemoryServer
 
         }
 
-        protected virtual void DoDspUserRequestMemoryWrite(JLong adrs, CcsCExprEvalRequestDescriptor cExprEvalRequest, CcsMemoryRequestDescriptor request, out EnumGtiMemResult memWriteErrorCode)
+        protected virtual void DoDspUserRequestMemoryWrite(long adrs, CcsCExprEvalRequestDescriptor cExprEvalRequest, CcsMemoryRequestDescriptor request, out EnumGtiMemResult memWriteErrorCode)
         {
 			int memWriteErrorCodeInt = 0;
             memWriteErrorCode = EnumGtiMemResult.MemAccessOK;
@@ -1102,7 +1100,7 @@ namespace CcsMemoryServer
 
         }
 
-        private void DoMemoryWrite(CcsMemoryRequestDescriptor request, JLong writeAdrs, JLong lengthInMAUs, out int driverErrorCode)
+        private void DoMemoryWrite(CcsMemoryRequestDescriptor request, long writeAdrs, long lengthInMAUs, out int driverErrorCode)
         {
             driverErrorCode = 0;
 
@@ -1243,7 +1241,7 @@ namespace CcsMemoryServer
 
                     if (request.ErrorCode == (short)0) //GT_OK
                     {
-                        JLong requestStartAdrs;
+                        long requestStartAdrs;
                         string strErrorInfo = "";
 
                         CcsMemoryRequestDescriptor mappedRequest = (CcsMemoryRequestDescriptor)this.targetAccessRequestQueue.RequestDescriptorFactory.CreateInstance();
