@@ -378,7 +378,7 @@ namespace CcsMemoryServer
                     }
 
                     DspValue lengthDspValue = dspUser.CreateDspValue(enumDspValueType.enumDspValueSizeUnspecifiedUnsigned, (int)LengthInMAUs);
-                    retVal = dspUser.get_MemoryReadable((short)MemoryPageNum, startAdrsDspValue, lengthDspValue);
+                    retVal = dspUser.get_MemoryReadable(MemoryPageNum, startAdrsDspValue, lengthDspValue);
                     if (System.Runtime.InteropServices.Marshal.IsComObject(startAdrsDspValue)) System.Runtime.InteropServices.Marshal.ReleaseComObject(startAdrsDspValue);
                     if (System.Runtime.InteropServices.Marshal.IsComObject(lengthDspValue)) System.Runtime.InteropServices.Marshal.ReleaseComObject(lengthDspValue);
                 }
@@ -556,7 +556,7 @@ namespace CcsMemoryServer
 				}
 				else
 				{
-                    dspMemoryObj = dspUser.CreateDspMemory(dspValue, (int)LengthInMAUs, memoryPageNumber) as DspMemory;
+                    dspMemoryObj = dspUser.CreateDspMemory(dspValue, (int)LengthInMAUs, memoryPageNumber);
 				}
                 int accessLevel = MemoryHierarchyReadEnableFlags;
                 if (accessLevel == 0)
@@ -612,7 +612,7 @@ namespace CcsMemoryServer
 				}
 				else
 				{
-                    dspMemoryObj = dspUser.CreateDspMemory(dspValue, (int)LengthInMAUs, memoryPageNumber) as DspMemory;
+                    dspMemoryObj = dspUser.CreateDspMemory(dspValue, (int)LengthInMAUs, memoryPageNumber);
 				}
 				dspMemoryObj.MemoryAccessLevel = MemoryHierarchyReadEnableFlags;
                 if (CcsMemoryServerMgr.TraceSwitchForMemoryServer.TraceWarning)

@@ -283,7 +283,7 @@ namespace CcsMemoryServer
                {
                   CcsMemoryServerMgr.TraceLog( false,
                      System.Diagnostics.TraceLevel.Info, false,
-                     "Leaving pending address region " + ((object)ar).ToString(),
+                     "Leaving pending address region " + ar.ToString(),
                      "CcsMapClass.ClearMap", null, "");
                }
 

@@ -305,7 +305,7 @@ namespace CcsMemoryServer
 
 				for(ushort viewIndex2 = 1; viewIndex2 < MemoryViewList.Count; viewIndex2++) //start at 1 to skip view 0
 				{
-					CcsMapClass viewCache = MemoryViewList[viewIndex2] as CcsMapClass;
+					CcsMapClass viewCache = MemoryViewList[viewIndex2];
 					adrsRegion = (CcsAdrsRegion)viewCache.FindAdrsRegionContainingAdrs((ulong)adrs);
 					if(adrsRegion != null)
 					{
@@ -859,7 +859,7 @@ namespace CcsMemoryServer
 					}
 					else
 					{
-						minReadAdrs = (ulong)memoryMapRegion.StartAdrs;
+						minReadAdrs = memoryMapRegion.StartAdrs;
 					}
 					if (memoryMapRegion.EndAdrs > (ulong)memRdRequest.EndAdrs)
 					{
@@ -867,7 +867,7 @@ namespace CcsMemoryServer
 					}
 					else
 					{
-						maxReadAdrs = (ulong)memoryMapRegion.EndAdrs;
+						maxReadAdrs = memoryMapRegion.EndAdrs;
 					}
 					ccsCache.GetListOfHolesInMap(minReadAdrs, maxReadAdrs, memRdRequest.MemoryView, listOfRequestsInMemoryServerCache);   //get a list of list of holes in the requested range
 					if (listOfRequestsInMemoryServerCache.Count != 0)

@@ -333,7 +333,7 @@ namespace CcsMemoryServer
         {
             originalRequest = null;
 
-            MemoryPageNumber = (short)memPageNum;
+            MemoryPageNumber = memPageNum;
             switch (numMAUs * targetInfo.GetNumBytesPerMauInMemoryPage(memPageNum))
             {
                 case 1: FormatDataType = enumDspValueType.ASCII; break;
@@ -516,7 +516,7 @@ namespace CcsMemoryServer
 
                 CcsCExprEvalRequestDescriptor cexprEvalRequest = (CcsCExprEvalRequestDescriptor)this.cExprEvalRequestQueue.RequestDescriptorFactory.CreateInstance();
                 this.CExprEvalRequestQueue.AddRequest(cexprEvalRequest);
-                cexprEvalRequest.Config(this, (long)adrs, writeData, request.MemoryView, FormatStyle, FormatDataType, MemoryPageNumber, MemoryHierarchyReadEnableFlags, this, request);
+                cexprEvalRequest.Config(this, adrs, writeData, request.MemoryView, FormatStyle, FormatDataType, MemoryPageNumber, MemoryHierarchyReadEnableFlags, this, request);
                 cexprEvalRequest.RequestInfoFromTarget();
             }
             catch (Exception e) 

@@ -748,7 +748,7 @@ namespace CcsMemoryServer
                 bool isRequestSubmitted = false;
                 if(req != null)
                 {
-                    if (req.clientOwnedGuiProperties != null && (bool)req.clientOwnedGuiProperties.IsMemoryAnalysisEnabled)
+                    if (req.clientOwnedGuiProperties != null && req.clientOwnedGuiProperties.IsMemoryAnalysisEnabled)
                     {
                         foreach (CcsMemoryPageHandler memPgHdlr in memoryPageHandlerList)
                         {
@@ -1667,7 +1667,7 @@ namespace CcsMemoryServer
         public int GetNumMAUsPerMemoryItem(CodeComposer.enumDspValueType formatDataType, short memoryPageNum)
         {
             int numMAUs = 0;
-            CcsMemoryRequestDescriptor req = (CcsMemoryRequestDescriptor)(memoryRequestDescriptorFactory.CreateInstance() as CcsMemoryRequestDescriptor);
+            CcsMemoryRequestDescriptor req = memoryRequestDescriptorFactory.CreateInstance() as CcsMemoryRequestDescriptor;
             req.FormatDataType = formatDataType;
             req.TargetMemoryPageNumber = memoryPageNum;
             numMAUs = GetNumMAUsPerMemoryItem(req);
@@ -1695,7 +1695,7 @@ namespace CcsMemoryServer
 
         public int GetAddressIncrementInMAUs(CcsMemoryRequestDescriptor req)
         {
-            int numMAUsPerMemoryItem = (int)GetNumMAUsPerMemoryItem(req);
+            int numMAUsPerMemoryItem = GetNumMAUsPerMemoryItem(req);
             int adrsIncrement = 4;
             adrsIncrement = target.Info.GetAdrsIncrementInMAUs(numMAUsPerMemoryItem, req.TargetMemoryPageNumber);
             return(adrsIncrement);

@@ -37,7 +37,7 @@ namespace CcsMemoryServer
 		/// <param name="ccsProcessorId">ccs processor ID that uniquely identifies the hardware target</param>
 		internal CcsMemoryServerItem(uint ccsProcessorId, string targetDatabaseDirectoryPath)
 		{
-			target = new CcsTargetHandler((string) "TEST_fakeBoardName", ccsProcessorId, targetDatabaseDirectoryPath);
+			target = new CcsTargetHandler("TEST_fakeBoardName", ccsProcessorId, targetDatabaseDirectoryPath);
 			memoryServerInstance = new CcsMemoryServerClass(target);
 			numReferences = 0;
 		}

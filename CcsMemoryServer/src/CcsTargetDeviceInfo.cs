@@ -285,7 +285,7 @@ namespace CcsMemoryServer {
                 targetTypeId = (EnumTargetType)ccsDspUser.TargetType;
                 TargetProcessorId = (uint)ccsDspUser.ProcessorId;
                 numMemoryPages = ccsDspUser.NumberOfMemoryPages;
-                for (short pageNum = 0; (pageNum < (short)numMemoryPages); pageNum++) {
+                for (short pageNum = 0; (pageNum < numMemoryPages); pageNum++) {
                     memoryPageNames.Add(ccsDspUser.get_NameOfPage(pageNum));
                 }
             }

@@ -312,7 +312,7 @@ namespace CcsMemoryServer.GuiConfiguration
 					{
 						HideProperty(cachePropertyDescriptor);
 					}
-					backgroundColoringMode = (CcsMemoryServer.EnumBackgroundColoringOptions) EnumBackgroundColoringOptions.None;
+					backgroundColoringMode = EnumBackgroundColoringOptions.None;
 				}
 
 				if (listOfAddressTypes == null)

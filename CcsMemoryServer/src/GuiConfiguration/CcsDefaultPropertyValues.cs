@@ -117,7 +117,7 @@ namespace CcsMemoryServer.GuiConfiguration
 				if (tempProp != null)
 				{
 					myComboBox = tempProp as SeltaRia.CcsPropertyCombobox;
-					myComboBox.SelectedIndex = (int) selectedCacheLineBoundaryMarkerDescriptor;
+					myComboBox.SelectedIndex = selectedCacheLineBoundaryMarkerDescriptor;
 				}
 
 				//restore default values for the memory analyzer enable checkbox

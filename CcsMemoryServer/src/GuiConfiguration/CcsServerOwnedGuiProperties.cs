@@ -846,7 +846,7 @@ namespace CcsMemoryServer.GuiConfiguration
         {
             get
             {
-                return (CcsPropertyBag)this;
+                return this;
             }
         }
     }

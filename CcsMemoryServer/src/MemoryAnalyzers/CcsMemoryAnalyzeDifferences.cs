@@ -173,7 +173,7 @@ namespace CcsMemoryServer.MemoryAnalyzers
               CcsMemoryTypeDescriptor memType = null;
               for (ushort i=1; i<hierViews.Count; i++)
               {
-                map = hierViews[i] as CcsMapClass;
+                map = hierViews[i];
                 memType = (map != null) ? map.MemoryTypeDescriptor : null;
                 if (map != null && map.IsAdrsInMap((ulong)targetAdrs))
                 {

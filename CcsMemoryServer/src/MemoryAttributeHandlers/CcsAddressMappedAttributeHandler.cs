@@ -284,7 +284,7 @@ namespace CcsMemoryServer.MemoryAttributeHandlers
           {
             if (attr != null && attr.PropertySpec != null && attr.Decoder != null)
             {
-              attrValue = (Int64)attr.Decoder.Decode(regVal);
+              attrValue = attr.Decoder.Decode(regVal);
               if (attrValue != 0)
               {
                 s += attr.PropertyName + " ";

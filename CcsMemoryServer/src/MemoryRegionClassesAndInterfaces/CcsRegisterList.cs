@@ -76,7 +76,7 @@ namespace CcsMemoryServer.MemoryRegionClassesAndInterfaces
             }
             set
             {
-                this.reasonForRefreshQueue.Enqueue((CcsMemoryServerCOMInterface.EnumReasonForRefresh)value);                
+                this.reasonForRefreshQueue.Enqueue(value);                
                 if (CcsMemoryServerMgr.TraceSwitchForMemoryServer.TraceInfo)
                     CcsMemoryServerMgr.TraceLog(false, 
                         System.Diagnostics.TraceLevel.Info, 

@@ -58,7 +58,7 @@ namespace CcsMemoryServer.TargetAbstractionClasses
                     // The memory object spans LengthInMAUs MAUs from the address on the given
                     // page; its presence is what makes IsTargetAccessRequestEnabled true for a
                     // mapped register. The address is narrowed to int for AssignLong.
-                    dspMemoryObj = ((IDspUser)dspUser).CreateDspMemory(dspAdrs, (int)LengthInMAUs, this.memoryPageNumber) as DspMemory; ;
+                    dspMemoryObj = ((IDspUser)dspUser).CreateDspMemory(dspAdrs, (int)LengthInMAUs, this.memoryPageNumber); ;
                 }
             }
             else
@@ -257,7 +257,7 @@ namespace CcsMemoryServer.TargetAbstractionClasses
                 {
                     ((IDspValue)dspAdrs).AssignLong((int)adrs);
 
-                    dspMemoryObj = ((IDspUser)dspUser).CreateDspMemory(dspAdrs, (int)LengthInMAUs, memoryPageNumber) as DspMemory; ;
+                    dspMemoryObj = ((IDspUser)dspUser).CreateDspMemory(dspAdrs, (int)LengthInMAUs, memoryPageNumber); ;
                 }
                 else if (symbolName.Length > 0)
                 {
@@ -685,7 +685,7 @@ namespace CcsMemoryServer.TargetAbstractionClasses
 
             DspRegister result = null;
 
-            result = dspUser.CreateDspRegister((int)registerId, (int)LengthInMAUs) as DspRegister;
+            result = dspUser.CreateDspRegister((int)registerId, (int)LengthInMAUs);
             inUseQueue_DspReg.Add(result);
 
             return result;
