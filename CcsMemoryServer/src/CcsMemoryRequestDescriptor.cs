@@ -642,7 +642,7 @@ namespace CcsMemoryServer
             }
             else
             {
-                this.RequestId = -1L;
+                this.RequestId = UnconfiguredRequestDescriptorRequestIdValue;
             }
 			this.numTimesNotifyCalled = 0;
 			if (clientToNotifyOnRequestComplete != null)
@@ -747,7 +747,7 @@ namespace CcsMemoryServer
         private string pendingWriteString = "";
 		private double pendingWriteFloatingPointData = 0.0;
 		private CcsRequestDescriptorQueue requestQueue = null;
-		private long requestId = -1;
+		private long requestId = UnconfiguredRequestDescriptorRequestIdValue;
 		private EnumCcsMemoryRequestStates requestStatus = EnumCcsMemoryRequestStates.Created;
         private object clientTagObject = null;
         private string errorInfoString = null;

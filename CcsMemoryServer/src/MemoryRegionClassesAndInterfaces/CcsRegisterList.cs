@@ -60,7 +60,7 @@ namespace CcsMemoryServer.MemoryRegionClassesAndInterfaces
         {
             get
             {
-                CcsMemoryServerCOMInterface.EnumReasonForRefresh refreshReason = (CcsMemoryServerCOMInterface.EnumReasonForRefresh)0;
+                CcsMemoryServerCOMInterface.EnumReasonForRefresh refreshReason = CcsMemoryServerCOMInterface.EnumReasonForRefresh.eNotSpecified;
                 if (reasonForRefreshQueue.Count > 0)
                 {
                     refreshReason = (CcsMemoryServerCOMInterface.EnumReasonForRefresh)this.reasonForRefreshQueue.Dequeue();
