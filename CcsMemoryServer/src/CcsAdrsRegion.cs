@@ -468,8 +468,7 @@ namespace CcsMemoryServer
         {
             get
             {
-                ulong retVal = targetInfo.GetNumMausInAddressRange(startAdrs, endAdrs, memoryPageNum);
-                return retVal;
+                return targetInfo.GetNumMausInAddressRange(startAdrs, endAdrs, memoryPageNum);
             }
             set
             {

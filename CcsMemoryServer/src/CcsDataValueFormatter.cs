@@ -289,9 +289,7 @@ namespace CcsMemoryServer
         public virtual double GetFloat()
         //###############################################
         {
-            double tempVal = DspValue.ToDouble();
-
-            return tempVal;
+            return DspValue.ToDouble();
         }
 
 

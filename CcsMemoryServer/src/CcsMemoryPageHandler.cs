@@ -776,8 +776,7 @@ namespace CcsMemoryServer
 		{	//returns true if all requested memory is already in the cache
 			CcsMemoryServerMgr.TraceLog(false, TraceLevel.Info, false, "(viewIndex = " + viewIndex.ToString() + ", arrayOfReadableRegions.Count = " + arrayOfReadableRegions.Count.ToString() + ")", "CcsMemoryPageHandler.UpdateView", null, target.Info.StrTargetProcessorId);
 			CcsMapClass ccsCache = MemoryViewList.GetCcsCache(viewIndex);
-			bool result = UpdateMemoryServerCache(ccsCache, memRdRequest, targetMemoryAccessList, arrayOfReadableRegions);
-			return result;
+			return UpdateMemoryServerCache(ccsCache, memRdRequest, targetMemoryAccessList, arrayOfReadableRegions);
 		}
 		private bool UpdateMemoryServerCache(CcsMapClass ccsCache, CcsMemoryRequestDescriptor memRdRequest, ArrayList targetMemoryAccessList, ArrayList arrayOfReadableRegions)
 		{   //targetMemoryAccessList contains a list of AdrsRegion objects that need to be read from the target.

@@ -40,8 +40,7 @@ namespace CcsMemoryServer.MemoryRegionClassesAndInterfaces
             CcsTargetDeviceInfo targetInfo, 
             CcsMemoryServer.TargetAbstractionClasses.CcsMemoryMapHandler memoryMapHandler)
         {
-            CcsMemoryMapRegion newMemoryMapRegion = new CcsMemoryMapRegion( targetDeviceInfo, memoryMapHandler );
-            return newMemoryMapRegion;
+            return new CcsMemoryMapRegion( targetDeviceInfo, memoryMapHandler );
         }
         #endregion
 

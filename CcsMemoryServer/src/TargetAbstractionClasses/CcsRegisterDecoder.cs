@@ -744,16 +744,14 @@ namespace CcsMemoryServer.TargetAbstractionClasses
                 }
             }
 
-            Int64 retVal = this.Encode(encodingValue, updateContextSaveValue);
-            return retVal;
+            return this.Encode(encodingValue, updateContextSaveValue);
         }
 
         public Int64 Encode(Int64 dataToEncode, bool updateContextSaveValue)
         {
             // The owner's current DataValue supplies the bits outside the field, and the result is
             // stored back into the owner and written.
-            Int64 retVal = this.Encode(this.owner.DataValue, dataToEncode, updateContextSaveValue, this.owner);
-            return retVal;      
+            return this.Encode(this.owner.DataValue, dataToEncode, updateContextSaveValue, this.owner);
         }
 
         /// <summary>

@@ -491,8 +491,7 @@ namespace CcsMemoryServer.TargetAbstractionClasses
         {
             get 
             { 
-                long dataValue = DataValues[0];
-                return dataValue;
+                return DataValues[0];
             }
             set 
             {
@@ -525,8 +524,7 @@ namespace CcsMemoryServer.TargetAbstractionClasses
         {
             get
             {
-                long contextSaveValue = ContextSaveValues[0];
-                return contextSaveValue;
+                return ContextSaveValues[0];
             }
             set
             {

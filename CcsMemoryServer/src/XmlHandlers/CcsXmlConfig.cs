@@ -390,8 +390,7 @@ namespace CcsMemoryServer.XmlHandlers
             string fullPath = AppendSlashIfNecessary(strXmlPath);
 
             string decoderName = GetString(fullPath + "DecoderName", "");
-            CcsRegisterDecoder foundDecoder = regHandler.GetDecoder(decoderName);
-            return foundDecoder;
+            return regHandler.GetDecoder(decoderName);
         }
         /// <summary>
         /// Traveses into the xml doc specified by strXmlElementName and finds all
