@@ -12,8 +12,8 @@ namespace CtrvAdaptor
 	{
 		void GetTargetAdaptor(out ICtrvTargetAdaptor adaptor);
 		void SetScrollingRange(uint max);
-		void RefreshMemoryLegend(bool one);
-		void StartReadSequence(Int64 one, string two, string three, int four, int five, int six, int seven, bool eight, bool nine, bool ten);
+		void RefreshMemoryLegend(bool bMemColoringEnabled);
+		void StartReadSequence(Int64 startAddress, string strExpression, string strTitle, int nPage, int bitSize, int displayFormat, int qValue, bool bTrackExpression, bool bBypassCache, bool bHighlightCacheDiffs);
 		void MoveViewOneLine(bool linedown);
 		void RefreshDisplay(bool setScrollToMin);
 		void AdjustColsAndRefresh();

@@ -680,9 +680,9 @@ namespace CacheTagRamViewer
 
 		public void SetScrollingRange(uint max) {}
 
-		public void RefreshMemoryLegend(bool one) { }
+		public void RefreshMemoryLegend(bool bMemColoringEnabled) { }
 		
-		public void StartReadSequence(Int64 one, string two, string three, int four, int five, int six, int seven, bool eight, bool nine, bool ten) { }
+		public void StartReadSequence(Int64 startAddress, string strExpression, string strTitle, int nPage, int bitSize, int displayFormat, int qValue, bool bTrackExpression, bool bBypassCache, bool bHighlightCacheDiffs) { }
 
 		public void MoveViewOneLine(bool linedown)
 		{
