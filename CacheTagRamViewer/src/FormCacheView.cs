@@ -1043,7 +1043,7 @@ namespace CacheTagRamViewer
 				foreach (CtrvCoreHdlr coreHdlr in listOfCores)
 				{
 					gridController.ColorOfModifiedText = coreHdlr.DspTaskItem.MemoryServer.ColorOfModifiedText;
-					coreHdlr.DspTaskItem.MemoryServer.FlushAllHostCachesOfTargetMemory(12L);
+					coreHdlr.DspTaskItem.MemoryServer.FlushAllHostCachesOfTargetMemory((long)CcsMemoryServerCOMInterface.EnumReasonForRefresh.eExtendedMemoryMapChangedEvent);
 				}
 			}
 			
