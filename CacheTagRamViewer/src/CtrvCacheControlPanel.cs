@@ -315,7 +315,7 @@ namespace CacheTagRamViewer
             }
 
             this.labelAdrsRange.Text = this.StrAdrsRange;
-            this.labelAdrsRange.Width = (int)(Size.Round(g.MeasureString(this.labelAdrsRange.Text, Parent.Font)).Width) + 1;
+            this.labelAdrsRange.Width = Size.Round(g.MeasureString(this.labelAdrsRange.Text, Parent.Font)).Width + 1;
             g.Dispose();
 
             this.Invalidate();

@@ -293,7 +293,7 @@ namespace CacheTagRamViewer
         foreach (CtrvSymbolDisplayHdlr symbolI in lineToCopyFrom.ListOfSymbols)
         {
           symbolHdlr = coreHdlr.SymbolDisplayHdlrFactory.CreateSymbolDisplayHdlr();
-          symbolHdlr.Config((long)adrs, (long)MemType.CacheLineSize, symbolI.SymbolInfo);
+          symbolHdlr.Config((long)adrs, MemType.CacheLineSize, symbolI.SymbolInfo);
           ListOfSymbols.Add(symbolHdlr);
         }
       }
@@ -302,7 +302,7 @@ namespace CacheTagRamViewer
         foreach (CtrvSymbolDisplayHdlr symbolI in lineToCopyFrom.ListOfPreviousSymbols)
         {
           symbolHdlr = coreHdlr.SymbolDisplayHdlrFactory.CreateSymbolDisplayHdlr();
-          symbolHdlr.Config((long)adrs, (long)MemType.CacheLineSize, symbolI.SymbolInfo);
+          symbolHdlr.Config((long)adrs, MemType.CacheLineSize, symbolI.SymbolInfo);
           this.listOfPreviousSymbols.Add(symbolHdlr);
         }
       }

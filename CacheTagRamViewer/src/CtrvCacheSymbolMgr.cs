@@ -307,7 +307,7 @@ namespace CacheTagRamViewer
 						{
 							lineAdrs = (long)hdlr.PreviousLineAdrs;
 						}
-						symbolHdlr.Config(lineAdrs, (long)hdlr.MemType.CacheLineSize,
+						symbolHdlr.Config(lineAdrs, hdlr.MemType.CacheLineSize,
 										  symbol);
 
 						// Created symbol display handler simply notifies registered cache line handler that
@@ -342,7 +342,7 @@ namespace CacheTagRamViewer
 					{
 						lineAdrs = (long)hdlr.PreviousLineAdrs;
 					}
-					symbolHdlr.Config(lineAdrs, (long)hdlr.MemType.CacheLineSize,
+					symbolHdlr.Config(lineAdrs, hdlr.MemType.CacheLineSize,
 						                        symbol);
 				
 					// Created symbol display handler simply notifies registered cache line handler that

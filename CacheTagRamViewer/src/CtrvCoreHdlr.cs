@@ -698,12 +698,12 @@ namespace CacheTagRamViewer
                             {
                                 adrsCurrent = (long)symbolInfo.StartAdrs;
                                 lineIncrement = (long)symbolInfo.LengthInMAUs;
-                                cacheLineSize = (long)memType.CacheLineSize;
+                                cacheLineSize = memType.CacheLineSize;
                                 // Assuming the call returns the start of the line at or below its
                                 // argument, with 0x40-MAU lines a symbol at 0x1010 of length 0x90
                                 // visits 0x1010, 0x1040 and 0x1080. The loop stops when
                                 // lineIncrement falls from 0x20 to -0x20.
-                                adrsNextLine = (long)memType.GetStartAddressOfLineContainingAdrs
+                                adrsNextLine = memType.GetStartAddressOfLineContainingAdrs
                                     (adrsCurrent + cacheLineSize);
 
                                 while (lineIncrement > 0)
@@ -1167,7 +1167,7 @@ namespace CacheTagRamViewer
                 CcsMemoryRequestDescriptor requestDescriptor = ccsMemoryRequestDescriptor as CcsMemoryRequestDescriptor;
                 // The tag is the region stored when the request was made, which links the returned
                 // data back to its cache lines.
-                CtrvAdrsRegion adrsRegion = ((CcsRequestDescriptorBaseClass)requestDescriptor).ClientTagObject as CtrvAdrsRegion;
+                CtrvAdrsRegion adrsRegion = requestDescriptor.ClientTagObject as CtrvAdrsRegion;
 
                 ulong numMAUsPerCCSMemoryItem = (ulong)dspTaskItem.MemoryServer.GetNumMAUsPerMemoryItem(requestDescriptor);
 
@@ -1177,7 +1177,7 @@ namespace CacheTagRamViewer
 
                 foreach (CtrvCacheLineHdlr lineHdlr in adrsRegion.ListOfCacheLinesInThisRegion)
                 {
-                    currentAdrs = (ulong)lineHdlr.Adrs;
+                    currentAdrs = lineHdlr.Adrs;
                     activeMemoryAnalyzer = null;
                     // Steps through each line by the number of MAUs per memory item; for example,
                     // a 64-MAU line with 4 MAUs per item gets at most 16 checks. The data analyzer

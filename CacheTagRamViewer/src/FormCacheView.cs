@@ -674,7 +674,7 @@ namespace CacheTagRamViewer
 			}
 			else
 			{
-				adaptor = (ICtrvTargetAdaptor)pluginAdaptor;
+				adaptor = pluginAdaptor;
 			}
 		}
 
@@ -848,7 +848,7 @@ namespace CacheTagRamViewer
 					return true;
 				}
 
-				case (uint)(int)Keys.F2:
+				case (uint)Keys.F2:
 				{
 					if (virtualGrid.Grid.CurrentCell.IsEditing == false)
 					{

@@ -263,7 +263,7 @@ namespace CacheTagRamViewer.Properties
 
                 // Update the string list to have it's current index equal to the
                 // new enum value's index.
-                this.DisplayModeStringList.SelectedIndex = (int)localInt;
+                this.DisplayModeStringList.SelectedIndex = localInt;
 
 
                 // Notification to the client that the property grid requires a refresh

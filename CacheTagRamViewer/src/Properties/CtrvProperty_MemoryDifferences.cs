@@ -234,7 +234,7 @@ namespace CacheTagRamViewer.Properties
 		{
 			// The returned spec is kept because later Value writes and Dispose both work through
 			// it. The current Value becomes the check box's initial state, shown as True or False.
-			this.spec = propertyBag.AddCheckBox((byte) rank, null, this.Name, this.Tooltip, categoryName, this.Description, this.Value, "True", "False", readOnly, this.propertyGridEventHandler);
+			this.spec = propertyBag.AddCheckBox(rank, null, this.Name, this.Tooltip, categoryName, this.Description, this.Value, "True", "False", readOnly, this.propertyGridEventHandler);
 		}
 
 		/////////////////////////////////////////////////////////////////////////////////////////

@@ -206,7 +206,7 @@ namespace CacheTagRamViewer.Properties
 			// The returned spec is kept because later Value writes go through it. The grid shows
 			// Enabled and Disabled for the two states, and readOnly is passed through to the check
 			// box.
-			this.spec = propertyBag.AddCheckBox((byte) rank, null, this.Name, this.Tooltip, categoryName, this.Description, this.Value, "Enabled", "Disabled", readOnly, this.propertyGridEventHandler);
+			this.spec = propertyBag.AddCheckBox(rank, null, this.Name, this.Tooltip, categoryName, this.Description, this.Value, "Enabled", "Disabled", readOnly, this.propertyGridEventHandler);
 		}
 
 		/////////////////////////////////////////////////////////////////////////////////////////
