@@ -51,27 +51,27 @@ namespace CACHETAGRAMVIEWERLib
         // by.
         global::System.Guid eventsGuid = new global::System.Guid(new byte[16]
         {
-          (byte) 62,
-          (byte) 136,
-          (byte) 167,
-          (byte) 186,
-          (byte) 228,
-          (byte) 239,
-          (byte) 214,
-          (byte) 67,
-          (byte) 139,
-          (byte) 75,
-          (byte) 217,
-          (byte) 22,
-          (byte) 233,
-          (byte) 57,
-          (byte) 247,
-          (byte) 235
+          62,
+          136,
+          167,
+          186,
+          228,
+          239,
+          214,
+          67,
+          139,
+          75,
+          217,
+          22,
+          233,
+          57,
+          247,
+          235
         });
         // If the container has no connection point for this ID, the COM call fails and the rest of
         // Init does not run.
         this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out connectionPoint);
-        this.m_ConnectionPoint = (global::System.Runtime.InteropServices.UCOMIConnectionPoint) connectionPoint;
+        this.m_ConnectionPoint = connectionPoint;
         this.m_aEventSinkHelpers = new global::System.Collections.ArrayList();
       }
 
@@ -88,7 +88,7 @@ namespace CACHETAGRAMVIEWERLib
       {
         typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
         // Stops the garbage collector from running the finalizer again once Dispose has run.
-        global::System.GC.SuppressFinalize((object) this);
+        global::System.GC.SuppressFinalize(this);
       }
     }
 
