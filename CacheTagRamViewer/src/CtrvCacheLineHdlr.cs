@@ -594,10 +594,8 @@ namespace CacheTagRamViewer
         if (((this.CacheLineChanges & EnumCacheLineDescriptorChanges.ValidBitChanged) != 0)
             || ((this.CacheLineChanges & EnumCacheLineDescriptorChanges.LineAdrsChanged) != 0) && PreviousIsValid)
         {
-          string adrsChangeIndicator = "";
-          adrsChangeIndicator = s + " PrevLineAdrs=\"" + GetDisplayText_PreviousLineAdrs()
+          s += " PrevLineAdrs=\"" + GetDisplayText_PreviousLineAdrs()
             + "\" PreviousSymbols=\"" + GetDisplayText_PreviousSymbols() + "\"";
-          s = adrsChangeIndicator;
         }
       }
 

@@ -733,10 +733,6 @@ namespace CacheTagRamViewer
                                             if ((adrsCurrentLineEnd >= (long)PerCoreProperties.MinAdrsToDisplay) &&
                                                 (adrsCurrentLine < (long)PerCoreProperties.MaxAdrsToDisplay))
                                             {
-                                                CcsCacheLineDescriptor ccsl = line;
-                                                CcsMemoryTypeDescriptor ccsm = memType;
-                                                CtrvListOfCacheLineHdlrs ccsll = listOfCacheLineHdlrs;
-                                                EnumDisplayModes edm = properties.DisplayMode;
                                                 bool isLineValid = false;
                                                 bool wasAlreadyInList = false;
                                                 // The previous-occupant pass is skipped when the
@@ -747,7 +743,7 @@ namespace CacheTagRamViewer
                                                     // With the display mode in row-per-symbol,
                                                     // CreateCacheLineHdlr returns a new handler for
                                                     // every hit that passes its filters.
-                                                    newCacheLineHdlr = CreateCacheLineHdlr(ccsl, ccsm, ccsll, edm, out isLineValid, out wasAlreadyInList);
+                                                    newCacheLineHdlr = CreateCacheLineHdlr(line, memType, listOfCacheLineHdlrs, properties.DisplayMode, out isLineValid, out wasAlreadyInList);
                                                 }
                                                 else
                                                 {

@@ -303,8 +303,6 @@ namespace CacheTagRamViewer.Properties
 
         public void OnCcsCExpressionEvaluationCompleteHandler(object ccsCExprEvalRequestDescriptor)
         {
-            ulong testUlong = this.Value;
-
             CcsMemoryServer.CcsCExprEvalRequestDescriptor requestDescriptor = ccsCExprEvalRequestDescriptor as CcsMemoryServer.CcsCExprEvalRequestDescriptor;
 
             bool showErrorFormOnScreen = false;
