@@ -381,12 +381,12 @@ namespace CacheTagRamViewer
                 //------------------------------------------------------------------
 
                 CcsMemoryTypeDescriptor cmtd;
-                foreach (CcsMemoryTypeDescriptor control in memHierarchy.ListOfTargetCaches)
+                foreach (CcsMemoryTypeDescriptor memType in memHierarchy.ListOfTargetCaches)
                 {
                     //outer if filters out processor memory page, central memory block, 
-                    if (control.IsCache && control.CacheTagRamHandler != null)
+                    if (memType.IsCache && memType.CacheTagRamHandler != null)
                     {
-                        listOfCachesToDisplay.Add(control);
+                        listOfCachesToDisplay.Add(memType);
 
                         CheckBox cb;
                         cb = new CheckBox();
@@ -396,8 +396,8 @@ namespace CacheTagRamViewer
                         cb.TextAlign = ContentAlignment.MiddleCenter;
                         cb.CheckedChanged += new EventHandler(CtrvCacheControlPanel_CheckedChanged);
                         toolTip1.SetToolTip(cb,
-                            "When checked, " + control.Name + " Cache contents are displayed");
-                        cb.Tag = control;
+                            "When checked, " + memType.Name + " Cache contents are displayed");
+                        cb.Tag = memType;
                         listOfCacheCheckBoxes.Add(cb);
                     }
                     this.Controls.Add(controlNew);

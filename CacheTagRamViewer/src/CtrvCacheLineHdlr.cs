@@ -142,16 +142,16 @@ namespace CacheTagRamViewer
     {
       get
       {
-        string cacheDifferencesPercent = "";
+        string testResult = "";
         if (isCacheDifferentThanMappedMemory)
         {
-          cacheDifferencesPercent = "Cached content differs from mapped memory";
+          testResult = "Cached content differs from mapped memory";
         }
         else
         {
-          cacheDifferencesPercent = "Cached content the same as mapped memory";
+          testResult = "Cached content the same as mapped memory";
         }
-        return cacheDifferencesPercent;
+        return testResult;
       }
     }
 

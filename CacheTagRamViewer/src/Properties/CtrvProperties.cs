@@ -172,11 +172,11 @@ namespace CacheTagRamViewer.Properties
         {
             CtrvPerCoreProperties perCoreProps = null;
 
-            foreach (CtrvPerCoreProperties dspItem in listOfPerCoreProperties)
+            foreach (CtrvPerCoreProperties coreProperties in listOfPerCoreProperties)
             {
-                if (dspItem.StrCoreId.Equals(strCoreId))
+                if (coreProperties.StrCoreId.Equals(strCoreId))
                 {
-                    perCoreProps = dspItem;
+                    perCoreProps = coreProperties;
                     break;
                 }
             }

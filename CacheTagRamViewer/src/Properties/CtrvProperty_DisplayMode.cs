@@ -247,23 +247,23 @@ namespace CacheTagRamViewer.Properties
         {
             // We need to grab the index of the new value and index it
             // into the string list
-            UInt16 localInt = (UInt16)newValue;
+            UInt16 modeIndex = (UInt16)newValue;
             // The enum's numeric value is used directly as the list position. For example,
             // RowPerSymbol at position 1 yields "Row Per Symbol", and that label is what gets
             // compared with the grid's current value.
-            string localString = (this.spec != null) ? DisplayModeStringList[localInt] : null;
+            string modeLabel = (this.spec != null) ? DisplayModeStringList[modeIndex] : null;
 
             // Should always check to see if the grid points to this object
             // but we haven't implemented a way to de-reference it when it is
             // removed from the property grid so at least check for null.
-            if (this.spec != null && !localString.Equals(this.spec.Value))
+            if (this.spec != null && !modeLabel.Equals(this.spec.Value))
             {
                 // Store the new value in the property grid
-                this.spec.Value = localString;
+                this.spec.Value = modeLabel;
 
                 // Update the string list to have it's current index equal to the
                 // new enum value's index.
-                this.DisplayModeStringList.SelectedIndex = localInt;
+                this.DisplayModeStringList.SelectedIndex = modeIndex;
 
 
                 // Notification to the client that the property grid requires a refresh
