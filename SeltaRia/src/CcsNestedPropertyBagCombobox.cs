@@ -61,7 +61,7 @@ namespace SeltaRia
 
 		public CcsNestedPropertyBagCombobox() {}
 		///////////////////////////////////////////////////////////////////////
-		#region Overrides VelranexNestedPropertyBag virtual operations
+		#region Overrides CcsNestedPropertyBag virtual operations
 		public override void ConfigureGridCell(ref GridStyleInfo cell)
 		{
 			cell.CellType = "ComboBox";
@@ -95,7 +95,7 @@ namespace SeltaRia
 			this.AlertValueChanged();
 			return true;
 		}
-		#endregion Overrides VelranexNestedPropertyBag virtual operations
+		#endregion Overrides CcsNestedPropertyBag virtual operations
 		///////////////////////////////////////////////////////////////////////
 
 		public override void CopyFrom(CcsPropertySpec spec)

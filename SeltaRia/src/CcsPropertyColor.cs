@@ -14,7 +14,7 @@ namespace SeltaRia
 		public CcsPropertyColor() : base()
 		{
 		}
-		#region Overrides VelranexPropertySpec virtual operations
+		#region Overrides CcsPropertySpec virtual operations
 		public override void ConfigureGridCell( ref GridStyleInfo cell )
 		{
 			cell.CellType = "ColorDropDown";
@@ -254,6 +254,6 @@ namespace SeltaRia
 					break; 
 			}  
 		}
-		#endregion Overrides VelranexPropertySpec virtual operations
+		#endregion Overrides CcsPropertySpec virtual operations
 	}
 }

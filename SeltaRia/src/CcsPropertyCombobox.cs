@@ -65,7 +65,7 @@ namespace SeltaRia
 			this.m_strVelranexSelections = new CcsStringList( false );
 		}
 
-		#region Overrides VelranexPropertySpec virtual operations
+		#region Overrides CcsPropertySpec virtual operations
 		public override void ConfigureGridCell( ref GridStyleInfo cell )
 		{
 			cell.CellType = "ComboBox";
@@ -111,7 +111,7 @@ namespace SeltaRia
 			AlertValueChanged();
 			return true;
 		}
-		#endregion Overrides VelranexPropertySpec virtual operations
+		#endregion Overrides CcsPropertySpec virtual operations
 
 		public override void CopyFrom( CcsPropertySpec spec )
 		{

@@ -7,7 +7,7 @@ using Syncfusion.Windows.Forms.Grid;
 
 namespace SeltaRia
 {
-	#region VelranexPropertySpec Class
+	#region CcsPropertySpec Class
 
 	/// <summary>
 	/// The base class used for the lowest level of objects that will show up as rows the VelranexPropertyGrid.
@@ -392,5 +392,5 @@ namespace SeltaRia
 		#endregion Internals
 	}
 
-	#endregion VelranexPropertySpec Class
+	#endregion CcsPropertySpec Class
 }
