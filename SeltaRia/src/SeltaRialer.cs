@@ -90,7 +90,7 @@ namespace SeltaRia
 			}
 			set
 			{
-				m_ccsDesc.DescriptionIconVisibility = (bool)value;
+				m_ccsDesc.DescriptionIconVisibility = value;
 			}
 		}
 		public SeltaRiaToolbar SeltaRialerToolbar
@@ -111,7 +111,7 @@ namespace SeltaRia
 			}
 			set
 			{
-				m_ccsToolbar.Visible = (bool)value;
+				m_ccsToolbar.Visible = value;
 			}
 		}
 		public Control DescriptionPanel
@@ -320,7 +320,7 @@ namespace SeltaRia
           int boolRow = m_propGrid.CurrentCell.RowIndex-1 ;
           if( boolRow >=0)
           {
-            CcsPropertySpec temp = ((CcsPropertySpec)m_selectedBag[boolRow]);
+            CcsPropertySpec temp = m_selectedBag[boolRow];
             if(temp is CcsPropertyCheckbox)
             {
               temp.Value = !((bool)temp.Value);
@@ -558,7 +558,7 @@ namespace SeltaRia
       }
       else if ((e.RowIndex > 0) && (e.ColIndex > 0))
       {  
-        CcsPropertySpec spec = (CcsPropertySpec)m_selectedBag[e.RowIndex - 1];
+        CcsPropertySpec spec = m_selectedBag[e.RowIndex - 1];
         
         if (spec == null)
         {
@@ -572,7 +572,7 @@ namespace SeltaRia
             e.Style.BackColor = Color.LightGray;
 					  if (spec is CcsPropertyCategory)
 					  {
-						  if (((CcsPropertyCategory)spec as CcsPropertyCategory).Expanded)
+						  if ((spec as CcsPropertyCategory).Expanded)
 						  {
 							  e.Style.ImageIndex = 0;
 						  }
@@ -583,7 +583,7 @@ namespace SeltaRia
 					  } 
 					  else if (spec is CcsNestedPropertyBag)
 					  {
-						  if (((CcsNestedPropertyBag)spec as CcsNestedPropertyBag).Expanded)
+						  if ((spec as CcsNestedPropertyBag).Expanded)
 						  {
 							  e.Style.ImageIndex = 0;
 						  }
@@ -666,7 +666,7 @@ namespace SeltaRia
       else if ((e.ColIndex == 3) && (e.ModifyType == Syncfusion.Styles.StyleModifyType.CurrentCell))
       {
         m_propGrid.CellSavingInProgress = true;
-        CcsPropertySpec spec = (CcsPropertySpec)m_selectedBag[(e.RowIndex)-1];
+        CcsPropertySpec spec = m_selectedBag[(e.RowIndex)-1];
         GridStyleInfo style = new GridStyleInfo();
         style.CopyFrom(e.Style);
         spec.SaveCellInfo(ref style);
@@ -688,13 +688,13 @@ namespace SeltaRia
       }
       else if (e.ColIndex == 1)
       {
-        CcsPropertySpec spec = (CcsPropertySpec)m_selectedBag[(e.RowIndex)-1];
+        CcsPropertySpec spec = m_selectedBag[(e.RowIndex)-1];
 				if (spec is CcsPropertyCategory)
 				{
 					//The same Category may appear more than once in the grid at different levels. Therefore find all categories 
 					//with similar names (but possibly in different property bags, and operate the expand operation on all of them
 					//simultaneously
-					CcsPropertyCategory ccsPropertySpec = (CcsPropertyCategory)spec as CcsPropertyCategory;
+					CcsPropertyCategory ccsPropertySpec = spec as CcsPropertyCategory;
 					ArrayList categories = m_selectedBag.FindCategoryWithSimilarName (ccsPropertySpec.Name);
 					foreach (CcsPropertyCategory category in categories)
 					{
@@ -710,7 +710,7 @@ namespace SeltaRia
 				} 
 				else if (spec is CcsNestedPropertyBag)
 				{
-					CcsNestedPropertyBag bag = (CcsNestedPropertyBag)spec as CcsNestedPropertyBag;
+					CcsNestedPropertyBag bag = spec as CcsNestedPropertyBag;
 					bag.Expanded = !bag.Expanded; 
 					m_selectedBag.BuildSpecList();
 					m_propGrid.ResetVolatileData();
@@ -772,7 +772,7 @@ namespace SeltaRia
       e.ColIndex = 3;
       if ( (e.RowIndex > 0) && (e.ColIndex > 0) )
       {
-        CcsPropertySpec spec = (CcsPropertySpec)m_selectedBag[(e.RowIndex - 1)];
+        CcsPropertySpec spec = m_selectedBag[(e.RowIndex - 1)];
         if (spec == null)
         {
           return;
@@ -814,7 +814,7 @@ namespace SeltaRia
         return;
       }
 
-      CcsPropertySpec spec = (CcsPropertySpec)m_selectedBag[rowIndex -1];
+      CcsPropertySpec spec = m_selectedBag[rowIndex -1];
       if (spec != null && spec.IsReadOnly == true)
       {
         e.Cancel = true;
@@ -841,7 +841,7 @@ namespace SeltaRia
           {
             if ( m_hooverRow != 0 && m_hooverCol >1)
             {
-              CcsPropertySpec propertySpec = (CcsPropertySpec)m_selectedBag[m_hooverRow - 1];
+              CcsPropertySpec propertySpec = m_selectedBag[m_hooverRow - 1];
               m_tooltip.SetToolTip(m_propGrid, propertySpec.ToolTipText);
               m_tooltip.Active = true;
             }
@@ -922,7 +922,7 @@ namespace SeltaRia
         && (colIndex == m_propGrid.ColCount)
         && (rowIndex >= 1))
         {
-          CcsPropertySpec spec = (CcsPropertySpec)m_selectedBag[rowIndex - 1];
+          CcsPropertySpec spec = m_selectedBag[rowIndex - 1];
           if (spec != null && spec is CcsPropertyColor)
           {
             spec.DrawCell(sender, e, m_propGrid);
@@ -942,7 +942,7 @@ namespace SeltaRia
         && (colIndex == m_propGrid.ColCount)
         && (rowIndex >= 1))
       {
-        CcsPropertySpec spec = (CcsPropertySpec)m_selectedBag[rowIndex - 1];
+        CcsPropertySpec spec = m_selectedBag[rowIndex - 1];
         if (spec != null && spec is CcsPropertyOpenDialog)
         {
           ((CcsPropertyOpenDialog)spec).DialogButtonPressed(sender, e);
