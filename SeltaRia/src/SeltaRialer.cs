@@ -280,7 +280,7 @@ namespace SeltaRia
 
       switch (key)
       {
-        case 35: // End
+        case (uint)Keys.End:
           // If we're currently editing, don't treat the End key as commiting the change - 
           // let the grid control handle the End key
           if (m_propGrid.CurrentCell.IsEditing)
@@ -288,7 +288,7 @@ namespace SeltaRia
           else
             return true;
 
-        case 27: // Escape
+        case (uint)Keys.Escape:
           // Escape pressed while editing, cancel the edit
           if (m_propGrid.CurrentCell.IsEditing)
           {
@@ -299,7 +299,7 @@ namespace SeltaRia
           }
           return true;
 
-        case 13: // Enter
+        case (uint)Keys.Enter:
           if (m_propGrid.CurrentCell.IsEditing)
           {
             m_propGrid.ConfirmChanges();
@@ -307,16 +307,16 @@ namespace SeltaRia
           }
           return false;
 
-        case 36: // Home
+        case (uint)Keys.Home:
           if (m_propGrid.CurrentCell.IsEditing)
             return false;
           else
             return true;
 
-        case 46: // Delete
+        case (uint)Keys.Delete:
           return false;
 
-        case 32: // Space
+        case (uint)Keys.Space:
           int boolRow = m_propGrid.CurrentCell.RowIndex-1 ;
           if( boolRow >=0)
           {
@@ -332,7 +332,7 @@ namespace SeltaRia
           return false;
 
 
-        case 45: // Insert
+        case (uint)Keys.Insert:
           if ( !m_propGrid.CurrentCell.IsEditing && m_propGrid.Focus())
           {
             m_propGrid.CurrentCell.BeginEdit ();
@@ -341,7 +341,7 @@ namespace SeltaRia
           else
             return false;
 
-        case 39: // Right
+        case (uint)Keys.Right:
           if ( !m_propGrid.CurrentCell.IsEditing )
           {
             m_propGrid.CurrentCell.MoveRight(1, (ModifierKeys & Keys.Control)== Keys.Control);
@@ -350,7 +350,7 @@ namespace SeltaRia
           else
             return false;
 
-        case 37: // Left
+        case (uint)Keys.Left:
           if ( !m_propGrid.CurrentCell.IsEditing )
           {
             m_propGrid.CurrentCell.MoveLeft(1, (ModifierKeys & Keys.Control)== Keys.Control);
@@ -359,7 +359,7 @@ namespace SeltaRia
           else
             return false;
 
-        case 38: // Up
+        case (uint)Keys.Up:
           if ( !m_propGrid.CurrentCell.IsEditing )
           {
             m_propGrid.CurrentCell.MoveUp(1, (ModifierKeys & Keys.Control)== Keys.Control);
@@ -368,7 +368,7 @@ namespace SeltaRia
           else
             return false;
 
-        case 40: // Down
+        case (uint)Keys.Down:
           if ( !m_propGrid.CurrentCell.IsEditing )
           {
             m_propGrid.CurrentCell.MoveDown(1, (ModifierKeys & Keys.Control)== Keys.Control);
@@ -377,13 +377,13 @@ namespace SeltaRia
           else
             return false;
 
-        case 33: // PageUp
+        case (uint)Keys.PageUp:
           return false;
 
-        case 34: // PageDown
+        case (uint)Keys.PageDown:
           return false;
 
-        case 113: // F2 - Edit Cell
+        case (uint)Keys.F2: // Edit Cell
           if ( !m_propGrid.CurrentCell.IsEditing && m_propGrid.Focus())
           {
             m_propGrid.CurrentCell.BeginEdit (true);
