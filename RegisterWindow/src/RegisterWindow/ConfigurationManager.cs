@@ -1030,7 +1030,7 @@ namespace RegisterWindow
 		{
 			if (BitfieldDataSource != null)
 			{
-				BitfieldDataSource[Row].ExpandState = (int)ImageIndex; 
+				BitfieldDataSource[Row].ExpandState = ImageIndex; 
 				BitfieldDataSource.RecalculateData(); 
 			}
 		}

@@ -401,7 +401,7 @@ namespace RegisterWindow
 				}else
 				{
 					// otherwise we must use memory read (which I thought not a good idea)
-					ActiveXCtrl.RequestMemoryRead(RegInfo.Address, (int)(RegInfo.BitLength/8), RegInfo.Page);
+					ActiveXCtrl.RequestMemoryRead(RegInfo.Address, RegInfo.BitLength/8, RegInfo.Page);
 				}
 				return true;
 			}
@@ -478,8 +478,8 @@ namespace RegisterWindow
 								string ID=CCRegInfo.GetName();
 								string Alias=CCRegInfo.GetAlias();
 								short Page=(short)CCRegInfo.GetPage();
-								int Address=(int)CCRegInfo.GetAddress();
-								int BitLength=(int)CCRegInfo.GetBitLength();
+								int Address=CCRegInfo.GetAddress();
+								int BitLength=CCRegInfo.GetBitLength();
 								int BitStartPos=0;
 								string Desc=CCRegInfo.GetDescription();
 								if (Desc=="")

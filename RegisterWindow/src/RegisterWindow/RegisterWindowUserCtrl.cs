@@ -1247,7 +1247,7 @@ namespace RegisterWindow
                             }
                             else if (myCfgTreeView.Focused)
                             {
-                                KeyEventArgs args = new KeyEventArgs((Keys)Keys.Right);
+                                KeyEventArgs args = new KeyEventArgs(Keys.Right);
                                 myCfgTreeView.OnKeyDownEx(args); 
                             }
                         }
@@ -1264,7 +1264,7 @@ namespace RegisterWindow
                             }
                             else if (myCfgTreeView.Focused)
                             {
-                                KeyEventArgs args = new KeyEventArgs((Keys)Keys.Left);
+                                KeyEventArgs args = new KeyEventArgs(Keys.Left);
                                 myCfgTreeView.OnKeyDownEx(args);
                             }
                         }
@@ -1281,7 +1281,7 @@ namespace RegisterWindow
                             }
                             else if (myCfgTreeView.Focused)
                             {
-                                KeyEventArgs args = new KeyEventArgs((Keys)Keys.Up);
+                                KeyEventArgs args = new KeyEventArgs(Keys.Up);
                                 myCfgTreeView.OnKeyDownEx(args);
                             }
                         }
@@ -1298,7 +1298,7 @@ namespace RegisterWindow
                             }
                             else if (myCfgTreeView.Focused)
                             {
-                                KeyEventArgs args = new KeyEventArgs((Keys)Keys.Down);
+                                KeyEventArgs args = new KeyEventArgs(Keys.Down);
                                 myCfgTreeView.OnKeyDownEx(args);
                             }
                         }
