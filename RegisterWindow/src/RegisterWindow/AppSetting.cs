@@ -49,13 +49,11 @@ namespace RegisterWindow
 
 		private XmlNode CreateSection(string Section)
 		{
-			XmlNode SectionNode = m_AppSetting.AppendChild(m_XmlDoc.CreateNode(XmlNodeType.Element,Section,""));
-			return SectionNode;
+			return m_AppSetting.AppendChild(m_XmlDoc.CreateNode(XmlNodeType.Element,Section,""));
 		}
 		private XmlNode CreateSetting(XmlNode Section, string Setting)
 		{
-			XmlNode SettingNode = Section.AppendChild(m_XmlDoc.CreateNode(XmlNodeType.Element,Setting,""));
-			return SettingNode;
+			return Section.AppendChild(m_XmlDoc.CreateNode(XmlNodeType.Element,Setting,""));
 		}
 				
 		public void WriteSetting(string Section, string Setting, string Value)

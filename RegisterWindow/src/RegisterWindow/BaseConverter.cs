@@ -120,9 +120,7 @@ namespace RegisterWindow
 		// convert ulong to a string
 		public static string FromULongToHEXString(ulong Value)
 		{
-			string strRes;
-			strRes = "0x" + Value.ToString("X");
-			return strRes;
+			return "0x" + Value.ToString("X");
 		}
 		public static string FromULongToTIHEXString(ulong Value)
 		{

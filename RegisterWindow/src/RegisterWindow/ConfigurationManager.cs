@@ -832,8 +832,7 @@ namespace RegisterWindow
 									if (BaseConverter.FromStringToULong(registerInfo.Bitfield[i].Enum[j].Value) == 
                                         BaseConverter.FromStringToULong(BitfieldDataSource[Row].HexValue))
 									{
-										String value = registerInfo.Bitfield[i].Enum[j].Name; 
-										return value; 
+										return registerInfo.Bitfield[i].Enum[j].Name; 
 									}
 								}
 								break; 
@@ -1298,8 +1297,7 @@ namespace RegisterWindow
             {
                 RegisterInfo currentRegInfo = null;
                 string currentRegName = xmlCoWorker.GetRegisterNameByIndex(ConfigurationName, i);
-                bool temp =RegisterSet.GetRegisterInfo(currentRegName, ref currentRegInfo);
-                if (temp)
+                if (RegisterSet.GetRegisterInfo(currentRegName, ref currentRegInfo))
                 {
                     int bitfieldCount = currentRegInfo.BitfieldCount();
                     itemArray.Add(new SyncfusionEx.TreeGridDataSource.ItemType(
@@ -1320,8 +1318,7 @@ namespace RegisterWindow
                             System.Collections.Specialized.StringCollection strCol = new System.Collections.Specialized.StringCollection(); 
                             for (int k = 0; k < currentRegInfo.Bitfield[j].Enum.Length; k++)
                             {
-                                string tempString = currentRegInfo.Bitfield[j].Enum[k].Name; 
-                                strCol.Add(tempString);
+                                strCol.Add(currentRegInfo.Bitfield[j].Enum[k].Name);
                             }
                             System.Diagnostics.Trace.Assert((strCol != null && strCol.Count > 0)); 
                             itemArray.Add(new SyncfusionEx.TreeGridDataSource.ItemType(

@@ -680,13 +680,12 @@ namespace RegisterWindow
 
 				if ((CurUserRegSet.GroupName==GroupName)&&(CurUserRegSet.GroupID==-1))
 				{
-					RegisterSet TheUserRegSet=(RegisterSet)myRegisterSets[i];
-					for (int j=0; j<TheUserRegSet.GetNumOfRegisters(); j++)
+					for (int j=0; j<CurUserRegSet.GetNumOfRegisters(); j++)
 					{
 						RegisterInfo RegInfo=null;
-						if (TheUserRegSet.GetRegisterInfo(j, ref RegInfo)&&(RegInfo.ID==RegisterID))
+						if (CurUserRegSet.GetRegisterInfo(j, ref RegInfo)&&(RegInfo.ID==RegisterID))
 						{
-							TheUserRegSet.RemoveRegister(RegInfo);
+							CurUserRegSet.RemoveRegister(RegInfo);
 							return true;
 						}
 					}
