@@ -394,11 +394,9 @@ namespace PropertyPageEditor
 		/// <returns>true if the key was consumed by the ccs prop controller</returns>
 		public bool ProcessKeys(uint key)
 		{
-			bool bConsumed = false;
 			// The controller's answer is returned as it is; this method does no key handling of
 			// its own.
-			bConsumed = m_seltaRialer.InjectKeys(key);
-			return bConsumed;
+			return m_seltaRialer.InjectKeys(key);
 		}
 		/// <summary>
 		/// set the font for the controller
