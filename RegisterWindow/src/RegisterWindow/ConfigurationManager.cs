@@ -707,25 +707,25 @@ namespace RegisterWindow
 		{
 			if (BitfieldDataSource != null)
 			{
-                SyncfusionEx.GridItem recog = BitfieldDataSource[Row];
+                SyncfusionEx.GridItem gridItem = BitfieldDataSource[Row];
                 if (Col % 2 == 1)
                 {
                     string aliasPaddingStr = "";
-                    if (recog.Alias != recog.Label)
-                        aliasPaddingStr = "[" + recog.Label + "] ";
+                    if (gridItem.Alias != gridItem.Label)
+                        aliasPaddingStr = "[" + gridItem.Label + "] ";
                     String tipReadString = "";
-                    if (recog.Readable == true && recog.Writeable == false)
+                    if (gridItem.Readable == true && gridItem.Writeable == false)
                         tipReadString = "(Read-only)";
-                    else if (recog.Writeable == true && recog.Readable == false)
+                    else if (gridItem.Writeable == true && gridItem.Readable == false)
                         tipReadString = "(Write-only)";
-                    if (recog.Description.Length == 0)
+                    if (gridItem.Description.Length == 0)
                         return aliasPaddingStr + tipReadString;
                     else if (tipReadString != "")
                     {
-                        return aliasPaddingStr + recog.Description + " " + tipReadString;
+                        return aliasPaddingStr + gridItem.Description + " " + tipReadString;
                     }
                     else
-                        return aliasPaddingStr + recog.Description;
+                        return aliasPaddingStr + gridItem.Description;
 
                 }
                 else
@@ -733,17 +733,17 @@ namespace RegisterWindow
                     switch (this.DisplayRadix)
                     {
                         case CCSAdaptor.RegisterWindowEnum.DisplayRadix.hexadecimal:
-                            return recog.HexValue;
+                            return gridItem.HexValue;
                         case CCSAdaptor.RegisterWindowEnum.DisplayRadix.tiHex:
-                            return recog.TIHexValue;
+                            return gridItem.TIHexValue;
                         case CCSAdaptor.RegisterWindowEnum.DisplayRadix.decimalism:
-                            return recog.DecValue;
+                            return gridItem.DecValue;
                         case CCSAdaptor.RegisterWindowEnum.DisplayRadix.octalism:
-                            return recog.OctValue;
+                            return gridItem.OctValue;
                         case CCSAdaptor.RegisterWindowEnum.DisplayRadix.binary:
-                            return recog.BinValue;
+                            return gridItem.BinValue;
                         case CCSAdaptor.RegisterWindowEnum.DisplayRadix.floatingPoint:
-                            return recog.FloatValue;
+                            return gridItem.FloatValue;
                     }
 
                 }
