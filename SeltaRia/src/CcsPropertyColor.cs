@@ -137,13 +137,11 @@ namespace SeltaRia
 			float backBrightness = backColor.GetBrightness();
 			float delta = foreBrightness - backBrightness;
 
-			float prefContrastLevelActual = prefContrastLevel;
-
-			if( System.Math.Abs( delta ) < prefContrastLevelActual )
+			if( System.Math.Abs( delta ) < prefContrastLevel )
 			{
 			    if (backBrightness < 0.5f)
 			    {
-				    foreBrightness = backBrightness + prefContrastLevelActual;
+				    foreBrightness = backBrightness + prefContrastLevel;
 				    if (foreBrightness > 1.0f)
 				    {
 					    foreBrightness = 1.0f;
@@ -151,7 +149,7 @@ namespace SeltaRia
 			    }
 			    else
 			    {
-				    foreBrightness = backBrightness - prefContrastLevelActual;
+				    foreBrightness = backBrightness - prefContrastLevel;
 				    if (foreBrightness < 0.0f) 
 				    {
 					    foreBrightness = 0.0f;
@@ -203,7 +201,7 @@ namespace SeltaRia
 			} 
 
 			// h is now in [0, 6) 
-			float hTemp = (float)h; 
+			float hTemp = h; 
 			if( h == 360.0f )
 				hTemp = 0.0f; 
 			hTemp /= 60.0f; 
