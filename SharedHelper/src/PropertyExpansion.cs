@@ -209,8 +209,7 @@ namespace SharedHelper
 
 		private static string GetPropertyPath(CcsPropertySpec  row)
 		{		
-			string path = row.Name;
-			return path;
+			return row.Name;
 		}
 
 		public static void FakeExpandedNode(SeltaRialer  controller, CcsPropertySpec  row)
