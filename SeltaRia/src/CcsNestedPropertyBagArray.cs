@@ -97,8 +97,7 @@ namespace SeltaRia
 
 		public override CcsPropertyBag GetNestedPropertyBag()
 		{
-			CcsPropertyBag bag = m_propertyBagList[m_indexOfSelectedBag] as CcsPropertyBag;
-			return bag;
+			return m_propertyBagList[m_indexOfSelectedBag] as CcsPropertyBag;
 		}
 
 		/// <remarks>VelranexPropertySpec.cellInfo() (desc in base class definition) 
