@@ -1648,7 +1648,7 @@ namespace BreakpointUserCtrl
 			if (Visible == false && !this.BreakpointInitilzation)
 			{
 				this.BreakpointList.Rows.Hidden[nListIndex] = true;
-				this.ActiveXParent.OutputMsg("Your breakpoint has been added, but is hidden in your current view.", 0xFFFF);
+				this.ActiveXParent.OutputMsg("Your breakpoint has been added, but is hidden in your current view.", ErrorMessages.kErrorPrompt);
 				this.RefreshUI();
 			}
 			if (Marshal.IsComObject(Properties)) Marshal.ReleaseComObject(Properties);
@@ -2157,7 +2157,7 @@ namespace BreakpointUserCtrl
 					catch
 					{
 						string errorMsg			= BreakpointHelpers.GetEnableBreakpointErrorMsg(item.Breakpoint);
-						this.ActiveXParent.OutputMsg(errorMsg, 0xFFFF);
+						this.ActiveXParent.OutputMsg(errorMsg, ErrorMessages.kErrorPrompt);
 						this.RefreshUI();
 					}
 				}
@@ -2296,7 +2296,7 @@ namespace BreakpointUserCtrl
 			if (BreakpointHelpers.ReplaceBreakpoint(ref BreakpointManager, item.Breakpoint, bkpt, item.Breakpoint.enabled, out ErrorMsg) == false &&
 				ErrorMsg != "The breakpoint's location does not resolve to an address.")
 			{
-				this.ActiveXParent.OutputMsg(ErrorMsg, 0xFFFF);
+				this.ActiveXParent.OutputMsg(ErrorMsg, ErrorMessages.kErrorPrompt);
 				this.RefreshUI();
 			}
 			if (Marshal.IsComObject(bkpt)) Marshal.ReleaseComObject(bkpt);
@@ -2331,7 +2331,7 @@ namespace BreakpointUserCtrl
 				if (BreakpointHelpers.ReplaceBreakpoint(ref BreakpointManager, item.Breakpoint, bkpt, item.Breakpoint.enabled, out ErrorMsg) == false &&
 					ErrorMsg != "The breakpoint's location does not resolve to an address.")
 				{
-					this.ActiveXParent.OutputMsg(ErrorMsg, 0xFFFF);
+					this.ActiveXParent.OutputMsg(ErrorMsg, ErrorMessages.kErrorPrompt);
 					this.RefreshUI();
 				}
 			}
@@ -2520,7 +2520,7 @@ namespace BreakpointUserCtrl
 			this.BreakpointList.Refresh();
 			if (bError)
 			{
-				this.ActiveXParent.OutputMsg(ErrorMsg, 0xFFFF);
+				this.ActiveXParent.OutputMsg(ErrorMsg, ErrorMessages.kErrorPrompt);
 				this.RefreshUI();
 			}
 		}
@@ -2554,13 +2554,13 @@ namespace BreakpointUserCtrl
 								catch
 								{
 									string errorMsg			= BreakpointHelpers.GetEnableBreakpointErrorMsg(bkpt);
-									this.ActiveXParent.OutputMsg(errorMsg, 0xFFFF);
+									this.ActiveXParent.OutputMsg(errorMsg, ErrorMessages.kErrorPrompt);
 									this.RefreshUI();
 								}
 							}
 							catch
 							{
-								this.ActiveXParent.OutputMsg("A breakpoint with same properties already exists.", 0xFFFF);
+								this.ActiveXParent.OutputMsg("A breakpoint with same properties already exists.", ErrorMessages.kErrorPrompt);
 								this.RefreshUI();
 							}
 
@@ -2634,7 +2634,7 @@ namespace BreakpointUserCtrl
 		{
 			if (this.ActiveXParent != null)
 			{			
-				this.ActiveXParent.OutputMsg(e.ErrorMsg, 0xFFFF);
+				this.ActiveXParent.OutputMsg(e.ErrorMsg, ErrorMessages.kErrorPrompt);
 				this.RefreshUI();
 			}
 		}
@@ -2715,7 +2715,7 @@ namespace BreakpointUserCtrl
 															
 					if (!valueCorrect)
 					{
-						ActiveXParent.OutputMsg(ErrorMsg, 0xFFFF);
+						ActiveXParent.OutputMsg(ErrorMsg, ErrorMessages.kErrorPrompt);
 					}
 
 					item.ClonedBreakpoint.Properties = bkptPropsClone;
@@ -2751,7 +2751,7 @@ namespace BreakpointUserCtrl
 					ErrorMsg != "The breakpoint's location does not resolve to an address.")
 				{
 					this.BreakpointList[nRow, nCol].Text = this.UnmodifiedCurrentEditText;
-					this.ActiveXParent.OutputMsg(ErrorMsg, 0xFFFF);
+					this.ActiveXParent.OutputMsg(ErrorMsg, ErrorMessages.kErrorPrompt);
 					RefreshUI();
 				}
 
@@ -3513,7 +3513,7 @@ namespace BreakpointUserCtrl
 				catch
 				{
 					string errorMsg			= BreakpointHelpers.GetEnableBreakpointErrorMsg(item.Breakpoint);
-					this.ActiveXParent.OutputMsg(errorMsg, 0xFFFF);
+					this.ActiveXParent.OutputMsg(errorMsg, ErrorMessages.kErrorPrompt);
 					this.RefreshUI();
 				}
 			}
@@ -3667,7 +3667,7 @@ namespace BreakpointUserCtrl
 						string result = this.BreakpointManager.RestoreConfiguration(dialog.FileName);
 						if (result != null && result.Length > 0)
 						{
-							this.ActiveXParent.OutputMsg(result, 0xFFFF);
+							this.ActiveXParent.OutputMsg(result, ErrorMessages.kErrorPrompt);
 						}
 					}
 					RefreshUI();
@@ -3676,7 +3676,7 @@ namespace BreakpointUserCtrl
 				{
 					if (ActiveXParent != null)
 					{
-						this.ActiveXParent.OutputMsg("Failed to restore breakpoint configuration. "+ e2.Message, 0xFFFF);
+						this.ActiveXParent.OutputMsg("Failed to restore breakpoint configuration. "+ e2.Message, ErrorMessages.kErrorPrompt);
 						RefreshUI();
 					}
 				}
@@ -3696,7 +3696,7 @@ namespace BreakpointUserCtrl
 						string result = this.BreakpointManager.SaveConfiguration(dialog.FileName);
 						if (result != null && result.Length > 0)
 						{
-							this.ActiveXParent.OutputMsg(result, 0xFFFF);
+							this.ActiveXParent.OutputMsg(result, ErrorMessages.kErrorPrompt);
 						}
 					}
 					RefreshUI();
@@ -3705,7 +3705,7 @@ namespace BreakpointUserCtrl
 				{
 					if (ActiveXParent != null)
 					{
-						this.ActiveXParent.OutputMsg("Failed to save breakpoint configuration. "+ e2.Message, 0xFFFF);
+						this.ActiveXParent.OutputMsg("Failed to save breakpoint configuration. "+ e2.Message, ErrorMessages.kErrorPrompt);
 						RefreshUI();
 					}
 				}

@@ -298,7 +298,7 @@ namespace BreakpointUserCtrl
                     if ((m_ActiveXCtrl != null) && (m_ActiveXCtrl.TargetConnected() != 0))
                     {
                         string feedBack = BreakpointHelpers.GetEnableBreakpointErrorMsg(newBreakpoint);
-                        m_ActiveXCtrl.OutputMsg(feedBack, 0xFFFF);
+                        m_ActiveXCtrl.OutputMsg(feedBack, ErrorMessages.kErrorPrompt);
                     }
                 }
                 // Releases the local COM reference once the manager holds the breakpoint.

@@ -210,7 +210,7 @@ namespace BreakpointUserCtrl
                         if (m_ActiveXCtrl.TargetConnected() != 0)
                         {
                             string feedBack = BreakpointHelpers.GetEnableBreakpointErrorMsg(newBreakpoint);
-                            m_ActiveXCtrl.OutputMsg(feedBack, 0xFFFF);
+                            m_ActiveXCtrl.OutputMsg(feedBack, ErrorMessages.kErrorPrompt);
                         }
                     }
                 }
