@@ -445,7 +445,7 @@ namespace BreakpointUserCtrl
             }
 
             Description = "";
-            return -1;
+            return kNoImage;
         }
 
         #endregion
@@ -456,7 +456,7 @@ namespace BreakpointUserCtrl
         {
             Description = "";
 
-            if (Breakpoint.Type == 0)
+            if (Breakpoint.Type == BreakpointPropertyItem.kSWBreakpointType)
                 return GetSWBreakpointIcon(Breakpoint, out Description);
             else
                 return GetHWBreakpointIcon(Breakpoint, out Description);
