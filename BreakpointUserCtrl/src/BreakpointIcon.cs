@@ -1167,10 +1167,10 @@ namespace BreakpointUserCtrl
             if (condStr != "")
                 hasCondition = true;
 
-            uint skipCount;
-            uint err = Breakpoint.GetLogicalSkipCount(out skipCount);
+            uint physicalSkipCount;
+            uint logicalSkipCount = Breakpoint.GetLogicalSkipCount(out physicalSkipCount);
 
-            if (err > 0)	
+            if (logicalSkipCount > 0)	
                 hasCondition = true;
 
             return hasCondition;
