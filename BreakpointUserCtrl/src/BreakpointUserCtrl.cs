@@ -1496,17 +1496,17 @@ namespace BreakpointUserCtrl
 			m_checkBox.CellTipText = Breakpoint.enabled.ToString(); 
 			Data[nListIndex, kEnableBreakpointCheckboxCol] = m_checkBox.Store;
 			
-			string none = "";
-			string none1 = "";
-			Syncfusion.Windows.Forms.Grid.GridStyleInfo m_TimerIconStyle = new Syncfusion.Windows.Forms.Grid.GridStyleInfo();
-			m_TimerIconStyle.ImageIndex = (int) BreakpointIcon.GetBreakpointIconIndex(Breakpoint, out none);
-			m_TimerIconStyle.CellTipText = none;
-			Data[nListIndex, kBreakpointIconCol] = m_TimerIconStyle.Store;
-			
+			string BreakpointIconAlt = "";
+			string TriggeredIconAlt = "";
 			Syncfusion.Windows.Forms.Grid.GridStyleInfo m_BreakpointIconStyle = new Syncfusion.Windows.Forms.Grid.GridStyleInfo();
-			m_BreakpointIconStyle.ImageIndex = (int) BreakpointIcon.GetHitIconIndex(false, false, out none1);
-			m_BreakpointIconStyle.CellTipText = none1;
-			Data[nListIndex, kBreakpointTriggeredIconCol] = m_BreakpointIconStyle.Store;
+			m_BreakpointIconStyle.ImageIndex = (int) BreakpointIcon.GetBreakpointIconIndex(Breakpoint, out BreakpointIconAlt);
+			m_BreakpointIconStyle.CellTipText = BreakpointIconAlt;
+			Data[nListIndex, kBreakpointIconCol] = m_BreakpointIconStyle.Store;
+			
+			Syncfusion.Windows.Forms.Grid.GridStyleInfo m_TriggeredIconStyle = new Syncfusion.Windows.Forms.Grid.GridStyleInfo();
+			m_TriggeredIconStyle.ImageIndex = (int) BreakpointIcon.GetHitIconIndex(false, false, out TriggeredIconAlt);
+			m_TriggeredIconStyle.CellTipText = TriggeredIconAlt;
+			Data[nListIndex, kBreakpointTriggeredIconCol] = m_TriggeredIconStyle.Store;
 
 			for (int nCol = 0; nCol < ColumnConfMap.Count; nCol ++)
 			{
@@ -2801,16 +2801,16 @@ namespace BreakpointUserCtrl
 								return PROPERTY_ENUM.eLocation;
 							case BreakpointHelpers.PropertyType.eInteger:
 								CodeComposer.BreakpointIntegerProperty IProperty = Property as CodeComposer.BreakpointIntegerProperty;
-								object pWeights;
-								object a = IProperty.get_AllowedValues(out pWeights);
-								System.Array AllowedValues				= pWeights as System.Array;
-								System.Array Weights					= a as System.Array;
+								object UpperSafeArray;
+								object LowerSafeArray = IProperty.get_AllowedValues(out UpperSafeArray);
+								System.Array UpperArray				= UpperSafeArray as System.Array;
+								System.Array LowerArray					= LowerSafeArray as System.Array;
 								System.Array ResultAllowedValues		= null;
-								if (Weights != null)
-									ResultAllowedValues					= System.Array.CreateInstance(typeof(System.UInt32), Weights.Length);
-								for (int i = 0; Weights != null && i < Weights.Length; i ++)
+								if (LowerArray != null)
+									ResultAllowedValues					= System.Array.CreateInstance(typeof(System.UInt32), LowerArray.Length);
+								for (int i = 0; LowerArray != null && i < LowerArray.Length; i ++)
 								{
-									ResultAllowedValues.SetValue(BreakpointHelpers.Make64Bit((System.UInt32) AllowedValues.GetValue(i), (System.UInt32) Weights.GetValue(i)), i);
+									ResultAllowedValues.SetValue(BreakpointHelpers.Make64Bit((System.UInt32) UpperArray.GetValue(i), (System.UInt32) LowerArray.GetValue(i)), i);
 								}
 								if (ResultAllowedValues != null)
 								{
