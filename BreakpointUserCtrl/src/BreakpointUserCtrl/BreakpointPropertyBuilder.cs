@@ -563,11 +563,11 @@ namespace BreakpointUserCtrl
 
 				bool bInvalidValue = false;
 				ulong u64Value = 0; // the evaluated value from GEL function
-				uint u1 = 0;
-				uint u2 = 0;
-				uint u3 = 0;
-				uint u4 = 0;
-				bool bHasRange = ((IBreakpointIntegerProperty)IntegerProperty).HasAllowedRange(out u1, out u2, out u3, out u4);
+				uint nUpperMin = 0;
+				uint nLowerMin = 0;
+				uint nUpperMax = 0;
+				uint nLowerMax = 0;
+				bool bHasRange = ((IBreakpointIntegerProperty)IntegerProperty).HasAllowedRange(out nUpperMin, out nLowerMin, out nUpperMax, out nLowerMax);
 				// the value returned from ToStringUnsignedInt() is a string
 				// now convert it to lower/upper 32 bits and store it into the breakpoint property
 				try
@@ -576,7 +576,7 @@ namespace BreakpointUserCtrl
 					uint u64Upper = 0;
 					uint u64Lower = 0;
 					BreakpointHelpers.GetUpperLowerBits(u64Value, out u64Upper, out u64Lower);
-					if(!bHasRange || (u64Value >= BreakpointHelpers.Make64Bit(u1, u2) && u64Value <= BreakpointHelpers.Make64Bit(u3, u4)))
+					if(!bHasRange || (u64Value >= BreakpointHelpers.Make64Bit(nUpperMin, nLowerMin) && u64Value <= BreakpointHelpers.Make64Bit(nUpperMax, nLowerMax)))
 						((IBreakpointIntegerProperty)IntegerProperty).SetValue(u64Upper, u64Lower);
 				}
 				catch(Exception ex1)
@@ -586,8 +586,8 @@ namespace BreakpointUserCtrl
 				}
 				finally
 				{
-					ulong r0 = BreakpointHelpers.Make64Bit(u1, u2); // lower limit
-					ulong r1 = BreakpointHelpers.Make64Bit(u3, u4); // upper limit
+					ulong r0 = BreakpointHelpers.Make64Bit(nUpperMin, nLowerMin); // lower limit
+					ulong r1 = BreakpointHelpers.Make64Bit(nUpperMax, nLowerMax); // upper limit
 					if(bHasRange) bInvalidValue = bInvalidValue || ( u64Value < r0 || u64Value > r1 );
 					if(bInvalidValue)
 					{
@@ -713,10 +713,10 @@ namespace BreakpointUserCtrl
 													if(page_name == strValue)
 													{
 														short key = (short)enumerator.Key;
-														BreakpointLocation oSafeArray = ((IBreakpointLocationProperty)LocationProperty).value;
-														((IBreakpointLocation)oSafeArray).page = (uint)key;
-														((IBreakpointLocationProperty)LocationProperty).value = oSafeArray;
-														if (Marshal.IsComObject(oSafeArray)) Marshal.ReleaseComObject(oSafeArray);
+														BreakpointLocation RecordedLocation = ((IBreakpointLocationProperty)LocationProperty).value;
+														((IBreakpointLocation)RecordedLocation).page = (uint)key;
+														((IBreakpointLocationProperty)LocationProperty).value = RecordedLocation;
+														if (Marshal.IsComObject(RecordedLocation)) Marshal.ReleaseComObject(RecordedLocation);
 														break;
 													}
 												}
