@@ -148,7 +148,7 @@ namespace BreakpointUserCtrl
 			m_BreakpointManager = BreakpointManager;
 			m_Breakpoint = Breakpoint;
 			if(m_ClonedBreakpoint != null) if (Marshal.IsComObject(m_ClonedBreakpoint)) Marshal.ReleaseComObject(m_ClonedBreakpoint);
-			m_ClonedBreakpoint = ((IBreakpoint)m_Breakpoint).Clone();
+			m_ClonedBreakpoint = m_Breakpoint.Clone();
 
 
 			m_Properties = new CcsPropertyBag("BreakpointPropertyBuilder");
@@ -168,15 +168,15 @@ namespace BreakpointUserCtrl
 			if(ReleaseCloneBreakpoint)
 			{
 				if(m_ClonedBreakpoint != null) if (Marshal.IsComObject(m_ClonedBreakpoint)) Marshal.ReleaseComObject(m_ClonedBreakpoint);
-				m_ClonedBreakpoint = ((IBreakpoint)m_Breakpoint).Clone();
+				m_ClonedBreakpoint = m_Breakpoint.Clone();
 				m_GELRequestQ.Clear();
 				PropertyModified = false;
-				m_Enabled = ((IBreakpoint)m_Breakpoint).enabled;
+				m_Enabled = m_Breakpoint.enabled;
 			}
 			else
 			{
-				if(m_ClonedBreakpoint == null) m_ClonedBreakpoint = ((IBreakpoint)m_Breakpoint).Clone();
-				if(!PropertyModified) m_Enabled = ((IBreakpoint)m_Breakpoint).enabled;
+				if(m_ClonedBreakpoint == null) m_ClonedBreakpoint = m_Breakpoint.Clone();
+				if(!PropertyModified) m_Enabled = m_Breakpoint.enabled;
 			}
 			BuildPropertiesUsingCachedValues(true);
 		}
@@ -194,7 +194,7 @@ namespace BreakpointUserCtrl
 			
 			try
 			{
-				BreakpointProperties BPOwnerProperties = ((IBreakpoint)m_ClonedBreakpoint).Properties;
+				BreakpointProperties BPOwnerProperties = m_ClonedBreakpoint.Properties;
 				AddSubProperties(BPOwnerProperties, m_Properties);
 				if (Marshal.IsComObject(BPOwnerProperties)) Marshal.ReleaseComObject(BPOwnerProperties);
 
@@ -202,8 +202,8 @@ namespace BreakpointUserCtrl
 				m_CategoryOrder[strMisc] = m_CategoryCount;m_CategoryCount ++;
 				int nRank = GetCategoryRank(strMisc);
 				PropertyTag propertytag = new PropertyTag();
-				m_Properties.AddCheckBox(0, propertytag, "Enable", "Enable", strMisc, nRank, "When enabled, the breakpoint will be set on the target and can be hit and triggered.", (UseCachedEnableFlag ? m_Enabled : ((IBreakpoint)m_Breakpoint).enabled), "Enabled", "Disabled", !m_TargetConnected || ((IBreakpoint)m_ClonedBreakpoint).System, m_OnValueChangingHandler);
-				if(!UseCachedEnableFlag) m_Enabled = ((IBreakpoint)m_Breakpoint).enabled;
+				m_Properties.AddCheckBox(0, propertytag, "Enable", "Enable", strMisc, nRank, "When enabled, the breakpoint will be set on the target and can be hit and triggered.", (UseCachedEnableFlag ? m_Enabled : m_Breakpoint.enabled), "Enabled", "Disabled", !m_TargetConnected || m_ClonedBreakpoint.System, m_OnValueChangingHandler);
+				if(!UseCachedEnableFlag) m_Enabled = m_Breakpoint.enabled;
 			}
 			catch
 			{
@@ -213,20 +213,20 @@ namespace BreakpointUserCtrl
 
 		void AddSubProperties(BreakpointProperties SubProperties, CcsPropertyBag Parent)
 		{
-			for(byte i = 0; i < ((IBreakpointProperties)SubProperties).Count; i ++)
+			for(byte i = 0; i < SubProperties.Count; i ++)
 			{
-				BreakpointProperty Property = ((IBreakpointProperties)SubProperties).Item(i);
+				BreakpointProperty Property = SubProperties.Item(i);
 				BreakpointHelpers.PropertyType ePropertyType = BreakpointHelpers.GetPropertyType(Property);
 				string strCategory = GetCategory(Property);
 				int nRank = GetCategoryRank(strCategory);
 				PropertyTag propertytag = new PropertyTag();
-				propertytag.Editable = ((IBreakpointProperty)Property).Editable;
+				propertytag.Editable = Property.Editable;
 				propertytag.Type = ePropertyType;
 				propertytag.PropertyPath = BreakpointHelpers.GetPropertyPath(Property);
-				BreakpointProperties SP = ((IBreakpointProperty)Property).SubProperties;
-				if(((IBreakpointProperties)SP).Count > 0)
+				BreakpointProperties SP = Property.SubProperties;
+				if(SP.Count > 0)
 				{
-					BreakpointProperty PP = ((IBreakpointProperty)Property).ParentProperty;
+					BreakpointProperty PP = Property.ParentProperty;
 					if(PP == null)
 					{
 						AddSubProperties(SP, Parent);
@@ -234,7 +234,7 @@ namespace BreakpointUserCtrl
 					else
 					{
 						if (Marshal.IsComObject(PP)) Marshal.ReleaseComObject(PP);
-						CcsPropertyBag ChildBag = new CcsPropertyBag(((IBreakpointProperty)Property).Name);
+						CcsPropertyBag ChildBag = new CcsPropertyBag(Property.Name);
 						AddSubProperties(SP, ChildBag);
 						CcsPropertySpec NestedPropertyBag = null;
 						switch(ePropertyType)
@@ -246,14 +246,14 @@ namespace BreakpointUserCtrl
 								if(IntegerProperty != null)
 								{
 									uint nUpper = 0;
-									uint nLower = ((IBreakpointIntegerProperty)IntegerProperty).GetValue(out nUpper); 
+									uint nLower = IntegerProperty.GetValue(out nUpper); 
 									strValue1 = "0x" + BreakpointHelpers.Make64Bit(nUpper, nLower).ToString("X");
-									if(!((IBreakpointIntegerProperty)IntegerProperty).HasAllowedRange(out propertytag.ValidValue.nUpperMin, out propertytag.ValidValue.nLowerMin, out propertytag.ValidValue.nUpperMax, out propertytag.ValidValue.nLowerMax))
+									if(!IntegerProperty.HasAllowedRange(out propertytag.ValidValue.nUpperMin, out propertytag.ValidValue.nLowerMin, out propertytag.ValidValue.nUpperMax, out propertytag.ValidValue.nLowerMax))
 									{
 										try
 										{
 											object UpperSafeArray = null, LowerSafeArray = null;
-											LowerSafeArray = ((IBreakpointIntegerProperty)IntegerProperty).get_AllowedValues(out UpperSafeArray);
+											LowerSafeArray = IntegerProperty.get_AllowedValues(out UpperSafeArray);
 											Array UpperArray = UpperSafeArray as Array, LowerArray = LowerSafeArray as Array;
 											if(LowerArray != null)
 												AllowedValues = Array.CreateInstance(typeof(ulong), LowerArray.Length);
@@ -269,8 +269,8 @@ namespace BreakpointUserCtrl
 									}
 								}
 								if(AllowedValues == null)
-									NestedPropertyBag = Parent.AddNestedPropertyBag(i, propertytag, ((IBreakpointProperty)Property).Name, ((IBreakpointProperty)Property).Name, strCategory, nRank, ((IBreakpointProperty)Property).Description, strValue1
-										, !m_TargetConnected || !((IBreakpointProperty)Property).Editable || ((IBreakpointProperty)Property).Disabled, ChildBag, m_OnValueChangingHandler);
+									NestedPropertyBag = Parent.AddNestedPropertyBag(i, propertytag, Property.Name, Property.Name, strCategory, nRank, Property.Description, strValue1
+										, !m_TargetConnected || !Property.Editable || Property.Disabled, ChildBag, m_OnValueChangingHandler);
 								else
 								{
 									ushort nIndex = 0;
@@ -280,8 +280,8 @@ namespace BreakpointUserCtrl
 										comboList.Add("0x" + ((ulong)AllowedValues.GetValue(j)).ToString("X"));
 									}
 									nIndex = (ushort)comboList.IndexOf(strValue1.ToString());
-									NestedPropertyBag = Parent.AddStringListedPropertyBag(i, propertytag, ((IBreakpointProperty)Property).Name, ((IBreakpointProperty)Property).Name, strCategory, nRank, ((IBreakpointProperty)Property).Description, ""
-										, !m_TargetConnected || !((IBreakpointProperty)Property).Editable || ((IBreakpointProperty)Property).Disabled, comboList, nIndex, ChildBag, m_OnValueChangingHandler);
+									NestedPropertyBag = Parent.AddStringListedPropertyBag(i, propertytag, Property.Name, Property.Name, strCategory, nRank, Property.Description, ""
+										, !m_TargetConnected || !Property.Editable || Property.Disabled, comboList, nIndex, ChildBag, m_OnValueChangingHandler);
 								}
 								
 								break;
@@ -292,10 +292,10 @@ namespace BreakpointUserCtrl
 								string strValue2 = null;
 								if(StringProperty != null)
 								{
-									strValue2 = ((IBreakpointStringProperty)StringProperty).value;
+									strValue2 = StringProperty.value;
 									try
 									{
-										AllowedValuesArray = ((IBreakpointStringProperty)StringProperty).AllowedValues as Array;
+										AllowedValuesArray = StringProperty.AllowedValues as Array;
 									}
 									catch(Exception ex2)
 									{
@@ -303,34 +303,34 @@ namespace BreakpointUserCtrl
 									}
 								}
 								if(AllowedValuesArray == null)
-									NestedPropertyBag = Parent.AddNestedPropertyBag(i, propertytag, ((IBreakpointProperty)Property).Name, ((IBreakpointProperty)Property).Name, strCategory, nRank, ((IBreakpointProperty)Property).Description, strValue2
-										, !m_TargetConnected || !((IBreakpointProperty)Property).Editable || ((IBreakpointProperty)Property).Disabled, ChildBag, m_OnValueChangingHandler);
+									NestedPropertyBag = Parent.AddNestedPropertyBag(i, propertytag, Property.Name, Property.Name, strCategory, nRank, Property.Description, strValue2
+										, !m_TargetConnected || !Property.Editable || Property.Disabled, ChildBag, m_OnValueChangingHandler);
 								else
 								{
 									ushort nIndex = 0;
 									CcsStringList comboList = new CcsStringList(false,false,AllowedValuesArray);
 									nIndex = (ushort)comboList.IndexOf(strValue2);
-									NestedPropertyBag = Parent.AddStringListedPropertyBag(i, propertytag, ((IBreakpointProperty)Property).Name, ((IBreakpointProperty)Property).Name, strCategory, nRank, ((IBreakpointProperty)Property).Description, ""
-										, !m_TargetConnected || !((IBreakpointProperty)Property).Editable || ((IBreakpointProperty)Property).Disabled, comboList, nIndex, ChildBag, m_OnValueChangingHandler);
+									NestedPropertyBag = Parent.AddStringListedPropertyBag(i, propertytag, Property.Name, Property.Name, strCategory, nRank, Property.Description, ""
+										, !m_TargetConnected || !Property.Editable || Property.Disabled, comboList, nIndex, ChildBag, m_OnValueChangingHandler);
 								}
 								break;
 
 							case BreakpointHelpers.PropertyType.eBoolean:
 								BreakpointBooleanProperty BoolProperty = Property as BreakpointBooleanProperty;
 								bool bValue = false;
-								if(BoolProperty != null && ((IBreakpointBooleanProperty)BoolProperty).value) // if null, the control will set to 0 or false
+								if(BoolProperty != null && BoolProperty.value) // if null, the control will set to 0 or false
 									bValue = true;
-								NestedPropertyBag = Parent.AddBoolListedPropertyBag(i, propertytag, ((IBreakpointProperty)Property).Name, ((IBreakpointProperty)Property).Name, strCategory, nRank, ((IBreakpointProperty)Property).Description
-									, !m_TargetConnected || !((IBreakpointProperty)Property).Editable || ((IBreakpointProperty)Property).Disabled, "True", "False", bValue, ChildBag, m_OnValueChangingHandler);
+								NestedPropertyBag = Parent.AddBoolListedPropertyBag(i, propertytag, Property.Name, Property.Name, strCategory, nRank, Property.Description
+									, !m_TargetConnected || !Property.Editable || Property.Disabled, "True", "False", bValue, ChildBag, m_OnValueChangingHandler);
 								break;
 
 							case BreakpointHelpers.PropertyType.eFile:
 								break;
 
 							default:
-								NestedPropertyBag = Parent.AddNestedPropertyBag(i, propertytag, ((IBreakpointProperty)Property).Name, ((IBreakpointProperty)Property).Name, strCategory, nRank, ((IBreakpointProperty)Property).Description
+								NestedPropertyBag = Parent.AddNestedPropertyBag(i, propertytag, Property.Name, Property.Name, strCategory, nRank, Property.Description
 									, ""
-									, !m_TargetConnected || !((IBreakpointProperty)Property).Editable || ((IBreakpointProperty)Property).Disabled, ChildBag, (CcsPropertySpec.OnValueChangingHandler)null);
+									, !m_TargetConnected || !Property.Editable || Property.Disabled, ChildBag, (CcsPropertySpec.OnValueChangingHandler)null);
 								break;
 						}
 						if(LastModifiedNode == BreakpointHelpers.GetPropertyPath(Property) && NestedPropertyBag != null)
@@ -342,27 +342,27 @@ namespace BreakpointUserCtrl
 					switch(ePropertyType)
 					{
 						case BreakpointHelpers.PropertyType.eLocation:
-							MakeLocationProperty(Property, ref Parent, (byte)i);
+							MakeLocationProperty(Property, ref Parent, i);
 							if(Property is BreakpointLocationProperty) Property = null; // released in MakeLocationProperty
 							break;
 						
 						case BreakpointHelpers.PropertyType.eInteger:
 							BreakpointIntegerProperty IntegerProperty = Property as BreakpointIntegerProperty;
-							string strName = ((IBreakpointProperty)Property).Name;
+							string strName = Property.Name;
 							Array AllowedValues = null;
 							string strValue1 = null;
 							if(IntegerProperty != null)
 							{
 								uint nUpper = 0;
-								uint nLower = ((IBreakpointIntegerProperty)IntegerProperty).GetValue(out nUpper);
+								uint nLower = IntegerProperty.GetValue(out nUpper);
 								strValue1 = "0x" + BreakpointHelpers.Make64Bit(nUpper, nLower).ToString("X");
 
-								if(!((IBreakpointIntegerProperty)IntegerProperty).HasAllowedRange(out propertytag.ValidValue.nUpperMin, out propertytag.ValidValue.nLowerMin, out propertytag.ValidValue.nUpperMax, out propertytag.ValidValue.nLowerMax))
+								if(!IntegerProperty.HasAllowedRange(out propertytag.ValidValue.nUpperMin, out propertytag.ValidValue.nLowerMin, out propertytag.ValidValue.nUpperMax, out propertytag.ValidValue.nLowerMax))
 								{
 									try
 									{
 										object UpperSafeArray = null, LowerSafeArray = null;
-										LowerSafeArray = ((IBreakpointIntegerProperty)IntegerProperty).get_AllowedValues(out UpperSafeArray);
+										LowerSafeArray = IntegerProperty.get_AllowedValues(out UpperSafeArray);
 										Array UpperArray = UpperSafeArray as Array, LowerArray = LowerSafeArray as Array;
 										if(LowerArray != null)
 											AllowedValues = Array.CreateInstance(typeof(ulong), LowerArray.Length);
@@ -378,8 +378,8 @@ namespace BreakpointUserCtrl
 								}
 							}
 							if(AllowedValues == null)
-								Parent.Add(i, propertytag, ((IBreakpointProperty)Property).Name, ((IBreakpointProperty)Property).Name, typeof(string), strCategory, nRank, ((IBreakpointProperty)Property).Description, strValue1
-									, !m_TargetConnected || !((IBreakpointProperty)Property).Editable || ((IBreakpointProperty)Property).Disabled, m_OnValueChangingHandler);
+								Parent.Add(i, propertytag, Property.Name, Property.Name, typeof(string), strCategory, nRank, Property.Description, strValue1
+									, !m_TargetConnected || !Property.Editable || Property.Disabled, m_OnValueChangingHandler);
 							else
 							{
 								ushort nIndex = 0;
@@ -390,8 +390,8 @@ namespace BreakpointUserCtrl
 									comboList.Add(val);
 									if(strValue1 == val) nIndex = j;
 								}
-								Parent.AddStringList(i, propertytag, ((IBreakpointProperty)Property).Name, ((IBreakpointProperty)Property).Name, strCategory, nRank, ((IBreakpointProperty)Property).Description, comboList, nIndex
-									, !m_TargetConnected || !((IBreakpointProperty)Property).Editable || ((IBreakpointProperty)Property).Disabled, m_OnValueChangingHandler);
+								Parent.AddStringList(i, propertytag, Property.Name, Property.Name, strCategory, nRank, Property.Description, comboList, nIndex
+									, !m_TargetConnected || !Property.Editable || Property.Disabled, m_OnValueChangingHandler);
 							}
 							break;
 
@@ -401,10 +401,10 @@ namespace BreakpointUserCtrl
 							string strValue2 = null;
 							if(StringProperty != null)
 							{
-								strValue2 = ((IBreakpointStringProperty)StringProperty).value;
+								strValue2 = StringProperty.value;
 								try
 								{
-									AllowedValuesArray = ((IBreakpointStringProperty)StringProperty).AllowedValues as Array;
+									AllowedValuesArray = StringProperty.AllowedValues as Array;
 								}
 								catch(Exception ex2)
 								{
@@ -412,8 +412,8 @@ namespace BreakpointUserCtrl
 								}
 							}
 							if(AllowedValuesArray == null)
-								Parent.Add(i, propertytag, ((IBreakpointProperty)Property).Name, ((IBreakpointProperty)Property).Name, typeof(string), strCategory, nRank, ((IBreakpointProperty)Property).Description, strValue2
-									, !m_TargetConnected || !((IBreakpointProperty)Property).Editable || ((IBreakpointProperty)Property).Disabled, m_OnValueChangingHandler);
+								Parent.Add(i, propertytag, Property.Name, Property.Name, typeof(string), strCategory, nRank, Property.Description, strValue2
+									, !m_TargetConnected || !Property.Editable || Property.Disabled, m_OnValueChangingHandler);
 							else
 							{
 								ushort nIndex = 0;
@@ -424,8 +424,8 @@ namespace BreakpointUserCtrl
 									comboList.Add(val);
 									if(strValue2 == val) nIndex = j;
 								}
-								Parent.AddStringList(i, propertytag, ((IBreakpointProperty)Property).Name, ((IBreakpointProperty)Property).Name, strCategory, nRank, ((IBreakpointProperty)Property).Description, comboList, nIndex
-									, !m_TargetConnected || !((IBreakpointProperty)Property).Editable || ((IBreakpointProperty)Property).Disabled, m_OnValueChangingHandler);
+								Parent.AddStringList(i, propertytag, Property.Name, Property.Name, strCategory, nRank, Property.Description, comboList, nIndex
+									, !m_TargetConnected || !Property.Editable || Property.Disabled, m_OnValueChangingHandler);
 							}
 							break;
 
@@ -433,9 +433,9 @@ namespace BreakpointUserCtrl
 							BreakpointBooleanProperty BoolProperty = Property as BreakpointBooleanProperty;
 							bool bValue = false;
 							if(BoolProperty != null)
-								bValue = ((IBreakpointBooleanProperty)BoolProperty).value;
-							Parent.AddCheckBox(i, propertytag, ((IBreakpointProperty)Property).Name, ((IBreakpointProperty)Property).Name, strCategory, nRank, ((IBreakpointProperty)Property).Description,
-								bValue, "True", "False", !m_TargetConnected || !((IBreakpointProperty)Property).Editable || ((IBreakpointProperty)Property).Disabled, m_OnValueChangingHandler);
+								bValue = BoolProperty.value;
+							Parent.AddCheckBox(i, propertytag, Property.Name, Property.Name, strCategory, nRank, Property.Description,
+								bValue, "True", "False", !m_TargetConnected || !Property.Editable || Property.Disabled, m_OnValueChangingHandler);
 							break;
 
 						case BreakpointHelpers.PropertyType.eFile:
@@ -444,21 +444,21 @@ namespace BreakpointUserCtrl
 							string strFilter = "data file ";
 							if(FileProperty != null)
 							{
-								InitialValue = ((IBreakpointFileProperty)FileProperty).value;
-								Array FilesArray = ((IBreakpointFileProperty)FileProperty).Wildcards as Array;
+								InitialValue = FileProperty.value;
+								Array FilesArray = FileProperty.Wildcards as Array;
 								for(int j = 0; j < FilesArray.Length; j ++)
 								{
 									if(j > 0) strFilter += "|";
 									strFilter += (string)FilesArray.GetValue(j); 
 								}
 							}
-							Parent.AddOpenFileDialog(i, propertytag, ((IBreakpointProperty)Property).Name, ((IBreakpointProperty)Property).Name, strCategory, ((IBreakpointProperty)Property).Description,
-								!m_TargetConnected || !((IBreakpointProperty)Property).Editable || ((IBreakpointProperty)Property).Disabled, InitialValue, strFilter, false, m_OnValueChangingHandler);
+							Parent.AddOpenFileDialog(i, propertytag, Property.Name, Property.Name, strCategory, Property.Description,
+								!m_TargetConnected || !Property.Editable || Property.Disabled, InitialValue, strFilter, false, m_OnValueChangingHandler);
 							break;
 
 						default:
-							Parent.Add(i, propertytag, ((IBreakpointProperty)Property).Name, ((IBreakpointProperty)Property).Name, typeof(string), strCategory, nRank, ((IBreakpointProperty)Property).Description, ""
-								, !m_TargetConnected || !((IBreakpointProperty)Property).Editable || ((IBreakpointProperty)Property).Disabled, (CcsPropertySpec.OnValueChangingHandler)null);
+							Parent.Add(i, propertytag, Property.Name, Property.Name, typeof(string), strCategory, nRank, Property.Description, ""
+								, !m_TargetConnected || !Property.Editable || Property.Disabled, (CcsPropertySpec.OnValueChangingHandler)null);
 							break;
 					}
 				}
@@ -478,11 +478,11 @@ namespace BreakpointUserCtrl
 			try
 			{
 				propertytag.PropertyPath = BreakpointHelpers.GetPropertyPath(Property);
-				propertytag.Editable = ((IBreakpointLocationProperty)LocationProperty).Editable;
-				propertytag.Disabled = ((IBreakpointLocationProperty)LocationProperty).Disabled;
+				propertytag.Editable = LocationProperty.Editable;
+				propertytag.Disabled = LocationProperty.Disabled;
 				propertytag.Type = BreakpointHelpers.PropertyType.eLocation;
-				propertytag.AllowedPages = ((IBreakpointLocationProperty)LocationProperty).AllowedPages as Array;
-				RecordedLocation = ((IBreakpointLocationProperty)LocationProperty).value;
+				propertytag.AllowedPages = LocationProperty.AllowedPages as Array;
+				RecordedLocation = LocationProperty.value;
 			}
 			catch(Exception ex1)
 			{
@@ -492,26 +492,26 @@ namespace BreakpointUserCtrl
 			CcsPropertyBag ChildBag = new CcsPropertyBag("NestedLocationProperty");
 			string strCategory = GetCategory(Property);
 			int nRank = GetCategoryRank(strCategory);
-			string strDescription = ((IBreakpointLocationProperty)LocationProperty).Description;
+			string strDescription = LocationProperty.Description;
 
 			string strSource = "";
-			if(((IBreakpointLocation)RecordedLocation).HasSourceLocation())
+			if(RecordedLocation.HasSourceLocation())
 			{
 				uint linenum = 0;
-				strSource = ((IBreakpointLocation)RecordedLocation).GetSourceLocation(out linenum);
+				strSource = RecordedLocation.GetSourceLocation(out linenum);
 				strSource += ", line " + linenum.ToString();
 			}
 			ChildBag.Add(0, null, "Source", "Source", typeof(string), strCategory, nRank, "The source file name and line number that the breakpoint's address resolves to.", strSource, true, null);
 
 			string strSymbolic = "";
-			if(((IBreakpointLocation)RecordedLocation).HasSymbolicLocation())
-				strSymbolic = ((IBreakpointLocation)RecordedLocation).SymbolicLocation;
+			if(RecordedLocation.HasSymbolicLocation())
+				strSymbolic = RecordedLocation.SymbolicLocation;
 			ChildBag.Add(1, null, "Symbolic", "Symbolic", typeof(string), strCategory, "A symbolic expression that is equivalent to the address of the breakpoint.", strSymbolic, true, null);
 
 			string strAddress = "";
-			if(((IBreakpointLocation)RecordedLocation).HasAddressLocation())
+			if(RecordedLocation.HasAddressLocation())
 			{
-				strAddress = ((IBreakpointLocation)RecordedLocation).AddressLocation.ToString("X");
+				strAddress = RecordedLocation.AddressLocation.ToString("X");
 				strAddress = "0x" + strAddress.PadLeft((int)GetAddressSize(GetPageNo())/4, '0');
 			}
 			ChildBag.Add(2, null, "Address", "Address", typeof(string), strCategory, "The program address where the breakpoint is physically set.", strAddress, true, null);
@@ -527,21 +527,21 @@ namespace BreakpointUserCtrl
 					objPage = m_memoryPages[nValue];
 					string strPage = (string)objPage;
 					comboList.Add(strPage);
-					if((uint)((IBreakpointLocation)RecordedLocation).page == nValue) nIndex = (ushort)j;
+					if((uint)RecordedLocation.page == nValue) nIndex = (ushort)j;
 				}
 				ChildBag.AddStringList(3, propertytag, "Page", "Page", strCategory, "The breakpoint page.", comboList, nIndex
-					, !m_TargetConnected || !((IBreakpointProperty)Property).Editable || ((IBreakpointProperty)Property).Disabled, m_OnValueChangingHandler);
+					, !m_TargetConnected || !Property.Editable || Property.Disabled, m_OnValueChangingHandler);
 			}
 
 			string strValue = "";
-			if(((IBreakpointLocation)RecordedLocation).IsSymbolicBased())
+			if(RecordedLocation.IsSymbolicBased())
 				strValue = strSymbolic;
-			else if(((IBreakpointLocation)RecordedLocation).IsSourceBased())
+			else if(RecordedLocation.IsSourceBased())
 				strValue = strSource;
 			else
 				strValue = strAddress;
-			Parent.AddNestedPropertyBag(Rank, propertytag, ((IBreakpointLocationProperty)LocationProperty).Name, ((IBreakpointLocationProperty)LocationProperty).Name, strCategory, ((IBreakpointLocationProperty)LocationProperty).Description, strValue
-				, !m_TargetConnected || !((IBreakpointLocationProperty)LocationProperty).Editable || ((IBreakpointLocationProperty)LocationProperty).Disabled, ChildBag, m_OnValueChangingHandler);
+			Parent.AddNestedPropertyBag(Rank, propertytag, LocationProperty.Name, LocationProperty.Name, strCategory, LocationProperty.Description, strValue
+				, !m_TargetConnected || !LocationProperty.Editable || LocationProperty.Disabled, ChildBag, m_OnValueChangingHandler);
 
 			if(RecordedLocation != null) if (Marshal.IsComObject(RecordedLocation)) Marshal.ReleaseComObject(RecordedLocation);
 			if(LocationProperty != null) if (Marshal.IsComObject(LocationProperty)) Marshal.ReleaseComObject(LocationProperty);
@@ -557,9 +557,9 @@ namespace BreakpointUserCtrl
 
 			if(IntegerProperty != null)
 			{
-				value gelvalue = ((ILValue)lValue).GetValue();
-				DspValue ComponentValue = ((IValue)gelvalue).GetDspValue();
-				string strValue = ((IDspValue)ComponentValue).ToStringUnsignedInt();
+				value gelvalue = lValue.GetValue();
+				DspValue ComponentValue = gelvalue.GetDspValue();
+				string strValue = ComponentValue.ToStringUnsignedInt();
 
 				bool bInvalidValue = false;
 				ulong u64Value = 0; // the evaluated value from GEL function
@@ -567,7 +567,7 @@ namespace BreakpointUserCtrl
 				uint nLowerMin = 0;
 				uint nUpperMax = 0;
 				uint nLowerMax = 0;
-				bool bHasRange = ((IBreakpointIntegerProperty)IntegerProperty).HasAllowedRange(out nUpperMin, out nLowerMin, out nUpperMax, out nLowerMax);
+				bool bHasRange = IntegerProperty.HasAllowedRange(out nUpperMin, out nLowerMin, out nUpperMax, out nLowerMax);
 				// the value returned from ToStringUnsignedInt() is a string
 				// now convert it to lower/upper 32 bits and store it into the breakpoint property
 				try
@@ -577,7 +577,7 @@ namespace BreakpointUserCtrl
 					uint u64Lower = 0;
 					BreakpointHelpers.GetUpperLowerBits(u64Value, out u64Upper, out u64Lower);
 					if(!bHasRange || (u64Value >= BreakpointHelpers.Make64Bit(nUpperMin, nLowerMin) && u64Value <= BreakpointHelpers.Make64Bit(nUpperMax, nLowerMax)))
-						((IBreakpointIntegerProperty)IntegerProperty).SetValue(u64Upper, u64Lower);
+						IntegerProperty.SetValue(u64Upper, u64Lower);
 				}
 				catch(Exception ex1)
 				{
@@ -606,14 +606,14 @@ namespace BreakpointUserCtrl
 		/// </summary>
 		void SetLocationProperties(BreakpointLocationProperty LocationProperty, string Expression, LValue lValue)
 		{
-			BreakpointLocation RecordedLocation = ((IBreakpointLocationProperty)LocationProperty).value;
+			BreakpointLocation RecordedLocation = LocationProperty.value;
 			if(BreakpointHelpers.IsSourceLocation(Expression))
 			{
 				string file = ""; uint line = 0;
 				BreakpointHelpers.GetSourceInfo(Expression, out file, out line);
 				try
 				{
-					((IBreakpointLocation)RecordedLocation).SetSourceLocation(line, file);
+					RecordedLocation.SetSourceLocation(line, file);
 				}
 				catch(Exception ex1)
 				{
@@ -624,11 +624,11 @@ namespace BreakpointUserCtrl
 			}
 			else if(lValue != null)
 			{
-				((IBreakpointLocation)RecordedLocation).SetSymbolicLocation(Expression, lValue);
+				RecordedLocation.SetSymbolicLocation(Expression, lValue);
 			}
 			else
-				((IBreakpointLocation)RecordedLocation).SymbolicLocation = Expression;
-			((IBreakpointLocationProperty)LocationProperty).value = RecordedLocation;
+				RecordedLocation.SymbolicLocation = Expression;
+			LocationProperty.value = RecordedLocation;
 
 			if(RecordedLocation != null) if (Marshal.IsComObject(RecordedLocation)) Marshal.ReleaseComObject(RecordedLocation);
 		}
@@ -637,7 +637,7 @@ namespace BreakpointUserCtrl
 		{
 			try
 			{
-				BreakpointProperty PP = ((IBreakpointProperty)Property).ParentProperty;
+				BreakpointProperty PP = Property.ParentProperty;
 				if(PP != null)
 				{
 					string name = GetCategory(PP);
@@ -646,7 +646,7 @@ namespace BreakpointUserCtrl
 				}
 				else
 				{
-					string strCategory = ((IBreakpointProperty)Property).Name;
+					string strCategory = Property.Name;
 					if(!m_CategoryOrder.Contains(strCategory))
 					{
 						m_CategoryOrder[strCategory] = m_CategoryCount;m_CategoryCount ++;
@@ -687,7 +687,7 @@ namespace BreakpointUserCtrl
 					if(propertytag.PropertyPath != null)
 					{
 						// build up the new value first, in case the user decides to abandon it, we will discard the changed data
-						BreakpointProperties BPOwnerProperties = ((IBreakpoint)m_ClonedBreakpoint).Properties;
+						BreakpointProperties BPOwnerProperties = m_ClonedBreakpoint.Properties;
 						BreakpointProperty Property = BreakpointHelpers.GetBreakpointPropertyFromPath(propertytag.PropertyPath, BPOwnerProperties);
 						LastModifiedNode = propertytag.PropertyPath;
 						if(Property != null)
@@ -700,12 +700,12 @@ namespace BreakpointUserCtrl
 									BreakpointLocationProperty LocationProperty = Property as BreakpointLocationProperty;
 									try
 									{
-										string strCompact = ((object)e.Value).ToString();
+										string strCompact = e.Value.ToString();
 										if(sender is CcsPropertyCombobox)
 										{
 											try
 											{
-												string strValue = ((object)e.Value).ToString();
+												string strValue = e.Value.ToString();
 												IDictionaryEnumerator enumerator = m_memoryPages.GetEnumerator();
 												while(enumerator.MoveNext())
 												{
@@ -713,9 +713,9 @@ namespace BreakpointUserCtrl
 													if(page_name == strValue)
 													{
 														short key = (short)enumerator.Key;
-														BreakpointLocation RecordedLocation = ((IBreakpointLocationProperty)LocationProperty).value;
-														((IBreakpointLocation)RecordedLocation).page = (uint)key;
-														((IBreakpointLocationProperty)LocationProperty).value = RecordedLocation;
+														BreakpointLocation RecordedLocation = LocationProperty.value;
+														RecordedLocation.page = (uint)key;
+														LocationProperty.value = RecordedLocation;
 														if (Marshal.IsComObject(RecordedLocation)) Marshal.ReleaseComObject(RecordedLocation);
 														break;
 													}
@@ -735,7 +735,7 @@ namespace BreakpointUserCtrl
 									break;
 
 								case BreakpointHelpers.PropertyType.eInteger:
-									string strValue1 = ((object)e.Value).ToString();
+									string strValue1 = e.Value.ToString();
 									FireEvaluateGELExpr(strValue1, propertytag.PropertyPath);
 									break;
 
@@ -743,7 +743,7 @@ namespace BreakpointUserCtrl
 									BreakpointStringProperty StringProperty = Property as BreakpointStringProperty;
 									try
 									{
-										((IBreakpointStringProperty)StringProperty).value = ((object)e.Value).ToString();
+										StringProperty.value = e.Value.ToString();
 									}
 									catch{}
 									break;
@@ -752,7 +752,7 @@ namespace BreakpointUserCtrl
 									BreakpointBooleanProperty BooleanProperty = Property as BreakpointBooleanProperty;
 									try
 									{
-										((IBreakpointBooleanProperty)BooleanProperty).value = Boolean.Parse(((object)e.Value).ToString());
+										BooleanProperty.value = Boolean.Parse(e.Value.ToString());
 									}
 									catch{}
 									break;
@@ -761,13 +761,13 @@ namespace BreakpointUserCtrl
 									BreakpointFileProperty FileProperty = Property as BreakpointFileProperty;
 									try
 									{
-										((IBreakpointFileProperty)FileProperty).value = ((object)e.Value).ToString();
+										FileProperty.value = e.Value.ToString();
 									}
 									catch{}
 									break;
 							}
 
-							((IBreakpoint)m_ClonedBreakpoint).Properties = BPOwnerProperties;
+							m_ClonedBreakpoint.Properties = BPOwnerProperties;
 							if (Marshal.IsComObject(Property)) Marshal.ReleaseComObject(Property);
 						}
 						if(BPOwnerProperties != null) if (Marshal.IsComObject(BPOwnerProperties)) Marshal.ReleaseComObject(BPOwnerProperties);
@@ -812,18 +812,18 @@ namespace BreakpointUserCtrl
 		{
 			try
 			{
-				BreakpointProperties BPOwnerProperties = ((IBreakpoint)m_ClonedBreakpoint).Properties;
+				BreakpointProperties BPOwnerProperties = m_ClonedBreakpoint.Properties;
 				string strPath = m_CurrentGELRequestID;
 				BreakpointProperty Property = BreakpointHelpers.GetBreakpointPropertyFromPath(strPath, BPOwnerProperties);
 				if(BreakpointHelpers.IsLocationProperty(Property))
 				{
 					SetLocationProperties(Property as BreakpointLocationProperty, Expression, (Error ? null : lValue));
-					((IBreakpoint)m_ClonedBreakpoint).Properties = BPOwnerProperties;
+					m_ClonedBreakpoint.Properties = BPOwnerProperties;
 				}
 				else	// integer field
 				{
 					SetIntegerProperties(Property as BreakpointIntegerProperty, (Error ? null : lValue));
-					((IBreakpoint)m_ClonedBreakpoint).Properties = BPOwnerProperties;
+					m_ClonedBreakpoint.Properties = BPOwnerProperties;
 				}
 
 				if (Marshal.IsComObject(Property)) Marshal.ReleaseComObject(Property);
@@ -846,7 +846,7 @@ namespace BreakpointUserCtrl
 
 		public short GetPageNo()
 		{
-			BreakpointProperties BPOwnerProperties = ((IBreakpoint)m_ClonedBreakpoint).Properties;
+			BreakpointProperties BPOwnerProperties = m_ClonedBreakpoint.Properties;
 			uint u1 = 0, u2 = 0, u3 = 0;
 			string a = null, b = null;
 			short page = 0; // set default to code
