@@ -569,21 +569,21 @@ namespace BreakpointUserCtrl
 			this.ModulePath = ModulePath;			
 			ActiveXParent	= (BREAKPOINTGUILib.BreakpointGUI) Parent;
 
-			TargetConnected = (((BREAKPOINTGUILib._DBreakpointGUI)ActiveXParent).TargetConnected() != 0);
+			TargetConnected = (ActiveXParent.TargetConnected() != 0);
 			
 			ColumnPref = new ColumnPreferences(Path.Combine(ModulePath, "ColumnPreferences.xml"),
-				((BREAKPOINTGUILib._DBreakpointGUI)ActiveXParent).GetTargetType(),
-				((BREAKPOINTGUILib._DBreakpointGUI)ActiveXParent).GetTargetFamilyId(),
-				((BREAKPOINTGUILib._DBreakpointGUI)ActiveXParent).GetTargetSubFamilyId());
+				ActiveXParent.GetTargetType(),
+				ActiveXParent.GetTargetFamilyId(),
+				ActiveXParent.GetTargetSubFamilyId());
 			UpdatePolicy = new PropertyUpdatePolicy(Path.Combine(ModulePath, "PropertyUpdatePolicy.xml"));
 
 			PropertyMapper.InitMapper(Path.Combine(ModulePath, "PropertyMapping.xml"));
 			InitializeLayout();
 
-			short nNumPages = ((BREAKPOINTGUILib._DBreakpointGUI)ActiveXParent).GetNumMemoryPage();
+			short nNumPages = ActiveXParent.GetNumMemoryPage();
 			for(short nPage = 0; nPage < nNumPages; nPage ++)
 			{
-				string pageName = ((BREAKPOINTGUILib._DBreakpointGUI)ActiveXParent).GetMemoryPageName(nPage);
+				string pageName = ActiveXParent.GetMemoryPageName(nPage);
 				MemoryPages.Add(nPage, pageName);
 			}
 		}
@@ -600,7 +600,7 @@ namespace BreakpointUserCtrl
 				ReplaceButtonHandler = new ToolBarButtonClickEventHandler(OnReplaceButtonClickedEvent);
 				PropReplaceButton		= new ToolBarButton();
 				PropReplaceButton.ToolTipText = "Submit Changes";
-				SeltaRia.CcsDynamicToolbarButton ReplaceButton = new SeltaRia.CcsDynamicToolbarButton(PropReplaceButton, ToolBarButtonStyle.PushButton, (System.Drawing.Image) new System.Drawing.Bitmap(PropertyEditorIcons.Images[0]),
+				SeltaRia.CcsDynamicToolbarButton ReplaceButton = new SeltaRia.CcsDynamicToolbarButton(PropReplaceButton, ToolBarButtonStyle.PushButton, new System.Drawing.Bitmap(PropertyEditorIcons.Images[0]),
 					Color.Transparent, ReplaceButtonHandler);
 				PropertyManager.AddDynamicButton(ReplaceButton);
 			}
@@ -612,7 +612,7 @@ namespace BreakpointUserCtrl
 				AddButtonHandler = new ToolBarButtonClickEventHandler( OnAddButtonClickedEvent);
 				PropAddButton		= new ToolBarButton();
 				PropAddButton.ToolTipText = "Add new Item with Current Properties";
-				SeltaRia.CcsDynamicToolbarButton AddButton = new SeltaRia.CcsDynamicToolbarButton(PropAddButton, ToolBarButtonStyle.PushButton, (System.Drawing.Image) new System.Drawing.Bitmap(PropertyEditorIcons.Images[1]),
+				SeltaRia.CcsDynamicToolbarButton AddButton = new SeltaRia.CcsDynamicToolbarButton(PropAddButton, ToolBarButtonStyle.PushButton, new System.Drawing.Bitmap(PropertyEditorIcons.Images[1]),
 					Color.Transparent, AddButtonHandler);
 				PropertyManager.AddDynamicButton(AddButton);
 			}
@@ -632,10 +632,10 @@ namespace BreakpointUserCtrl
 			this.BreakpointManager = (CodeComposer.IBreakpointManager) Server;
 
 			m_NewDialogDataProvider = new NewDialogDataProvider(Path.Combine(ModulePath, "NewDialogLayout")
-				,((BREAKPOINTGUILib._DBreakpointGUI)ActiveXParent).GetTargetType()
-				,((BREAKPOINTGUILib._DBreakpointGUI)ActiveXParent).GetTargetFamilyId()
-				,((BREAKPOINTGUILib._DBreakpointGUI)ActiveXParent).GetTargetSubFamilyId()
-				,((BREAKPOINTGUILib._DBreakpointGUI)ActiveXParent).GetTargetRev()
+				,ActiveXParent.GetTargetType()
+				,ActiveXParent.GetTargetFamilyId()
+				,ActiveXParent.GetTargetSubFamilyId()
+				,ActiveXParent.GetTargetRev()
 				,this.BreakpointManager.NumBreakpointTypes);
 
 			m_NewDialogDataProvider.SubmitEvent += new NewDialogDataProvider.SubmitEventHandler(m_NewDialogDataProvider_SubmitEvent);
@@ -783,7 +783,7 @@ namespace BreakpointUserCtrl
 					System.Diagnostics.Trace.WriteLine("UBM: "+ e.Message);
 				}
 
-				if (BreakpointBag != null && BreakpointBag != (Object) m_ActiveProperties)
+				if (BreakpointBag != null && BreakpointBag != m_ActiveProperties)
 					this.UpdatePropertyWindow(false, false);
 			}
 		}
@@ -799,7 +799,7 @@ namespace BreakpointUserCtrl
 			{
 				Object BreakpointBag = null;
 				this.PropertyManager.GetSelectedObject(ref BreakpointBag);
-				if (BreakpointBag == (Object) m_ActiveProperties)
+				if (BreakpointBag == m_ActiveProperties)
 					this.UpdatePropertyWindow(false, true);
 			}
 			UpdateListCheckBoxes();
@@ -814,7 +814,7 @@ namespace BreakpointUserCtrl
 			{
 				Object BreakpointBag = null;
 				this.PropertyManager.GetSelectedObject(ref BreakpointBag);
-				if (BreakpointBag == (Object) m_ActiveProperties)
+				if (BreakpointBag == m_ActiveProperties)
 					this.UpdatePropertyWindow(false, true);
 			}
 			UpdateListCheckBoxes();
@@ -884,7 +884,7 @@ namespace BreakpointUserCtrl
 							object SelectedObject = null;
 							this.PropertyManager.GetSelectedObject(ref SelectedObject);
 							if (SelectedObject != null && 
-								SelectedObject == (Object)item.Properties)
+								SelectedObject == item.Properties)
 							{
 								this.UpdatePropertyWindow(false, true);
 							}
@@ -1019,7 +1019,7 @@ namespace BreakpointUserCtrl
 						string IconAlt = "";
 						this.BreakpointList[nRow, kEnableBreakpointCheckboxCol].CellValue = true;
 						this.BreakpointList[nRow, kEnableBreakpointCheckboxCol].CellTipText = "Enable";
-						this.BreakpointList[nRow, kBreakpointIconCol].ImageIndex = (int) BreakpointIcon.GetBreakpointIconIndex(bkpt, out IconAlt);
+						this.BreakpointList[nRow, kBreakpointIconCol].ImageIndex = BreakpointIcon.GetBreakpointIconIndex(bkpt, out IconAlt);
 						this.BreakpointList[nRow, kBreakpointIconCol].CellTipText = IconAlt;
 						if (Modify_BP_InProg)
 						{
@@ -1067,7 +1067,7 @@ namespace BreakpointUserCtrl
 						string IconAlt			= "";
 						this.BreakpointList[nRow, kEnableBreakpointCheckboxCol].CellValue	= false;
 						this.BreakpointList[nRow, kEnableBreakpointCheckboxCol].CellTipText = "Disable";
-						this.BreakpointList[nRow, kBreakpointIconCol].ImageIndex			= (int) BreakpointIcon.GetBreakpointIconIndex(bkpt, out IconAlt);
+						this.BreakpointList[nRow, kBreakpointIconCol].ImageIndex			= BreakpointIcon.GetBreakpointIconIndex(bkpt, out IconAlt);
 						this.BreakpointList[nRow, kBreakpointIconCol].CellTipText			= IconAlt;
 						if (Modify_BP_InProg)
 						{
@@ -1116,7 +1116,7 @@ namespace BreakpointUserCtrl
 					if (Item.Breakpoint == bkpt)
 					{
 						string IconAlt		= "";
-						this.BreakpointList[nRow, kBreakpointTriggeredIconCol].ImageIndex = (int) BreakpointIcon.GetHitIconIndex(true, bActionTriggered, out IconAlt);
+						this.BreakpointList[nRow, kBreakpointTriggeredIconCol].ImageIndex = BreakpointIcon.GetHitIconIndex(true, bActionTriggered, out IconAlt);
 						this.BreakpointList[nRow, kBreakpointTriggeredIconCol].CellTipText = IconAlt;
 						if (Action.Description != "Halt Target" || bActionTriggered == false )
 						{
@@ -1361,7 +1361,7 @@ namespace BreakpointUserCtrl
             {
                 m_NewBreakpointGelExprEvalTag = tag;
                 this.Internal_GEL_Eval = GEL_EVAL_ENUM.eNewBreakpoint;
-                ((BREAKPOINTGUILib._DBreakpointGUI)ActiveXParent).EvaluateLocation(expression);
+                ActiveXParent.EvaluateLocation(expression);
             }
         }
 
@@ -1499,12 +1499,12 @@ namespace BreakpointUserCtrl
 			string BreakpointIconAlt = "";
 			string TriggeredIconAlt = "";
 			Syncfusion.Windows.Forms.Grid.GridStyleInfo m_BreakpointIconStyle = new Syncfusion.Windows.Forms.Grid.GridStyleInfo();
-			m_BreakpointIconStyle.ImageIndex = (int) BreakpointIcon.GetBreakpointIconIndex(Breakpoint, out BreakpointIconAlt);
+			m_BreakpointIconStyle.ImageIndex = BreakpointIcon.GetBreakpointIconIndex(Breakpoint, out BreakpointIconAlt);
 			m_BreakpointIconStyle.CellTipText = BreakpointIconAlt;
 			Data[nListIndex, kBreakpointIconCol] = m_BreakpointIconStyle.Store;
 			
 			Syncfusion.Windows.Forms.Grid.GridStyleInfo m_TriggeredIconStyle = new Syncfusion.Windows.Forms.Grid.GridStyleInfo();
-			m_TriggeredIconStyle.ImageIndex = (int) BreakpointIcon.GetHitIconIndex(false, false, out TriggeredIconAlt);
+			m_TriggeredIconStyle.ImageIndex = BreakpointIcon.GetHitIconIndex(false, false, out TriggeredIconAlt);
 			m_TriggeredIconStyle.CellTipText = TriggeredIconAlt;
 			Data[nListIndex, kBreakpointTriggeredIconCol] = m_TriggeredIconStyle.Store;
 
@@ -1608,7 +1608,7 @@ namespace BreakpointUserCtrl
 			bool UseLinearSource	= false;
 			
 			BreakpointHelpers.GetLocationPropertyValues(Properties, ref Address, ref Page, ref Symbol, ref Filename, ref SIField, ref UseAddress, ref UseLValue, ref UseLinearSource);
-			((BREAKPOINTGUILib._DBreakpointGUI) this.ActiveXParent).GetAddrSizeInBits((short) Page);
+			this.ActiveXParent.GetAddrSizeInBits((short) Page);
 			BreakpointPropertyBuilder builder	= new BreakpointPropertyBuilder(ref BreakpointManager, Breakpoint);
 			builder.MemoryPages		= this.MemoryPages;
 			builder.AddressSizeEvent +=new BreakpointPropertyBuilder.AddressSizeEventHandler(builder_AddressSizeEvent);
@@ -1677,7 +1677,7 @@ namespace BreakpointUserCtrl
 				int nNumBreakpoints = Breakpoints.Count;
 				for (int i = 0; i < nNumBreakpoints; i ++ )
 				{
-					CodeComposer.Breakpoint TempBreakpoint = (CodeComposer.Breakpoint) Breakpoints.Item(i);
+					CodeComposer.Breakpoint TempBreakpoint = Breakpoints.Item(i);
 					this.AddBreakpointToListCtrl(TempBreakpoint);
 				}
 				if (Marshal.IsComObject(Breakpoints)) Marshal.ReleaseComObject(Breakpoints);				
@@ -1697,7 +1697,7 @@ namespace BreakpointUserCtrl
 				int nNumBreakpoints = Breakpoints.Count;
 				for (int i = 0; i < nNumBreakpoints; i ++ )
 				{
-					CodeComposer.Breakpoint TempBreakpoint = (CodeComposer.Breakpoint) Breakpoints.Item(i);
+					CodeComposer.Breakpoint TempBreakpoint = Breakpoints.Item(i);
 					if (TempBreakpoint.System == true)
 					{
 						AddBreakpointToListCtrl(TempBreakpoint);
@@ -1969,7 +1969,7 @@ namespace BreakpointUserCtrl
 			int num = breakpoints.Count;
 			for (int i = 0; i < num; i++)
 			{
-				CodeComposer.Breakpoint breakpoint = (CodeComposer.Breakpoint) breakpoints.Item(i);
+				CodeComposer.Breakpoint breakpoint = breakpoints.Item(i);
 				
 				try
 				{
@@ -1994,7 +1994,7 @@ namespace BreakpointUserCtrl
 			int num = breakpoints.Count;
 			for (int i = 0; i < num; i++)
 			{
-				CodeComposer.Breakpoint breakpoint = (CodeComposer.Breakpoint) breakpoints.Item(i);
+				CodeComposer.Breakpoint breakpoint = breakpoints.Item(i);
 				
 				try
 				{
@@ -2206,7 +2206,7 @@ namespace BreakpointUserCtrl
 				int nNumBreakpoints		= Breakpoints.Count;
 				for (int i = 0; i < nNumBreakpoints; i ++ )
 				{
-					CodeComposer.Breakpoint TempBreakpoint = (CodeComposer.Breakpoint) Breakpoints.Item(i);
+					CodeComposer.Breakpoint TempBreakpoint = Breakpoints.Item(i);
 					if (TempBreakpoint.enabled)
 						BreakpointManager.Disable(TempBreakpoint);
 					this.BreakpointManager.Remove(TempBreakpoint);
@@ -2231,7 +2231,7 @@ namespace BreakpointUserCtrl
 				int nNumBreakpoints		= Breakpoints.Count;
 				for (int i = 0; i < nNumBreakpoints; i ++ )
 				{
-					CodeComposer.Breakpoint TempBreakpoint = (CodeComposer.Breakpoint) Breakpoints.Item(i);
+					CodeComposer.Breakpoint TempBreakpoint = Breakpoints.Item(i);
 					if (Enable == false)
 					{
 						try {BreakpointManager.Disable(TempBreakpoint);}
@@ -2261,7 +2261,7 @@ namespace BreakpointUserCtrl
 				if (item.TimerID == e.ID)
 				{
 					string alt;
-					BreakpointList[i, kBreakpointTriggeredIconCol].ImageIndex = (int) BreakpointIcon.GetHitIconIndex(false, false, out alt);
+					BreakpointList[i, kBreakpointTriggeredIconCol].ImageIndex = BreakpointIcon.GetHitIconIndex(false, false, out alt);
 					BreakpointList[i, kBreakpointTriggeredIconCol].CellTipText = alt;
 					item.TimerID = 0;
 					BreakpointList.Refresh();
@@ -2276,7 +2276,7 @@ namespace BreakpointUserCtrl
 			{
 				BreakpointPropertyItem item = (BreakpointPropertyItem) this.BreakpointList[i, 0].Tag;
 				string alt;
-				this.BreakpointList[i, kBreakpointTriggeredIconCol].ImageIndex = (int) BreakpointIcon.GetHitIconIndex(false, false, out alt);
+				this.BreakpointList[i, kBreakpointTriggeredIconCol].ImageIndex = BreakpointIcon.GetHitIconIndex(false, false, out alt);
 				this.BreakpointList[i, kBreakpointTriggeredIconCol].CellTipText = alt;
 				item.TimerID = 0;
 				item.TriggeredHaltAction = false;
@@ -3021,7 +3021,7 @@ namespace BreakpointUserCtrl
 					if (!lValue.HasValue())
 						break;
 					CodeComposer.value v = lValue.GetValue();
-					CodeComposer.DspValue dspValue = (CodeComposer.DspValue) v.GetDspValue();
+					CodeComposer.DspValue dspValue = v.GetDspValue();
 					m_NewBreakpointExpLValues[pair] = dspValue.ToStringSignedInt();
 					if (Marshal.IsComObject(dspValue)) Marshal.ReleaseComObject(dspValue);
 					if (Marshal.IsComObject(v)) Marshal.ReleaseComObject(v);
