@@ -156,7 +156,7 @@ namespace CCSBreakpointProperty
                 // recreate button since editor always removes them
                 m_PropertyGridConfig.Title = Title;
 
-                if (m_PropertyItem != null && !((CodeComposer.IBreakpoint)m_PropertyItem.Breakpoint).System)
+                if (m_PropertyItem != null && !m_PropertyItem.Breakpoint.System)
                     m_PropertyGridConfig.AddToolbarButton(m_PropReplaceButton);
                 m_PropReplaceButton.Enabled = m_TargetConnected;
 
@@ -249,7 +249,7 @@ namespace CCSBreakpointProperty
                 m_PropertyManager.GetSelectedObject(ref propertyObj);
 
                 if ((propertyObj != null) && (m_PropertyItem != null) && (propertyObj.Equals(m_PropertyItem.Properties)) &&
-                    (((CodeComposer.IBreakpoint)m_Breakpoint).IsEqual(removedBreakpoint)))
+                    (m_Breakpoint.IsEqual(removedBreakpoint)))
                 {
                     EditBreakpoint(null, m_PropertyGridConfig.Title, m_TargetConnected, false);
                 }
@@ -322,9 +322,9 @@ namespace CCSBreakpointProperty
             {
                 // get the current state of the breakpoint in the view manager            
                 bool enable = m_PropertyItem.Enabled;
-                CodeComposer.Breakpoint modifiedBreakpoint = ((CodeComposer.IBreakpoint)m_PropertyItem.ClonedBreakpoint).Clone();
-                bool same = ((CodeComposer.IBreakpoint)m_PropertyItem.Breakpoint).IsEqual(modifiedBreakpoint);
-                bool enabled = ((CodeComposer.IBreakpoint)m_PropertyItem.Breakpoint).enabled;
+                CodeComposer.Breakpoint modifiedBreakpoint = m_PropertyItem.ClonedBreakpoint.Clone();
+                bool same = m_PropertyItem.Breakpoint.IsEqual(modifiedBreakpoint);
+                bool enabled = m_PropertyItem.Breakpoint.enabled;
 
                 // replace breakpoint returns false if replacement was not successfull.
                 String msg = "";
@@ -338,7 +338,7 @@ namespace CCSBreakpointProperty
                 // and always sets the selected object and updates the target connected/disconnected status
                 // everytime a breakpoint is accessed via the Breakpoint View Manager's "Edit Breakpoint"
                 // no need to re-add dnymaic button as it is already in the set of dynamic toolbar buttons
-                if (m_PropertyItem != null && !((CodeComposer.IBreakpoint)m_PropertyItem.Breakpoint).System)
+                if (m_PropertyItem != null && !m_PropertyItem.Breakpoint.System)
                     m_PropertyGridConfig.AddToolbarButton(m_PropReplaceButton);
                 m_PropReplaceButton.Enabled = m_TargetConnected;
 
