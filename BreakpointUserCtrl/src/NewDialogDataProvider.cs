@@ -165,17 +165,17 @@ namespace BreakpointUserCtrl
 				string typeStr = targetTypeStr.Substring(0, i).ToLower().Trim();
 				if(typeStr == "emu")
 				{
-					if(targetType == (short)(0))
+					if(targetType == 0)
 						return true;
 				}
 				else if(typeStr == "sim")
 				{
-					if(targetType == (short)(1))
+					if(targetType == 1)
 						return true;
 				}
 				else if(typeStr == "dsk")
 				{
-					if(targetType == (short)(2))
+					if(targetType == 2)
 						return true;
 				}
 				targetTypeStr = targetTypeStr.Substring(i + 1);
@@ -184,17 +184,17 @@ namespace BreakpointUserCtrl
 			targetTypeStr = targetTypeStr.ToLower().Trim();
 			if(targetTypeStr == "emu")
 			{
-				if(targetType == (short)(0))
+				if(targetType == 0)
 					return true;
 			}
 			else if(targetTypeStr == "sim")
 			{
-				if(targetType == (short)(1))
+				if(targetType == 1)
 					return true;
 			}
 			else if(targetTypeStr == "dsk")
 			{
-				if(targetType == (short)(2))
+				if(targetType == 2)
 					return true;
 			}
 			return false;
