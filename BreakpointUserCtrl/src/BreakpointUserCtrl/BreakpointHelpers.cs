@@ -927,9 +927,7 @@ namespace BreakpointUserCtrl
         {
             UInt64 ulRetVal = upperBits;
             ulRetVal <<= 32;
-            UInt64 ulValueTemp = lowerBits;
-            UInt64 ulTotal = ulRetVal + ulValueTemp;
-            return ulTotal;
+            return ulRetVal + lowerBits;
         }
 
         public static void GetUpperLowerBits(UInt64 inputValue, out UInt32 upperBits, out UInt32 lowerBits)
