@@ -523,9 +523,7 @@ namespace BreakpointUserCtrl
 				for(short j = 0; j < propertytag.AllowedPages.Length; j ++)
 				{
 					short nValue = (short)(uint)propertytag.AllowedPages.GetValue(j);
-					object objPage;
-					objPage = m_memoryPages[nValue];
-					string strPage = (string)objPage;
+					string strPage = (string)m_memoryPages[nValue];
 					comboList.Add(strPage);
 					if((uint)RecordedLocation.page == nValue) nIndex = (ushort)j;
 				}
