@@ -942,8 +942,7 @@ namespace BreakpointUserCtrl
 				}
 				else
 				{
-					int nRowIndex = this.BreakpointList.CurrentCell.RowIndex;
-					this.BreakpointList.CurrentCell.Activate(nRowIndex, 0);
+					this.BreakpointList.CurrentCell.Activate(this.BreakpointList.CurrentCell.RowIndex, 0);
 				}
 				Internal_SelChange = false;
 			}
@@ -2313,11 +2312,9 @@ namespace BreakpointUserCtrl
 			Modify_BP_InProg				= true;
             Modify_BP_Index = RowIndex;
 
-            string s = Expression;
-
 			string FileName					= null;
 			uint LineNumber					= 0;
-			BreakpointHelpers.GetSourceInfo(s, out FileName, out LineNumber);
+			BreakpointHelpers.GetSourceInfo(Expression, out FileName, out LineNumber);
 
 			BreakpointPropertyItem item		= (BreakpointPropertyItem) this.BreakpointList[RowIndex, 0].Tag;
 			CodeComposer.Breakpoint bkpt	= item.Breakpoint.Clone();
