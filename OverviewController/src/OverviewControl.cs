@@ -213,7 +213,6 @@ namespace OverviewController
 
 					m_regionScroll.Maximum =  (int) (this.m_overviewEnd / m_addressesPerCell);
 
-					// trac 938:
 					// catch any potential cases where m_regionScroll.Maximum was 0 and now
 					// needs to be ((long)int.maxvalue-1), a range which is necessary for the scrollbar to
 					// make all its values available for use
@@ -439,7 +438,7 @@ namespace OverviewController
 			}
 			catch( NotSupportedException )
 			{
-				returnValue = -2;  // workaround for trac 760
+				returnValue = -2;  // workaround
 			}
 			
 			return returnValue;
@@ -476,7 +475,7 @@ namespace OverviewController
 			}
 			catch( NotSupportedException )
 			{
-				returnValue = -2;  // workaround for trac 760
+				returnValue = -2;  // workaround
 			}
 			
 			return returnValue;
