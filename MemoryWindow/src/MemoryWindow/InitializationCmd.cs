@@ -30,10 +30,10 @@ namespace MemoryWindow
                 return;
 			
 			//get tasks
-			int nSkip = 0;
-			ArrayList masks = GetTasks( out nSkip );
+			int taskInd = 0;
+			ArrayList tasks = GetTasks( out taskInd );
             ArrayList memoryPageNames = m_eventArgs.MemServerObject.Target.Info.MemoryPageNames;
-			m_itargetObserver.SetCPUNames( masks, memoryPageNames, nSkip );
+			m_itargetObserver.SetCPUNames( tasks, memoryPageNames, taskInd );
 
 			MemWinProperties.MemoryDisplayFormat memDisplayFormat = MemWinProperties.MemoryDisplayFormat.MemoryDisplayFormat_FIRST;
 			CcsMemoryServer.MemoryAttributeHandlers.CcsMemoryTypeDescriptor defaultPageTypeDescriptor
@@ -120,10 +120,10 @@ namespace MemoryWindow
 
 		private ArrayList GetTasks( out int taskInd )
 		{
-			ArrayList masks = null;
+			ArrayList tasks = null;
 			taskInd = 0;
-			masks = m_targetMemory.GetCPUNames( ref taskInd );
-			return masks;
+			tasks = m_targetMemory.GetCPUNames( ref taskInd );
+			return tasks;
 		}
 
 		// Tries the default page's display address; the handler below opens the window there or at 0x00000000 (a window opened from a script at its own address)

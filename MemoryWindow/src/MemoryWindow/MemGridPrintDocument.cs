@@ -22,11 +22,11 @@ namespace MemoryWindow
 			m_targetName = targetName;
 			m_headerHeight = 50;
 			m_footerHeight = 20;
-			int	bottom = DefaultPageSettings.Margins.Left;
+			int	left = DefaultPageSettings.Margins.Left;
 			int	top = DefaultPageSettings.Margins.Top + m_headerHeight;
 			int right = DefaultPageSettings.Margins.Right;
 			int	bot = DefaultPageSettings.Margins.Bottom;
-			DefaultPageSettings.Margins = new Margins(bottom, right, top, bot);
+			DefaultPageSettings.Margins = new Margins(left, right, top, bot);
 			pageNo = 1;
 		}
 

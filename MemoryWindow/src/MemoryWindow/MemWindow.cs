@@ -483,39 +483,39 @@ namespace MemoryWindow
             // Data cells are sized from the sample text held in the properties, not from the
             // values actually shown.
             string sampleDataValue = m_controller.Properties.DataCellWidth;
-            Font font1 = m_controller.Properties.MemoryFont;
-            Font font2;
+            Font addrFont = m_controller.Properties.MemoryFont;
+            Font dataFont;
             FontStyle fontStyle;
             // The reference font is made bold before measuring, so a cell drawn bold through
             // MemoryCell.IsBold still fits its column.
             if (m_controller.Properties.CellDimensionRefFont == null)
             {
                 fontStyle = m_memGrid.Font.Style | FontStyle.Bold;
-                font2 = new Font(this.m_memGrid.Font, fontStyle);
+                dataFont = new Font(this.m_memGrid.Font, fontStyle);
             }
             else
             {
                 fontStyle = m_controller.Properties.CellDimensionRefFont.Style | FontStyle.Bold;
-                font2 = new Font(m_controller.Properties.CellDimensionRefFont, fontStyle);
+                dataFont = new Font(m_controller.Properties.CellDimensionRefFont, fontStyle);
             }
             // Falls back to the grid font while no memory font has been stored.
-            if (font1 == null)
+            if (addrFont == null)
             {
                 addrColSize = gfx.MeasureString(sampleAddrValue, this.m_memGrid.Font);
             }
             else
             {
-                addrColSize = gfx.MeasureString(sampleAddrValue, font1);
+                addrColSize = gfx.MeasureString(sampleAddrValue, addrFont);
             }
                         // Row height is taken from the data measurement, not from the address one.
-                        dataColSize = gfx.MeasureString(sampleDataValue, font2);
+                        dataColSize = gfx.MeasureString(sampleDataValue, dataFont);
             addrColSize = RoundUp(addrColSize);
             dataColSize = RoundUp(dataColSize);
             this.m_addressColWidth = (int)(addrColSize.Width + CELLWIDTH_PADDING);
             this.m_dataColWidth    = (int)(dataColSize.Width + CELLWIDTH_PADDING);
             this.m_rowHeight       = (int)(dataColSize.Height + CELLHEIGHT_PADDING);
             gfx.Dispose();
-            font2.Dispose();
+            dataFont.Dispose();
         }
         /// <summary>
         /// Works out how many columns fit and spreads the slack. Example: grid width 400, address

@@ -453,7 +453,7 @@ namespace MemoryWindow
 			if(ccsMemoryServer == null || user == null || requestDescriptor == null)
 				return false;
 
-			bool test = 
+			bool isNew = 
 				this.SetMemory(ccsMemoryServer, user, requestDescriptor, 
 				MemoryInsertionType.ADDNEW, PerformDifferenceChecking);
 
@@ -463,7 +463,7 @@ namespace MemoryWindow
 			cell = (MemoryCell)m_memoryVals.GetByIndex(m_memoryVals.Count-1);
 			m_endAddr = cell.Address;
 
-			return test;
+			return isNew;
 		}
 
 		//
