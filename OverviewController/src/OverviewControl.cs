@@ -642,7 +642,7 @@ namespace OverviewController
 			// calculate the actual location in the scroll bar that will be represented
 			// by overviewPos.
 			double fraction;
-			Double controlLen = (double) ( m_regionScroll.Maximum - m_regionScroll.Minimum );
+			Double controlLen = m_regionScroll.Maximum - m_regionScroll.Minimum;
 			
 			if ( ( m_overviewEnd - m_overviewStart ) > 0 )
 			{
@@ -669,7 +669,7 @@ namespace OverviewController
 			if ( ( m_overviewEnd - m_overviewStart ) > 0 )
 			{
 				double fraction = (double) ( overviewPos - m_overviewStart ) 
-					* (double) m_regionPanel.Height / 
+					* m_regionPanel.Height / 
 					( m_overviewEnd - m_overviewStart );
 			
 				panelVal = (int) fraction;
@@ -691,7 +691,7 @@ namespace OverviewController
 			long overviewVal = 0;
 
 			//get the length of the scroll bar, typically maximum and minimum
-			Double controlLen = (double) ( m_regionScroll.Maximum - m_regionScroll.Minimum );
+			Double controlLen = m_regionScroll.Maximum - m_regionScroll.Minimum;
 
 			//we are at the end of the scroll bar
 			if ( panelPos == m_regionScroll.Maximum )
@@ -703,7 +703,7 @@ namespace OverviewController
 			if ( m_regionPanel.Height > 0 )
 			{
 				// Evaluate the bounds of our area 
-				double val = ( (double) ( m_overviewEnd - m_overviewStart ) * panelPos / controlLen)  + (double) m_overviewStart;
+				double val = ( (double) ( m_overviewEnd - m_overviewStart ) * panelPos / controlLen)  + m_overviewStart;
 
 				overviewVal = (long) val;
 

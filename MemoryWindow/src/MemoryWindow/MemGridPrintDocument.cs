@@ -42,10 +42,10 @@ namespace MemoryWindow
 			base.OnPrintPage (ev);
 
 			// Provision for header	
-			float x = (float) DefaultPageSettings.Bounds.X;
-			float y = (float) DefaultPageSettings.Margins.Top - (float)m_headerHeight - 30;
+			float x = DefaultPageSettings.Bounds.X;
+			float y = DefaultPageSettings.Margins.Top - m_headerHeight - 30;
 			float width = DefaultPageSettings.Bounds.Width;
-			float height = (float)m_headerHeight + 30;
+			float height = m_headerHeight + 30;
 			StringFormat stringFormat = new StringFormat();
 			// Vertical and horizontal allignment was to be provided.
 			stringFormat.LineAlignment = StringAlignment.Center;

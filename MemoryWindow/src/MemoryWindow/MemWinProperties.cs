@@ -498,7 +498,7 @@ namespace MemoryWindow
 				m_cellAdrBorder	= new GridBorder(GridBorderStyle.DashDotDot, Color.Gray, GridBorderWeight.ExtraThick);
 
 				// CCS Owned Guid Properties (Model, not editable)
-				ulong maxPossibleMemOffset = (ulong) Math.Pow((double)2, (double)32);
+				ulong maxPossibleMemOffset = (ulong) Math.Pow(2, 32);
 				m_clientOwnedProps = new CcsClientOwnedGuiProperties("Properties for the memory window", maxPossibleMemOffset);
 				m_tblClientOwnedProps = new Hashtable(); // super-hashtable to store per-cpu client owned property sets
 			}

@@ -545,7 +545,7 @@ namespace MemoryWindow
             {
                 this.m_comboBoxPages.SelectedIndex = md.MemoryPageNumber;
                 if(m_controller != null)
-                    m_controller.Properties.PageNumber = (short) md.MemoryPageNumber;
+                    m_controller.Properties.PageNumber = md.MemoryPageNumber;
             }
             else
             {

@@ -412,7 +412,7 @@ namespace MemoryWindow
 			// Set the amount to display per cell.
 			m_bitSizeOfChar = dspValue.SizeOf2(pageNum) * 8;
 			m_addressesPerCell = wordSize / auSize;
-			m_maxAddress = (uint)(Math.Pow(2,(double)addressSize) - 1);
+			m_maxAddress = (uint)(Math.Pow(2,addressSize) - 1);
 		}
 
 		//
@@ -717,8 +717,8 @@ namespace MemoryWindow
 				for(int i=0;i<m_memoryVals.Count; i++)
 				{
 					MemoryCell tempCell = (MemoryCell)m_memoryVals.GetByIndex(i);
-					if(tempCell.Address <= (long)address 
-						&& (long)address < tempCell.Address + AddressesPerCell)
+					if(tempCell.Address <= address 
+						&& address < tempCell.Address + AddressesPerCell)
 						{
 						cell = tempCell;
 						break;
@@ -740,7 +740,7 @@ namespace MemoryWindow
 			for(int i=0;i<m_memoryVals.Count; i++)
 			{
 				MemoryCell tempCell = (MemoryCell)m_memoryVals.GetByIndex(i);
-				if(tempCell.Address == (long)address)
+				if(tempCell.Address == address)
 				{
 					result = true;
 					((MemoryCell)m_memoryVals.GetByIndex(i)).Value = addressVal;

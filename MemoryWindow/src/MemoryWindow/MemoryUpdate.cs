@@ -50,7 +50,7 @@ namespace MemoryWindow
                 if( (m_controller.CurrentState == MemWinController.STATE_MACHINE.ACTIVE)
                     && (args.Page == m_controller.Properties.PageNumber) && this.UpdateWithinMemTable( args ) )
                 {
-                    long MAUsToUpdate = (long)args.NumMAUs;
+                    long MAUsToUpdate = args.NumMAUs;
                     if( MAUsToUpdate < m_memTable.AddressesPerCell )
                     {
                         // mau update address 

@@ -253,7 +253,7 @@ namespace MemoryWindow
                 this.m_MASServer.RequestCExpressionEvaluation(
                                                     this, 
                                                     expression, 
-                                                    (ICcsMemoryRequestParameters)properties, 
+                                                    properties, 
                                                     this, 
                                                     null);
 			}
@@ -322,7 +322,7 @@ namespace MemoryWindow
 
             //update the properties
             m_controller.Properties.GetPropertyBag().UpdateProperties(
-                (CcsPropertyBag)m_controller.Properties.PropertyFactory.CCSSelectedAdrsProps);
+                m_controller.Properties.PropertyFactory.CCSSelectedAdrsProps);
 
             SetProperties();
         }

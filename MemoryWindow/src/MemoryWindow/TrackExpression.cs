@@ -82,7 +82,7 @@ namespace MemoryWindow
         {
           MemWindow win = (MemWindow)m_itargetObserver;
                     MemWindowTopControl top = win.TopControl;
-                    win.StartReadSequence((long) ((UInt32) addr), false);
+                    win.StartReadSequence((UInt32) addr, false);
           top.AddAddressToDropDown(m_expression, (UInt32)addr);
 	              m_bExpressionTracked = true;
         }
