@@ -120,10 +120,8 @@ namespace MemoryWindow
 
 		private ArrayList GetTasks( out int taskInd )
 		{
-			ArrayList tasks = null;
 			taskInd = 0;
-			tasks = m_targetMemory.GetCPUNames( ref taskInd );
-			return tasks;
+			return m_targetMemory.GetCPUNames( ref taskInd );
 		}
 
 		// Tries the default page's display address; the handler below opens the window there or at 0x00000000 (a window opened from a script at its own address)

@@ -290,12 +290,10 @@ namespace MemoryWindow
 
 		public string		GetMemoryWindowProperties()
 		{
-			string	xmlProperties;
 			SerializeCmd	serializeCmd = new SerializeCmd(this);
 			serializeCmd.Serialization_State = SerializeCmd.SERIALIZE_STATE.SERIALIZE;
 			serializeCmd.Execute();  // Execute serialization
-			xmlProperties = serializeCmd.SerializeXML;
-			return xmlProperties;
+			return serializeCmd.SerializeXML;
 
 		}
 

@@ -507,8 +507,7 @@ namespace MemoryWindow
 			{
 				ChangeDspValueType();
 
-				PropertySettings settings = null;
-				settings = new PropertySettings(
+				return new PropertySettings(
 					m_pageNumber,
 					m_dspValueType, m_QValue,
 					GetDSPValueFMT(m_displayFormat),
@@ -516,8 +515,6 @@ namespace MemoryWindow
 					m_propBagFactory.CCSClientOwnedProps,
 					m_propBagFactory.CCSSelectedAdrsProps,
 					MemoryView);
-
-				return settings;
 			}
 			
 			public void NewCPUSelected(CcsMemoryServerClass memServer)

@@ -1132,8 +1132,7 @@ namespace MemoryWindow
         /// </summary>
         public bool ProcessKeys(uint key)
         {
-            uint keyVal = key;
-            switch (keyVal)
+            switch (key)
             {
                     case (uint)Keys.Enter:
                              return false;
@@ -1356,8 +1355,7 @@ namespace MemoryWindow
         {
             GridRangeInfoList range;
             m_memGrid.Selections.GetSelectedRanges(out range, true);
-            bool res = (range.Count > 0);
-            return res;
+            return (range.Count > 0);
         }
         /// <summary>
         /// Stores the COM host and registers the stored address box handle for kill-focus notices;

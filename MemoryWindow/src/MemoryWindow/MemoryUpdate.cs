@@ -133,10 +133,7 @@ namespace MemoryWindow
 
         protected long GetUpdateAddress( CcsRefreshRequiredEventArgs args )
         {
-            long mauUpdateAddress = 0;
-            mauUpdateAddress = args.Address;
-
-            return mauUpdateAddress;
+            return args.Address;
         }
 
         private void m_targetMemory_RequestMemoryEvent(object sender, MemoryReadRequestArgs args)

@@ -23,7 +23,6 @@ namespace MemoryWindow
 		public string CreateXMLFile()
 		{
 			if (null == m_props) return "";
-			string retStr;
 			FontConverter fCon = new FontConverter();
 
 			StringWriter xmlProperties = new StringWriter();
@@ -116,8 +115,7 @@ namespace MemoryWindow
 			xmlTextWriter.WriteEndElement();
 			xmlTextWriter.Close();
 
-			retStr = xmlProperties.ToString();
-			return retStr;
+			return xmlProperties.ToString();
 		}//end CreateXMLFile
 
 		// Properties Deserialization

@@ -287,9 +287,7 @@ namespace MemoryWindow
                 return "";
             }
 
-            string masProperties = m_MASServer.GetContextAsXmlString();
-
-            return masProperties;
+            return m_MASServer.GetContextAsXmlString();
         }
 
         public void DeserializeMASProperties(string props)
