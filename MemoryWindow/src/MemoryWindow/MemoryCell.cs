@@ -162,9 +162,9 @@ namespace MemoryWindow
 		{
 			get
 			{
-				// And'ing with 1 and comparing should result in true for bold and false
+				// And'ing with Bold and comparing should result in true for bold and false
 				// for regular and italic.
-				return ((int)m_cellFont & 1) == 1;
+				return (m_cellFont & FontStyle.Bold) == FontStyle.Bold;
 			}
 		}
 
@@ -172,9 +172,9 @@ namespace MemoryWindow
 		{
 			get
 			{
-				// And'ing with 2 and comparing should result in true for italic and false
+				// And'ing with Italic and comparing should result in true for italic and false
 				// for regular and bold.
-				return ((int)m_cellFont & 2) == 2;
+				return (m_cellFont & FontStyle.Italic) == FontStyle.Italic;
 			}
 		}
 

@@ -47,7 +47,7 @@ namespace MemoryWindow
 		{
 			m_props = m_controller.Properties;
 
-			if( (displayFormat >= 0) && (displayFormat <= 23) && (qValue >= 0) && (qValue <= 32) )
+			if( (displayFormat >= 0) && (displayFormat <= (int)MemWinProperties.MemoryDisplayFormat.MemoryDisplayFormat_LAST) && (qValue >= 0) && (qValue <= 32) )
 			{
 				m_table = table;
 				m_startAddress = startAddress;
