@@ -231,9 +231,9 @@ namespace BreakpointUserCtrl
 
 		/// <summary>
 		/// Collects every row index from the selected ranges before removing anything. It then
-		/// removes them from the last collected back to the first, so an earlier removal doesn't
-		/// shift indexes still to be removed. For example, a selection of rows 2 to 4 removes row
-		/// 4, then 3, then 2.
+		/// sorts them and removes them from the highest index down, so an earlier removal doesn't
+		/// shift indexes still to be removed. For example, a selection of row 4 and then rows 1 to
+		/// 2 removes row 4, then 2, then 1.
 		/// </summary>
 		private void DeleteSelectedEntries()
 		{
@@ -250,6 +250,7 @@ namespace BreakpointUserCtrl
 			}
 
 			// Delete selected rows
+			deleteRows.Sort();
 			for (int i = deleteRows.Count-1; i >= 0; --i)
 			{
 				int j = (int)deleteRows[i];
