@@ -315,6 +315,27 @@ public class BreakpointWindowTests : IDisposable
     }
 
     [Fact]
+    public void GroupDialogRemovesAHigherRowSelectedBeforeALowerOne()
+    {
+        Open();
+        Modal(() => Click("TB_FilterGroup"), d =>
+        {
+            GridControl list = Get<GridControl>(d, "m_GroupList");
+            for (int i = 1; i <= 4; i++)
+            {
+                Call(d, "NewEntry_Click", d, EventArgs.Empty);
+                list.CurrentCell.Renderer.Control.Text = "Group " + i;
+                list.CurrentCell.EndEdit();
+            }
+            list.Selections.SelectRange(GridRangeInfo.Row(3), true);
+            list.Selections.SelectRange(GridRangeInfo.Row(1), true);
+            Call(d, "RemoveEntry_Click", d, EventArgs.Empty);
+            d.AcceptButton.PerformClick();
+        });
+        Assert.Equal(new[] { "Default Group", "Group 2", "Group 4" }, M.Groups);
+    }
+
+    [Fact]
     public void ShowsSystemBreakpoints()
     {
         Open();
