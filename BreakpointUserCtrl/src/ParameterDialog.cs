@@ -250,7 +250,7 @@ namespace BreakpointUserCtrl
 											allowedValues = null;
 											if(allowedValuesLowerBits != null)
 											{
-												allowedValues = System.Array.CreateInstance(typeof(uint), allowedValuesLowerBits.Length);
+												allowedValues = System.Array.CreateInstance(typeof(ulong), allowedValuesLowerBits.Length);
 											}
 
 											for(int j=0; allowedValuesLowerBits!=null && j<allowedValuesLowerBits.Length; j++)
