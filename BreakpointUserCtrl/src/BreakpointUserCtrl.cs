@@ -2804,7 +2804,7 @@ namespace BreakpointUserCtrl
 								System.Array LowerArray					= LowerSafeArray as System.Array;
 								System.Array ResultAllowedValues		= null;
 								if (LowerArray != null)
-									ResultAllowedValues					= System.Array.CreateInstance(typeof(System.UInt32), LowerArray.Length);
+									ResultAllowedValues					= System.Array.CreateInstance(typeof(System.UInt64), LowerArray.Length);
 								for (int i = 0; LowerArray != null && i < LowerArray.Length; i ++)
 								{
 									ResultAllowedValues.SetValue(BreakpointHelpers.Make64Bit((System.UInt32) UpperArray.GetValue(i), (System.UInt32) LowerArray.GetValue(i)), i);
