@@ -242,6 +242,20 @@ public class BreakpointWindowTests : IDisposable
     }
 
 
+    [Fact]
+    public void AnIntegerColumnWithAllowedValuesOffersThemInItsList()
+    {
+        string columns = Path.Combine(dir, "ColumnPreferences.xml");
+        File.WriteAllText(columns, File.ReadAllText(columns).Replace("</root>",
+            "<column name=\"Data Value\" description=\"\"><primary><property>Data Value</property></primary><hidden>false</hidden><width>80</width></column></root>"));
+        Open();
+        NewDialog("Watchpoint", "gBuffer");
+        Assert.Equal("ComboBox", Grid[3, 12].CellType);
+        Assert.Contains("255", Grid[3, 12].ChoiceList.Cast<string>());
+        Edit(3, 12, "255");
+        Assert.Equal("0xFF", Prop(3, "Data Value"));
+    }
+
     static void Press(ToolBarButton b) { typeof(ToolBar).GetMethod("OnButtonClick", Any).Invoke(b.Parent, new object[] { new ToolBarButtonClickEventArgs(b) }); Pump(); }
     BreakpointPropertyItem Item(int row) { return (BreakpointPropertyItem)Grid[row, 0].Tag; }
 
