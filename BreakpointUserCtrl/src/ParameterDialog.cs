@@ -220,11 +220,11 @@ namespace BreakpointUserCtrl
 								string strValue = null;
 								if(intProperty != null)
 								{
-									uint nLowerMin = 0, nLowerMax = 0, nUpperMin = 0, nUpperMax = 0, nLowerBits = 0;
-									// GetValue returns the upper 32 bits and yields the lower bits
+									uint nLowerMin = 0, nLowerMax = 0, nUpperMin = 0, nUpperMax = 0, nUpperBits = 0;
+									// GetValue returns the lower 32 bits and yields the upper bits
 									// through the out parameter. For example, upper 1 and lower 5
 									// combine to 4294967301.
-									uint nUpperBits = intProperty.GetValue(out nLowerBits);
+									uint nLowerBits = intProperty.GetValue(out nUpperBits);
 									ulong nValue = nLowerBits;
 									nValue += ((ulong)nUpperBits)<<32;
 
@@ -241,8 +241,8 @@ namespace BreakpointUserCtrl
 										{
 											object lowerBits, upperBits;
 											// Allowed values come back as two parallel arrays:
-											// upper halves from the return value and lower halves
-											// through lowerBits. Entry j of each is joined with
+											// lower halves from the return value and upper halves
+											// through the out parameter. Entry j of each is joined with
 											// Make64Bit.
 											object o = intProperty.get_AllowedValues(out lowerBits);
 											System.Array subAllowedValues = o as System.Array;
