@@ -243,6 +243,22 @@ public class BreakpointWindowTests : IDisposable
 
 
     [Fact]
+    public void TheParameterDialogShowsAnIntegerParametersValue()
+    {
+        string columns = Path.Combine(dir, "ColumnPreferences.xml");
+        File.WriteAllText(columns, File.ReadAllText(columns).Replace("<property>File</property>", "<property>File</property><property>Skip Count</property>"));
+        Open();
+        Edit(1, Skip, "3");
+        string shown = null;
+        Modal(() => Edit(1, Act, "Write Value to File"), d =>
+        {
+            shown = Get<SeltaRia.SeltaRialer>(d, "m_PropertyGrid").PropertyGrid[2, 3].Text;
+            d.CancelButton.PerformClick();
+        });
+        Assert.Equal("3", shown);
+    }
+
+    [Fact]
     public void AnIntegerColumnWithAllowedValuesOffersThemInItsList()
     {
         string columns = Path.Combine(dir, "ColumnPreferences.xml");
