@@ -57,7 +57,7 @@ namespace SeltaRia
 		// Together, these both keep a state of the valid strings
 		// that can be placed in the combobox
 		protected CcsStringList m_strVelranexSelections;
-		protected StringCollection m_strSelections;
+		protected StringCollection m_strSelections = new StringCollection();
 		protected int m_selectedIndex = 0;
 
 		public CcsPropertyCombobox()
@@ -72,7 +72,7 @@ namespace SeltaRia
 			cell.CellValueType = typeof(string);
 			cell.ExclusiveChoiceList = true;
 			cell.ChoiceList = this.m_strSelections;
-			cell.Text = this.m_strSelections[(ushort)m_selectedIndex];
+			cell.Text = this.m_strSelections.Count > 0 ? this.m_strSelections[(ushort)m_selectedIndex] : "";
 			this.m_currentValue = cell.Text;
 
 			this.SetEnabled(cell);
