@@ -33,6 +33,9 @@ namespace SeltaRia
 				{
 					this.m_strSelections.Add( s );
 				}
+				// A list too short for the selected index starts again at its first entry
+				if( this.m_selectedIndex >= this.m_strSelections.Count )
+					this.m_selectedIndex = 0;
 			}
 		}
 		/// <summary>
