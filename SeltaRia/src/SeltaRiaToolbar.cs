@@ -241,9 +241,8 @@ namespace SeltaRia
 
                 m_toolbar.Buttons.Add(newButton.Button);
 
-                // A handler already stored for another button is not stored again. Clicking the
-                // second button then confirms changes but calls no handler.
-                if (newButton.ClickHandler != null && !m_buttonHandlers.ContainsValue(newButton.ClickHandler))
+                // Handlers are kept per button, so buttons may share a handler and each click calls it.
+                if (newButton.ClickHandler != null)
                 {
                     m_buttonHandlers.Add(newButton.Button, newButton.ClickHandler);
                 }
