@@ -1195,13 +1195,13 @@ namespace SeltaRia
 						{
 							specCollection.Add(spec);
 							
-							// walk the tree just in case the user doesn't want to see it
+							// walk the nested bag for its visible properties too
 							if(spec.HasNestedPropertyBag())
 							{
 								CcsPropertyBag bag = spec.GetNestedPropertyBag();
 								if(bag != this)
 								{
-									bag.CollectHiddenProperties(specCollection);
+									bag.CollectVisibleProperties(specCollection);
 								}
 							}
 						}
@@ -1212,7 +1212,7 @@ namespace SeltaRia
 			{
 				if(bag != this)
 				{
-					bag.CollectHiddenProperties(specCollection);
+					bag.CollectVisibleProperties(specCollection);
 				}
 			}
 		}
