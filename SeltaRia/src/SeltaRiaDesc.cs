@@ -151,6 +151,7 @@ namespace SeltaRia
 		{
 			m_description.ForeColor = InfoColor;
 			m_description.Font = InfoFont;
+			m_revertOnNextSelection = false;
 			m_description.Text = Info;
             m_description.BackColor = PanelColor;
 			m_revertOnNextSelection = revertOnNextItemSelection;
