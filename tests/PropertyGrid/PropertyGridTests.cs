@@ -120,6 +120,23 @@ public class PropertyGridTests
 	}
 
 	[Fact]
+	public void ComboboxShowsAnUnsetOrEmptyListBlankAndAShortenedListFromItsFirstEntry()
+	{
+		var cell = new GridStyleInfo();
+		new CcsPropertyCombobox().ConfigureGridCell(ref cell);
+		Assert.Equal("", cell.Text);
+
+		var bag = new CcsPropertyBag("b");
+		bag.AddStringList(1, null, "None", "", "Display", "", new CcsStringList(false), false, null);
+		var size = (CcsPropertyCombobox)bag.AddStringList(2, null, "Size", "", "Display", "", new CcsStringList(false) { "Small", "Medium", "Large" }, 2, false, null);
+		size.Selections = new CcsStringList(false) { "Tiny" };
+		var r = Shown(new SeltaRialer { AdjustDescriptionHeight = false });
+		r.SelectCcsPropertyBag(bag);
+		Assert.Equal("|Tiny", r.PropertyGrid[2, 3].Text + "|" + r.PropertyGrid[3, 3].Text);
+		r.ParentForm.Close();
+	}
+
+	[Fact]
 	public void PropertyPageSelectsShowsAndHidesItsPartsAndCopies()
 	{
 		var page = Shown(new PropertyEditor());
