@@ -137,6 +137,22 @@ public class PropertyGridTests
 	}
 
 	[Fact]
+	public void DynamicToolbarButtonsSharingAHandlerEachCallIt()
+	{
+		var r = Shown(new SeltaRialer());
+		var clicked = new List<ToolBarButton>();
+		ToolBarButtonClickEventHandler h = (s, e) => clicked.Add(e.Button);
+		var buttons = new[] { new ToolBarButton(), new ToolBarButton() };
+		foreach (var b in buttons)
+			r.SeltaRialerToolbar.AddDynamicToolbarButton(new CcsDynamicToolbarButton(b, ToolBarButtonStyle.PushButton, null, Color.Transparent, h));
+		foreach (var b in buttons)
+			typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(r.SeltaRialerToolbar.CcsPropertyContollerToolbar, new object[] { new ToolBarButtonClickEventArgs(b) });
+		Assert.Equal(buttons, clicked);
+		r.ParentForm.Close();
+	}
+
+	[Fact]
 	public void PropertyPageSelectsShowsAndHidesItsPartsAndCopies()
 	{
 		var page = Shown(new PropertyEditor());
