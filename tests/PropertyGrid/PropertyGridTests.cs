@@ -120,6 +120,17 @@ public class PropertyGridTests
 	}
 
 	[Fact]
+	public void VisibleRowsCountTheVisiblePropertiesOfNestedAndAddedBags()
+	{
+		var bag = NestedBag();
+		var added = new CcsPropertyBag("added");
+		added.Add(1, null, "Width", "", typeof(string), "Y", "", "2", false, null);
+		added.HideProperty(added.Add(2, null, "Secret", "", typeof(string), "Y", "", "3", false, null));
+		bag.UpdateProperties(added);
+		Assert.Equal(4, bag.VisibleRows); // Nested, Depth, Title, Width
+	}
+
+	[Fact]
 	public void ComboboxShowsAnUnsetOrEmptyListBlankAndAShortenedListFromItsFirstEntry()
 	{
 		var cell = new GridStyleInfo();
