@@ -164,6 +164,20 @@ public class PropertyGridTests
 	}
 
 	[Fact]
+	public void DescriptionPanelTextKeepsItsStylingAfterAnEarlierRevertingCall()
+	{
+		var r = Shown(new SeltaRialer());
+		var panel = r.DescriptionPanel;
+		var bold = new Font(r.Font, FontStyle.Bold);
+		r.SetDescriptionPanelText("Error", Color.White, bold, "first", Color.White, r.Font, Color.Red, true, true);
+		r.SetDescriptionPanelText("Error", Color.Yellow, bold, "second", Color.Yellow, bold, Color.Blue, true, true);
+		Assert.Equal(new object[] { Color.Yellow, bold, Color.Blue }, new object[] { panel.ForeColor, panel.Font, panel.BackColor });
+		r.SelectCcsPropertyBag(NestedBag());
+		Assert.NotEqual(Color.Yellow, panel.ForeColor);
+		r.ParentForm.Close();
+	}
+
+	[Fact]
 	public void PropertyPageSelectsShowsAndHidesItsPartsAndCopies()
 	{
 		var page = Shown(new PropertyEditor());
