@@ -47,8 +47,8 @@ namespace CacheTagRamViewer.Properties
 			foreach (IUserConfigurableProperty prop in properties.ListOfProperties)
 			{
 				xmlOut.WriteStartElement(prop.XmlName);
-				// note we want all strings to be in the correct format for use as XML element names
-				xmlOut.WriteString(ConvertSpacesToUnderscores(prop.XmlValue));
+				// values are written as they are, so that they read back unchanged
+				xmlOut.WriteString(prop.XmlValue);
 				xmlOut.WriteEndElement();
 			}
 
@@ -61,7 +61,7 @@ namespace CacheTagRamViewer.Properties
 				foreach (IUserConfigurableProperty prop in perCoreProps.ListOfProperties)
 				{
 					xmlOut.WriteStartElement(prop.XmlName);
-					xmlOut.WriteString(ConvertSpacesToUnderscores(prop.XmlValue));
+					xmlOut.WriteString(prop.XmlValue);
 					xmlOut.WriteEndElement();	// </prop.XmlName>
 				}
 				xmlOut.WriteEndElement();		// </Core>
@@ -96,9 +96,8 @@ namespace CacheTagRamViewer.Properties
 					xPathNodeIter = xPathNav.Select(xPathExpression);
 					while (xPathNodeIter.MoveNext())
 					{
-						// we want all strings to be in the correct format for use as XML element names, 
-						// so now convert back from XML format to normal string format.
-						prop.XmlValue = ConvertUnderscoresToSpaces(xPathNodeIter.Current.Value);
+						// values were written as they are, so read them back unchanged.
+						prop.XmlValue = xPathNodeIter.Current.Value;
 					}
 				}
 
@@ -115,7 +114,7 @@ namespace CacheTagRamViewer.Properties
 							xPathNodeIter = foundCoreNav.Select(prop.XmlName);
 							if (xPathNodeIter.MoveNext())
 							{
-								prop.XmlValue = ConvertUnderscoresToSpaces(xPathNodeIter.Current.Value);
+								prop.XmlValue = xPathNodeIter.Current.Value;
 							}
 						}
 					}
