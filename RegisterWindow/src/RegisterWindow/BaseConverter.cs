@@ -194,7 +194,7 @@ namespace RegisterWindow
 			{
 				try
 				{
-					res = ulong.Parse(Value, System.Globalization.NumberStyles.Float |
+					res = (ulong)decimal.Parse(Value, System.Globalization.NumberStyles.Float |
 						System.Globalization.NumberStyles.AllowLeadingWhite |
 						System.Globalization.NumberStyles.AllowTrailingWhite);
 				}
