@@ -422,6 +422,17 @@ public class CacheViewerTests : IDisposable
     }
 
     [Fact]
+    public void ATitleWithUnderscoresAndParenthesesIsRestoredAsSaved()
+    {
+        Open();
+        w.PluginTitle = "My_Cache (DSP)";
+        string xml = w.GetCtrvProperties();
+        w.PluginTitle = "Other";
+        w.SetCtrvProperties(xml);
+        Assert.Equal("My_Cache (DSP)", w.PluginTitle);
+    }
+
+    [Fact]
     public void LogsTheLinesToTheOutputWindowOnHalt()
     {
         Open();
