@@ -127,6 +127,9 @@ public class RegisterWindowTests : IDisposable
         w.SetDisplayRadix(Radix.HexRadix);
         Edit(Bits, new Point(2, Find(Bits, "SAT").Y), "0X1");
         Assert.Equal(0x301u, Target.Dsp.Regs["CSR"]);
+        w.SetDisplayRadix(Radix.DecRadix);
+        Edit(Bits, new Point(2, gie.Y), "1.5");
+        Assert.Equal(0x301u, Target.Dsp.Regs["CSR"]);
     }
 
     [Fact]
