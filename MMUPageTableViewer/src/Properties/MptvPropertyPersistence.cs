@@ -37,13 +37,13 @@ namespace MMUPageTableViewer.Properties
 			foreach (IUserConfigurableProperty configurableProperty in properties.ListOfProperties)
 			{
 				xmlWriter.WriteStartElement(configurableProperty.XmlName);
-				xmlWriter.WriteString(ConvertSpacesToUnderscores(configurableProperty.XmlValue));
+				xmlWriter.WriteString(configurableProperty.XmlValue);
 				xmlWriter.WriteEndElement();
 			}
 			foreach (IUserConfigurableProperty configurableProperty in properties.ListOfPteProperties)
 			{
 				xmlWriter.WriteStartElement(configurableProperty.XmlName);
-				xmlWriter.WriteString(ConvertSpacesToUnderscores(configurableProperty.XmlValue));
+				xmlWriter.WriteString(configurableProperty.XmlValue);
 				xmlWriter.WriteEndElement();
 			}
 			xmlWriter.WriteEndElement();
@@ -72,7 +72,7 @@ namespace MMUPageTableViewer.Properties
 					iter = na.Select(strQuery);
 					while (iter.MoveNext())
 					{
-						configurableProperty.XmlValue = ConvertUnderscoresToSpaces(iter.Current.Value);
+						configurableProperty.XmlValue = iter.Current.Value;
 					}
 				}
 			}
