@@ -312,14 +312,17 @@ public class MmuViewerTests : IDisposable
         Pump();
         CcsPropertyBag bag = (CcsPropertyBag)SimPropMgr.Instance.Editor.GetSelectedObject();
         bag.Properties.Cast<CcsPropertySpec>().Single(p => p.Name == Props.ShowOnlyMasterPageTableObj.Name).Value = true;
+        bag.Properties.Cast<CcsPropertySpec>().Single(p => p.Name == Props.WindowTitleObj.Name).Value = "My_MMU (ARM)";
         Until(() => Controller.DisplayList.Count == 4096);
         string xml = w.GetMptvProperties();
         Props.ShowOnlyMasterPageTableObj.Spec.Value = false;
+        Props.WindowTitleObj.Spec.Value = "Other";
         Until(() => Controller.DisplayList.Count == 4351);
 
         w.SetMptvProperties(xml);
         Until(() => Controller.DisplayList.Count == 4096);
         Assert.True(Props.ShowOnlyMasterPageTable);
+        Assert.Equal("My_MMU (ARM)", Props.WindowTitle);
         SimPropMgr.Instance.Window.Hide();
     }
 
