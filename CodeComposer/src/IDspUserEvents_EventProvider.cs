@@ -27,12 +27,11 @@ namespace CodeComposer
 		}
 
 		/// <summary>
-		/// Calls Finalize directly and then tells the garbage collector not to call it again, so
-		/// that cleanup runs now instead of at collection.
+		/// Only tells the garbage collector not to finalize this provider; no sink is unadvised and
+		/// the connection point is not released.
 		/// </summary>
 		public void Dispose()
 		{
-			this.Finalize();
 			System.GC.SuppressFinalize(this);
 		}
 		
