@@ -750,13 +750,10 @@ namespace CodeComposer {
         }
 
         /// <summary>
-        /// Runs Finalize explicitly and then tells the garbage collector not to call it again, so
-        /// that work happens once, at dispose time.
+        /// Only tells the garbage collector not to finalize this provider; no sink is unadvised and
+        /// the connection point is not released.
         /// </summary>
         public void Dispose() {
-            this.Finalize();
-            // Without this call the object would stay registered for finalization, and Finalize
-            // could run a second time when it is collected.
             System.GC.SuppressFinalize(this);
         }
     }
