@@ -926,11 +926,10 @@ namespace CodeComposer {
         }
 
         /// <summary>
-        /// Dispose does not itself unadvise sinks or release the connection point; it runs Finalize
-        /// and then suppresses the collector's own finalization call.
+        /// Dispose does not itself unadvise sinks or release the connection point; it only tells the
+        /// garbage collector not to finalize this provider.
         /// </summary>
         public void Dispose() {
-            this.Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
