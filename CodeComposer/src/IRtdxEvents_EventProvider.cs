@@ -449,12 +449,11 @@ internal sealed partial class IRtdxEvents_EventProvider : IRtdxEvents_Event, IDi
 	}
 
 	/// <summary>
-	/// Runs the class's Finalize cleanup directly, then suppresses the garbage collector's later
-	/// call to it.
+	/// Only tells the garbage collector not to finalize this provider; no sink is unadvised and
+	/// the connection point is not released.
 	/// </summary>
 	public void Dispose()
 	{
-		Finalize();
 		GC.SuppressFinalize(this);
 	}
 }
