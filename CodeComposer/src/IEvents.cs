@@ -1360,11 +1360,10 @@ namespace CodeComposer {
         }
 
         /// <summary>
-        /// Calls Finalize directly and then suppresses the collector's finalization, so that work
-        /// runs once, when Dispose is called.
+        /// Only tells the garbage collector not to finalize this provider; no sink is unadvised and
+        /// the connection point is not released.
         /// </summary>
         public void Dispose() {
-            this.Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
