@@ -813,9 +813,8 @@ namespace CodeComposer
 
 		public void Dispose()
 		{
-			// The Finalize method of this partial class runs first; SuppressFinalize then stops
-			// the runtime from calling the finalizer again when the object is collected.
-			Finalize();
+			// SuppressFinalize only stops the runtime from finalizing the object when it is
+			// collected; no sink is unadvised here.
 			GC.SuppressFinalize(this);
 		}
 	}

@@ -105,12 +105,11 @@ namespace CodeComposer
 		}
 
 		/// <summary>
-		/// Runs Finalize, then suppresses the finalizer so that cleanup is not repeated at
-		/// collection.
+		/// Only tells the garbage collector not to finalize this provider; no sink is unadvised and
+		/// the connection point is not released.
 		/// </summary>
 		public void Dispose()
 		{
-			Finalize();
 			GC.SuppressFinalize(this);
 		}
 	}

@@ -172,12 +172,11 @@ namespace CodeComposer
 		}
 
 		/// <summary>
-		/// Calls the class's Finalize directly, then tells the runtime not to run it again at
-		/// collection.
+		/// Only tells the garbage collector not to finalize this provider; no sink is unadvised and
+		/// the connection point is not released.
 		/// </summary>
 		public void Dispose()
 		{
-			Finalize();
 			GC.SuppressFinalize(this);
 		}
 	}

@@ -177,11 +177,10 @@ namespace CodeComposer
             }
 
         /// <summary>
-        /// Runs Finalize on this object and then tells the garbage collector to skip its finalizer.
+        /// Only tells the garbage collector to skip finalizing this object.
         /// </summary>
         public void Dispose()
         {
-            this.Finalize();
             GC.SuppressFinalize(this);
         }
 

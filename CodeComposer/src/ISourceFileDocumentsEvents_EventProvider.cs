@@ -267,12 +267,11 @@ internal sealed partial class ISourceFileDocumentsEvents_EventProvider : ISource
 	}
 
 	/// <summary>
-	/// Runs the class's Finalize cleanup directly, then SuppressFinalize stops the garbage
-	/// collector from running it a second time.
+	/// Only tells the garbage collector not to finalize this provider; no sink is unadvised and
+	/// the connection point is not released.
 	/// </summary>
 	public void Dispose()
 	{
-		Finalize();
 		GC.SuppressFinalize(this);
 	}
 }

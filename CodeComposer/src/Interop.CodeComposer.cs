@@ -135,10 +135,10 @@ System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_Co
 /// </summary>
 public IDspUserEvents4_EventProvider(object connectionPointContainer) { m_ConnectionPointContainer = ((System.Runtime.InteropServices.UCOMIConnectionPointContainer) (connectionPointContainer)); }
 /// <summary>
-/// Calls Finalize directly to run its cleanup now. GC.SuppressFinalize then stops the runtime from
-/// calling it a second time.
+/// Only tells the garbage collector not to finalize this provider; no sink is unadvised and
+/// the connection point is not released.
 /// </summary>
-public void Dispose() { Finalize(); System.GC.SuppressFinalize(this); }
+public void Dispose() { System.GC.SuppressFinalize(this); }
 }
     internal sealed partial class IDspUserEvents5_EventProvider : IDspUserEvents5_Event, System.IDisposable { private System.Runtime.InteropServices.UCOMIConnectionPointContainer m_ConnectionPointContainer; private System.Collections.ArrayList m_aEventSinkHelpers; private System.Runtime.InteropServices.UCOMIConnectionPoint m_ConnectionPoint; private void Init() { System.Runtime.InteropServices.UCOMIConnectionPoint pCP = null; System.Guid g__ = new System.Guid(new byte[]{110, 219, 104, 121, 27, 30, 26, 65, 181, 202, 34, 246, 209, 229, 22, 139}); m_ConnectionPointContainer.FindConnectionPoint(ref g__, out pCP); m_ConnectionPoint = ((System.Runtime.InteropServices.UCOMIConnectionPoint) (pCP)); m_aEventSinkHelpers = (new System.Collections.ArrayList()); }
 /// <summary>
@@ -186,10 +186,10 @@ System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_Co
 /// </summary>
 public IDspUserEvents5_EventProvider(object connectionPointContainer) { m_ConnectionPointContainer = ((System.Runtime.InteropServices.UCOMIConnectionPointContainer) (connectionPointContainer)); }
 /// <summary>
-/// Same disposal pattern as the other providers: run Finalize now and skip the later finalizer
-/// call.
+/// Same disposal as the other providers: it only tells the garbage collector not to finalize
+/// this provider.
 /// </summary>
-public void Dispose() { Finalize(); System.GC.SuppressFinalize(this); }
+public void Dispose() { System.GC.SuppressFinalize(this); }
 }
     internal sealed partial class IDspUserEvents6_EventProvider : IDspUserEvents6_Event, System.IDisposable { private System.Runtime.InteropServices.UCOMIConnectionPointContainer m_ConnectionPointContainer; private System.Collections.ArrayList m_aEventSinkHelpers; private System.Runtime.InteropServices.UCOMIConnectionPoint m_ConnectionPoint; private void Init() { System.Runtime.InteropServices.UCOMIConnectionPoint pCP = null; System.Guid g__ = new System.Guid(new byte[]{118, 100, 89, 107, 130, 201, 133, 69, 178, 3, 52, 165, 169, 174, 106, 221}); m_ConnectionPointContainer.FindConnectionPoint(ref g__, out pCP); m_ConnectionPoint = ((System.Runtime.InteropServices.UCOMIConnectionPoint) (pCP)); m_aEventSinkHelpers = (new System.Collections.ArrayList()); }
 /// <summary>
@@ -224,9 +224,9 @@ System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_Co
 /// </summary>
 public IDspUserEvents6_EventProvider(object connectionPointContainer) { m_ConnectionPointContainer = ((System.Runtime.InteropServices.UCOMIConnectionPointContainer) (connectionPointContainer)); }
 /// <summary>
-/// Runs Finalize immediately and suppresses the later finalizer run.
+/// Only tells the garbage collector not to finalize this provider.
 /// </summary>
-public void Dispose() { Finalize(); System.GC.SuppressFinalize(this); }
+public void Dispose() { System.GC.SuppressFinalize(this); }
 }
     internal sealed partial class IDspUserEvents7_EventProvider : IDspUserEvents7_Event, System.IDisposable { private System.Runtime.InteropServices.UCOMIConnectionPointContainer m_ConnectionPointContainer; private System.Collections.ArrayList m_aEventSinkHelpers; private System.Runtime.InteropServices.UCOMIConnectionPoint m_ConnectionPoint; private void Init() { System.Runtime.InteropServices.UCOMIConnectionPoint pCP = null; System.Guid g__ = new System.Guid(new byte[]{54, 35, 83, 37, 45, 160, 158, 76, 137, 156, 167, 26, 46, 2, 135, 33}); m_ConnectionPointContainer.FindConnectionPoint(ref g__, out pCP); m_ConnectionPoint = ((System.Runtime.InteropServices.UCOMIConnectionPoint) (pCP)); m_aEventSinkHelpers = (new System.Collections.ArrayList()); }
 /// <summary>
@@ -256,7 +256,7 @@ public IDspUserEvents7_EventProvider(object connectionPointContainer) { m_Connec
 /// <summary>
 /// Same disposal as the other providers.
 /// </summary>
-public void Dispose() { Finalize(); System.GC.SuppressFinalize(this); }
+public void Dispose() { System.GC.SuppressFinalize(this); }
 }
     internal sealed partial class ICallStackEvents_EventProvider : ICallStackEvents_Event, System.IDisposable { private System.Runtime.InteropServices.UCOMIConnectionPointContainer m_ConnectionPointContainer; private System.Collections.ArrayList m_aEventSinkHelpers; private System.Runtime.InteropServices.UCOMIConnectionPoint m_ConnectionPoint; private void Init() { System.Runtime.InteropServices.UCOMIConnectionPoint pCP = null; System.Guid g__ = new System.Guid(new byte[]{49, 18, 102, 75, 7, 180, 71, 70, 138, 47, 147, 111, 67, 112, 188, 170}); m_ConnectionPointContainer.FindConnectionPoint(ref g__, out pCP); m_ConnectionPoint = ((System.Runtime.InteropServices.UCOMIConnectionPoint) (pCP)); m_aEventSinkHelpers = (new System.Collections.ArrayList()); }
 /// <summary>
@@ -289,8 +289,8 @@ System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint); m_Co
 /// </summary>
 public ICallStackEvents_EventProvider(object connectionPointContainer) { m_ConnectionPointContainer = ((System.Runtime.InteropServices.UCOMIConnectionPointContainer) (connectionPointContainer)); }
 /// <summary>
-/// Runs Finalize now and then keeps the garbage collector from calling it again.
+/// Only tells the garbage collector not to finalize this provider.
 /// </summary>
-public void Dispose() { Finalize(); System.GC.SuppressFinalize(this); }
+public void Dispose() { System.GC.SuppressFinalize(this); }
 }
 }

@@ -186,11 +186,10 @@ namespace CodeComposer {
 		}
 
 		/// <summary>
-		/// Calls Finalize directly, then GC.SuppressFinalize so the garbage collector does not
-		/// finalize this object a second time.
+		/// Only tells the garbage collector not to finalize this provider; no sink is unadvised and
+		/// the connection point is not released.
 		/// </summary>
 		public void Dispose() {
-			Finalize();
 			GC.SuppressFinalize(this);
 		}
 	}
@@ -276,11 +275,9 @@ namespace CodeComposer {
 		}
 
 		/// <summary>
-		/// Same disposal order as the other providers: Finalize first, then the finalizer is
-		/// suppressed.
+		/// Same disposal as the other providers: only the finalizer is suppressed.
 		/// </summary>
 		public void Dispose() {
-			Finalize();
 			GC.SuppressFinalize(this);
 		}
 	}
@@ -366,7 +363,6 @@ namespace CodeComposer {
 		}
 
 		public void Dispose() {
-			Finalize();
 			GC.SuppressFinalize(this);
 		}
 	}
@@ -449,7 +445,6 @@ namespace CodeComposer {
 		}
 
 		public void Dispose() {
-			Finalize();
 			GC.SuppressFinalize(this);
 		}
 	}
@@ -638,7 +633,6 @@ namespace CodeComposer {
 		}
 
 		public void Dispose() {
-			Finalize();
 			GC.SuppressFinalize(this);
 		}
 	}
@@ -721,11 +715,9 @@ namespace CodeComposer {
 		}
 
 		/// <summary>
-		/// Finalize is called explicitly here, and GC.SuppressFinalize then keeps the runtime from
-		/// finalizing the object again.
+		/// GC.SuppressFinalize only keeps the runtime from finalizing the object.
 		/// </summary>
 		public void Dispose() {
-			Finalize();
 			GC.SuppressFinalize(this);
 		}
 	}

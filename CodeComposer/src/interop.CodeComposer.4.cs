@@ -92,8 +92,7 @@ internal sealed partial class ISourceFileDocumentsEvents2_EventProvider: ISource
 
   public void Dispose()
   {
-    // GC.SuppressFinalize then stops the garbage collector from running Finalize a second time.
-    Finalize();
+    // GC.SuppressFinalize only stops the garbage collector from finalizing this provider.
     GC.SuppressFinalize(this);
   }
 }
@@ -205,8 +204,7 @@ internal sealed partial class IProfileSessionEvents_EventProvider: IProfileSessi
 
   public void Dispose()
   {
-    // As in the other provider, finalization is suppressed after this explicit call.
-    Finalize();
+    // As in the other provider, finalization is only suppressed.
     GC.SuppressFinalize(this);
   }
 }

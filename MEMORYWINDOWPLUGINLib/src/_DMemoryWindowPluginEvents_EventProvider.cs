@@ -50,11 +50,10 @@ namespace MEMORYWINDOWPLUGINLib {
         }
         
         /// <summary>
-        /// Runs the finalization cleanup directly, then suppresses the finalizer so the garbage
-        /// collector does not run it a second time.
+        /// Only tells the garbage collector not to finalize this provider; no sink is unadvised and
+        /// the connection point is not released.
         /// </summary>
         public void Dispose() {
-            this.Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
