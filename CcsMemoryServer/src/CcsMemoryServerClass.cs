@@ -793,7 +793,7 @@ namespace CcsMemoryServer
                         CcsMemoryServerMgr.TraceLog(false, TraceLevel.Verbose, false, "Request not submitted, so releasing it", "CcsMemoryServerClass.RequestTargetMemoryRead", null,
                                                     target.Info.StrTargetProcessorId);
                     }
-                    req.ReleaseAndDequeue();
+                    req?.ReleaseAndDequeue();
                     requestId = 0;
                     if (errCode == EnumMemoryRequestErrorCodes.OK)
                     {
