@@ -423,16 +423,22 @@ namespace CcsMemoryServer
 					{
 						owner.MmuHandler.DisableMmu(false);
 					}
-					MemoryRWHandler.Config(clientRequest);
-					success = this.MemoryRWHandler.SetString(adrs, clientRequest, out nextAdrs, strData, out strErrorInfo);
-					if (!success)
+					try
 					{
-						LastError = strErrorInfo;
-						Target.LogEvent(EventLogEntryType.Error, strErrorInfo);
+						MemoryRWHandler.Config(clientRequest);
+						success = this.MemoryRWHandler.SetString(adrs, clientRequest, out nextAdrs, strData, out strErrorInfo);
+						if (!success)
+						{
+							LastError = strErrorInfo;
+							Target.LogEvent(EventLogEntryType.Error, strErrorInfo);
+						}
 					}
-					if (clientRequest.MemoryView == EnumMemoryViews.SDKL2)
+					finally
 					{
-						owner.MmuHandler.RestoreMmuEnableContext();
+						if (clientRequest.MemoryView == EnumMemoryViews.SDKL2)
+						{
+							owner.MmuHandler.RestoreMmuEnableContext();
+						}
 					}
 				}
 				catch (Exception ex)
@@ -479,17 +485,23 @@ namespace CcsMemoryServer
 						{
 							owner.MmuHandler.DisableMmu(false);
 						}
-						CcsMemoryRequestDescriptor targetWriteRequest = CreateTargetWriteRequest(clientRequest);
-						MemoryRWHandler.Config(targetWriteRequest);
-						success = this.MemoryRWHandler.SetData(adrs, targetWriteRequest, out nextAdrs, writeData, out strErrorInfo, out memAccessErrorCode);
-						if(!success)
+						try
 						{
-							LastError = strErrorInfo;
-							Target.LogEvent(EventLogEntryType.Error, strErrorInfo);
+							CcsMemoryRequestDescriptor targetWriteRequest = CreateTargetWriteRequest(clientRequest);
+							MemoryRWHandler.Config(targetWriteRequest);
+							success = this.MemoryRWHandler.SetData(adrs, targetWriteRequest, out nextAdrs, writeData, out strErrorInfo, out memAccessErrorCode);
+							if(!success)
+							{
+								LastError = strErrorInfo;
+								Target.LogEvent(EventLogEntryType.Error, strErrorInfo);
+							}
 						}
-						if (clientRequest.MemoryView == EnumMemoryViews.SDKL2)
+						finally
 						{
-							owner.MmuHandler.RestoreMmuEnableContext();
+							if (clientRequest.MemoryView == EnumMemoryViews.SDKL2)
+							{
+								owner.MmuHandler.RestoreMmuEnableContext();
+							}
 						}
 					}
 				}
@@ -537,17 +549,23 @@ namespace CcsMemoryServer
 						{
 							owner.MmuHandler.DisableMmu(false);
 						}
-						CcsMemoryRequestDescriptor targetWriteRequest = CreateTargetWriteRequest(clientRequest);
-						MemoryRWHandler.Config(targetWriteRequest);
-						success = this.MemoryRWHandler.SetFloat(adrs, targetWriteRequest, out nextAdrs, writeData, out strErrorInfo, out memAccessErrorCode);
-						if(!success)
+						try
 						{
-							LastError = strErrorInfo;
-							Target.LogEvent(EventLogEntryType.Error, strErrorInfo);
+							CcsMemoryRequestDescriptor targetWriteRequest = CreateTargetWriteRequest(clientRequest);
+							MemoryRWHandler.Config(targetWriteRequest);
+							success = this.MemoryRWHandler.SetFloat(adrs, targetWriteRequest, out nextAdrs, writeData, out strErrorInfo, out memAccessErrorCode);
+							if(!success)
+							{
+								LastError = strErrorInfo;
+								Target.LogEvent(EventLogEntryType.Error, strErrorInfo);
+							}
 						}
-						if (clientRequest.MemoryView == EnumMemoryViews.SDKL2)
+						finally
 						{
-							owner.MmuHandler.RestoreMmuEnableContext();
+							if (clientRequest.MemoryView == EnumMemoryViews.SDKL2)
+							{
+								owner.MmuHandler.RestoreMmuEnableContext();
+							}
 						}
 					}
 				}
@@ -746,14 +764,20 @@ namespace CcsMemoryServer
 					{
 						owner.MmuHandler.DisableMmu(false);
 					}
-					//create an evaluation request for the server to use to communicate with the target interface (with server owning the allocated memory)
-					exprEvalRequest = (CcsCExprEvalRequestDescriptor)cExprEvalRequestQueue.RequestDescriptorFactory.CreateInstance();
-					this.cExprEvalRequestQueue.AddRequest(exprEvalRequest);
-					exprEvalRequest.Config(this, this, clientRequest);
-					exprEvalRequest.RequestInfoFromTarget();
-					if (clientRequest.MemoryView == EnumMemoryViews.SDKL2)
+					try
 					{
-						owner.MmuHandler.RestoreMmuEnableContext();
+						//create an evaluation request for the server to use to communicate with the target interface (with server owning the allocated memory)
+						exprEvalRequest = (CcsCExprEvalRequestDescriptor)cExprEvalRequestQueue.RequestDescriptorFactory.CreateInstance();
+						this.cExprEvalRequestQueue.AddRequest(exprEvalRequest);
+						exprEvalRequest.Config(this, this, clientRequest);
+						exprEvalRequest.RequestInfoFromTarget();
+					}
+					finally
+					{
+						if (clientRequest.MemoryView == EnumMemoryViews.SDKL2)
+						{
+							owner.MmuHandler.RestoreMmuEnableContext();
+						}
 					}
 					success = true;
 				}
