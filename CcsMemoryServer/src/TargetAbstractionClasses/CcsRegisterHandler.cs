@@ -846,8 +846,9 @@ namespace CcsMemoryServer.TargetAbstractionClasses
         }
 
         /// <summary>
-        /// This method has no exception handling, so failures propagate to the caller. It never
-        /// copies values into DataValues; that happens in OnReadRequestCompleteHandler or Update.
+        /// This method has no exception handling, so failures propagate to the caller. Values come
+        /// into DataValues in OnReadRequestCompleteHandler (called here for a blocking symbolic read)
+        /// or Update.
         /// </summary>
         public bool RequestRegisterRead()
         {
@@ -874,6 +875,8 @@ namespace CcsMemoryServer.TargetAbstractionClasses
                     else
                     {
                         res = dspUser.BlockingRegisterRead(dspReg, false);
+                        // No completion comes for a blocking read: complete it here.
+                        OnReadRequestCompleteHandler(dspReg);
                         res = true;
                     }
                 }
