@@ -221,6 +221,24 @@ public class MemoryServerTests
         Assert.True(reg.GetDecoder("L1D_Enabled").Decode_Bool());
     }
 
+    // A register the device XML names by its symbol: each blocking read brings the target's value, as a queued read does.
+    [Fact]
+    public void BlockingReadsOfASymbolicRegisterEachBringItsValue()
+    {
+        var doc = new System.Xml.XPath.XPathDocument(new System.IO.StringReader("<R><Name>AMR</Name><SymbolName>AMR</SymbolName><IsMemoryMapped>0</IsMemoryMapped></R>"));
+        var reg = new CcsMemoryServer.TargetAbstractionClasses.CcsRegisterHandler("R/", doc.CreateNavigator(), null, Dsp.Target);
+        reg.UseBlockingReads = true;
+        foreach (uint value in new uint[] { 0x1234, 0 })
+        {
+            Target.Dsp.Regs["AMR"] = value;
+            Assert.True(reg.RequestRegisterRead());
+            Assert.Equal(value, reg.DataValue);
+            Assert.Equal(value, reg.ContextSaveValue);
+        }
+        Assert.True(reg.IsContextValid);
+        reg.Dispose();
+    }
+
     [Fact]
     public void TheAnalyzersFindCacheVersusMemoryDifferences()
     {
