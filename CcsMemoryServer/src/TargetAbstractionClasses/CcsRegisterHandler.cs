@@ -782,6 +782,7 @@ namespace CcsMemoryServer.TargetAbstractionClasses
                         // Blocking writes pass false for broadcast; the local change event below
                         // still follows the caller's broadcast flag.
                         dspUser.BlockingRegisterWrite(dspReg, false);
+                        OnWriteRequestCompleteHandler(dspReg);
                     }
                 }
                 else if (dspMemoryObj != null)
