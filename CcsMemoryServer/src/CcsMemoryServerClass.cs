@@ -647,7 +647,7 @@ namespace CcsMemoryServer
         {
             bool isAdrsRangeReadable = false;
             CcsMemoryPageHandler memPageHandler = GetMemoryPageHandlerForPage(memoryPageNumber);
-            if (memPageHandler.MemoryMapHandler.IsMemoryMapEnabled)
+            if (!memPageHandler.MemoryMapHandler.IsMemoryMapEnabled)
             {
                 isAdrsRangeReadable = true;
             }
