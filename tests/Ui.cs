@@ -1,4 +1,4 @@
-// What the window tests share: the message loop, a field by name, and the steps for the modal dialogs a call shows.
+// What the window tests share: the message loop, a field by name, a toolbar button's click, and the steps for the modal dialogs a call shows.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -12,6 +12,7 @@ static class Ui
 
     public static void Pump() { for (int i = 0; i < 30; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(2); } }
     public static T Get<T>(object o, string field) { return (T)o.GetType().GetField(field, Any).GetValue(o); }
+    public static void Press(ToolBarButton b) { typeof(ToolBar).GetMethod("OnButtonClick", Any).Invoke(b.Parent, new object[] { new ToolBarButtonClickEventArgs(b) }); Pump(); }
 
     // Runs open(); each modal dialog it shows (also nested ones, and message boxes) gets the next step, posted
     // from a timer (Mono runs no idle handlers in a message box's loop, and no timer tick inside another).

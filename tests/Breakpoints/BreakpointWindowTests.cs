@@ -272,7 +272,6 @@ public class BreakpointWindowTests : IDisposable
         Assert.Equal("0xFF", Prop(3, "Data Value"));
     }
 
-    static void Press(ToolBarButton b) { typeof(ToolBar).GetMethod("OnButtonClick", Any).Invoke(b.Parent, new object[] { new ToolBarButtonClickEventArgs(b) }); Pump(); }
     BreakpointPropertyItem Item(int row) { return (BreakpointPropertyItem)Grid[row, 0].Tag; }
 
     [Fact]

@@ -157,8 +157,7 @@ public class PropertyGridTests
 		foreach (var b in buttons)
 			r.SeltaRialerToolbar.AddDynamicToolbarButton(new CcsDynamicToolbarButton(b, ToolBarButtonStyle.PushButton, null, Color.Transparent, h));
 		foreach (var b in buttons)
-			typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.NonPublic | BindingFlags.Instance)
-				.Invoke(r.SeltaRialerToolbar.CcsPropertyContollerToolbar, new object[] { new ToolBarButtonClickEventArgs(b) });
+			Ui.Press(b);
 		Assert.Equal(buttons, clicked);
 		r.ParentForm.Close();
 	}
