@@ -177,20 +177,5 @@ namespace CacheTagRamViewer.Properties
 			return nodeFound;
 		}
 
-		private string ConvertSpacesToUnderscores(string stringWithSpaces)
-		{
-			string underscoreString = stringWithSpaces.Replace(" ", "_");
-			underscoreString = underscoreString.Replace("(", "");
-			underscoreString = underscoreString.Replace(")", "");
-			return underscoreString;
-		}
-
-		private string ConvertUnderscoresToSpaces(string stringWithUnderscores)
-		{
-			string spaceString = stringWithUnderscores.Replace("_", " ");
-			return spaceString;
-		}
-
-
 	}//class CtrvPropertyPersistence
 }//namespace

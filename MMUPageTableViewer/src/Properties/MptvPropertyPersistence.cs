@@ -111,24 +111,5 @@ namespace MMUPageTableViewer.Properties
 			}
 			return bRC;
 		}
-
-		private String ConvertSpacesToUnderscores(string stringWithSpaces)
-		{
-			string stringWithUnderscores = stringWithSpaces.Replace(" ", "_");
-			stringWithUnderscores = stringWithUnderscores.Replace("(", "");
-			stringWithUnderscores = stringWithUnderscores.Replace(")", "");
-
-
-			return stringWithUnderscores;
-		}
-
-		/// <summary>
-		/// Restores the spaces that were turned into underscores for the XML interface
-		/// </summary>
-		private string ConvertUnderscoresToSpaces(string stringWithUnderscores)
-		{
-			string stringWithSpaces = stringWithUnderscores.Replace("_", " ");
-			return stringWithSpaces;
-		}
 	}
 }
